@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using BriroDor.Base;
+using BriroDor.EntityFramework.Base;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Query;
+
+namespace BriroDor.EntityFramework.Core.Base;
+
+/// <inheritdoc cref="IIncludableQuery{TEntity,TProp}" />
+public class EfIncludableQuery<TEntity, TProp> : EfQuery<TEntity>, IIncludableQuery<TEntity, TProp> where TEntity : class
+{
+	/// <inheritdoc />
+	public EfIncludableQuery(IEfDal dal, IIncludableQueryable<TEntity, TProp> query) : base(dal, query)
+	{
+	}
+
+	/// <inheritdoc />
+	public IIncludableQuery<TEntity, TPropType> ThenInclude<TPropType>(Expression<Func<TProp, TPropType>> navigation)
+	{
+		// The current query must still be includable on TProp, so this must directly follow an
+		// Include or ThenInclude.
+		query = EntityFrameworkQueryableExtensions.ThenInclude(query as IIncludableQueryable<TEntity, TProp>, navigation);
+		// Returns a new wrapper typed on the next property; this instance also keeps the extended
+		// query.
+		return new EfIncludableQuery<TEntity, TPropType>(dal, (IIncludableQueryable<TEntity, TPropType>)query);
+	}
+
+	/// <inheritdoc />
+	[System.Diagnostics.CodeAnalysis.SuppressMessage("ReSharper", "RedundantCast")]
+	public IIncludableQuery<TEntity, TPropType> ThenIncludeFromCollection<TCollection, TInnerType, TPropType>(Expression<Func<TInnerType, TPropType>> navigation) where TCollection : IEnumerable<TInnerType>
+	{
+		// Works only when the previous include was on a collection whose type matches IEnumerable
+		// of TInnerType.
+		IIncludableQueryable<TEntity, IEnumerable<TInnerType>> temp = query as IIncludableQueryable<TEntity, IEnumerable<TInnerType>>;
+		query = EntityFrameworkQueryableExtensions.ThenInclude(temp, navigation);
+		return new EfIncludableQuery<TEntity, TPropType>(dal, (IIncludableQueryable<TEntity, TPropType>)query);
+	}
+
+	/// <inheritdoc />
+	public IIncludableQuery<TEntity, TProp> Split()
+	{
+		// Loads included collections in separate queries instead of one joined query.
+		query = query.AsSplitQuery();
+		return this;
+	}
+}

@@ -1,0 +1,13 @@
+using CalreRex.Data.Base.Model;
+using BriroDor.EntityFramework.Base;
+
+namespace CalreRex.Data.Base.Manager.Impl;
+
+/// <summary>
+/// Key is NUMENR_XX; a null entity maps to 0.
+/// </summary>
+public class ConnectionListManager : AbstractManager<blstcon, uint>, IConnectionListManager {
+    public override uint GetKey(blstcon? obj) {
+        return obj?.NUMENR_XX ?? 0;
+    }
+}

@@ -1,0 +1,13 @@
+using CalreRex.Data.Entities.Manager.Base;
+using CalreRex.Data.Entities.Model;
+using BriroDor.EntityFramework.Base;
+
+namespace CalreRex.Data.Entities.Manager.Impl.Base;
+
+public class WeighingSystemManager : AbstractManager<pspoids, uint>, IWeighingSystemManager
+{
+    /// <summary>
+    /// A null entity yields key 0.
+    /// </summary>
+    public override uint GetKey(pspoids? obj) => obj?.NUMENR_XX ?? 0;
+}

@@ -1,0 +1,21 @@
+using System;
+
+using Id.Common.Interface;
+using BriroDor.EntityFramework.Base;
+
+using CalreRex.Data.Entities.Model;
+using CalreRex.Data.Entities.Manager.Harvest.Weighing;
+
+namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Weighing
+{
+    public class HarvesterQuotaManager : AbstractManager<pquotas, UInt32>, IHarvesterQuotaManager
+    {
+        /// <summary>
+        /// Returns 0 for a null record, so 0 is never a usable record key here.
+        /// </summary>
+        public override uint GetKey(pquotas obj)
+        {
+           return obj?.NUMENR_XX ?? 0;
+        }
+    }
+}

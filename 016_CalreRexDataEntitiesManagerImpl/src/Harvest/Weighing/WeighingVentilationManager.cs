@@ -1,0 +1,520 @@
+using System.Linq.Dynamic.Core;
+using CalreRex.Data.Entities.Manager.Harvest;
+using CalreRex.Data.Entities.Manager.Harvest.Weighing;
+using CalreRex.Data.Entities.Model;
+using Id.Common.Mapping;
+using Id.Common.Query;
+using BriroDor;
+using BriroDor.Base;
+using BriroDor.EntityFramework.Base;
+using Microsoft.EntityFrameworkCore;
+
+namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Weighing;
+public class WeighingVentilationManager : AbstractManager<pbpvent, uint>, IWeighingVentilationManager
+{
+    public override uint GetKey(pbpvent obj)
+    {
+        // A null entity maps to key 0.
+        if (obj != null)
+        {
+            return obj.NUMENR_XX;
+        }
+        return 0;
+    }
+
+    public async Task<IList<DailyWeighingMonitoring>> GetDailyWeighing(ILanteNiaDal dal, WeighingFilter filter, IList<DailyMonitoringBreakCriterion>? breaks = null)
+    {
+        // At least one break is required. Without one, the group key and the select list would be
+        // empty.
+        if (breaks == null || breaks.Count == 0)
+        {
+            throw new ArgumentException("There must be at least one break");
+        }
+        IEfDal efDal = (IEfDal)dal;
+        // Only weighing rows with TRCNSU_BP equal to zero and a NUMERO_BP that does not start with
+        // "C" take part in the report. The same filter is repeated in every query of this class,
+        // so a change here should be made in all of them.
+        var qVent = this.CreateQueryable(dal, filter, false).Where(x => x.TRCNSU_BP == 0 && (x.NUMERO_BP.StartsWith("C") == false));
+        IQueryable<pbprapp> qline = efDal.Context.Set<pbprapp>();
+        IQueryable<pbpesee> qBills = efDal.Context.Set<pbpesee>();
+
+        // The break expressions are inserted into "new(...)" and grouped with
+        // System.Linq.Dynamic.Core. Each key property must keep a name that the select expression
+        // can reach as it.Key.<name>.
+        string onClauseBreakLine = String.Format("new({0})", this.GetGroupByBreaks(breaks));
+        // MinDateTime and MaxDateTime are the Min and Max of the date text joined to the time
+        // text, so they are compared as strings and not as dates. This matches time order only
+        // while both parts have a fixed width. For example, "9" sorts after "10" as text.
+        string selectBreak = "new({0}, Min(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MinDateTime, Max(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MaxDateTime)";
+        selectBreak = String.Format(selectBreak, this.GetSelectBreaks(breaks));
+
+        // The anonymous key types on both sides of each Join must have the same property names,
+        // types and order, or the join will not compile. The first join matches a weighing to its
+        // lines on five columns. The second join matches each line to its bill on three columns,
+        // so every line is repeated once per matching bill.
+        var query = qVent.Join(qline, vent => new { vent.ANNEEV_XX, vent.CNTPES_XX, vent.NUMERO_BP, vent.IDTAPP_BP, vent.TRCNSU_BP },
+                                       line => new { line.ANNEEV_XX, line.CNTPES_XX, line.NUMERO_BP, line.IDTAPP_BP, line.TRCNSU_BP },
+                                       (vent, line) => new { vent, line })
+                            .Join(qBills, x => new { x.line.ANNEEV_XX, x.line.CNTPES_XX, x.line.NUMERO_BP },
+                                          bill => new { bill.ANNEEV_XX, bill.CNTPES_XX, bill.NUMERO_BP },
+                                          (ventLine, bill) => new { vent = ventLine.vent, line = ventLine.line, bill })
+                            .GroupBy(onClauseBreakLine, "it").Select(selectBreak);
+
+        // The query only runs here. The rows are dynamic, so their members are resolved by name at
+        // run time through Microsoft.CSharp.
+        var result = await query.ToDynamicListAsync();
+
+        List<DailyWeighingMonitoring> breaksList = new List<DailyWeighingMonitoring>();
+        // Each result carries one break value per requested criterion, in the same order as the
+        // breaks list.
+        int nbBreaks = breaks.Count;
+
+        foreach (var item in result)
+        {
+            var breakElt = new DailyWeighingMonitoring()
+            {
+                MinDateTime = MappingTools.MakeDateTime(item.MinDateTime),
+                MaxDateTime = MappingTools.MakeDateTime(item.MaxDateTime),
+                Breaks = new string[nbBreaks]
+            };
+
+            for (var i = 0; i < nbBreaks; i++)
+            {
+                breakElt.Breaks[i] = item["Break" + i];
+            }
+            breaksList.Add(breakElt);
+        }
+
+        return breaksList;
+    }
+
+    /// <summary>
+    /// This builds the list of projected key members for GetDailyWeighing, one entry per criterion
+    /// in list order. Each entry starts with ", " and is followed by an alias that carries its
+    /// position.
+    /// </summary>
+    private object GetSelectBreaks(IList<DailyMonitoringBreakCriterion>? breaks)
+    {
+        string select = "";
+        int r = 0;
+        if (breaks != null)
+        {
+
+            for (r = 0; r < breaks.Count; r++)
+            {
+                switch (breaks[r])
+                {
+                    case DailyMonitoringBreakCriterion.TransporterPerson:
+                        select = select + ", " + "it.Key.CNTPES_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.TransporterType:
+                        select = select + ", " + "it.Key.TYPLIV_TI";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.HarvesterPerson:
+                        select = select + ", " + "it.Key.CODTIE_TI";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.Destination:
+                        select = select + ", " + "it.Key.DESTIN_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.PaletteProfile:
+                        select = select + ", " + "it.Key.PROLOT_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.PaletteCepage:
+                        select = select + ", " + "it.Key.CEPLOT_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.PaletteCommune:
+                        select = select + ", " + "it.Key.COMLOT_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.Assignment:
+                        select = select + ", " + "it.Key.CODAPP_AP";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.SurfaceCommune:
+                        select = select + ", " + "it.Key.COMDRO_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.LineCepage:
+                        select = select + ", " + "it.Key.CEPPES_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.Equipment:
+                        select = select + ", " + "it.Key.CODEQU_EQ";
+                        break;
+                }
+                select = select + " as CritRupt" + r;
+            }
+        }
+        return select;
+    }
+
+    /// <summary>
+    /// This builds the group-by members for GetDailyWeighing. Where a column is renamed with "as",
+    /// the new name is the one that GetSelectBreaks reads from it.Key.
+    /// </summary>
+    private object GetGroupByBreaks(IList<DailyMonitoringBreakCriterion>? breaks)
+    {
+        string groupBy = "";
+        int r = 0;
+        if (breaks != null)
+        {
+
+            for (r = 0; r < breaks.Count; r++)
+            {
+                switch (breaks[r])
+                {
+                    case DailyMonitoringBreakCriterion.TransporterPerson:
+                        groupBy = groupBy + ", " + "bon.CNTPES_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.TransporterType:
+                        groupBy = groupBy + ", " + "livreur.TYPLIV_TI";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.HarvesterPerson:
+                        groupBy = groupBy + ", " + "livreur.CODTIE_TI";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.Destination:
+                        groupBy = groupBy + ", " + "vent.DESTIN_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.PaletteProfile:
+                        groupBy = groupBy + ", " + "lot.CODDEN_DM as PROLOT_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.PaletteCepage:
+                        groupBy = groupBy + ", " + "lot.CODCEP_CE as CEPLOT_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.PaletteCommune:
+                        groupBy = groupBy + ", " + "lot.CODCOM_CO as COMLOT_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.Assignment:
+                        groupBy = groupBy + ", " + "vent.CODAPP_AP";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.SurfaceCommune:
+                        groupBy = groupBy + ", " + "surface.CODCOM_CO as COMDRO_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.LineCepage:
+                        groupBy = groupBy + ", " + "ligne.CODCEP_CE as CEPPES_XX";
+                        break;
+
+                    case DailyMonitoringBreakCriterion.Equipment:
+                        groupBy = groupBy + ", " + "ligne.CODEQU_EQ";
+                        break;
+                }
+            }
+        }
+        return groupBy;
+    }
+
+    /// <summary>
+    /// This works like GetDailyWeighing, but the breaks are chosen from WeighingLineBreakCriterion
+    /// and the weighing rows are filtered by paletteOptions.
+    /// </summary>
+    public async Task<IList<WeighingBreaks>> GetWeighingBreaks(ILanteNiaDal dal, FindOptions paletteOptions, FindOptions lineOptions, IList<WeighingLineBreakCriterion> breaks)
+    {
+        IEfDal efDal = (IEfDal)dal;
+        var qVent = this.CreateQueryable(dal, paletteOptions, false).Where(x => x.TRCNSU_BP == 0 && (x.NUMERO_BP.StartsWith("C") == false));
+        // Validation runs after qVent is built. This is harmless because the queryable is deferred
+        // and nothing has been sent to the database yet.
+        if (breaks == null || breaks.Count == 0)
+        {
+            throw new ArgumentException("There must be at least one break");
+        }
+
+        IQueryable<pbprapp> qline = efDal.Context.Set<pbprapp>();
+        IQueryable<pbpesee> qBills = efDal.Context.Set<pbpesee>();
+
+        string onClauseBreakLine = String.Format("new({0})", this.GetWeighingGroupByBreaks(breaks));
+        string selectBreak = "new({0}, Min(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MinDateTime, Max(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MaxDateTime)";
+        selectBreak = string.Format(selectBreak, this.GetWeighingSelectBreaks(breaks));
+
+        var query = qVent.Join(qline,
+                                 vent => new { vent.ANNEEV_XX, vent.CNTPES_XX, vent.NUMERO_BP, vent.IDTAPP_BP, vent.TRCNSU_BP },
+                                 line => new { line.ANNEEV_XX, line.CNTPES_XX, line.NUMERO_BP, line.IDTAPP_BP, line.TRCNSU_BP },
+                                 (vent, line) => new { vent, line }
+                                )
+                        .Join(qBills, x => new { x.line.ANNEEV_XX, x.line.CNTPES_XX, x.line.NUMERO_BP },
+                                      bill => new { bill.ANNEEV_XX, bill.CNTPES_XX, bill.NUMERO_BP },
+                                      (ventLine, bill) => new { vent = ventLine.vent, line = ventLine.line, bill })
+                        .GroupBy(onClauseBreakLine, "it").Select(selectBreak);
+
+        var result = await query.ToDynamicListAsync();
+
+        List<WeighingBreaks> breaksList = new List<WeighingBreaks>();
+        int nbBreaks = breaks.Count;
+
+        foreach (var item in result)
+        {
+            var breakElt = new WeighingBreaks()
+            {
+                MinDateTime = MappingTools.MakeDateTime(item.MinDateTime),
+                MaxDateTime = MappingTools.MakeDateTime(item.MaxDateTime),
+                Breaks = new string[nbBreaks]
+            };
+
+            for (var i = 0; i < nbBreaks; i++)
+            {
+                // The alias "Break" + i comes from GetWeighingSelectBreaks, so index i holds the
+                // value of breaks[i].
+                breakElt.Breaks[i] = item["Break" + i];
+            }
+            breaksList.Add(breakElt);
+        }
+
+        return breaksList;
+
+    }
+
+    /// <summary>
+    /// This builds the projection for the break columns. The separator is empty before the first
+    /// entry, so the text can follow "new(" directly. Each entry is aliased Break0, Break1 and so
+    /// on, by position. For example, [Destination, Vine] gives "it.Key.DESTIN_XX as Break0,
+    /// it.Key.NOMARC_MA as Break1".
+    /// </summary>
+    private string GetWeighingSelectBreaks(IList<WeighingLineBreakCriterion>? breaks)
+    {
+        System.Text.StringBuilder selectBuilder = new();
+        string breakSeparator = string.Empty;
+        int r = 0;
+        if (breaks != null)
+        {
+
+            for (r = 0; r < breaks.Count; r++)
+            {
+                switch (breaks[r])
+                {
+                    case WeighingLineBreakCriterion.TransporterPerson:
+                        selectBuilder.Append(breakSeparator).Append("it.Key.CNTPES_XX");
+                        break;
+
+                    case WeighingLineBreakCriterion.HarvesterPerson:
+                        selectBuilder.Append(breakSeparator).Append("it.Key.CODTIE_TI");
+                        break;
+
+                    case WeighingLineBreakCriterion.Destination:
+                        selectBuilder.Append(breakSeparator).Append("it.Key.DESTIN_XX");
+                        break;
+
+                    case WeighingLineBreakCriterion.Recipient:
+                        selectBuilder.Append(breakSeparator).Append("it.Key.DSTRGL_TI");
+                        break;
+
+                    case WeighingLineBreakCriterion.Assignment:
+                        selectBuilder.Append(breakSeparator).Append("it.Key.CODAPP_AP");
+                        break;
+
+                    case WeighingLineBreakCriterion.Weighing:
+                        selectBuilder.Append(breakSeparator).Append("it.Key.LOTPES_BP");
+                        break;
+
+                    case WeighingLineBreakCriterion.SurfaceRight:
+                        selectBuilder.Append(breakSeparator).Append("it.Key.COMDRO_XX");
+                        break;
+
+                    case WeighingLineBreakCriterion.SurfaceCommune:
+                        selectBuilder.Append(breakSeparator).Append("it.Key.COMCUE_XX");
+                        break;
+
+                    case WeighingLineBreakCriterion.LineCepage:
+                        selectBuilder.Append(breakSeparator).Append("it.Key.CEPPES_XX");
+                        break;
+
+                    case WeighingLineBreakCriterion.TransporterType:
+                        selectBuilder.Append(breakSeparator).Append("it.Key.TYPLIV_TI");
+                        break;
+
+                    case WeighingLineBreakCriterion.Vine:
+                        selectBuilder.Append(breakSeparator).Append("it.Key.NOMARC_MA");
+                        break;
+                }
+                // The alias is appended even when no case matches, so positions stay aligned with
+                // the breaks list.
+                selectBuilder.Append(" as Break").Append(r);
+                breakSeparator = ", ";
+            }
+        }
+        return selectBuilder.ToString();
+    }
+
+    /// <summary>
+    /// This builds the members of the group key. Its names must match what GetWeighingSelectBreaks
+    /// reads. Columns whose own name would clash or differ are renamed with "as", for example
+    /// COMDRO_XX and COMCUE_XX, which both come from CODCOM_CO.
+    /// </summary>
+    private string GetWeighingGroupByBreaks(IList<WeighingLineBreakCriterion>? breaks)
+    {
+        System.Text.StringBuilder groupByBuilder = new();
+        string breakSeparator = string.Empty;
+        int r = 0;
+        if (breaks != null)
+        {
+
+            for (r = 0; r < breaks.Count; r++)
+            {
+                switch (breaks[r])
+                {
+                    case WeighingLineBreakCriterion.TransporterPerson:
+                        groupByBuilder.Append(breakSeparator).Append("vent.CNTPES_XX");
+                        break;
+
+                    case WeighingLineBreakCriterion.HarvesterPerson:
+                        groupByBuilder.Append(breakSeparator).Append("vent.CODTIE_TI");
+                        break;
+
+                    case WeighingLineBreakCriterion.Destination:
+                        groupByBuilder.Append(breakSeparator).Append("vent.DESTIN_XX");
+                        break;
+
+                    case WeighingLineBreakCriterion.Recipient:
+                        groupByBuilder.Append(breakSeparator).Append("recipient.DSTRGL_TI");
+                        break;
+
+                    case WeighingLineBreakCriterion.Assignment:
+                        groupByBuilder.Append(breakSeparator).Append("vent.CODAPP_AP");
+                        break;
+
+                    case WeighingLineBreakCriterion.Weighing:
+                        groupByBuilder.Append(breakSeparator).Append("vent.LOTPES_BP");
+                        break;
+
+                    case WeighingLineBreakCriterion.SurfaceRight:
+                        // Two criteria read CODCOM_CO from different sources. The distinct aliases
+                        // keep both of them in one key without a name collision.
+                        groupByBuilder.Append(breakSeparator).Append("surfRight.CODCOM_CO as COMDRO_XX");
+                        break;
+
+                    case WeighingLineBreakCriterion.SurfaceCommune:
+                        groupByBuilder.Append(breakSeparator).Append("surfHarvest.CODCOM_CO as COMCUE_XX");
+                        break;
+
+                    case WeighingLineBreakCriterion.LineCepage:
+                        groupByBuilder.Append(breakSeparator).Append("line.CODCEP_CE as CEPPES_XX");
+                        break;
+
+                    case WeighingLineBreakCriterion.TransporterType:
+                        groupByBuilder.Append(breakSeparator).Append("harvester.TYPLIV_TI");
+                        break;
+
+                    case WeighingLineBreakCriterion.Vine:
+                        groupByBuilder.Append(breakSeparator).Append("batch.NOMARC_MA");
+                        break;
+                }
+                breakSeparator = ", ";
+            }
+        }
+        return groupByBuilder.ToString();
+    }
+
+    /// <summary>
+    /// This returns the first and last weighing time per group. It uses the same shape and filter
+    /// as GetWeighingBreaks, with a single set of options.
+    /// </summary>
+    public async Task<IList<WeighingDateTime>> GetMinMaxDatetimes(ILanteNiaDal dal, FindOptions options, IList<WeighingLineBreakCriterion> breaks)
+    {
+        if (breaks == null || breaks.Count == 0)
+        {
+            throw new ArgumentException("There must be at least one break");
+        }
+        IEfDal efDal = (IEfDal)dal;
+        var qVent = this.CreateQueryable(dal, options, false).Where(x => x.TRCNSU_BP == 0 && (x.NUMERO_BP.StartsWith("C") == false));
+
+        IQueryable<pbprapp> qline = efDal.Context.Set<pbprapp>();
+
+        IQueryable<pbpesee> qBills = efDal.Context.Set<pbpesee>();
+
+        string onClauseBreakLine = String.Format("new({0})", this.GetWeighingGroupByBreaks(breaks));
+        string selectBreak = "new({0}, Min(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MinDateTime, Max(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MaxDateTime)";
+        selectBreak = String.Format(selectBreak, this.GetWeighingSelectBreaks(breaks));
+
+        var query = qVent.Join(qline,
+                                 vent => new { vent.ANNEEV_XX, vent.CNTPES_XX, vent.NUMERO_BP, vent.IDTAPP_BP, vent.TRCNSU_BP },
+                                 line => new { line.ANNEEV_XX, line.CNTPES_XX, line.NUMERO_BP, line.IDTAPP_BP, line.TRCNSU_BP },
+                                 (vent, line) => new { vent, line }
+                                )
+                        .Join(qBills, x => new { x.line.ANNEEV_XX, x.line.CNTPES_XX, x.line.NUMERO_BP },
+                                      bill => new { bill.ANNEEV_XX, bill.CNTPES_XX, bill.NUMERO_BP },
+                                      (ventLine, bill) => new { vent = ventLine.vent, line = ventLine.line, bill })
+                        .GroupBy(onClauseBreakLine, "it").Select(selectBreak);
+
+        var result = await query.ToDynamicListAsync();
+
+        List<WeighingDateTime> breaksList = new List<WeighingDateTime>();
+        int nbBreaks = breaks.Count;
+
+        foreach (var item in result)
+        {
+            var breakElt = new WeighingDateTime()
+            {
+                MinDateTime = MappingTools.MakeDateTime(item.MinDateTime),
+                MaxDateTime = MappingTools.MakeDateTime(item.MaxDateTime),
+                Breaks = new string[nbBreaks]
+            };
+
+            for (var i = 0; i < nbBreaks; i++)
+            {
+                breakElt.Breaks[i] = item["Break" + i];
+            }
+            breaksList.Add(breakElt);
+        }
+
+        return breaksList;
+
+    }
+
+    /// <summary>
+    /// This totals PDSNET_BP per batch for one year and centre. The result is keyed by LOTPES_BP.
+    /// </summary>
+    public async Task<IDictionary<string, decimal>> GetWeighingsForDockProfile(ILanteNiaDal dal, string year, string center, ICollection<string>? batches = null, FindOptions? weighingLineOptions = null)
+    {
+        var efDal = (IEfDal)dal;
+
+        IQueryable<pbpvent> qVent = efDal.Context.Set<pbpvent>()
+            .Where(vent => vent.ANNEEV_XX == year
+                && vent.CNTPES_XX == center
+                && vent.TRCNSU_BP == 0
+                && vent.NUMERO_BP.StartsWith("C") == false);
+
+        // When batches is null or empty, no batch filter is applied and every batch is returned.
+        if (batches?.Count > 0)
+        {
+            qVent = qVent.Where(v => batches.Contains(v.LOTPES_BP));
+        }
+
+        // This stays an IQueryable, so the Contains below is translated into a subquery and the
+        // palette ids are not loaded into memory.
+        var paletteIdsQuery = efDal.Context.Set<ppallot>()
+            .Where(assignment => assignment.ANNEEV_XX == year && assignment.CNTPES_XX == center)
+            .Select(assignment => assignment.IDTPAL_MP);
+
+        var paletteMgr = new WeighingPaletteManager();
+        IQueryable<pbprapp> qline = paletteMgr.CreateQueryable(dal, weighingLineOptions, true);
+
+        var query = qVent.Join(qline,
+                                 vent => new { vent.ANNEEV_XX, vent.CNTPES_XX, vent.NUMERO_BP, vent.IDTAPP_BP, vent.TRCNSU_BP },
+                                 line => new { line.ANNEEV_XX, line.CNTPES_XX, line.NUMERO_BP, line.IDTAPP_BP, line.TRCNSU_BP },
+                                 (vent, line) => new { vent, line }
+                        )
+                        .Where(ventLine => ventLine.line.IDTPAL_MP == "" || !paletteIdsQuery.Contains(ventLine.line.IDTPAL_MP))
+                        .GroupBy(ventLine => ventLine.vent.LOTPES_BP, ventLine => ventLine.vent)
+                        .Select(ventGroup => new Tuple<string, decimal>(ventGroup.Key, (decimal)ventGroup.Sum(v => v.PDSNET_BP)))
+                    ;
+
+        // The grouping makes each batch key unique, so ToDictionary sees no duplicate keys from
+        // this query.
+        var results = (await query.ToListAsync()).ToDictionary(x => x.Item1, x => x.Item2);
+
+        return results;
+    }
+}

@@ -1,0 +1,15 @@
+using CalreRex.Data.Entities.Manager.HarvestFollowUp;
+using CalreRex.Data.Entities.Model;
+using BriroDor.EntityFramework.Base;
+
+namespace CalreRex.Data.Entities.Manager.Impl.HarvestFollowUp;
+public class PaletteBatchTransferHeaderManager : AbstractManager<ppaltre, uint>, IPaletteBatchTransferHeaderManager
+{
+    /// <summary>
+    /// A null header maps to key 0, so 0 serves as the key when there is no record.
+    /// </summary>
+    public override uint GetKey(ppaltre? obj)
+    {
+        return obj?.NUMENR_XX ?? 0;
+    }
+}

@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using CalreRex.Data.Entities.Model;
+using CalreRex.Data.Entities.Manager.HarvestFollowUp;
+using BriroDor.Base;
+using BriroDor.EntityFramework.Base;
+using BriroDor.EntityFramework.Core.Base;
+
+namespace CalreRex.Data.Entities.Manager.Impl.HarvestFollowUp;
+
+/// <summary>
+/// Implementation de l'IPaletteCriteriaHeaderManager
+/// </summary>
+public class PaletteCriteriaHeaderManager : AbstractManager<pmcuecq, uint>,
+    IPaletteCriteriaHeaderManager
+{
+    /// <summary>
+    /// Returns null when no header matches the identifier for that year. The indexer on the next
+    /// lines assumes the single-item lookup keyed the result by idt.
+    /// </summary>
+    public async Task<PaletteCriteria?> GetActiveCriteria(ILanteNiaDal dal, string year, string idt)
+    {
+        var q = await GetActiveCriteria(dal, year, [idt]);
+        if (q.Count == 0)
+        {
+            return null;
+        }
+
+        // If the dictionary is non-empty, it holds idt, because the lookup was filtered to this
+        // one identifier.
+        return q[idt];
+    }
+
+    public async Task<IDictionary<string, PaletteCriteria>> GetActiveCriteria(ILanteNiaDal dal, string year,
+        IList<string> identifiers)
+    {
+        var result = new Dictionary<string, PaletteCriteria>();
+
+        // Récupérer toutes les en-têtes de critères pour l'année donnée
+        var headers = (List<pmcuecq>)await FindModels(dal,
+            new EfFindOptions
+            {
+                Criteria =
+                { x => x.ANNEEV_XX.Equals(year), x => identifiers.Contains(x.IDTMCE_ME) }
+            });
+        // The header's IDTPAL_MP values are collected here, but the criteria are then matched on
+        // their IDTMCE_ME. The two fields must hold the same values for any criteria to be found.
+        var headerIds = headers.ConvertAll(t => t.IDTPAL_MP);
+
+        // Récupérer tous les critères associés à ces en-têtes
+        var criteriaManager = new PaletteCriterionManager();
+        var criteria = (List<pmcucrq>)await criteriaManager.FindModels(dal,
+            new EfFindOptions
+            {
+                Criteria = { x => headerIds.Contains(x.IDTMCE_ME) }
+            });
+
+        // Associer les critères aux en-têtes correspondants
+        foreach (var header in headers.ConvertAll(x => new PaletteCriteria
+                     { Header = x, Criteria = new List<pmcucrq>() }))
+        {
+            // Later headers with the same IDTMCE_ME overwrite earlier ones, so only one header per
+            // identifier is kept.
+            result[header.Header.IDTMCE_ME] = header;
+        }
+
+        foreach (var crit in criteria)
+        {
+            // Throws KeyNotFoundException if a criterion's IDTMCE_ME matches no header key in the
+            // result.
+            result[crit.IDTMCE_ME].Criteria.Add(crit);
+        }
+
+        return result;
+    }
+
+    #region IManager
+
+    /// <inheritdoc />
+    public override uint GetKey(pmcuecq? obj)
+    {
+        // A null entity maps to key 0.
+        return obj?.NUMENR_XX ?? 0;
+    }
+
+    #endregion
+}

@@ -1,0 +1,12 @@
+namespace CalreRex.Data.Solrinex.Manager.Impl
+{
+    /// <summary>
+    /// Address types: gtabfic rows with table code "TYPADR".
+    /// </summary>
+    public class AddressTypeManager : AbstractTabficManager, IAddressTypeManager
+    {
+        public AddressTypeManager() : base("TYPADR")
+        {
+        }
+    }
+}

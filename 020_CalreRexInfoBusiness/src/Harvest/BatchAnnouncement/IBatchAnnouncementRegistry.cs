@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using CalreRex.Info.Model.Harvest.BatchAnnouncement;
+
+namespace CalreRex.Info.Business.Harvest.BatchAnnouncement
+{
+    internal interface IBatchAnnouncementRegistry
+    {
+        void Register(BatchAnnouncementSettings settings);
+
+        /// <summary>
+        /// Returns a list, which allows several connection ids for one machine, center and user.
+        /// </summary>
+        IList<string> GetConnectionsId(string machine, string center, string userName);
+    }
+}

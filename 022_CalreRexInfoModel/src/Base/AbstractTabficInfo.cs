@@ -1,0 +1,55 @@
+using Id.Common.Serialization;
+using System.Text.Json.Serialization;
+
+namespace CalreRex.Info.Model.Base
+{
+    /// <summary>
+    /// Base Info object class for most of the objects in table in Tabfic global system database
+    /// </summary>
+    public abstract class AbstractTabficInfo
+    {
+        /// <summary>
+        /// Object code. Should be unique.
+        /// </summary>
+        [JsonPropertyName("code")]
+        public string Code { get; set; }
+
+        /// <summary>
+        /// Object label
+        /// </summary>
+        [JsonPropertyName("libelle")]
+        public string Label { get; set; }
+
+        /// <summary>
+        /// Object short label
+        /// </summary>
+        [JsonPropertyName("libelleReduit")]
+        public string ShortLabel { get; set; }
+
+        /// <summary>
+        /// Active flag
+        /// </summary>
+        [JsonPropertyName("actif")]
+        public bool ActiveData { get; set; }
+
+        /// <summary>
+        /// Object order
+        /// </summary>
+        [JsonPropertyName("ordre")]
+        public uint Order { get; set; }
+
+        /// <summary>
+        /// Trace for creation of the element in database
+        /// </summary>
+        [JsonReadOnly]
+        [JsonPropertyName("traceCreation")]
+        public string CreationTrace { get; set; }
+
+        /// <summary>
+        /// Trace for the last modification of the element in database
+        /// </summary>
+        [JsonReadOnly]
+        [JsonPropertyName("traceModification")]
+        public string ModificationTrace { get; set; }
+    }
+}

@@ -1,0 +1,32 @@
+using CalreRex.Info.Model.Base;
+using Id.Common.Json;
+using Id.Common.Json.Response;
+using Id.Common.Json.Tags;
+using System.Text.Json.Serialization;
+
+namespace CalreRex.Info.Model.Entities
+{
+    /// <summary>
+    /// Informations des apports
+    /// </summary>
+    #region JsonTags
+
+    #endregion
+    public class DeliveriesParameters
+    {
+        #region Propriétés
+
+        #region TypeProduit
+        /// <summary>
+        /// Information type produit
+        /// </summary>
+        #endregion
+
+        #region JsonTags
+        [JsonPropertyName("typeProduit")]
+        #endregion
+        public string ProductType
+        { get; set; }
+        #endregion
+    }
+}

@@ -1,0 +1,16 @@
+using Id.Cuverie.Data.Entities.Model;
+using BriroDor.Base;
+
+namespace Id.Cuverie.Data.Entities.Manager.Movement
+{
+    /// <summary>
+    /// Manager for oenological product batch movement rows.
+    /// </summary>
+    public interface IMovementOenologicalProductBatchManager : IManager<mvtlot, uint>
+    {
+        /// <summary>
+        /// Returns both quantities for the rows selected by the options.
+        /// </summary>
+        Task<(decimal quantityForecasted, decimal quantityConfirmed)> GetQuantities(ILanteNiaDal dal, Common.Query.FindOptions options);
+    }
+}

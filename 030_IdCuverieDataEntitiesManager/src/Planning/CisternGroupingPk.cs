@@ -1,0 +1,15 @@
+using Id.Cuverie.Data.Entities.Manager.Base;
+using Id.Cuverie.Data.Entities.Model;
+using Id.Cuverie.Data.Entities.Model.Base;
+
+namespace Id.Cuverie.Data.Entities.Manager.Planning
+{
+    /// <summary>
+    /// Fixes the table code passed to the shared base so these keys address only REGREV entries.
+    /// </summary>
+    public class CisternGroupingPk: AbstractTabficPk
+    {
+        public CisternGroupingPk() : base("REGREV")
+        { }
+    }
+}

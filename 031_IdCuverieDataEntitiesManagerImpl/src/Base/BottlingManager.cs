@@ -1,0 +1,13 @@
+using Id.Cuverie.Data.Entities.Manager.Base;
+
+namespace Id.Cuverie.Data.Entities.Manager.Impl.Base;
+
+/// <summary>
+///     Gestionnaire pour le conditionnement: chargement et sauvegarde des données de tablée standard existant partout sur les fiches techniques au vin ect.
+/// </summary>
+public class BottlingManager : AbstractTabledManager, IBottlingManager
+{
+    public BottlingManager() : base("FLACON")
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Id.Cuverie.Data.Entities.Manager.Base;
+
+namespace Id.Cuverie.Data.Entities.Manager.Impl.Base;
+
+/// <summary>
+///     Gestionnaire pour les producteurs: chargement et sauvegarde des données de tablée standard existant partout sur les fiches techniques au vin ect.
+/// </summary>
+public class ProviderManager : AbstractTabledManager, IProviderManager
+{
+    public ProviderManager() : base("FOURNI")
+    {
+    }
+}

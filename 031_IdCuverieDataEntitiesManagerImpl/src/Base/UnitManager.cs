@@ -1,0 +1,12 @@
+using Id.Cuverie.Data.Entities.Manager.Base;
+
+namespace Id.Cuverie.Data.Entities.Manager.Impl.Base;
+
+/// <summary>
+///     Gestionnaire pour les unités: chargement et sauvegarde des données de tablée standard existant partout sur les fiches techniques au vin ect.
+/// </summary>
+public class UnitManager : AbstractTabledManager, IUnitManager
+{
+    public UnitManager() : base("UNITES")
+    {}
+}

@@ -1,0 +1,18 @@
+using Id.Cuverie.Data.Entities.Manager.Movement;
+using Id.Cuverie.Data.Entities.Model;
+using BriroDor.EntityFramework.Base;
+
+namespace Id.Cuverie.Data.Entities.Manager.Impl.Movement
+{
+    /// <summary>
+    /// Manager for mvtfrt records, keyed by NUMENR_XX; a null record yields key 0.
+    /// </summary>
+    public class MovementSupplyManager : AbstractManager<mvtfrt, uint>, 
+                                                        IMovementSupplyManager
+    {
+        public override uint GetKey(mvtfrt obj)
+        {
+            return obj?.NUMENR_XX ?? 0;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using AbstractEf = BriroDor.EntityFramework.Base.AbstractManager<Id.Cuverie.Data.Entities.Model.ydegres, uint>;
+
+using Id.Common.Base;
+using Id.Common.Query;
+using Id.Cuverie.Data.Entities.Manager.Tasting;
+using Id.Cuverie.Data.Entities.Model;
+using Id.Cuverie.Data.Utils;
+using BriroDor.Base;
+using Microsoft.EntityFrameworkCore;
+
+
+namespace Id.Cuverie.Data.Entities.Manager.Impl.Tasting
+{
+    /// <summary>
+    /// Manager for ydegres rows, keyed by NUMENR_XX; everything else is inherited.
+    /// </summary>
+    public class TastingReservationManager : AbstractEf, ITastingReservationManager
+    {
+
+        /// <summary>
+        /// A null row yields key 0.
+        /// </summary>
+        public override uint GetKey(ydegres obj)
+        {
+            return obj != null ? obj.NUMENR_XX : 0;
+        }
+
+    }
+}

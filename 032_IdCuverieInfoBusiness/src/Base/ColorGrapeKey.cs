@@ -1,0 +1,16 @@
+using Id.Cuverie.Data.Entities.Manager.Base;
+using Id.Cuverie.Data.Entities.Model;
+using BriroDor.Base;
+
+namespace Id.Cuverie.Info.Business.Base;
+
+/// <summary>
+/// Maps the business code to the grape color primary key.
+/// </summary>
+public class ColorGrapeKey : AbstractTabledKey
+{
+    public override IPrimaryKey<tabled> ToPrimaryKey()
+    {
+        return new ColorGrapePk() { Code = Code };
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Threading.Tasks;
+using Id.Cuverie.Data.Entities;
+using Id.Cuverie.Data.Entities.Manager;
+using Id.Cuverie.Data.Entities.Manager.Inventory;
+using Id.Cuverie.Data.Entities.Model;
+using Id.Cuverie.Info.Mapping;
+using Id.Cuverie.Model.Inventory;
+
+namespace Id.Cuverie.Info.Business.Inventory;
+
+public class InventoryHandler
+{
+    public IDalCuverie dal;
+
+    public InventoryHandler(IDalCuverie dal)
+    {
+        this.dal = dal;
+    }
+
+    /// <summary>
+    /// Reads the header, sets the status and writes the whole header back under the same number.
+    /// </summary>
+    public async Task ChangeStatus(string numero, InventoryHeaderInfo.InventoryStatus status)
+    {
+        // The worker is built with null as its second argument.
+        var worker = new InventoryHeaderWorker(dal, null);
+        var header = await worker.GetByCode(new InventoryHeaderKey { Number = numero });
+        
+        // No null check: a number with no header throws here rather than failing validation.
+        header.Status = status;
+       
+        await worker.Update(new InventoryHeaderKey { Number = numero }, header);
+    }
+}

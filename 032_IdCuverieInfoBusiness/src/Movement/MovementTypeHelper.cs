@@ -1,0 +1,24 @@
+using Id.Common.Tools;
+using Id.Cuverie.Model.Movement;
+
+namespace Id.Cuverie.Info.Business.Movement;
+
+public class MovementTypeHelper
+{
+    /// <summary>
+    /// True when the text converts to MovementType; only ArgumentException counts as invalid.
+    /// </summary>
+    public bool IsValid(string type)
+    {
+        try
+        {
+            type.ToEnum<MovementType>();
+            return true;
+
+        }catch(ArgumentException)
+        {
+            return false; 
+        }
+
+    }
+}

@@ -1,0 +1,33 @@
+using Id.Common.Mapping;
+using Id.Cuverie.Data.Entities.Model;
+using Id.Cuverie.Model.Movement.Winery;
+
+namespace Id.Cuverie.Info.Mapping.Movement.Winery;
+
+public class WineryMovementOperationGapDataToInfo : AbstractGenericMapper <mvtlig, WineryMovementOperationGapInfo > {
+	protected override WineryMovementOperationGapInfo DoTransformation(mvtlig source, IMappingContext context) {
+
+		// Only the exact value "D" selects the destination side; any other value, including
+		// lowercase, maps as an origin gap. A null TYPORI_ML throws here.
+		if (source.TYPORI_ML.Equals("D")) {
+			return new WineryMovementOperationGapInfo {
+				Kind = GapKind.Destination,
+				Product = source.PRODES_ML,
+				Tank = source.CODDES_ML,
+				GapVolume = source.VOLUME_ML,
+				FinalVolume = source.VOFDES_ML
+			};
+		}
+		
+		// Origin is the fallback, so GapVolume is shared and only product, tank and final volume
+		// switch columns.
+		return new WineryMovementOperationGapInfo() {
+			Kind = GapKind.Origin,
+			Product = source.PROORI_ML,
+			Tank = source.CODORI_ML,
+			GapVolume = source.VOLUME_ML,
+			FinalVolume = source.VOFORI_ML
+		};
+
+	}
+}
