@@ -185,7 +185,7 @@ namespace CalreRex.Data.Base.Business.Rights
             // the final deny.
             var result = (OptionAccess)access?.Clone();
             FindOptions opt = new FindOptions();
-            opt.AddCriterion(Criteria.And(new[]
+            opt.AddCriterion(Criteria.And(new IQueryCriterion[]
             {
                 Criteria.Equals(nameof(bdroitac.TYPACC_AC), type),
                 Criteria.In(nameof(bdroitac.CODACC_AC), codes),

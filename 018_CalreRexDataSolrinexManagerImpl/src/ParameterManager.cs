@@ -34,7 +34,7 @@ namespace CalreRex.Data.Solrinex.Manager.Impl
         /// <summary>
         /// Returns the first row with an exact code match, or null.
         /// </summary>
-        public async Task<gparam> GetParametre(ILanteNiaDal dal, string param)
+        public async Task<gparam?> GetParametre(ILanteNiaDal dal, string param)
         {
             return await ((IEfDal) dal).Context.Set<gparam>()
                 .Where(x => x.CODPAR_PG == param)

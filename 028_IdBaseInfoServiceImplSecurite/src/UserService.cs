@@ -21,8 +21,7 @@ public class UserKey : AbstractCodeBusinessKey<butilis>
     /// </summary>
     public override IPrimaryKey<butilis> ToPrimaryKey()
     {
-        UserPk k = new UserPk();
-        k.Code = this.Code;
+        UserPk k = new UserPk { Code = this.Code };
         return k;
     }
 }
@@ -30,7 +29,7 @@ public class UserKey : AbstractCodeBusinessKey<butilis>
 [ApiController]
 [Route("UtilisateurServices")]
 [ApiExplorerSettings(GroupName = "Security")]
-public class UserServices : ControllerBase, IUserSerices, IService
+public class UserServices : ControllerBase, IUserServices, IService
 {
     private IDalBase dalBase;
 

@@ -77,7 +77,7 @@ namespace Id.Cuverie.Info.Business
                     Validation.Check(result, new DataExistsCondition<tabled>(
                         dal.Dal,
                         // CISTERN GROUPING
-                        () => Dal.Base.ManagerFactory.GetManager<ICisternGroupingManager>()
+                        () => BriroDor.Base.ManagerFactory.GetManager<ICisternGroupingManager>()
                     ), new CisternGroupingPk { Code = obj.CisternGrouping }, nameof(obj.CisternGrouping), "Le regroupement citerne n'existe pas");
                 }
             }

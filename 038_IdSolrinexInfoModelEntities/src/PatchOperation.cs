@@ -6,7 +6,7 @@ namespace Id.Solrinex.Info.Model.Entities;
 public enum PatchOperation
 {
     Create,
-    Update,
+    Modify,
     Delete,
     DeleteAll
 }

@@ -18,5 +18,13 @@ namespace BriroDor.Base
             // Shallow copy; with only a string Name the clone is independent of the original.
             return this.MemberwiseClone();
         }
+
+        /// <summary>
+        /// Tenants are equal by name, so the per-request instances of one tenant find what the dal
+        /// wrappers keep per tenant (their connection strings).
+        /// </summary>
+        public override bool Equals(object? obj) => obj is TenantInfo other && Name == other.Name;
+
+        public override int GetHashCode() => Name?.GetHashCode() ?? 0;
     }
 }

@@ -35,7 +35,7 @@ namespace BriroDor.EntityFramework.Base
         }
 
         /// <summary>
-        /// Adds the entity and returns its key, read after the flush. With Auto the key reflects
+        /// Adds the entity and returns its key, read after the flush. With Flush the key reflects
         /// any value the database generated. With other modes, store-generated keys may still hold
         /// temporary or default values.
         /// </summary>
@@ -575,12 +575,12 @@ namespace BriroDor.EntityFramework.Base
         }
 
         /// <summary>
-        /// Changes are written to the database only when the resolved mode is Auto; for any other
+        /// Changes are written to the database only when the resolved mode is Flush; for any other
         /// mode the changes stay pending in the context until something else saves it.
         /// </summary>
         private void HandleFlush(IEfDal dal, FlushMode flushMode)
         {
-            if (GetFinalFlushMode(dal, flushMode) == FlushMode.Auto)
+            if (GetFinalFlushMode(dal, flushMode) == FlushMode.Flush)
             {
                 dal.Context.SaveChanges();
             }
@@ -588,7 +588,7 @@ namespace BriroDor.EntityFramework.Base
 
         private async Task HandleFlushAsync(IEfDal dal, FlushMode flushMode, CancellationToken cancellationToken = default)
         {
-            if (GetFinalFlushMode(dal, flushMode) == FlushMode.Auto)
+            if (GetFinalFlushMode(dal, flushMode) == FlushMode.Flush)
             {
                 await dal.Context.SaveChangesAsync(cancellationToken).ConfigureAwait(false);
             }
@@ -596,9 +596,9 @@ namespace BriroDor.EntityFramework.Base
 
         /// <summary>
         /// Resolves the effective flush mode in three steps: the per-call argument, then this
-        /// manager's DefaultFlushMode, then the dal's DefaultFlushMode, and finally Auto if all
-        /// three are Default. Example: call Default, manager Manual, dal Auto gives Manual; all
-        /// three Default gives Auto, so an unconfigured setup saves after every write.
+        /// manager's DefaultFlushMode, then the dal's DefaultFlushMode, and finally Flush if all
+        /// three are Default. Example: call Default, manager None, dal Flush gives None; all
+        /// three Default gives Flush, so an unconfigured setup saves after every write.
         /// </summary>
         private FlushMode GetFinalFlushMode(IEfDal dal, FlushMode flushMode)
         {
@@ -609,7 +609,7 @@ namespace BriroDor.EntityFramework.Base
             }
             if (mode == FlushMode.Default)
             {
-                mode = FlushMode.Auto;
+                mode = FlushMode.Flush;
             }
             return mode;
         }

@@ -138,6 +138,14 @@ namespace Id.Common.Condition
         }
 
         /// <summary>
+        /// IsRequired for strings.
+        /// </summary>
+        public static ObjectRequired<string> IsRequired()
+        {
+            return IsRequired<string>();
+        }
+
+        /// <summary>
         /// Intended for values produced by casting an integer into the enum.
         /// </summary>
         public static EnumValidity<T> IsInEnum<T>() where T : Enum

@@ -17,6 +17,11 @@ namespace Id.Common.Query
             this.findOptions = findOptions;
         }
 
+        /// <summary>
+        /// A chain such as new FindOptions().Where(a).And(b) stands for the FindOptions it edits.
+        /// </summary>
+        public static implicit operator FindOptions(CriteriaBuilder builder) => builder.findOptions;
+
         public CriteriaBuilder And(params IQueryCriterion[] crit)
         {
             findOptions.AddCriterion(crit);

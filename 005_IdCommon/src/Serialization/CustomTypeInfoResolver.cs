@@ -108,6 +108,13 @@ namespace Id.Common.Serialization
                     CreateJsonPropertyFromProperty(t, fieldInfo, dataMember, jsonPropertyName), withAttributeOnly: true);                
             }
 
+            // OnlyInitOnlyFields adds the non-public readonly fields, which only a constructor sets.
+            if (IncludePrivateFields == PrivateFieldsInclusion.OnlyInitOnlyFields && options.IncludeFields)
+            {
+                TreatMembers(typeInfo, properties, GetFields(typeInfo.Type, BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.IsInitOnly),
+                    (u, fieldInfo, dataMember, jsonPropertyName) => CreateJsonPropertyFromField(u, fieldInfo, dataMember, jsonPropertyName));
+            }
+
             // OrderBy is stable, so members with equal Order stay fields first, then properties,
             // then private attributed members.
             var sorted = properties.OrderBy(p => p.Order);

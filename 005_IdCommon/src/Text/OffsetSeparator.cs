@@ -3,6 +3,8 @@ using System.Collections.Generic;
 
 namespace Id.Common.Text
 {
+    using Math = System.Math;
+
     /// <summary>
     /// Cuts tokens of fixed widths in turn. For example, {2, 3} cyclic on "abcdefg" gives "ab",
     /// "cde", "fg". currentOffset lives here, so one instance carries the state of one tokenizer.

@@ -2,6 +2,8 @@ using System;
 
 namespace Id.Common.Tools
 {
+    using Math = System.Math;
+
     public class Coordinates
     {
         public double Latitude { get; set; }

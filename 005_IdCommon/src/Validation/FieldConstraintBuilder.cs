@@ -20,7 +20,7 @@ namespace Id.Common.Validation
         {
             // Each builder method creates a fresh condition, so constraints share no condition
             // state.
-            IsRequiredCondition<FieldType> ctr = Conditions.IsRequired<FieldType>();
+            var ctr = Conditions.IsRequired<FieldType>();
             return new FieldConstraint<T, FieldType>(field, ctr, msg, level);
         }
 
@@ -31,7 +31,7 @@ namespace Id.Common.Validation
 
         public static FieldConstraint<T, FieldType> IsNull<T, FieldType>(Field field, string msg, FailureLevel level) where FieldType : class
         {
-            IsNullCondition<FieldType> ctr = Conditions.IsNull<FieldType>();
+            var ctr = Conditions.IsNull<FieldType>();
             return new FieldConstraint<T, FieldType>(field, ctr, msg, level);
         }
 
@@ -42,7 +42,7 @@ namespace Id.Common.Validation
 
         public static FieldConstraint<T, FieldType> IsNotNull<T, FieldType>(Field field, string msg, FailureLevel level) where FieldType : class
         {
-            IsNotNullCondition<FieldType> ctr = Conditions.IsNotNull<FieldType>();
+            var ctr = Conditions.IsNotNull<FieldType>();
             return new FieldConstraint<T, FieldType>(field, ctr, msg, level);
         }
 
@@ -56,7 +56,7 @@ namespace Id.Common.Validation
 
         public static FieldConstraint<T, string> CheckRegex<T>(Field field, string regex, string msg, FailureLevel level)
         {
-            CheckRegexCondition ctr = Conditions.CheckRegex(regex);
+            var ctr = Conditions.CheckRegex(regex);
             return new FieldConstraint<T, string>(field, ctr, msg, level);
         }
 

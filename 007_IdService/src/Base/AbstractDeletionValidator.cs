@@ -45,7 +45,7 @@ public abstract class AbstractDeletionValidator<Tp>(IDalWrapper dal) : AbstractA
 	protected void ConstraintConditionOr<TargetDataTp>(ConstraintConditionContext<Tp> context, string targetDataName, params (KeyCandidates, Func<Tp, object>)[] keysAccessor)
 		where TargetDataTp : class
 	{
-		DataUsedCondition<Tp, TargetDataTp> condition = new(dal.Dal, ConditionCombine.OR, keysAccessor);
+		DataUsedCondition<Tp, TargetDataTp> condition = new(dal.Dal, ConditionCombine.Or, keysAccessor);
 		if (condition.Evaluate(context.TestedObject))
 		{
 			context.Result.AddFailure(new ValidationFailure(context.ColumnName, context.TestedObject, string.Format(context.BaseMessage, targetDataName)));
@@ -55,7 +55,7 @@ public abstract class AbstractDeletionValidator<Tp>(IDalWrapper dal) : AbstractA
 	protected async Task ConstraintConditionOrAsync<TargetDataTp>(ConstraintConditionContext<Tp> context, string targetDataName, params (KeyCandidates, Func<Tp, object>)[] keysAccessor)
 		where TargetDataTp : class
 	{
-		DataUsedCondition<Tp, TargetDataTp> condition = new(dal.Dal, ConditionCombine.OR, keysAccessor);
+		DataUsedCondition<Tp, TargetDataTp> condition = new(dal.Dal, ConditionCombine.Or, keysAccessor);
 		if (await condition.EvaluateAsync(context.TestedObject).ConfigureAwait(false))
 		{
 			context.Result.AddFailure(new ValidationFailure(context.ColumnName, context.TestedObject, string.Format(context.BaseMessage, targetDataName)));

@@ -110,9 +110,9 @@ public abstract class BasicDataWorker<Tp, DataTp, KeyType> : BasicDataReader<Tp,
     protected virtual async Task<(IManager<DataTp, KeyType>, KeyType)> DoCreateData(DataTp raw, System.Threading.CancellationToken cancellationToken)
     {
         var manager = GetDataManager();
-        // FlushMode.Never leaves the write pending in the unit of work, so committing is up to the
+        // FlushMode.None leaves the write pending in the unit of work, so committing is up to the
         // caller of the worker.
-        var key = await manager.CreateAsync(dal.Dal, raw, FlushMode.Never, cancellationToken).ConfigureAwait(false);
+        var key = await manager.CreateAsync(dal.Dal, raw, FlushMode.None, cancellationToken).ConfigureAwait(false);
 
         return (manager, key);
     }
@@ -182,7 +182,7 @@ public abstract class BasicDataWorker<Tp, DataTp, KeyType> : BasicDataReader<Tp,
 
     private async Task DoUpdateData(DataTp newData, System.Threading.CancellationToken cancellationToken)
     {
-        await GetDataManager().UpdateAsync(dal.Dal, newData, FlushMode.Never, cancellationToken).ConfigureAwait(false);
+        await GetDataManager().UpdateAsync(dal.Dal, newData, FlushMode.None, cancellationToken).ConfigureAwait(false);
     }
 
     private void MergeForUpdate(Tp theObject,
@@ -337,7 +337,7 @@ public abstract class BasicDataWorker<Tp, DataTp, KeyType> : BasicDataReader<Tp,
 
     protected virtual async Task DoDeleteData(DataTp current, System.Threading.CancellationToken cancellationToken)
     {
-        await GetDataManager().DeleteAsync(dal.Dal, current, FlushMode.Never, cancellationToken).ConfigureAwait(false);
+        await GetDataManager().DeleteAsync(dal.Dal, current, FlushMode.None, cancellationToken).ConfigureAwait(false);
     }
 
     /// <summary>

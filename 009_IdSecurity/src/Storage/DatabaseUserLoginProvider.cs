@@ -60,7 +60,7 @@ namespace Id.Security.Storage
             using (ILanteNiaDal dal = GetDal())
             {
                 dal.OpenTransaction();
-                ManagerFactory.GetManager<IUserLoginManager>().Create(dal, login, FlushMode.Commit);
+                ManagerFactory.GetManager<IUserLoginManager>().Create(dal, login, FlushMode.Flush);
                 dal.CommitTransaction();
             }
         }
@@ -70,7 +70,7 @@ namespace Id.Security.Storage
             using (ILanteNiaDal dal = GetDal())
             {
                 await dal.OpenTransactionAsync().ConfigureAwait(false);
-                await ManagerFactory.GetManager<IUserLoginManager>().CreateAsync(dal, login, FlushMode.Commit).ConfigureAwait(false);
+                await ManagerFactory.GetManager<IUserLoginManager>().CreateAsync(dal, login, FlushMode.Flush).ConfigureAwait(false);
                 await dal.CommitTransactionAsync().ConfigureAwait(false);
             }
         }
@@ -80,7 +80,7 @@ namespace Id.Security.Storage
             using (ILanteNiaDal dal = GetDal())
             {
                 dal.OpenTransaction();
-                ManagerFactory.GetManager<IUserLoginManager>().Delete(dal, login, FlushMode.Commit);
+                ManagerFactory.GetManager<IUserLoginManager>().Delete(dal, login, FlushMode.Flush);
                 dal.CommitTransaction();
             }
         }
@@ -90,7 +90,7 @@ namespace Id.Security.Storage
             using (ILanteNiaDal dal = GetDal())
             {
                 await dal.OpenTransactionAsync().ConfigureAwait(false);
-                await ManagerFactory.GetManager<IUserLoginManager>().DeleteAsync(dal, login, FlushMode.Commit).ConfigureAwait(false);
+                await ManagerFactory.GetManager<IUserLoginManager>().DeleteAsync(dal, login, FlushMode.Flush).ConfigureAwait(false);
                 await dal.CommitTransactionAsync().ConfigureAwait(false);
             }
         }
@@ -108,7 +108,7 @@ namespace Id.Security.Storage
                 // The comparison uses DateTime.Now, the local time. The stored ValidityDate values
                 // must therefore be local times for the comparison to be correct.
                 options.AddCriterion(new Less("ValidityDate", DateTime.Now));
-                ManagerFactory.GetManager<IUserLoginManager>().DeleteAll(dal, options, FlushMode.Commit);
+                ManagerFactory.GetManager<IUserLoginManager>().DeleteAll(dal, options, FlushMode.Flush);
                 dal.CommitTransaction();
             }
         }

@@ -15,7 +15,7 @@ namespace CalreRex.Common.Tools.Service
         /// </summary>
         /// <param name="type">Le type d'identité à convertir</param>
         /// <returns>La représentation de la valeur sous forme d'enum</returns>
-        public static IdentityType ConvertIdentityType(string type)
+        public static IdentityType ConvertIdentityType(this string type)
         {
             var identity = IdentityType.Internal;
             if (type != null)

@@ -45,8 +45,8 @@ namespace CalreRex.Info.Business.Base
         }
         public bool HasTag(FusionTextType type, string tag)
         {
-            // ENTETE reads the header text; every other type reads the footer text.
-            if (type == FusionTextType.ENTETE)
+            // StartText reads the header text; every other type reads the footer text.
+            if (type == FusionTextType.StartText)
             {
                 // Tags are written as "@" plus the tag name; this is a plain substring test, so
                 // "@NOM" also matches "@NOMBRE".
@@ -57,7 +57,7 @@ namespace CalreRex.Info.Business.Base
 
         public async Task<string> ReplaceTags<T>(FusionTextType type, ITagValueProvider<T> provider, T data)
         {
-            string text = type== FusionTextType.ENTETE? this.report.Header.MEMENT_EE: this.report.Header.MEMPIE_EE;
+            string text = type== FusionTextType.StartText? this.report.Header.MEMENT_EE: this.report.Header.MEMPIE_EE;
             var merger = new TextTagMerger<T>(provider);
             return await merger.ReplaceTags(text, data);
         }

@@ -51,7 +51,7 @@ public class QualityCriterionValidator : AbstractAsyncValidator<QualityCriterion
 		// constraints are supplied.
 		if (obj.Constraints != null)
 		{
-			if (obj.DataType == QualityCriterionDataType.TEXTE || obj.DataType == QualityCriterionDataType.NUMERIQUE)
+			if (obj.DataType == QualityCriterionDataType.Alphanumeric || obj.DataType == QualityCriterionDataType.Numeric)
 			{
 				// A blocking control needs both bounds, since values outside them are rejected.
 				if (obj.Constraints.BlockingControl)
@@ -63,11 +63,11 @@ public class QualityCriterionValidator : AbstractAsyncValidator<QualityCriterion
 				Validation.Check(result, Conditions.IsGreaterOrEqualTo(1), (int)obj.Constraints.NumericPartLength, $"{nameof(obj.Constraints)}.{nameof(obj.Constraints.NumericPartLength)}", "La longueur est incorrecte");
 				
 				// For example, 20 integer digits plus 6 decimals gives 26 and fails.
-				if (obj.DataType == QualityCriterionDataType.NUMERIQUE && obj.Constraints.NumericPartLength + obj.Constraints.DecimalPartLength > 25)
+				if (obj.DataType == QualityCriterionDataType.Numeric && obj.Constraints.NumericPartLength + obj.Constraints.DecimalPartLength > 25)
 				{
 					result.AddFailure(new ValidationFailure("La longueur totale (partie entière + partie décimale) ne doit pas excéder 25 caractères"));
 				}
-				if (obj.DataType == QualityCriterionDataType.TEXTE && obj.Constraints.NumericPartLength > 50)
+				if (obj.DataType == QualityCriterionDataType.Alphanumeric && obj.Constraints.NumericPartLength > 50)
 				{
 					result.AddFailure(new ValidationFailure("La longueur totale ne doit pas excéder 50 caractères"));
 				}
@@ -75,7 +75,7 @@ public class QualityCriterionValidator : AbstractAsyncValidator<QualityCriterion
 		}
 
 		// A list criterion with no values skips the value checks entirely.
-		if (obj.DataType == QualityCriterionDataType.LISTE && obj.Values != null)
+		if (obj.DataType == QualityCriterionDataType.ValueList && obj.Values != null)
 		{
 			CheckValues(obj.Values, result);
 		}
@@ -121,7 +121,7 @@ public class QualityCriterionValidator : AbstractAsyncValidator<QualityCriterion
 		
 		switch (obj.DataType)
 		{
-			case QualityCriterionDataType.TEXTE:
+			case QualityCriterionDataType.Alphanumeric:
 				// Constraints are dereferenced without a null check here, so a text or numeric
 				// criterion in use is expected to carry constraints on both versions.
 				if (obj.Constraints!.NumericPartLength<previousObject.Constraints!.NumericPartLength)
@@ -129,7 +129,7 @@ public class QualityCriterionValidator : AbstractAsyncValidator<QualityCriterion
 					result.AddFailure(new ValidationFailure("La longueur ne peut pas être réduite car le critère est déjà utilisé"));
 				}
 				break;
-			case QualityCriterionDataType.NUMERIQUE:
+			case QualityCriterionDataType.Numeric:
 				if (obj.Constraints!.NumericPartLength < previousObject.Constraints!.NumericPartLength)
 				{
 					result.AddFailure(new ValidationFailure("La longueur de la partie entière ne peut pas être réduite car le critère est déjà utilisé"));
@@ -139,7 +139,7 @@ public class QualityCriterionValidator : AbstractAsyncValidator<QualityCriterion
 					result.AddFailure(new ValidationFailure("La longueur de la partie décimale ne peut pas être réduite car le critère est déjà utilisé"));
 				}
 				break;
-			case QualityCriterionDataType.LISTE:
+			case QualityCriterionDataType.ValueList:
 				if (obj.Values != null) { 
 					// Deleted values are the stored list codes for this criterion that are missing
 					// from the submitted list; a null list means no change to check.

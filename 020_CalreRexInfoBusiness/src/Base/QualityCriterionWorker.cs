@@ -143,7 +143,7 @@ public class QualityCriterionWorker : BasicApportsDataWorker<QualityCriterionInf
     {
         // A text list sent without Values leaves the stored values untouched; an empty list, by
         // contrast, clears them.
-        if (providedObject.DataType == QualityCriterionDataType.TEXT_LIST && providedObject.Values == null)
+        if (providedObject.DataType == QualityCriterionDataType.ValueList && providedObject.Values == null)
         {
             return;
         }
@@ -155,7 +155,7 @@ public class QualityCriterionWorker : BasicApportsDataWorker<QualityCriterionInf
         await manager.DeleteAllAsync(dal.Dal, options);
 
         // The type check uses the saved object, while the values come from the caller's object.
-        if (newObject.DataType == QualityCriterionDataType.TEXT_LIST && providedObject.Values != null)
+        if (newObject.DataType == QualityCriterionDataType.ValueList && providedObject.Values != null)
         {
             IList<pcritva> raw = new List<pcritva>();
             foreach (QualityCriterionValueInfo value in providedObject.Values)

@@ -5,7 +5,6 @@ using CalreRex.Data.Entities.Collector;
 using CalreRex.Data.Entities.Manager;
 using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Model;
-using CalreRex.Info.Business.Collector;
 using CalreRex.Info.Mapping;
 using CalreRex.Info.Model.Base;
 using Id.Common.Info.Business.Conditions;

@@ -21,7 +21,6 @@ using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Model.Base;
-using CalreRex.Info.Validation.Worker;
 using Id.Service.Base;
 using Id.Common.Condition;
 using Id.Common.Validation;

@@ -3,7 +3,6 @@ using CalreRex.Data.Entities.Manager;
 using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Model.Base;
-using CalreRex.Info.Validation.Worker;
 using Id.Service.Base;
 using BriroDor.Base;
 using Id.Service.Base;

@@ -57,9 +57,9 @@ namespace CalreRex.Info.Business.CapitalShare
                     Products = findOptions.Filters.Products,
                     ValidOnly = findOptions.Filters.ValidOnly,
                     Third = findOptions.Filters.Thirds,
-                    Type = findOptions.Filters.Type == CapitalShareTypeInfo.Acquisition ? CapitalShareType.Acquisition : CapitalShareType.Settlement
+                    Type = findOptions.Filters.Type == CapitalShareTypeInfo.Share ? CapitalShareType.Share : CapitalShareType.Amount
                 },
-                Order = findOptions.Order == CapitalStateOrderInfo.PerProduct ? CapitalStateOrder.PerProduct : CapitalStateOrder.PerThird
+                Order = findOptions.Order == CapitalStateOrderInfo.ProductThird ? CapitalStateOrder.ProductThird : CapitalStateOrder.ThirdProduct
             };
         }
 
@@ -81,7 +81,7 @@ namespace CalreRex.Info.Business.CapitalShare
         {
             return new CapitalShareStateInfo
             {
-                Type = c.Type == CapitalShareType.Acquisition ? CapitalShareTypeInfo.Acquisition : CapitalShareTypeInfo.Settlement,
+                Type = c.Type == CapitalShareType.Share ? CapitalShareTypeInfo.Share : CapitalShareTypeInfo.Amount,
                 IdtsMovements = c.IdtsMovements,
                 InitialAmount = c.InitialAmount,
                 InitialBenefit = c.InitialBenefit,

@@ -71,12 +71,12 @@ namespace CalreRex.Info.Business.Counter
 			string typeLetter;
 			switch (type)
 			{
-				case (BatchType.Standard):
+				case (BatchType.StandardBatch):
 					typeLetter = "L";
 					kind = CounterKind.StandardGrapeBatch;
 					break;
 
-				case (BatchType.Waiting):
+				case (BatchType.WaitingBatch):
 					typeLetter = "A";
 					kind = CounterKind.WaitingGrapeBatch;
 					break;

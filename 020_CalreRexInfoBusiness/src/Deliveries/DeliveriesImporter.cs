@@ -320,17 +320,17 @@ namespace CalreRex.Info.Business.Deliveries
             // correspondance implicite
             IRankingManager manager = ManagerFactory.GetManager<IRankingManager>();
             RankingFilter rankingFilter = new RankingFilter();
-            // Additional lines always look up a surface ranking. Other lines use the Plc flag to
+            // Rebeche lines always look up the rebeche ranking. Other lines use the Plc flag to
             // choose between a reserve ranking of the given reserve type and a plain appellation.
-            if (typeLigne == DeliveryLineType.Additional)
+            if (typeLigne == DeliveryLineType.Rebeche)
             {                
-                rankingFilter.Classement = RankingFilter.TypeClassement.ClassementSurface;
+                rankingFilter.Classement = RankingFilter.TypeClassement.Rebeches;
             }
             else
             {
                 if (ranking.Plc)
                 {
-                    rankingFilter.Classement = RankingFilter.TypeClassement.Reserve;
+                    rankingFilter.Classement = RankingFilter.TypeClassement.PLC;
                     rankingFilter.ReserveTypeApport = ranking.Reserve;
                 }
                 else
@@ -372,7 +372,7 @@ namespace CalreRex.Info.Business.Deliveries
 
             System.Collections.Generic.IList<ptiersp> recipients = await manager.GetRecipients(
                 dal: dal, 
-                companyTypeFilter: CompanyTypeFilter.OnlyMyCompnay, 
+                companyTypeFilter: CompanyTypeFilter.ManagementCompany, 
                 userContext: userContext,
                 filter: recipientFilter);
             if (recipients != null && recipients.Count > 0)
@@ -411,7 +411,7 @@ namespace CalreRex.Info.Business.Deliveries
 
             System.Collections.Generic.IList<ptiersp> harvesters = await manager.GetHarvesters(
                 dal: dal,
-                companyTypeFilter: CompanyTypeFilter.OnlyMyCompnay,
+                companyTypeFilter: CompanyTypeFilter.ManagementCompany,
                 userContext: userContext,
                 filter: sharingPartnerFilter);
             if (harvesters != null && harvesters.Count > 0)

@@ -3,8 +3,6 @@ using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Manager.Parameters;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Business.Base;
-using CalreRex.Info.Model.Annexes;
-using CalreRex.Info.Model.Authentication;
 using CalreRex.Info.Model.Base;
 using CalreRex.Info.Model.Deliveries;
 using CalreRex.Info.Model.Harvest;

@@ -3,8 +3,6 @@ using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Manager.Contracts;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Business.Base;
-using CalreRex.Info.Model.Conditions;
-using CalreRex.Info.Model.Criteria;
 using CalreRex.Info.Model.Deliveries;
 using CalreRex.Info.Model.Harvest;
 using Id.Common.Builder;

@@ -37,12 +37,12 @@ public class EntityIdentifierHelper
 	/// <returns></returns>
 	public string GetTiersColumnName(IdentityType type)
 	{
-		// Unknown types fall back to the third-party code column, the same as ZenriVio.
+		// Unknown types fall back to the third-party code column, the same as Internal.
 		return type switch
 		{
 			IdentityType.Solrinex => "GRTCOD_XX",
-			IdentityType.Linky => "GFACOD_XX",
-			IdentityType.ZenriVio => "CODTIE_TI",
+			IdentityType.Gfa => "GFACOD_XX",
+			IdentityType.Internal => "CODTIE_TI",
 			IdentityType.External => "EXTCOD_XX",
 			_ => "CODTIE_TI"
 		};
@@ -50,7 +50,7 @@ public class EntityIdentifierHelper
 
 	/// <summary>
 	/// Groups codes by source so that one query covers all of them; sources outside the four known
-	/// ones are searched as ZenriVio codes.
+	/// ones are searched as internal codes.
 	/// </summary>
 	public async Task<IList<string>> GetTiers<TpManager>(IList<Model.Entities.EntityIdentifier> ids) where TpManager : class, IThirdManager
 	{
@@ -70,10 +70,10 @@ public class EntityIdentifierHelper
 				case Common.Tools.Service.IdentityType.Solrinex:
 					solrinexIds.Add(id.ThirdCode);
 					break;
-				case Common.Tools.Service.IdentityType.Linky:
+				case Common.Tools.Service.IdentityType.Gfa:
 					linkyIds.Add(id.ThirdCode);
 					break;
-				case Common.Tools.Service.IdentityType.ZenriVio:
+				case Common.Tools.Service.IdentityType.Internal:
 					zenriVios.Add(id.ThirdCode);
 					break;
 				case Common.Tools.Service.IdentityType.External:
@@ -138,8 +138,8 @@ public class EntityIdentifierHelper
 		return type switch
 		{
 			IdentityType.Solrinex => "GRTCOD_XX",
-			IdentityType.Linky => "GFACOD_XX",
-			IdentityType.ZenriVio => "CODCEN_CN",
+			IdentityType.Gfa => "GFACOD_XX",
+			IdentityType.Internal => "CODCEN_CN",
 			_ => "CODCEN_CN"
 		};
 	}

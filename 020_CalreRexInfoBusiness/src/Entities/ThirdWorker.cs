@@ -58,7 +58,7 @@ public class ThirdWorker : BasicDataReader<ThirdInfo, ptiersp, uint>
         {
             IList<string> companies = await rights.GetAuthorizedCompanies();
 
-            if (Context == ApportsContext.Gestion)
+            if (Context == ApportsContext.Harvest)
             {
                 IThirdManagementCompanyManager manager = ManagerFactory.GetManager<IThirdManagementCompanyManager>();
 
@@ -140,7 +140,7 @@ public class ThirdWorker : BasicDataReader<ThirdInfo, ptiersp, uint>
         {
             IList<string> companies = await rights.GetAuthorizedCompanies();
 
-            if (Context == ApportsContext.Gestion)
+            if (Context == ApportsContext.Harvest)
             {
                 IThirdManagementCompanyManager manager = ManagerFactory.GetManager<IThirdManagementCompanyManager>();
 

@@ -383,10 +383,10 @@ namespace CalreRex.Info.Business.Expedition
                             newMarc.HEUPRE_EX = header.HEUENL_EX;
                         }
 
-                        // The clone is created with FlushMode.Auto, and its new values were set
+                        // The clone is created with FlushMode.Default, and its new values were set
                         // after cloning, so the clone does not carry the original line's receipt
                         // fields.
-                        manager.Create(dal, newMarc, FlushMode.Auto);
+                        manager.Create(dal, newMarc, FlushMode.Default);
 
                         volume = 0.0m;
                         break;
@@ -480,7 +480,7 @@ namespace CalreRex.Info.Business.Expedition
                 NUMENL_EX = await header.GetNextCounter(dal, description.Filter.Year, description.Filter.Center, description.Type),
                 IDTCUV_EX = MappingTools.HandleString(description.WineryIdentifier)
             };
-            header.Create(dal, expedLine, FlushMode.Auto);
+            header.Create(dal, expedLine, FlushMode.Default);
 
             return expedLine;
         }

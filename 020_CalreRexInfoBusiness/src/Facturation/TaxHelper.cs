@@ -39,25 +39,25 @@ public class TaxHelper
       // default parameters, which IsSubjectToVat treats as subject.
       switch (thirdType)
       {
-        case InvoicedThirdType.Buyer:
+        case InvoicedThirdType.Harvester:
           param.VatSubject = third.ASJTVA_TI;
           param.StartDate = third.ASJAND_TI;
           param.VatSuspension = third.ASJSUT_TI;
           param.Mode = third.ASJMOD_TI;
           break;
-        case InvoicedThirdType.Payer:
+        case InvoicedThirdType.Press:
           param.VatSubject = third.PREASJ_TI;
           param.StartDate = third.PREASD_TI;
           param.VatSuspension = third.PRESUT_TI;
           param.Mode = third.PREASM_TI;
           break;
-        case InvoicedThirdType.Delegation:
+        case InvoicedThirdType.Recipient:
           param.VatSubject = third.DSTASJ_TI;
           param.StartDate = third.DSTASD_TI;
           param.VatSuspension = third.DSTSUT_TI;
           param.Mode = third.DSTASM_TI;
           break;
-        case InvoicedThirdType.Shareholder:
+        case InvoicedThirdType.Broker:
           param.VatSubject = third.COUASJ_TI;
           param.StartDate = third.COUASD_TI;
           param.VatSuspension = third.COUSUT_TI;

@@ -339,7 +339,7 @@ namespace CalreRex.Info.Business.Facturation
                         codeModeReglement = destinataire.DSTMRV_TI;
                     }
                     break;
-                case InvoicedThirdType.Agency:
+                case InvoicedThirdType.Broker:
                     ptiersp? courtier = await ManagerFactory.GetManager<IBrokerManager>().GetByCode(dal, new ThirdPk { Code = codeTiers }).GetObjectAsync();
                     if (courtier == null)
                     {

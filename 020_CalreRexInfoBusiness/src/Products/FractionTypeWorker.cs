@@ -21,7 +21,6 @@ using CalreRex.Data.Entities.Manager.Sales;
 using Id.Common.Query;
 using Id.Common.Query.Bulk.Translator;
 using CalreRex.Info.Business.Security;
-using CalreRex.Info.Parser;
 using Id.Common.Query.Criteria;
 using Id.Common.Business;
 using Id.Common.Parameter.Criteria;

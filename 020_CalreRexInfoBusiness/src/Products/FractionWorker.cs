@@ -2,8 +2,6 @@ using CalreRex.Data.Base;
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.Products;
 using CalreRex.Data.Entities.Model;
-using CalreRex.Info.Business.Conditions;
-using CalreRex.Info.Business.Factories;
 using CalreRex.Info.Mapping;
 using CalreRex.Info.Model.Products;
 using Id.Common.Condition;

@@ -1,8 +1,5 @@
 using CalreRex.Info.Model.Products;
-using CalreRex.Info.Model.Support;
 using CalreRex.Data.Entities.Model;
-using CalreRex.Info.Model.Partners;
-using CalreRex.Info.Model.Personal;
 
 using BriroDor.Base;
 using Id.Common.Validation;

@@ -2,9 +2,7 @@ using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Model.Entities;
 using CalreRex.Info.Model.Products;
-using CalreRex.Info.Model.Products.Packagings;
 using Id.Common.Condition;
-using Id.Common.Info.Business.Query;
 using Id.Common.Query;
 using Id.Common.Query.Simple;
 using Id.Common.Validation;
@@ -13,7 +11,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using CalreRex.Data.Entities.Manager.Products;
 using Id.Base.Info.Model.Base.Message;
-using Id.Common.Info.Business.Registration;
 using CalreRex.Data.Entities.Manager.Clients;
 using CalreRex.Data.Entities.Manager.Entities;
 using Id.Common.Query.Criteria;
@@ -177,7 +174,7 @@ namespace CalreRex.Info.Business.Products
 
 					// PQV claims need both percentages in 80–100 and maximum ≥ minimum, e.g.
 					// 85–95.
-					if (obj.ClaimType == ClaimType.PQV)
+					if (obj.ClaimType == ClaimType.VintageScale)
 					{
 						// The percentage is truncated to int before comparison, so 79.9 is checked
 						// as 79 and fails.
@@ -260,7 +257,7 @@ namespace CalreRex.Info.Business.Products
 
 		private bool IsSubProduct(ProductInfo obj)
 		{
-			if (obj.ProductType == ProductType.StockReturnBrut || obj.ProductType == ProductType.StockDelivery || obj.ProductType == ProductType.Utilizationbulk)
+			if (obj.ProductType == ProductType.Mud || obj.ProductType == ProductType.Rebeches || obj.ProductType == ProductType.Other)
 			{
 				return true;
 			}
@@ -268,17 +265,17 @@ namespace CalreRex.Info.Business.Products
 		}
 
 		/// <summary>
-		/// Returns false for the three sub-product types and for Delivery, DirectSales and
-		/// StockAlcohol. Only the remaining types must supply vinification extraction coefficients.
+		/// Returns false for the three sub-product types and for VCC, RoseDeRicey and
+		/// Other. Only the remaining types must supply vinification extraction coefficients.
 		/// </summary>
 		private bool WithVinificationExtraction(ProductInfo obj)
 		{
-			if (obj.ProductType == ProductType.StockReturnBrut || obj.ProductType == ProductType.StockDelivery || obj.ProductType == ProductType.Utilizationbulk)
+			if (obj.ProductType == ProductType.Mud || obj.ProductType == ProductType.Rebeches || obj.ProductType == ProductType.Other)
 			{
 				return false;
 			}
 
-			if (obj.ProductType == ProductType.Delivery || obj.ProductType == ProductType.DirectSales || obj.ProductType == ProductType.StockAlcohol)
+			if (obj.ProductType == ProductType.VCC || obj.ProductType == ProductType.RoseDeRicey || obj.ProductType == ProductType.Other)
 			{
 				return false;
 			}
@@ -645,9 +642,9 @@ namespace CalreRex.Info.Business.Products
 				}
 			}
 
-			// StockReturnBrut and StockDelivery stop here, so the usage-dependent checks below
-			// never run for them. Utilizationbulk is not in this list and still goes through them.
-			if (obj.ProductType == ProductType.StockReturnBrut || obj.ProductType == ProductType.StockDelivery)
+			// Mud and Rebeches stop here, so the usage-dependent checks below
+			// never run for them. Other is not in this list and still goes through them.
+			if (obj.ProductType == ProductType.Mud || obj.ProductType == ProductType.Rebeches)
 			{
 				return;
 			}
@@ -734,7 +731,7 @@ namespace CalreRex.Info.Business.Products
 
 		private async Task<bool> CanChangeProductivity(ProductInfo obj, string year)
 		{
-			if (obj.ProductType == ProductType.Delivery || obj.ProductType == ProductType.DirectSales || obj.ProductType == ProductType.StockAlcohol)
+			if (obj.ProductType == ProductType.VCC || obj.ProductType == ProductType.RoseDeRicey || obj.ProductType == ProductType.Other)
 			{
 				if (await this.IsInDeliveries(obj, year))
 				{

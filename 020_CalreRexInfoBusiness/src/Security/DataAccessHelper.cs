@@ -1,4 +1,3 @@
-using CalreRex.Common.Exceptions.Data;
 using CalreRex.Common.Tools;
 using CalreRex.Data.Base.Manager;
 using CalreRex.Data.Base.Model;
@@ -8,10 +7,7 @@ using CalreRex.Data.Entities.Manager.Entities;
 using CalreRex.Data.Entities.Manager.Parameters;
 using CalreRex.Data.Entities.Manager.Rights;
 using CalreRex.Data.Entities.Model;
-using CalreRex.Info.Business.SecurityInfo;
-using CalreRex.Info.Business.SecurityInfo.Base;
 using CalreRex.Info.Mapping;
-using CalreRex.Info.Model.Base.Filters;
 using CalreRex.Info.Model.Entities;
 using CalreRex.Info.Model.Parameters;
 using Id.Common.Exceptions.Data;
@@ -95,7 +91,7 @@ namespace CalreRex.Info.Business.Security
 
             // Management companies and billing companies are checked against different access
             // tables.
-            if (socType == CompanyTypeFilter.Gestion)
+            if (socType == CompanyTypeFilter.ManagementCompany)
             {
                 if ((await ManagerFactory.GetManager<IThirdManagementCompanyManager>().FilterByAccessRights(dal, new List<string>() { third }, context))?.Count == 1)
                 {

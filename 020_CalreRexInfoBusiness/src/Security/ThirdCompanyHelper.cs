@@ -50,7 +50,7 @@ namespace CalreRex.Info.Business.Security
         public async Task<bool> IsThirdAuthorizedOnCompany(string third, string company, CompanyTypeFilter companyType)
         {
             // If management
-            if (companyType == CompanyTypeFilter.Management)
+            if (companyType == CompanyTypeFilter.ManagementCompany)
             {
                 // Pour les tiers de gestion
                 return await ManagerFactory.GetManager<IThirdManagementCompanyManager>().GetQuery(dal.Dal).Where(x => (x.CODTIE_TI == third) && (x.CODSOC_SO == company || x.CODSOC_SO == "")).AnyAsync();

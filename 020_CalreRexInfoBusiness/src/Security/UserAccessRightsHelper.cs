@@ -282,7 +282,7 @@ namespace CalreRex.Info.Business.Security
             {
                 var manager = ManagerFactory.GetManager<ICompanyManager>();
                 FindOptions criteria = new FindOptions();
-                if (type == CompanyTypeFilter.Management)
+                if (type == CompanyTypeFilter.ManagementCompany)
                 {
                     // Management companies are flagged by SOCGES_SO, billing ones by SOCPAI_SO.
                     criteria.AddCriterion(Criteria.Equals("SOCGES_SO", true));

@@ -271,7 +271,7 @@ public class PassTicketWorker {
         // deletion are not narrowed to one bill.
         switch (idt.IdentifierType) {
 
-            case PassTicketIdentifierType.Piece: 
+            case PassTicketIdentifierType.Internal: 
                 options.AddCriterion(Criteria.Equals("IDTRLE_RL", idt.Identifier)); 
                 break;
             case PassTicketIdentifierType.External:

@@ -285,7 +285,7 @@ public class PieceHandler
             await stockCounterTypeManager.DetermineType(dal.Dal, "BMV", bon.CODMOD_MS);
         if (typeCompteur == null)
         {
-            throw new Common.Validation.DataValidationException(ValidationResult.Make("CODTYP_CS",
+            throw new Id.Common.Validation.DataValidationException(ValidationResult.Make("CODTYP_CS",
                 "Pas de type de compteur pour les données du bon", FailureLevel.Exception));
         }
 

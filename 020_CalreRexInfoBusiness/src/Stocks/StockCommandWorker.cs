@@ -139,14 +139,14 @@ namespace CalreRex.Info.Business.Stocks
             if (previous == null)
             {
                 command.Identifier = IdGen.GetId ();
-                command.CreationTrace = Common.Utils.GetTrace ();
+                command.CreationTrace = Common.Tools.Common.Utils.GetTrace ();
                 command.ModificationTrace = command.CreationTrace;
-                command.State = CommandState.Planned;
+                command.State = CommandState.None;
                 command.BillingStatus = await GetBillingStatus (command);
             }
             else
             {
-                command.ModificationTrace = Common.Utils.GetTrace ();
+                command.ModificationTrace = Common.Tools.Common.Utils.GetTrace ();
             }
 
             // Every line gets a fresh identifier and a 1-based number on each save, also on
@@ -268,7 +268,7 @@ namespace CalreRex.Info.Business.Stocks
             var manager = await ModulesManager.GetInstance (dal.Tenant);
             if (! manager.HasModule ("FAC") && ! manager.HasModule ("FSK"))
             {
-                return BillingStatus.NotConfigured;
+                return BillingStatus.NotBillable;
             }
 
             var modelPK = new StockModelPk
@@ -279,10 +279,10 @@ namespace CalreRex.Info.Business.Stocks
             var modele = await ManagerFactory.GetManager<IStockModelManager> ().GetByCode (dal.Dal, modelPK).ReadOnly ().GetObjectAsync ();
             if (modele == null)
             {
-                return BillingStatus.NotConfigured;
+                return BillingStatus.NotBillable;
             }
 
-            return modele.FACTUR_MS ? BillingStatus.AwaitingRegistration : BillingStatus.NotConfigured;
+            return modele.FACTUR_MS ? BillingStatus.Billable : BillingStatus.NotBillable;
         }
 
         public async Task<string> Patch (string id, JsonPatchDocument<StockCommandInfo> patch)

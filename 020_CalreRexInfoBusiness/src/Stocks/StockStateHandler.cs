@@ -73,7 +73,7 @@ namespace CalreRex.Info.Business.Stocks
             // unit, several lines can share every key and differ only in their original unit.
             // Grouping merges them. It is skipped when the break is All, and also when no
             // conversion was asked for.
-            if (options.UnitType != StockUnitType.None && options.Breaks != StockStateBreak.All)
+            if (options.UnitType != StockUnitType.ArticleQuantity && options.Breaks != StockStateBreak.All)
             {
                 result = GroupResults(result);
             }
@@ -131,14 +131,14 @@ namespace CalreRex.Info.Business.Stocks
         }
 
         /// <summary>
-        /// None keeps each line's own unit. The other two cases replace it with the unit codes read
+        /// ArticleQuantity keeps each line's own unit. The other two cases replace it with the unit codes read
         /// in Init.
         /// </summary>
-        private string GetUnit(string unit, HarvesterStockOptions options) => (options?.UnitType ?? StockUnitType.None) switch
+        private string GetUnit(string unit, HarvesterStockOptions options) => (options?.UnitType ?? StockUnitType.ArticleQuantity) switch
         {
-            StockUnitType.None => unit,
-            StockUnitType.ReferenceUnit => eq1Unit,
-            StockUnitType.HectoliterUnit => hlUnit,
+            StockUnitType.ArticleQuantity => unit,
+            StockUnitType.BottleEquivalentQuantity => eq1Unit,
+            StockUnitType.HectoliterQuantity => hlUnit,
             _ => ""
         };
 
@@ -152,7 +152,7 @@ namespace CalreRex.Info.Business.Stocks
 
             return new HarvesterStockInfo
             {
-                Type = s.Type == StockType.Physical ? StockTypeInfo.Physical : StockTypeInfo.Warrant,
+                Type = s.Type == StockType.Physical ? StockTypeInfo.Physical : StockTypeInfo.Duty,
                 Deposit = s.Deposit,
                 Location = s.Location,
                 Harvester = s.Harvester,
@@ -211,7 +211,7 @@ namespace CalreRex.Info.Business.Stocks
                 Filters = new StockFilters
                 {
                     Company = filters.Company,
-                    Type = filters.StockType == "DRT" ? StockType.Warrant : StockType.Physical,
+                    Type = filters.StockType == "DRT" ? StockType.Duty : StockType.Physical,
                     Deposit = filters.Deposit,
                     MinimumYear = filters.MinYear,
                     MaximumYear = filters.MaxYear,
@@ -251,7 +251,7 @@ namespace CalreRex.Info.Business.Stocks
 
             if (filters.IgnoredBills != null)
             {
-                stockStateOptions.Filters.Batches = new List<string>(filters.IgnoredBills);
+                stockStateOptions.Filters.IgnoredPieces = new List<string>(filters.IgnoredBills);
             }
 
             return stockStateOptions;
@@ -269,11 +269,11 @@ namespace CalreRex.Info.Business.Stocks
             }
 
             // With no flags set, the result stays None.
-            StockBreak result = StockBreak.None;
+            StockBreak result = default;
 
-            if (breaks.HasFlag(StockStateBreak.YearType))
+            if (breaks.HasFlag(StockStateBreak.Deposit))
             {
-                result |= StockBreak.YearType;
+                result |= StockBreak.Deposit;
             }
 
             if (breaks.HasFlag(StockStateBreak.Year))
@@ -324,9 +324,9 @@ namespace CalreRex.Info.Business.Stocks
             // order value keeps the manager's order.
             result = options.Order switch
             {
-                StockOrder.ByLocation => result.OrderBy(s => s.Deposit).ThenBy(s => s.Article).ThenBy(s => s.Year).ThenBy(s => s.Batch).ThenBy(s => s.Harvester),
-                StockOrder.ByHarvester => result.OrderBy(s => s.Deposit).ThenBy(s => s.Harvester).ThenBy(s => s.Article).ThenBy(s => s.Year).ThenBy(s => s.Batch),
-                StockOrder.ByBatch => result.OrderBy(s => s.Deposit).ThenBy(s => s.Article).ThenBy(s => s.Batch).ThenBy(s => s.Year).ThenBy(s => s.Harvester),
+                Model.Stocks.StockOrder.DepotArticleAnneeLotLivreur => result.OrderBy(s => s.Deposit).ThenBy(s => s.Article).ThenBy(s => s.Year).ThenBy(s => s.Batch).ThenBy(s => s.Harvester),
+                Model.Stocks.StockOrder.DepotLivreurArticleAnneeLot => result.OrderBy(s => s.Deposit).ThenBy(s => s.Harvester).ThenBy(s => s.Article).ThenBy(s => s.Year).ThenBy(s => s.Batch),
+                Model.Stocks.StockOrder.DepotArticleLotAnneeLivreur => result.OrderBy(s => s.Deposit).ThenBy(s => s.Article).ThenBy(s => s.Batch).ThenBy(s => s.Year).ThenBy(s => s.Harvester),
                 _ => result
             };
 

@@ -8,20 +8,20 @@ public class SharingModeHelper {
 
     public decimal GetPartArea(decimal totalArea, SharingModeInfo sharingMode) {
         // With no sharing, the whole area goes to this party whatever its line type.
-        if (sharingMode.Type == SharingType.WITHOUTSHARING) {
+        if (sharingMode.Type == SharingType.None) {
             return totalArea;
         }
-        // A SHARED line keeps the rounded share and every other line keeps the remainder, so the
-        // two parts add up to totalArea. For example, 10 at 0.3333 gives 3.333 and 6.667.
+        // A Metayer line keeps the rounded share and every other line keeps the remainder, so the
+        // two parts add up to totalArea. For example, 10 at 33.33 % gives 3.333 and 6.667.
         return sharingMode.LineType switch {
-            SurfaceLineType.SHARED => sharingMode.Type switch {
-                SharingType.SHARED => decimal.Round(totalArea * (decimal)sharingMode.Computation.Percentage, 4),
-                SharingType.RENTAL_SHARED => decimal.Round(totalArea * sharingMode.Computation.Dividend / sharingMode.Computation.Divider, 4),
+            SurfaceLineType.Metayer => sharingMode.Type switch {
+                SharingType.Percent => decimal.Round(totalArea * (decimal)sharingMode.Computation.Percentage / 100, 4),
+                SharingType.Rate => decimal.Round(totalArea * sharingMode.Computation.Dividend / sharingMode.Computation.Divider, 4),
                 _ => throw new System.ArgumentException($"Unknown sharing type {sharingMode.Type}"),
             },
             _ => sharingMode.Type switch {
-                SharingType.SHARED => totalArea - decimal.Round(totalArea * (decimal)sharingMode.Computation.Percentage, 4),
-                SharingType.RENTAL_SHARED => totalArea - decimal.Round(totalArea * sharingMode.Computation.Dividend / sharingMode.Computation.Divider, 4),
+                SharingType.Percent => totalArea - decimal.Round(totalArea * (decimal)sharingMode.Computation.Percentage / 100, 4),
+                SharingType.Rate => totalArea - decimal.Round(totalArea * sharingMode.Computation.Dividend / sharingMode.Computation.Divider, 4),
                 _ => throw new System.ArgumentException($"Unknown sharing type {sharingMode.Type}"),
             },
         };

@@ -53,12 +53,10 @@ public class SharingModeValidator : AbstractAsyncValidator<SharingModeInfo>
         {
             switch (obj.Type)
             {
-                case SharingType.SHARED:
-                    // This passes the IsLessOrEqualTo(0d) condition to Check with the message for
-                    // a required percentage.
-                    Check(result, Conditions.IsLessOrEqualTo(0d), obj.Computation.Percentage, "Computation.Percentage", "Le pourcentage est obligatoire avec ce type de partage");
+                case SharingType.Percent:
+                    Check(result, Conditions.IsGreaterThan(0d), obj.Computation.Percentage, "Computation.Percentage", "Le pourcentage est obligatoire avec ce type de partage");
                     break;
-                case SharingType.RENTAL_SHARED:
+                case SharingType.Rate:
                     // The divider must be greater than the dividend, so the rate stays below 1.
                     // For example, 1/3 gives a third of the area.
                     Check(result, Conditions.IsGreaterThan(obj.Computation.Dividend), obj.Computation.Divider, "Computation", "Le taux indiqué est incorrect");

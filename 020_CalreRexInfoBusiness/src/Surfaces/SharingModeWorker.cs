@@ -3,7 +3,6 @@ using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.Surfaces;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Model.Surfaces;
-using CalreRex.Info.Model.Tools;
 using Id.Common.Info.Business.Worker;
 using Id.Common.Mapping;
 using Id.Common.Query;
@@ -98,7 +97,7 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
 
         switch (metayer.Type)
         {
-            case SharingType.Free:
+            case SharingType.None:
                 metayer.Code = propertyType.Code;
                 metayer.Label = propertyType.Label;
                 metayer.Order = propertyType.Order;
@@ -116,7 +115,7 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
                 }
 
                 break;
-            case SharingType.Ratio:
+            case SharingType.Rate:
                 metayer.Code = string.Format("{0:00}{1:0}", propertyType.Code, metayer.Type.Description());
                 metayer.Code = string.Format("{0}{1:00}/{2:00}", metayer.Code, metayer.Computation.Dividend,
                     metayer.Computation.Divider);
@@ -129,7 +128,7 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
                 bailleurType.Label = string.Format("{0} {1} / {2}", "Baillage", bailleurType.Computation.Dividend,
                     bailleurType.Computation.Divider);
                 break;
-            case SharingType.Percentage:
+            case SharingType.Percent:
                 metayer.Code = propertyType.Code + metayer.Type.Description();
                 metayer.Code = string.Format("{0:00}{1:0}", propertyType.Code, metayer.Type.Description());
                 // The whole part and the remainder after % 1 are formatted separately, so 65.5
@@ -148,7 +147,7 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
                 break;
         }
 
-        if (metayer.Type != SharingType.Free)
+        if (metayer.Type != SharingType.None)
         {
             if (propertyType.ShareType == PropertyTypeInfo.PropertyShareType.Corporation || propertyType.RightsCode == "" ||
                 propertyType.RightsCode == propertyType.Code)
@@ -178,7 +177,7 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
         }
 
         metayer.ShortLabel = metayer.Label.Truncate(15);
-        metayer.LineType = SurfaceLineType.Bail;
+        metayer.LineType = SurfaceLineType.Bailleur;
         metayer.ActiveData = true;
         metayer.Order = propertyType.Order;
         // This must run after the corporation check above, because that check may already have
@@ -198,7 +197,7 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
         var otherPartComputation = new SharingComputation { Dividend = 0, Divider = 0, Percentage = 0 };
         switch (type)
         {
-            case SharingType.Ratio:
+            case SharingType.Rate:
                 if (originSharingComputation.Divider > 0 && originSharingComputation.Dividend > 0 &&
                     originSharingComputation.Divider > originSharingComputation.Dividend)
                 {
@@ -209,7 +208,7 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
                 }
 
                 break;
-            case SharingType.Percentage:
+            case SharingType.Percent:
                 if (originSharingComputation.Percentage > 0 && originSharingComputation.Percentage < 100)
                 {
                     // Example: a 65.5 % share gives 34.5 %. Zero, 100 or anything outside that

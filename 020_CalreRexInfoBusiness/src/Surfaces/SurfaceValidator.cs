@@ -270,7 +270,7 @@ namespace CalreRex.Info.Business.Surfaces
 
             switch (obj.Planting.Type)
             {
-                case VineType.Jeune:
+                case VineType.YoungVine:
                 case VineType.Production:
                     if (obj.Planting.PlantingDate == null || obj.Planting.PlantingDate == null)
                     {
@@ -304,7 +304,7 @@ namespace CalreRex.Info.Business.Surfaces
                     int limitCount = helper.GetProductionLeavesCount(obj.HarvestProduct);
 
                     {
-                        if (obj.Planting.Type == VineType.Jeune)
+                        if (obj.Planting.Type == VineType.YoungVine)
                         {
                             Validation.Check(result, Conditions.IsLessThan(limitCount), (int)obj.Planting.LeavesCount, "Planting.LeavesCount", $"Le nombre de feuilles ne correspond pas à une jeune vigne");
                         }
@@ -318,7 +318,7 @@ namespace CalreRex.Info.Business.Surfaces
                     break;
 
                 // For this type the grubbing date is required and the planting date is optional.
-                case VineType.Frappe:
+                case VineType.Grubbed:
 
                     if (obj.Planting.GrubbingDate == null || obj.Planting.GrubbingDate == null)
                     {
@@ -346,7 +346,7 @@ namespace CalreRex.Info.Business.Surfaces
         private async Task CheckCustomData(SurfaceInfo obj, ValidationResult result)
         {
             ApportsCustomDataHandler handler = new ApportsCustomDataHandler(dal.Dal);
-            CustomDataInfo definition = await handler.GetCustomDataDefinition(ApportsCustomDataKind.Surface, true);
+            CustomDataInfo definition = await handler.GetCustomDataDefinition(ApportsCustomDataKind.Surfaces, true);
             IntrospectionHelper introspectionHelper = IntrospectionHelper.GetIntrospectionHelper(typeof(SurfaceInfo));
 
             // Slot index 0 maps to property CustomData1. Each named property is read by

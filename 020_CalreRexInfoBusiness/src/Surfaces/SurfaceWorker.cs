@@ -7,7 +7,6 @@ using CalreRex.Data.Entities.Manager.Surfaces;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Business.Security;
 using CalreRex.Info.Mapping;
-using CalreRex.Info.Model.Mapping;
 using CalreRex.Info.Model.Surfaces;
 using Id.Common.Info.Business.Worker;
 using Id.Common.Mapping;
@@ -137,9 +136,9 @@ namespace CalreRex.Info.Business.Surfaces
 					result.AddFailure(new ValidationFailure("Surface", obj, "Des pesées ont été effectuées sur cette surface de récolte"));
 				}
 
-				// Rows of line type Part cannot be deleted directly, even though no weighing uses
+				// Rows of line type Bailleur cannot be deleted directly, even though no weighing uses
 				// them.
-				if (obj.Exploitation.LineType == SurfaceLineType.Part)
+				if (obj.Exploitation.LineType == SurfaceLineType.Bailleur)
 				{
 					result.AddFailure(new ValidationFailure("Surface", obj, "Une surface bailleur ne peut pas être supprimée"));
 				}

@@ -1,4 +1,3 @@
-using CalreRex.Data.Entities.Manager.Harvest.Tabfics;
 using CalreRex.Info.Mapping.Base;
 using CalreRex.Info.Model.Harvest;
 using Id.Common.Mapping;

@@ -21,12 +21,12 @@ namespace CalreRex.Info.Mapping.HarvestFollowUp
                 returnValue = updateContext.Data;
 
                 // An update keeps the header and gives LastDetail a new detail with a fresh IdGen
-                // id, tagged UPDATE. The earlier detail is no longer referenced here.
+                // id, tagged as a modification. The earlier detail is no longer referenced here.
                 pseqdet detail = new()
                 {
                     IDENTI_SE = returnValue.Header.IDENTI_SE,
                     IDTDET_SE = IdGen.GetId(),
-                    TYPACT_SE = TeamActionType.UPDATE.Description()
+                    TYPACT_SE = TeamActionType.Modification.Description()
                 };
 
                 returnValue.LastDetail = detail;
@@ -34,7 +34,7 @@ namespace CalreRex.Info.Mapping.HarvestFollowUp
             else
             {
                 // On creation, the header and the first detail share source.Identifier. The detail
-                // is tagged CREATE.
+                // is tagged as a creation.
                 returnValue = new();
                 returnValue.Header = new()
                 {
@@ -46,7 +46,7 @@ namespace CalreRex.Info.Mapping.HarvestFollowUp
                 {
                     IDENTI_SE = source.Identifier,
                     IDTDET_SE = IdGen.GetId(),
-                    TYPACT_SE = TeamActionType.CREATE.Description()
+                    TYPACT_SE = TeamActionType.Creation.Description()
                 };
             }
 

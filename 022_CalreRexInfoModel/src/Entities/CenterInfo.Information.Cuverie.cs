@@ -1,8 +1,5 @@
 using System;
 using CalreRex.Info.Model.Base;
-using Id.Common.Json;
-using Id.Common.Json.Response;
-using Id.Common.Json.Tags;
 using System.Text.Json.Serialization;
 
 namespace CalreRex.Info.Model.Entities

@@ -1,10 +1,4 @@
 using CalreRex.Info.Model.Base;
-using CalreRex.Info.Model.Entities.RawMaterials;
-using Id.Common.Json;
-using Id.Common.Json.Response;
-using Id.Common.Json.Tags;
-using Id.Common.Tools.Utils;
-using Id.Common.Tools.Wrapper;
 using System.Text.Json.Serialization;
 
 namespace CalreRex.Info.Model.Entities

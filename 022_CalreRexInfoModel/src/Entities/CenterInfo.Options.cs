@@ -1,8 +1,4 @@
 using System;
-using CalreRex.Info.Model.Entities.RawMaterials.Deliveries;
-using Id.Common.Json;
-using Id.Common.Json.Response;
-using Id.Common.Json.Tags;
 using System.Text.Json.Serialization;
 
 namespace CalreRex.Info.Model.Entities

@@ -1,3 +1,4 @@
+using CalreRex.Info.Model.HarvestFollowUp;
 using System.Text.Json.Serialization;
 
 namespace CalreRex.Info.Model.Harvest;
@@ -11,13 +12,13 @@ public class BatchTransferModel
     /// Récupère ou définit la valeur des clés du lot origine (centre, année et numéro).
     /// </summary>
     [JsonPropertyName("source")]
-    public virtual required BatchIdentifier Source { get; set; }
+    public virtual required GrapeBatchIdentifier Source { get; set; }
     
     /// <summary>
     /// Récupère ou définit la valeur des clés du lot destination (centre, année et numéro).
     /// </summary>
     [JsonPropertyName("destination")]
-    public virtual required BatchIdentifier Destination { get; set; }
+    public virtual required GrapeBatchIdentifier Destination { get; set; }
 
     /// <summary>
     /// Récupère ou définit la valeur du mode de mise bascule.

@@ -56,14 +56,14 @@ namespace CalreRex.Info.Model.Harvest
         /// Bill date/time
         /// </summary>
         [JsonPropertyName("dateHeureBon")]
-        public DateTime BillDateTime { get; set; }
+        public DateTime? BillDateTime { get; set; }
 
 
         /// <summary>
         /// Weighing date/time
         /// </summary>
         [JsonPropertyName("dateHeurePesee")]
-        public DateTime WeighingDateTime { get; set; }
+        public DateTime? WeighingDateTime { get; set; }
 
 
         /// <summary>

@@ -73,14 +73,14 @@ namespace CalreRex.Info.Model.Harvest
             /// Bill date/time
             /// </summary>
             [JsonPropertyName("dateHeureBon")]
-            public DateTime BillDatetime { get; set; }
+            public DateTime? BillDatetime { get; set; }
 
 
             /// <summary>
             /// Weighing date/time
             /// </summary>
             [JsonPropertyName("dateHeurePesee")]
-            public DateTime WeighingDatetime { get; set; }
+            public DateTime? WeighingDatetime { get; set; }
 
 
             /// <summary>

@@ -7,6 +7,21 @@ namespace CalreRex.Info.Model.HarvestFollowUp;
 /// </summary>
 public class PaletteActionInfo : ICloneable
 {
+	/// <summary>
+	/// Action type codes.
+	/// </summary>
+	public const string ActionTypeCreation = "CRE";
+	public const string ActionTypePreparation = "PRE";
+	public const string ActionTypeSendToDeposit = "END";
+	public const string ActionTypeReceptionOnDeposit = "RED";
+	public const string ActionTypeSendToCenter = "ENC";
+	public const string ActionTypeReceptionOnCenter = "REC";
+	public const string ActionTypeDirectSending = "DST";
+	public const string ActionTypeUnloading = "DEC";
+	public const string ActionTypeWeighing = "PES";
+	public const string ActionTypeCancelSending = "AEN";
+	public const string ActionTypeProduction = "PRD";
+
 	[JsonPropertyName("identifiant")]
 	public string? Identifier { get; set; }
 

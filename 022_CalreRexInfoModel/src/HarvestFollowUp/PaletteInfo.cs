@@ -8,6 +8,11 @@ namespace CalreRex.Info.Model.HarvestFollowUp;
 /// </summary>
 public class PaletteInfo : PaletteHeaderInfo, ICloneable
 {
+	/// <summary>
+	/// State of a weighed palette.
+	/// </summary>
+	public const string StatusWeighing = "PES";
+
 	[JsonPropertyName("identifiant")]
 	public string? Identifier { get; set; }
 

@@ -20,12 +20,12 @@ namespace CalreRex.Info.Model.Products
 
     /// <summary>La somme des volumes de type "En Hl" qui composent le fractionnement.</summary>
     [JsonPropertyName("totalHl")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public double Total { get; set; }
 
     /// <summary>Active le fractionnement.</summary>
     [JsonPropertyName("actif")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public bool ActiveData { get; set; }
 
     /// <summary>L'ordre d'affichage du fractionnement.</summary>
@@ -34,12 +34,12 @@ namespace CalreRex.Info.Model.Products
 
     /// <summary>Laisse des informations sur la création du fractionnement.</summary>
     [JsonPropertyName("traceCreation")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public string CreationTrace { get; set; }
 
     /// <summary>Informations de traces sur la création/modification.</summary>
     [JsonPropertyName("traceModification")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public string ModificationTrace { get; set; }
 
     /// <summary>La liste des valeurs de fractionnement associées.</summary>

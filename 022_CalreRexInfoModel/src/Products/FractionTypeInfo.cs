@@ -27,7 +27,7 @@ public class FractionTypeInfo
 
   /// <summary>Active le type de fractionnement.</summary>
   [JsonPropertyName("actif")]
-  [Common.Serialization.JsonReadOnly]
+  [Id.Common.Serialization.JsonReadOnly]
   public bool ActiveData { get; set; }
 
   /// <summary>L'ordre d'affichage du type de fractionnement.</summary>
@@ -36,11 +36,11 @@ public class FractionTypeInfo
 
   /// <summary>Laisse des informations sur la création du type.</summary>
   [JsonPropertyName("traceCreation")]
-  [Common.Serialization.JsonReadOnly]
+  [Id.Common.Serialization.JsonReadOnly]
   public string CreationTrace { get; set; }
 
   /// <summary>Informations de traces sur la création/modification.</summary>
   [JsonPropertyName("traceModification")]
-  [Common.Serialization.JsonReadOnly]
+  [Id.Common.Serialization.JsonReadOnly]
   public string ModificationTrace { get; set; }
 }

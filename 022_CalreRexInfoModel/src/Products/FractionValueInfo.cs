@@ -7,7 +7,7 @@ public class FractionValueInfo
 {
   /// <summary>Le code du fractionnement.</summary>
   [JsonPropertyName("codeFraction")]
-  [Common.Serialization.JsonReadOnly]
+  [Id.Common.Serialization.JsonReadOnly]
   public string FractionCode { get; set; }
 
   /// <summary>Le code du type de fractionnement.</summary>

@@ -19,12 +19,12 @@ namespace CalreRex.Info.Model.Products
 
     /// <summary>Le rendement de la famille de produit viticole.</summary>
     [JsonPropertyName("rendement")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public string Productivity { get; set; }
 
     /// <summary>Active la famille de produit viticole.</summary>
     [JsonPropertyName("actif")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public bool ActiveData { get; set; }
 
     /// <summary>L'ordre d'affichage de la famille de produit viticole.</summary>
@@ -33,12 +33,12 @@ namespace CalreRex.Info.Model.Products
 
     /// <summary>Laisse des informations sur la création de la famille de produit viticole.</summary>
     [JsonPropertyName("traceCreation")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public string CreationTrace { get; set; }
 
     /// <summary>Informations de traces sur la création/modification.</summary>
     [JsonPropertyName("traceModification")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public string ModificationTrace { get; set; }
   }
 }

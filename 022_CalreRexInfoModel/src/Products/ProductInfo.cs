@@ -76,12 +76,12 @@ namespace CalreRex.Info.Model.Products
 
     /// <summary>Laisse des informations sur la création du produit.</summary>
     [JsonPropertyName("traceCreation")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public string CreationTrace { get; set; }
 
     /// <summary>Informations de traces sur la création/modification.</summary>
     [JsonPropertyName("traceModification")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public string ModificationTrace { get; set; }
 
     /// <summary>Les informations annuelles du produit.</summary>

@@ -7,7 +7,7 @@ namespace CalreRex.Info.Model.Products
   {
     /// <summary>The product code.</summary>
     [JsonPropertyName("produit")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public string ProductCode { get; set; }
 
     /// <summary>The year.</summary>

@@ -7,7 +7,7 @@ namespace CalreRex.Info.Model.Products
   {
     /// <summary>Gets or sets the product code.</summary>
     [JsonPropertyName("produit")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public string ProductCode { get; set; }
 
     /// <summary>Gets or sets the year.</summary>
@@ -16,7 +16,7 @@ namespace CalreRex.Info.Model.Products
 
     /// <summary>Gets or sets the maximum productivity.</summary>
     [JsonPropertyName("rendementButoir")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public double MaximumProductivity { get; set; }
 
     /// <summary>Gets or sets the real extraction settings.</summary>
@@ -49,7 +49,7 @@ namespace CalreRex.Info.Model.Products
 
     /// <summary>Gets or sets the lies value.</summary>
     [JsonPropertyName("lies")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public double Lies { get; set; }
 
     /// <summary>Gets or sets a value indicating whether the claim is locked.</summary>

@@ -6,11 +6,11 @@ namespace CalreRex.Info.Model.Stocks
     public enum PassTicketIdentifierType
     {
         /// <summary>
-        /// Three ways of identifying a pass ticket; GroupId is the only one that
+        /// Three ways of identifying a pass ticket; Group is the only one that
         /// StockIdentifierType lacks.
         /// </summary>
         Internal,
         External,
-        GroupId
+        Group
     }
 }

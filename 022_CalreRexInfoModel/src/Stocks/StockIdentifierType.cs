@@ -8,7 +8,7 @@ namespace CalreRex.Info.Model.Stocks
         /// <summary>
         /// Plain members with no codes.
         /// </summary>
-        Internal,
+        Current,
         External
     }
 }

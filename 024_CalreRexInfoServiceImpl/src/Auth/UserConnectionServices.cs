@@ -207,8 +207,7 @@ public class UserConnectionServices : ControllerBase, IUserConnectionServices
     private async Task<InternalUserDescription> InternalValidateUser(InternalSigninModel model)
     {
         var membershipManager = ManagerFactory.GetManager<IConnectionListManager>();
-        var desc = new ConnectionPk();
-        desc.Signature = model.Signature;
+        var desc = new ConnectionPk { Signature = model.Signature };
         blstcon session = membershipManager.GetByCode(dalBase.Dal, desc);
 
         if (session == null)

@@ -9,6 +9,7 @@ using CalreRex.Info.Business.HarvestFollowUp.Palettes;
 using CalreRex.Info.Model.HarvestFollowUp;
 using CalreRex.Info.Model.HarvestFollowUp.Dock;
 using CalreRex.Info.Service.HarvestFollowUp;
+using CalreRex.Info.Service.HarvestFollowUp.Dock;
 using Id.Common.Mediator;
 using BriroDor.Base;
 using Id.Service.Base;

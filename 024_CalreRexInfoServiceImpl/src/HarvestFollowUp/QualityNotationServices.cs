@@ -7,6 +7,7 @@ using CalreRex.Info.Business.HarvestFollowUp.Dock;
 using CalreRex.Info.Model.HarvestFollowUp;
 using CalreRex.Info.Model.HarvestFollowUp.Dock;
 using CalreRex.Info.Service.HarvestFollowUp;
+using CalreRex.Info.Service.HarvestFollowUp.Dock;
 using BriroDor.Base;
 using Id.Service.Base;
 using Microsoft.AspNetCore.Mvc;

@@ -98,9 +98,7 @@ namespace CalreRex.Info.Service.Impl.Products
 
             // The worker looks rankings up by key, so the raw code from the route is wrapped in a
             // RankingKey.
-            var key = new RankingKey();
-
-            key.Code = id;
+            var key = new RankingKey { Code = id };
 
             return await worker.GetByCode(key);
         }
@@ -154,8 +152,7 @@ namespace CalreRex.Info.Service.Impl.Products
             await this.dal.Dal.OpenTransactionAsync();
 
             RankingWorker worker = new RankingWorker(this.dal, this.dalBase);
-            var key = new RankingKey();
-            key.Code = code;
+            var key = new RankingKey { Code = code };
             // CancellationToken.None is passed, so an aborted request does not cancel the update
             // part way through.
             await worker.Update(key, classement, CancellationToken.None);
@@ -182,8 +179,7 @@ namespace CalreRex.Info.Service.Impl.Products
             await this.dal.Dal.OpenTransactionAsync();
 
             RankingWorker worker = new RankingWorker(this.dal, this.dalBase);
-            var key = new RankingKey();
-            key.Code = code;
+            var key = new RankingKey { Code = code };
             await worker.Delete(key);
 
             await this.dal.Dal.CommitTransactionAsync();

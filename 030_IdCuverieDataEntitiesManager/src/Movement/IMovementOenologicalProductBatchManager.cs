@@ -11,6 +11,6 @@ namespace Id.Cuverie.Data.Entities.Manager.Movement
         /// <summary>
         /// Returns both quantities for the rows selected by the options.
         /// </summary>
-        Task<(decimal quantityForecasted, decimal quantityConfirmed)> GetQuantities(ILanteNiaDal dal, Common.Query.FindOptions options);
+        Task<(decimal qtReel, decimal qtPrevu)> GetQuantities(ILanteNiaDal dal, Common.Query.FindOptions options);
     }
 }

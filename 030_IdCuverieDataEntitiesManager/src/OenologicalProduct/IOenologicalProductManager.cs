@@ -11,6 +11,6 @@ namespace Id.Cuverie.Data.Entities.Manager.OenologicalProduct
         /// <summary>
         /// Get all oenological product with quantity for forecasted and confirmed to generate execute movements
         /// </summary>
-        Task<IList<OenologicalProductQuantity>> GetProductsWithQuantities(ILanteNiaDal dal, string dateDebut);
+        Task<IList<OenologicalProductQuantity>> GetProductsWithQuantities(ILanteNiaDal dal, string? dateDebut = null);
     }
 }

@@ -1,6 +1,5 @@
 using Id.Cuverie.Data.Entities.Manager.Base;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Data.Entities.Model.Base;
 
 namespace Id.Cuverie.Data.Entities.Manager.Planning
 {

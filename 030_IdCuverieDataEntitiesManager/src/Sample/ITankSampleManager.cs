@@ -1,4 +1,3 @@
-using Id.Cuverie.Data.Entities.View;
 using BriroDor.Base;
 using Id.Cuverie.Data.Entities.Model;
 

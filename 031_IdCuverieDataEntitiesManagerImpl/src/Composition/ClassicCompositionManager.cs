@@ -121,22 +121,22 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Composition
 					comp.CODPRO_PR = item.CODPRO_PR;
 				}
 
-				if (listBreakStatus[(int)BreakCriteria.EtapeType])
+				if (listBreakStatus[(int)BreakCriteria.PressType])
 				{
 					comp.TYPTIE_TI = item.TYPTIE_TI;
 				}
 
-				if (listBreakStatus[(int)BreakCriteria.EtapeCode])
+				if (listBreakStatus[(int)BreakCriteria.Press])
 				{
 					comp.CODTIE_TI = item.CODTIE_TI;
 				}
 
-				if (listBreakStatus[(int)BreakCriteria.Tank])
+				if (listBreakStatus[(int)BreakCriteria.MasterFamily])
 				{
 					comp.CODGFC_GF = item.CODGFC_GF;
 				}
 
-				if (listBreakStatus[(int)BreakCriteria.Fruit])
+				if (listBreakStatus[(int)BreakCriteria.Family])
 				{
 					comp.CODFCR_FC = item.CODFCR_FC;
 				}
@@ -146,22 +146,22 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Composition
 					comp.CODREG_RE = item.CODREG_RE;
 				}
 
-				if (listBreakStatus[(int)BreakCriteria.Cru])
+				if (listBreakStatus[(int)BreakCriteria.Vineyard])
 				{
 					comp.CODCRU_CR = item.CODCRU_CR;
 				}
 
-				if (listBreakStatus[(int)BreakCriteria.Cepage])
+				if (listBreakStatus[(int)BreakCriteria.Grape])
 				{
 					comp.CODCEP_CE = item.CODCEP_CE;
 				}
 
-				if (listBreakStatus[(int)BreakCriteria.CouleurCepage])
+				if (listBreakStatus[(int)BreakCriteria.GrapeColor])
 				{
 					comp.COULEU_CE = item.COULEU_CE;
 				}
 
-				if (listBreakStatus[(int)BreakCriteria.TankFamily])
+				if (listBreakStatus[(int)BreakCriteria.Splitting])
 				{
 					comp.CODTFR_FT = item.CODTFR_FT;
 				}
@@ -171,22 +171,22 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Composition
 					comp.CODORI_OG = item.CODORI_OG;
 				}
 
-				if (listBreakStatus[(int)BreakCriteria.BlendingYear])
+				if (listBreakStatus[(int)BreakCriteria.Year])
 				{
 					comp.ANNEEV_PL = item.ANNEEV_PL;
 				}
 
-				if (listBreakStatus[(int)BreakCriteria.PairType])
+				if (listBreakStatus[(int)BreakCriteria.Choice])
 				{
 					comp.TYPMAR_PL = item.TYPMAR_PL;
 				}
 
-				if (listBreakStatus[(int)BreakCriteria.Pair])
+				if (listBreakStatus[(int)BreakCriteria.Marc])
 				{
 					comp.NOMARC_MC = item.NOMARC_MC;
 				}
 
-				if (listBreakStatus[(int)BreakCriteria.Plot])
+				if (listBreakStatus[(int)BreakCriteria.Claim])
 				{
 					comp.CODREV_RV = item.CODREV_RV;
 				}
@@ -252,46 +252,46 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Composition
 				case BreakCriteria.Product:
 					strField = prefix + nameof(compoc.CODPRO_PR);
 					break;
-				case BreakCriteria.EtapeCode:
+				case BreakCriteria.Press:
 					strField = prefix + nameof(compoc.CODTIE_TI);
 					break;
-				case BreakCriteria.EtapeType:
+				case BreakCriteria.PressType:
 					strField = prefix + nameof(compoc.TYPTIE_TI);
 					break;
 				case BreakCriteria.Origin:
 					strField = prefix + nameof(compoc.CODORI_OG);
 					break;
-				case BreakCriteria.Tank:
+				case BreakCriteria.MasterFamily:
 					strField = prefix + nameof(compoc.CODGFC_GF);
 					break;
-				case BreakCriteria.Fruit:
+				case BreakCriteria.Family:
 					strField = prefix + nameof(compoc.CODFCR_FC);
 					break;
 				case BreakCriteria.Region:
 					strField = prefix + nameof(compoc.CODREG_RE);
 					break;
-				case BreakCriteria.Cru:
+				case BreakCriteria.Vineyard:
 					strField = prefix + nameof(compoc.CODCRU_CR);
 					break;
-				case BreakCriteria.Cepage:
+				case BreakCriteria.Grape:
 					strField = prefix + nameof(compoc.CODCEP_CE);
 					break;
-				case BreakCriteria.CouleurCepage:
+				case BreakCriteria.GrapeColor:
 					strField = prefix + nameof(compoc.COULEU_CE);
 					break;
-				case BreakCriteria.TankFamily:
+				case BreakCriteria.Splitting:
 					strField = prefix + nameof(compoc.CODTFR_FT);
 					break;
-				case BreakCriteria.BlendingYear:
+				case BreakCriteria.Year:
 					strField = prefix + nameof(compoc.ANNEEV_PL);
 					break;
-				case BreakCriteria.PairType:
+				case BreakCriteria.Choice:
 					strField = prefix + nameof(compoc.TYPMAR_PL);
 					break;
-				case BreakCriteria.Pair:
+				case BreakCriteria.Marc:
 					strField = prefix + nameof(compoc.NOMARC_MC);
 					break;
-				case BreakCriteria.Plot:
+				case BreakCriteria.Claim:
 					strField = prefix + nameof(compoc.CODREV_RV);
 					break;
 			}

@@ -74,15 +74,13 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Movement
             // an "O" entry with the volume negated, because wine leaves the tank.
             var currentQuery = this.CreateQueryable(dal, options).Where(line => line.TYPORI_ML.Equals("K") && line.CODORI_ML.Equals(wineTank)).Select(line => new OperationInformations
             {
-                Key = new OperationIdentifier
-                {
-                    CreationDate = MappingTools.MakeDateTime(line.DATOPE_MO,
+                Key = new OperationIdentifier(
+                    MappingTools.MakeDateTime(line.DATOPE_MO,
                         string.IsNullOrEmpty(line.HEUOPE_MO) ? "2359" : line.HEUOPE_MO).Value,
-                    MovementId = line.NUMMVT_MV,
-                    OperationId = line.NUMOPE_MO,
-                    OperationLineType = line.TYPLIG_ML,
-                    OperationLineId = line.NUMLIG_ML
-                },
+                    line.NUMMVT_MV,
+                    line.NUMOPE_MO,
+                    line.TYPLIG_ML,
+                    line.NUMLIG_ML),
                 OriginDestination = "O",
                 MovementNumber = line.NUMMVT_MV,
                 OperationDate = MappingTools.MakeDateTime(line.DATOPE_MO + line.HEUOPE_MO).Value,
@@ -103,15 +101,13 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Movement
             // and yields one entry per side.
             var targetQuery = this.CreateQueryable(dal, options).Where(line => line.TYPDES_ML.Equals("K") && line.CODDES_ML.Equals(wineTank)).Select(line => new OperationInformations
             {
-                Key = new OperationIdentifier
-                {
-                    CreationDate = MappingTools.MakeDateTime(line.DATOPE_MO,
+                Key = new OperationIdentifier(
+                    MappingTools.MakeDateTime(line.DATOPE_MO,
                         string.IsNullOrEmpty(line.HEUOPE_MO) ? "2359" : line.HEUOPE_MO).Value,
-                    MovementId = line.NUMMVT_MV,
-                    OperationId = line.NUMOPE_MO,
-                    OperationLineType = line.TYPLIG_ML,
-                    OperationLineId = line.NUMLIG_ML
-                },
+                    line.NUMMVT_MV,
+                    line.NUMOPE_MO,
+                    line.TYPLIG_ML,
+                    line.NUMLIG_ML),
                 OriginDestination = "D",
                 MovementNumber = line.NUMMVT_MV,
                 OperationDate = MappingTools.MakeDateTime(line.DATOPE_MO + line.HEUOPE_MO).Value,
@@ -168,16 +164,16 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Movement
             foreach (var result in dynamicResults)
             {
                 var movementLine = new mvtlig();
-                // The Wine break fills the origin side, and WineTank fills the destination side.
+                // The Origin break (tab "Vin") fills the origin side, and Destination (tab "Cuve") the destination side.
                 // If both are requested, one entry is produced per distinct combination of both.
-                if (breaks.Contains(MovementLineBreakCriteria.Wine))
+                if (breaks.Contains(MovementLineBreakCriteria.Origin))
                 {
                     movementLine.CODORI_ML = result.OriginCode;
                     movementLine.PROORI_ML = result.OriginProduct;
                     movementLine.VOLORI_ML = result.OriginVolume;
                 }
 
-                if (breaks.Contains(MovementLineBreakCriteria.WineTank))
+                if (breaks.Contains(MovementLineBreakCriteria.Destination))
                 {
                     movementLine.CODDES_ML = result.DestinationCode;
                     movementLine.PRODES_ML = result.DestinationProduct;
@@ -202,10 +198,10 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Movement
             IList<string> result = new List<string>();
             var field = string.Empty;
 
-            // Any criterion other than WineTank or Wine adds no column.
+            // Any criterion other than Destination or Origin adds no column.
             switch (breakCriteria)
             {
-                case MovementLineBreakCriteria.WineTank: // Onglet "Cuve"
+                case MovementLineBreakCriteria.Destination: // Onglet "Cuve"
                     {
                         field = $"{prefix}{MvtligFields.CODDES_ML}";
                         // The alias is added only in select mode. The group key must stay
@@ -222,7 +218,7 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Movement
                         break;
                     }
 
-                case MovementLineBreakCriteria.Wine: // Onglet "Vin"
+                case MovementLineBreakCriteria.Origin: // Onglet "Vin"
                     {
                         field = $"{prefix}{MvtligFields.CODORI_ML}";
                         field += suffix ? " as OriginCode" : string.Empty;

@@ -156,7 +156,7 @@ public class MovementLoader : IMovementLoader
 			// This runs inside the Compartments branch because the keys come from the Composition
 			// lists filled just above. Asking for QualityCriterias without Compartments loads
 			// nothing.
-			if (details.HasFlag(MovementDetailsKind.QualityCriterias))
+			if (details.HasFlag(MovementDetailsKind.QualityCriteria))
 			{
 				var options1 = new FindOptions();
 				// Each composition row is keyed on characters 1 to 4 of its movement number, plus
@@ -180,7 +180,7 @@ public class MovementLoader : IMovementLoader
 				if (criteria.Count > 0)
 				{
 					options1.AddCriterion(Criteria.Or(criteria));
-					IList<critrm> list1 = await ManagerFactory.GetManager<Planning.IMarcQualityCriteriaManager>()
+					IList<critrm> list1 = await ManagerFactory.GetManager<Manager.Planning.IMarcQualityCriteriaManager>()
 						.GetAllAsync(dal.Dal, options1);
 					foreach (var data in list1)
 					{
@@ -216,7 +216,7 @@ public class MovementLoader : IMovementLoader
 			}
 		}
 
-		if (details.HasFlag(MovementDetailsKind.Preassignments))
+		if (details.HasFlag(MovementDetailsKind.PreAssignments))
 		{
 			var options = baseOptions.Clone();
 			options.AddToOrderBy(MvtaffFields.NUMMVT_MV, MvtaffFields.NUMOPE_MO, MvtaffFields.NUMLIG_ML);

@@ -1,9 +1,7 @@
 using AbstractEf = BriroDor.EntityFramework.Base.AbstractManager<Id.Cuverie.Data.Entities.Model.invente, uint>;
-using Id.Common.Exception;
 using Id.Common.Query;
 using Id.Cuverie.Data.Entities.Manager.Tank;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Data.Utils;
 using BriroDor.Base;
 using BriroDor.EntityFramework.Core.Base;
 using Microsoft.EntityFrameworkCore;

@@ -1,11 +1,8 @@
 using AbstractEf = BriroDor.EntityFramework.Base.AbstractManager<Id.Cuverie.Data.Entities.Model.cuve, uint>;
 using Id.Common.Base;
-using Id.Common.Exception;
 using Id.Common.Query;
-using Id.Cuverie.Data.Entities.Manager.All;
 using Id.Cuverie.Data.Entities.Manager.Tank;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Data.Utils;
 using BriroDor.Base;
 using BriroDor.EntityFramework.Base;
 using BriroDor.EntityFramework.Core.Base;

@@ -4,7 +4,6 @@ using Id.Common.Base;
 using Id.Common.Query;
 using Id.Cuverie.Data.Entities.Manager.Tank;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Data.Utils;
 using BriroDor.Base;
 using Microsoft.EntityFrameworkCore;
 

@@ -5,7 +5,6 @@ using Id.Common.Query;
 using Id.Cuverie.Data.Entities.Manager.Product;
 using Id.Cuverie.Data.Entities.Manager.Third;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Data.Utils;
 using BriroDor.Base;
 using Microsoft.EntityFrameworkCore;
 

@@ -5,7 +5,6 @@ using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager.Movement;
 using Id.Cuverie.Data.Entities.Manager.Sample;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Business.Exceptions;
 using BriroDor.Base;
 
 namespace Id.Cuverie.Info.Business.Analysis

@@ -8,7 +8,6 @@ using Id.Cuverie.Data.Entities.Manager.Sample;
 using Id.Cuverie.Data.Entities.Manager.Tank;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Parameters;
-using Id.Cuverie.Info.Business.Exceptions;
 using BriroDor.Base;
 
 namespace Id.Cuverie.Info.Business.Analysis

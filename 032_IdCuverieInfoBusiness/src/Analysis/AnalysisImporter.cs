@@ -14,7 +14,6 @@ using Id.Cuverie.Info.Business.Movement;
 using Id.Cuverie.Info.Business.Planning;
 using Id.Cuverie.Info.Business.Product;
 using Id.Cuverie.Info.Business.Sample;
-using Id.Cuverie.Info.Business.Tank;
 using Id.Cuverie.Model.Movement;
 using Id.Cuverie.Model.Sample;
 using Id.Common.Query;

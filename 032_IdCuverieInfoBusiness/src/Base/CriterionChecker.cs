@@ -5,7 +5,6 @@ using Id.Cuverie.Data.Entities.Manager.Third;
 using Id.Cuverie.Info.Business.Base.Quality;
 using Id.Cuverie.Model.Criterion;
 using BriroDor.Base;
-using Info.Business;
 
 namespace Id.Cuverie.Info.Business.Base;
 

@@ -1,6 +1,5 @@
 using Id.Common.Text.Fusion;
 using Id.Cuverie.Data.Entities.Model;
-using Info.Business;
 
 namespace Id.Cuverie.Info.Business.Base;
 

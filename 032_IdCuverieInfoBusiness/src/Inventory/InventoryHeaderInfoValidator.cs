@@ -4,7 +4,6 @@ using Id.Cuverie.Data.Entities.Manager.Site;
 using Id.Cuverie.Data.Entities.Manager.User;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Entities.Site;
-using Id.Cuverie.Info.Business.Entities.Unit;
 using Id.Cuverie.Model.Inventory;
 using BriroDor.Base;
 using BriroDor.Validation;

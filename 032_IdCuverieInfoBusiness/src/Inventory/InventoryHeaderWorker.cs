@@ -13,7 +13,6 @@ using Id.Cuverie.Info.Business.Base;
 using Id.Cuverie.Info.Business.Common;
 using Id.Cuverie.Info.Business.Entities.Site;
 using Id.Cuverie.Info.Business.Inventory.Mediatr.Notifications;
-using Id.Cuverie.Info.Business.Inventory.Validator;
 using Id.Cuverie.Info.Business.Parameters;
 using Id.Cuverie.Model.Inventory;
 using BriroDor.Base;

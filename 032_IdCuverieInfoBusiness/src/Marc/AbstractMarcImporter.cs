@@ -60,25 +60,25 @@ namespace Id.Cuverie.Info.Business.Marc
     protected virtual async Task Validate(MarcInfo marc)
     {
       var validator = CreateValidator();
-      var result = new Common.Validation.ValidationResult();
+      var result = new Id.Common.Validation.ValidationResult();
 
       await validator.Validate(marc, result, default);
 
       // Every validation failure is gathered first and then thrown together in one exception.
       if (!result.IsValid)
       {
-        throw new Common.Validation.DataValidationException(result);
+        throw new Id.Common.Validation.DataValidationException(result);
       }
     } // end of	Validate
 
-    protected virtual Common.Validation.IAsyncValidator<MarcInfo> CreateValidator()
+    protected virtual Id.Common.Validation.IAsyncValidator<MarcInfo> CreateValidator()
     {
       return new MarcInfoValidator(dal);
     } // end of	CreateValidator
 
     protected virtual async Task ValidateDeletion(MarcIdentifierInfo marcId)
     {
-      var result = new Common.Validation.ValidationResult();
+      var result = new Id.Common.Validation.ValidationResult();
       var validator = CreateDeletionValidator();
 
       // With no deletion validator, which is the default, removal goes ahead without any check.
@@ -90,11 +90,11 @@ namespace Id.Cuverie.Info.Business.Marc
 
       if (!result.IsValid)
       {
-        throw new Common.Validation.DataValidationException(result);
+        throw new Id.Common.Validation.DataValidationException(result);
       }
     } // end of	ValidateDeletion
 
-    protected virtual Common.Validation.IAsyncValidator<MarcIdentifierInfo> CreateDeletionValidator()
+    protected virtual Id.Common.Validation.IAsyncValidator<MarcIdentifierInfo> CreateDeletionValidator()
     {
       return null;
     } // end of	CreateDeletionValidator

@@ -6,7 +6,6 @@ using Id.Cuverie.Info.Business.Movement;
 using Id.Cuverie.Info.Business.Movement.Common;
 using Id.Cuverie.Info.Business.Operation;
 using Id.Cuverie.Info.Business.Parameters;
-using Id.Cuverie.Info.Validator;
 using Id.Cuverie.Model.Marc;
 using Id.Cuverie.Model.Movement.Common;
 using Id.Common.Mapping;

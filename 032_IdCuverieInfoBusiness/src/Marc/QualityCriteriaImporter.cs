@@ -61,7 +61,7 @@ namespace Id.Cuverie.Info.Business.Marc
             await ManagerFactory.GetManager<IMarcQualityCriteriaManager>().DeleteAllAsync(dal, options);
         }
 
-        public async Task Add(MarcIdentifierInfo ident, IList<MarcQualityCriterionInfo> criteria)
+        public async Task Add(MarcIdentifierInfo ident, IList<MarcQualityCriteriaInfo> criteria)
         {
             // Existing ratings are deleted first, so the call replaces them rather than adding to
             // them.
@@ -72,7 +72,7 @@ namespace Id.Cuverie.Info.Business.Marc
                 return;
 
             IList<critrm> list = new List<critrm>();
-            foreach (MarcQualityCriterionInfo info in criteria)
+            foreach (MarcQualityCriteriaInfo info in criteria)
             {
                 String marc = ident.MarcNumber.TrimStart('0');
                 list.Add(new critrm

@@ -314,11 +314,11 @@ namespace Id.Cuverie.Info.Business.Movement
 
             switch (orderBy)
             {
-                case MovementOrderBy.Date:
+                case MovementOrderBy.DateMvt:
                     return MvtentFields.DATMVT_MV;
-                case MovementOrderBy.Time:
+                case MovementOrderBy.HeureMvt:
                     return MvtentFields.HEUMVT_MV;
-                case MovementOrderBy.MovementNumber:
+                case MovementOrderBy.NumeroMvt:
                     return MvtentFields.NUMMVT_MV;
                 default:
                     return null;

@@ -51,7 +51,7 @@ namespace Id.Cuverie.Info.Business.Parameters
         {
             // Reads the existing row and then creates or updates it; the index is padded so that
             // "1" and "01" hit the same row.
-            var manager = Data.Entities.Manager.ManagerFactory.GetManager<IParamcatManager>();
+            var manager = BriroDor.Base.ManagerFactory.GetManager<IParamcatManager>();
             var parametre = await manager.GetByCode(dal, new ParamcatPk
             {
                 Param = param,
@@ -129,7 +129,7 @@ namespace Id.Cuverie.Info.Business.Parameters
         /// <param name="index"></param>
         public async Task SetDateParameter(string param, DateTime value, string index = "01") 
         {
-            var manager = Data.Entities.Manager.ManagerFactory.GetManager<IParamcatManager>();
+            var manager = BriroDor.Base.ManagerFactory.GetManager<IParamcatManager>();
             var parametre = await manager.GetByCode(dal, new ParamcatPk
             {
                 Param = param,
@@ -191,7 +191,7 @@ namespace Id.Cuverie.Info.Business.Parameters
             // Rejects protected keys before any database access.
             CheckGeneralParameterName(param.Type, param.Index);
 
-            var manager = Data.Entities.Manager.ManagerFactory.GetManager<IParamcatManager>();
+            var manager = BriroDor.Base.ManagerFactory.GetManager<IParamcatManager>();
             var deverrou = await manager.GetByCode(dal, new ParamcatPk
             {
                 Param = param.Type,
@@ -226,7 +226,7 @@ namespace Id.Cuverie.Info.Business.Parameters
 
         private async Task<Data.Entities.Model.paramcat> GetParameter(string param, string index)
         {
-            var manager = Data.Entities.Manager.ManagerFactory.GetManager<IParamcatManager>();
+            var manager = BriroDor.Base.ManagerFactory.GetManager<IParamcatManager>();
 
             // The index is used as given with no padding, so readers must pass two digits, such as
             // "01" and not "1".

@@ -153,7 +153,7 @@ namespace Id.Cuverie.Info.Business.Parameters
             // Marked active before the site checks; the checks below can still reset it or throw.
             IsActive = true;
             //Récupération du site
-            var siteManager = Data.Entities.Manager.ManagerFactory.GetManager<ISiteManager>();
+            var siteManager = BriroDor.Base.ManagerFactory.GetManager<ISiteManager>();
             var site = await siteManager.GetByCode(dal.Dal, new SitePk
             {
                 Code = Site
@@ -172,7 +172,7 @@ namespace Id.Cuverie.Info.Business.Parameters
                 return;
             }
             //Récupération des paramétrages des opérations
-            var operationDetailManager = Data.Entities.Manager.ManagerFactory.GetManager<IOperationDetailManager>();
+            var operationDetailManager = BriroDor.Base.ManagerFactory.GetManager<IOperationDetailManager>();
             UnloadingOperation = site.CPRDEP_SE;
             MustOutletOperation = site.CPROSM_SE;
             ExternalMustOutletOperation = site.CPROSE_SE;
@@ -205,7 +205,7 @@ namespace Id.Cuverie.Info.Business.Parameters
             //Récupération du site du tiers
             if (!string.IsNullOrEmpty(PressCenterThird))
             {
-                var thirdManager = Data.Entities.Manager.ManagerFactory.GetManager<IThirdManager>();
+                var thirdManager = BriroDor.Base.ManagerFactory.GetManager<IThirdManager>();
                 var third = await thirdManager.GetByCode(dal.Dal, new ThirdPk
                 {
                     Code = PressCenterThird

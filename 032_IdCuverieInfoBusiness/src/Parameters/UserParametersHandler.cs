@@ -5,7 +5,6 @@ using Id.Cuverie.Data.Entities.Manager.Parameter;
 using Id.Cuverie.Data.Entities.Manager.Site;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Security;
-using Id.Cuverie.Model.Parameters;
 using BriroDor.Base;
 using Id.Service.Cache;
 using ZiggyCreatures.Caching.Fusion;
@@ -144,7 +143,7 @@ namespace Id.Cuverie.Info.Business.Parameters
                 var user = UserHelper.CreateUserContext();
                 // The user from the current context is checked here, not the login given to the
                 // constructor.
-                if (user.Level != ServerLevel.Owner)
+                if (user.Level != UserLevel.Supervisor)
                 {
                     using var dal = ManagerFactory.GetDalWrapper<IDalCuverie>("DalCuverieWrapper", tenant);
                     var mgr = ManagerFactory.GetManager<ISiteUserManager>();

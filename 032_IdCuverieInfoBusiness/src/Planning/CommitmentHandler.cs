@@ -10,7 +10,6 @@ using Id.Cuverie.Data.Entities.Manager.Planning;
 using Id.Cuverie.Data.Entities.Manager.Product;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Base;
-using Id.Cuverie.Info.Mapping.Planning;
 using BriroDor.Base;
 using Id.Security.Base;
 using System;

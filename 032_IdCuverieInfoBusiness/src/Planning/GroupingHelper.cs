@@ -16,14 +16,14 @@ namespace Id.Cuverie.Info.Business.Planning;
 internal class GroupingHelper
 {
     private readonly IDalCuverie dal;
-    private Common.Tools.ICache<IPrimaryKey<tiers>, tiers> tiersCache;
-    private readonly Common.Tools.ICache<IPrimaryKey<cru>, cru> cruCache;
-    private readonly Common.Tools.ICache<IPrimaryKey<fractyp>, fractyp> fractypCache;
-    private readonly Common.Tools.ICache<IPrimaryKey<cepage>, cepage> cepageCache;
-    private readonly Common.Tools.ICache<IPrimaryKey<famcru>, famcru> famcruCache;
-    private readonly Common.Tools.ICache<IPrimaryKey<crucep>, crucep> crucepCache;
-    private readonly Common.Tools.ICache<IPrimaryKey<appell>, appell> appellCache;
-    private readonly Common.Tools.ICache<IPrimaryKey<revend>, revend> revendCache;
+    private Id.Common.Tools.ICache<IPrimaryKey<tiers>, tiers> tiersCache;
+    private readonly Id.Common.Tools.ICache<IPrimaryKey<cru>, cru> cruCache;
+    private readonly Id.Common.Tools.ICache<IPrimaryKey<fractyp>, fractyp> fractypCache;
+    private readonly Id.Common.Tools.ICache<IPrimaryKey<cepage>, cepage> cepageCache;
+    private readonly Id.Common.Tools.ICache<IPrimaryKey<famcru>, famcru> famcruCache;
+    private readonly Id.Common.Tools.ICache<IPrimaryKey<crucep>, crucep> crucepCache;
+    private readonly Id.Common.Tools.ICache<IPrimaryKey<appell>, appell> appellCache;
+    private readonly Id.Common.Tools.ICache<IPrimaryKey<revend>, revend> revendCache;
     private readonly string defaultClaim;
 
     public GroupingHelper(IDalCuverie dal)
@@ -125,8 +125,8 @@ internal class GroupingHelper
         // The detail's own claim is kept only when both the appellation and the pressing type
         // allow claim changes; otherwise a non-empty claim falls back to defaultClaim, and an
         // empty one leaves no claim.
-        if (Common.Mapping.MappingTools.StringToBool(ap.REVCHG_AP)
-            && Common.Mapping.MappingTools.StringToBool(ft.REVCHG_FT))
+        if (Id.Common.Mapping.MappingTools.StringToBool(ap.REVCHG_AP)
+            && Id.Common.Mapping.MappingTools.StringToBool(ft.REVCHG_FT))
         {
             revendCode = det.CODREV_RV;
         }
@@ -167,7 +167,7 @@ internal class GroupingHelper
         // With INIFCR_FT set, family is the pressing type's regrouping code followed by the grape
         // colour, e.g. "B" + "R" gives "BR", and purchase grouping follows it. It uses
         // ft.REGTFR_FT even when empty, not the fallback in result.REGTFR_FT.
-        if (Common.Mapping.MappingTools.StringToBool(ft.INIFCR_FT))
+        if (Id.Common.Mapping.MappingTools.StringToBool(ft.INIFCR_FT))
         {
             result.REGFCR_FC = ft.REGTFR_FT + cep.COULEU_CE;
             result.REGPUR_FC = result.REGFCR_FC;
@@ -177,7 +177,7 @@ internal class GroupingHelper
             result.REGFCR_FC = !string.IsNullOrEmpty(fc.REGFCR_FC) ? fc.REGFCR_FC : cc.CODFCR_FC;
             // When the vineyard/grape pair is flagged CRUPUR_CC, purchases are grouped per
             // vineyard instead of per family.
-            result.REGPUR_FC = Common.Mapping.MappingTools.StringToBool(cc.CRUPUR_CC)
+            result.REGPUR_FC = Id.Common.Mapping.MappingTools.StringToBool(cc.CRUPUR_CC)
                 ? det.CODCRU_CR
                 : result.REGFCR_FC;
             var sctHolder = await ModulesManager.GetInstance(dal.Tenant);

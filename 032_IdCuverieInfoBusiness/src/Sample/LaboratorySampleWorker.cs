@@ -28,7 +28,7 @@ namespace Id.Cuverie.Info.Business.Sample
         {
         }
 
-        protected override async Task<IList<anaeche>> DoGetAll(Dal.Base.IManager<anaeche, uint> manager, FindOptions options, CancellationToken cancellationToken = default)
+        protected override async Task<IList<anaeche>> DoGetAll(BriroDor.Base.IManager<anaeche, uint> manager, FindOptions options, CancellationToken cancellationToken = default)
         {
             // Listing is limited to the sites the current user is authorised for.
             await new SiteRightsEvaluator(base.dal as IDalCuverie).AddSitesFilter(options, AnaecheFields.CODSIT_SE);
@@ -61,7 +61,7 @@ namespace Id.Cuverie.Info.Business.Sample
                 return;
             }
             ISampleDetailManager detailsManager = ManagerFactory.GetManager<ISampleDetailManager>();
-            IGenericMapper<anaechd, SampleDetailInfo> mapper = new Common.Mapping.MapperFactory().GetMapper<anaechd, SampleDetailInfo>(true);
+            IGenericMapper<anaechd, SampleDetailInfo> mapper = new Id.Common.Mapping.MapperFactory().GetMapper<anaechd, SampleDetailInfo>(true);
             const int chunkSize = 100;
             int i = 0;
             while (i < result.Count)

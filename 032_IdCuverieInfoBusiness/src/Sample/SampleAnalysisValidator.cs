@@ -3,7 +3,6 @@ using Id.Common.Validation;
 using Id.Cuverie.Data.Entities.Manager.Parameter;
 using Id.Cuverie.Data.Entities.Manager.Sample;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Model.Analysis;
 using Id.Cuverie.Model.Sample;
 using BriroDor.Base;
 using BriroDor.Validation;
@@ -26,7 +25,7 @@ namespace Id.Cuverie.Info.Business.Sample
         protected async override Task DoValidation(SampleAnalysis obj, ValidationResult result, CancellationToken cancellationToken = default)
         {
             Check(result, Conditions.IsNotNull<SampleAnalysis>(), obj, nameof(SampleAnalysis), $"L'objet {nameof(SampleAnalysis)} ne peut pas être null");
-            await CheckAsync(result, new DataExistsCondition<anatyp>(dal), new SampleTypePk() { Code = obj?.CodeAnalyse }, nameof(AbstractAnalysis.CodeAnalyse), "Le code d'analyse n'existe pas");
+            await CheckAsync(result, new DataExistsCondition<anatyp>(dal), new SampleTypePk() { Code = obj?.CodeAnalyse }, nameof(SampleAnalysis.CodeAnalyse), "Le code d'analyse n'existe pas");
             Check(result, Conditions.IsIn("B", "C", "E", "R", "T", "V"), obj?.PrelevPrefixe[0].ToString(), nameof(SampleAnalysis.PrelevPrefixe), "Le prefixe de prelevement est incorrect.");
             Check(result, Conditions.IsRequired<string>(), obj?.Valeur, nameof(SampleAnalysis.Valeur), "La valeur d'analyse de l'echantillon doit etre renseignee.");
             // The length check runs only when a value is present, so an empty value gets only the
@@ -46,7 +45,7 @@ namespace Id.Cuverie.Info.Business.Sample
             {
                 if (obj?.IdMaison != code)
                 {
-                    result.AddFailure(new ValidationFailure(nameof(SampleHeader.IdMaison), obj?.IdMaison ?? null, "L'identifiant de maison est incorrect."));
+                    result.AddFailure(new ValidationFailure(nameof(SampleAnalysis.IdMaison), obj?.IdMaison ?? null, "L'identifiant de maison est incorrect."));
                 }
             }
         }

@@ -3,7 +3,6 @@ using Id.Cuverie.Data.Entities.Manager.Movement;
 using Id.Cuverie.Data.Entities.Manager.Site;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Cistern;
-using Id.Cuverie.Info.Business.Site;
 using Id.Cuverie.Info.Business.Security;
 using Id.Cuverie.Info.Mapping.ShippingPlan;
 using Id.Cuverie.Model.Cistern;

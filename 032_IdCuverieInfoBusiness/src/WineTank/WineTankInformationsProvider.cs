@@ -140,7 +140,7 @@ namespace Id.Cuverie.Info.Business.WineTank
                                 }
 
                                 // first must entry
-                                if (EnumHelper.ToEnum<MovementType>(oi.MovementNumber.Substring(0, 1)).IsOneOf(MovementType.R, MovementType.F, MovementType.I))
+                                if (EnumHelper.ToEnum<MovementType>(oi.MovementNumber.Substring(0, 1)).IsOneOf(MovementType.GrapeEntry, MovementType.MustEntry, MovementType.BelonUnloading))
                                 {
                                     if (!result.FirstMustEntryInstant.HasValue)
                                     {

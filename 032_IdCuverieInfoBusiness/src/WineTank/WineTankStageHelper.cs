@@ -39,7 +39,7 @@ public class WineTankStageHelper(IDalCuverie dal)
         FindOptions search = new FindOptions();
         search.AddCriterion(Criteria.Equals(OperdetFields.CODOPE_OP, operation.Operation));
         // Detail rows are typed per side: origin tanks use "OST", any other direction uses "DST".
-        search.AddCriterion(Criteria.Equals(OperdetFields.TYPDET_OD, operation.Direction.Equals(OriginDestination.ORIGIN)? "OST":"DST"));
+        search.AddCriterion(Criteria.Equals(OperdetFields.TYPDET_OD, operation.Direction.Equals(OriginDestination.Origin)? "OST":"DST"));
         IList<operdet> authorized =  await opDetailManager.GetAllAsync(dal.Dal, search);
         if(authorized==null || authorized.Count==0)
         {

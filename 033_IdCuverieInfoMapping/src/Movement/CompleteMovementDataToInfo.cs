@@ -95,17 +95,17 @@ namespace Id.Cuverie.Info.Mapping.Movement
                 movment.MovementPressInfo press = result.Presses.FirstOrDefault(p => p.Third.Equals(crit.CODTIE_TI));
                 if (press != null)
                 {
-                    press.MarcCriteria ??= new List<MarcQualityCriteriaInfo>();
+                    press.MarcCriteria ??= new List<movment.MarcQualityCriteriaInfo>();
 
                     // On récupère le marc correspondant
-                    MarcQualityCriteriaInfo marc = press.MarcCriteria.FirstOrDefault(m => m.Marc.Year.Equals(crit.ANNEEV_PL) && m.Marc.Press.Equals(crit.CODTIE_TI) && m.Marc.MarcNumber.Equals(crit.NOMARC_MC));
+                    movment.MarcQualityCriteriaInfo marc = press.MarcCriteria.FirstOrDefault(m => m.Marc.Year.Equals(crit.ANNEEV_PL) && m.Marc.Press.Equals(crit.CODTIE_TI) && m.Marc.MarcNumber.Equals(crit.NOMARC_MC));
 
                     // Si le marc n'a pas encore été créé pour ce pressoir, on le rajoute
                     if (marc == null)
                     {
                         // The first row for a given marc creates it with an empty value list, so
                         // later rows only append.
-                        marc = new MarcQualityCriteriaInfo
+                        marc = new movment.MarcQualityCriteriaInfo
                                {
                                    Marc = new MarcIdentifierInfo { Year = crit.ANNEEV_PL, Press = crit.CODTIE_TI, MarcNumber = crit.NOMARC_MC },
                                    Values = new List<MarcCriterionValueInfo>()

@@ -3,7 +3,6 @@ using Id.Common;
 using Id.Common.Helpers;
 using Id.Service.Support;
 using Id.Security;
-using Id.Security.Base.Auth;
 using Id.Security.Storage;
 using Id.Service.Data;
 using Id.Service.Base;

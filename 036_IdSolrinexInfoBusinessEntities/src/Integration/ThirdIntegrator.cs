@@ -28,7 +28,7 @@ public class ThirdIntegrator
     public ThirdIntegrator(ILanteNiaDal dal)
     {
         this.dal = dal;
-        IdentityType = IdentityType.Code;
+        IdentityType = IdentityType.Solrinex;
         codifier = new ThirdCodifier(dal);
     }
 
@@ -90,13 +90,13 @@ public class ThirdIntegrator
         gtiersp dbTiers = null;
         switch (IdentityType)
         {
-            case IdentityType.Code:
-            case IdentityType.Id:
-                // Id is looked up the same way as Code: the incoming value is treated as the
+            case IdentityType.Solrinex:
+            case IdentityType.Internal:
+                // Internal is looked up the same way as Solrinex: the incoming value is treated as the
                 // internal partner code.
                 dbTiers = await manager.GetByCode(dal, new ThirdPk { Code = tiers.Code }).GetObjectAsync();
                 break;
-            case IdentityType.ExternalCode:
+            case IdentityType.External:
                 FindOptions option = new();
                 // The incoming Code holds the external code here; when several partners share it,
                 // the first one returned is used.
@@ -407,7 +407,7 @@ public class ThirdIntegrator
         tiers.ConfigurableData = tiers.ConfigurableData.Where(x => x.Operation != PatchOperation.DeleteAll).ToList();
 
         // Import des patches basés sur le code de la donnée
-        await HandleDeletions<ThirdDataInfo, gtiersd>(tiers.Code, tiers.ConfigurableData, x => string.IsNullOrEmpty(x.DataCode) ? null : Criteria.Equals("CODDON_GT", x.DataCode));
+        await HandleDeletions<ThirdDataInfo, gtiersd>(tiers.Code, tiers.ConfigurableData, x => string.IsNullOrEmpty(x.DataCode) ? null : Criteria.Equals("CODDON_DP", x.DataCode));
 
         IThirdDataManager mngr = ManagerFactory.GetManager<IThirdDataManager>();
         foreach (Patch<ThirdDataInfo> patch in tiers.ConfigurableData)

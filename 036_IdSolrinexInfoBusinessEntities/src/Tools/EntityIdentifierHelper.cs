@@ -48,15 +48,15 @@ namespace Id.Solrinex.Info.Business.Entities.Tools
         {
             switch (type)
             {
-                // Code and Internal both map to CODTIE_TI; only External uses a separate column.
-                case IdentityType.Code:
+                // Solrinex and Internal both map to CODTIE_TI; only External uses a separate column.
+                case IdentityType.Solrinex:
                     {
                         return "CODTIE_TI";
                     }
 
-                case IdentityType.GfaCode:
+                case IdentityType.Gfa:
                     {
-                        // Callers must catch this for GfaCode; every other value, including
+                        // Callers must catch this for Gfa; every other value, including
                         // unknown ones, yields a column name.
                         throw new System.NotSupportedException("GFA code does not exist in SOLRINEX");
                     }

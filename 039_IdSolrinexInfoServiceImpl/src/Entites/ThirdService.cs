@@ -74,7 +74,7 @@ namespace Id.Solrinex.Info.Service.Impl.Entites
         private async Task<string> GetIdentifier(string id)
         {
             IdentityType type = HttpHeaderHelper.GetHelper(Request.Headers).GetIdentityType();
-            if(type ==  IdentityType.NO_JETON)
+            if(type ==  IdentityType.Internal)
             {
                 return id;
             }
@@ -125,7 +125,7 @@ namespace Id.Solrinex.Info.Service.Impl.Entites
             IdentityType type = HttpHeaderHelper.GetHelper(Request.Headers).GetIdentityType();
             // External callers send their own code, so it is copied into the patch data as the
             // extern code before serialization. This means the queued JSON carries it.
-            if (type ==  IdentityType.EXTERN_JETON)
+            if (type ==  IdentityType.External)
             {
                 tiers.ThirdData.ExternCode = tiers.Code;
             }
@@ -152,12 +152,12 @@ namespace Id.Solrinex.Info.Service.Impl.Entites
             };
             switch (type)
             {
-                case IdentityType.NO_JETON:
+                case IdentityType.Internal:
                     patch.CODTIE_TI = tiers.Code;
                     break;
                 // The external code is kept as given. The internal code falls back to an empty
                 // string when no partner maps to it, so the row can still be written.
-                case IdentityType.EXTERN_JETON:
+                case IdentityType.External:
                     patch.CODEXT_TI = tiers.Code;
                     patch.CODTIE_TI = await GetIdentifier(tiers.Code) ?? string.Empty;
                     break;
@@ -165,7 +165,7 @@ namespace Id.Solrinex.Info.Service.Impl.Entites
                     patch.CODTIE_TI = tiers.Code;
                     break;
             }
-            await ManagerFactory.GetManager<IThirdModificationManager>().CreateAsync(this.dal.Dal, patch, FlushMode.Now);
+            await ManagerFactory.GetManager<IThirdModificationManager>().CreateAsync(this.dal.Dal, patch, FlushMode.Flush);
             await this.dal.Dal.CommitTransactionAsync();
         }
         

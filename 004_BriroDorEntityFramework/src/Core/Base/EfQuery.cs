@@ -566,7 +566,7 @@ namespace BriroDor.EntityFramework.Core.Base
         /// The open-transaction check comes first so a bulk delete never runs outside a
         /// transaction.
         /// </summary>
-        public void Delete(FlushMode flushMode = FlushMode.None)
+        public void Delete(FlushMode flushMode = FlushMode.Default)
         {
             CheckTransaction();
 
@@ -580,7 +580,7 @@ namespace BriroDor.EntityFramework.Core.Base
         /// <summary>
         /// Async twin of Delete with the same transaction check and flush rules.
         /// </summary>
-        public async Task DeleteAsync(FlushMode flushMode = FlushMode.None, CancellationToken cancellationToken = default)
+        public async Task DeleteAsync(FlushMode flushMode = FlushMode.Default, CancellationToken cancellationToken = default)
         {
             CheckTransaction();
             await query.ExecuteDeleteAsync(cancellationToken).ConfigureAwait(false);
@@ -598,7 +598,7 @@ namespace BriroDor.EntityFramework.Core.Base
         /// Expects the builder to be the SetPropertyBuilder&lt;TEntity&gt; produced by this
         /// wrapper; any other implementation yields a null builder and the update call fails.
         /// </summary>
-        public void Update(ISetPropertyBuilder<TEntity> updateBuilder, FlushMode flushMode = FlushMode.None)
+        public void Update(ISetPropertyBuilder<TEntity> updateBuilder, FlushMode flushMode = FlushMode.Default)
         {
             CheckTransaction();
 
@@ -613,7 +613,7 @@ namespace BriroDor.EntityFramework.Core.Base
         /// <summary>
         /// Async twin of Update with the same builder cast, transaction check and flush rules.
         /// </summary>
-        public async Task UpdateAsync(ISetPropertyBuilder<TEntity> updateBuilder, FlushMode flushMode = FlushMode.None, CancellationToken cancellationToken = default)
+        public async Task UpdateAsync(ISetPropertyBuilder<TEntity> updateBuilder, FlushMode flushMode = FlushMode.Default, CancellationToken cancellationToken = default)
         {
             CheckTransaction();
 
@@ -633,30 +633,30 @@ namespace BriroDor.EntityFramework.Core.Base
         }
 
         /// <summary>
-        /// Saves changes only when the resolved mode is AutoFlush; any other resolved mode leaves
+        /// Saves changes only when the resolved mode is Flush; any other resolved mode leaves
         /// pending changes for the caller.
         /// </summary>
         private void HandleFlush(FlushMode flushMode)
         {
             var finalFlushMode = GetFinalFlushMode(dal, flushMode);
-            if (finalFlushMode == FlushMode.AutoFlush) dal.Context.SaveChanges();
+            if (finalFlushMode == FlushMode.Flush) dal.Context.SaveChanges();
         }
 
         private async Task HandleFlushAsync(FlushMode flushMode, CancellationToken cancellationToken = default)
         {
             var finalFlushMode = GetFinalFlushMode(dal, flushMode);
-            if (finalFlushMode == FlushMode.AutoFlush) await dal.Context.SaveChangesAsync(cancellationToken).ConfigureAwait(false);
+            if (finalFlushMode == FlushMode.Flush) await dal.Context.SaveChangesAsync(cancellationToken).ConfigureAwait(false);
         }
 
         /// <summary>
         /// Resolves the effective flush mode in order: the explicit argument, then the DAL default,
-        /// then AutoFlush. So passing None with a DAL default of None still saves changes.
+        /// then Flush. So passing Default with a DAL default of Default still saves changes.
         /// </summary>
         private FlushMode GetFinalFlushMode(IEfDal dal, FlushMode flushMode)
         {
             var finalFlushMode = flushMode;
-            if (finalFlushMode == FlushMode.None) finalFlushMode = dal.DefaultFlushMode;
-            if (finalFlushMode == FlushMode.None) finalFlushMode = FlushMode.AutoFlush;
+            if (finalFlushMode == FlushMode.Default) finalFlushMode = dal.DefaultFlushMode;
+            if (finalFlushMode == FlushMode.Default) finalFlushMode = FlushMode.Flush;
             return finalFlushMode;
         }
 

@@ -33,14 +33,14 @@ namespace BriroDor.EntityFramework.Core.Base
             return this;
         }
 
-        public void Execute(FlushMode flushMode = FlushMode.Sync)
+        public void Execute(FlushMode flushMode = FlushMode.Default)
         {
             // Passes every setter recorded so far to the query; a second call passes the same
             // setters again.
             query.Update(updater, flushMode);
         }
 
-        public async Task ExecuteAsync(FlushMode flushMode = FlushMode.Sync)
+        public async Task ExecuteAsync(FlushMode flushMode = FlushMode.Default)
         {
             await query.UpdateAsync(updater, flushMode);
         }

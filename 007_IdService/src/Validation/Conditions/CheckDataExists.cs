@@ -20,7 +20,7 @@ namespace Id.Service.Validation.Conditions
         /// Resolved once in the constructor, so the manager is shared by every validation made with
         /// this instance.
         /// </summary>
-        private IManager<DataTp> manager;
+        private IManager<DataTp, string> manager;
         private string propertyId;
 
         public CheckDataExists(Field propertyField, string message) : this(propertyField.Name, message)
@@ -29,7 +29,7 @@ namespace Id.Service.Validation.Conditions
 
         public CheckDataExists(string propertyId, string message) : base(message)
         {
-            manager = ManagerFactory.GetManager<IManager<DataTp>>();
+            manager = ManagerFactory.GetManager<IManager<DataTp, string>>();
             this.propertyId = propertyId;
         }
 

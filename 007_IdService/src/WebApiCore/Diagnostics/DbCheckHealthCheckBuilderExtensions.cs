@@ -13,7 +13,7 @@ namespace Id.Service.WebApiCore.Diagnostics
                                                                             string dalName,
                                                                             HealthStatus? failureStatus = default,
                                                                             IEnumerable<string> tags = default)
-            where DalType : Dal.Base.IDalWrapper
+            where DalType : BriroDor.Base.IDalWrapper
         {
             // Without an explicit failure status the check is registered with Degraded, not
             // Unhealthy.

@@ -17,7 +17,7 @@ public static class ErrorsHandler
 {
     private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
-    public static async void HandleError(HttpContext context)
+    public static async Task HandleError(HttpContext context)
     {
         var tenantInfo = context.RequestServices.GetRequiredService<BriroDor.Base.TenantInfo>();
         var exceptionFeature = context.Features.Get<IExceptionHandlerPathFeature>();

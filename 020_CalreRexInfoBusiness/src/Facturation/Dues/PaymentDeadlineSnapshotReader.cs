@@ -144,9 +144,9 @@ public class PaymentDeadlineSnapshotReader(IDalApports dal, string company)
 
         await helper.ApplyHeaders(
             items: result,
-            companyCodeSelector: s => s.Company.Code,
-            dateSelector: s => s.DueDate,
-            apply: (s, h) => { s.Company.Name = h.Detail.NOMSOC_ES; });
+            companyCodeExtractor: s => s.Company.Code,
+            dateExtractor: s => s.DueDate,
+            applyAction: (s, h) => { s.Company.Name = h.Detail.NOMSOC_ES; });
     }
 
     private async Task CompleteUsages(IList<PaymentDeadlineSnapshotInfo> result)

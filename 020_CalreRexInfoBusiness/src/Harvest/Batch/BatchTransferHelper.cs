@@ -18,7 +18,6 @@ using Id.Common.Validation;
 using Id.Common.Mapping;
 using Id.Common.Query.Criteria;
 using CalreRex.Info.Business.Harvest.Marc;
-using CalreRex.Info.Model.Purchases;
 
 namespace CalreRex.Info.Business.Harvest.Batch
 {
@@ -35,7 +34,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
             this.dal = dal;
         }
 
-        public async Task<IList<Data.Entities.Manager.Harvest.Weighing.WeightLineData>> GetVentilationLines(BatchTransferModel transfer)
+        public async Task<IList<CalreRex.Data.Entities.Manager.Harvest.Weighing.WeightLineData>> GetVentilationLines(BatchTransferModel transfer)
         {
             var m = ManagerFactory.GetManager<IWeighingVentilationManager>();
             var options = new FindOptions();

@@ -18,7 +18,6 @@ using Id.Common.Validation;
 using Id.Common.Mapping;
 using Id.Common.Query.Criteria;
 using CalreRex.Info.Business.Harvest.Marc;
-using CalreRex.Info.Model.Purchases;
 
 namespace CalreRex.Info.Business.Harvest.Batch
 {
@@ -136,7 +135,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
 
             var tester = new GrapeBatchCompatibilityTester(dal, batch);
 
-            var weighings = lines.MapToList<Data.Entities.Manager.Harvest.Weighing.WeightLineData, WeighingDetailLineInfo>();
+            var weighings = lines.MapToList<CalreRex.Data.Entities.Manager.Harvest.Weighing.WeightLineData, WeighingDetailLineInfo>();
             foreach (var weighing in weighings)
             {
                 // Each line must currently sit on the source batch number; year and center were
@@ -184,7 +183,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
             }
         }
 
-        private IPrimaryKey<pbplots> CreateBatchPk(BatchIdentifier batch)
+        private IPrimaryKey<pbplots> CreateBatchPk(CalreRex.Info.Model.HarvestFollowUp.GrapeBatchIdentifier batch)
         {
             return new GrapeBatchPk { Year = batch.Year, Center = batch.Center, BatchNumber = batch.Number };
         }

@@ -5,7 +5,6 @@ using CalreRex.Data.Entities.Manager.Parameters;
 using CalreRex.Data.Entities.Manager.Surfaces;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Business.Parameters;
-using CalreRex.Info.Business.Parameters.Common;
 using CalreRex.Info.Model.Harvest;
 using CalreRex.Info.Model.Parameters;
 using Id.Common.Query;
@@ -430,7 +429,7 @@ public class GrapeBatchCompatibilityTester
     private CharacteristicMixingSettings GetCharacteristicMixingSettings()
     {
         // Any batch type other than Standard uses the waiting batch settings.
-        if (batch.BatchType == BatchType.Standard)
+        if (batch.BatchType == BatchType.StandardBatch)
         {
             return this.controlSettings!.StandardBatchMixing;
         }

@@ -73,7 +73,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
          {
             // A batch number is only mandatory for grape batches on centres whose flag requires
             // manual numbering; otherwise it may be left empty here.
-            if ( obj.BatchType == BatchType.Raisin && center.NLOMAN_CN)
+            if ( obj.BatchType == BatchType.StandardBatch && center.NLOMAN_CN)
                Check(result, Conditions.IsRequired<string>(), obj.Number, nameof(obj.Number), "Le numéro de lot est obligatoire");
             // Number uniqueness is checked only on creation, since on modification the batch's own
             // key would always match.
@@ -94,7 +94,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
             await CheckAsync( result, new DataExistsCondition<pntqual>( dal.Dal ), new QualityNotationPk { Code = obj.QualityNotation }, nameof(obj.QualityNotation), "La note qualité n'existe pas" );
          }
 
-         Check(result, Conditions.IsDifferent<DeliveryType>(DeliveryType.Undefined), obj.DeliveryType, nameof(obj.DeliveryType), "Le type de livraison est obligatoire");
+         Check(result, Conditions.IsDifferent<DeliveryType>(DeliveryType.NotDefined), obj.DeliveryType, nameof(obj.DeliveryType), "Le type de livraison est obligatoire");
          // The vintage grouping is required only when this parameter is set; it defaults to false
          // when absent.
          if ( await ManagerFactory.GetManager<IParameterManager>().ReadBoolParameter(dal.Dal, "PESE_LOT_SAIRGC", false, null) )
@@ -222,7 +222,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
       private async Task CheckCustomData(GrapeBatchInfo obj, ValidationResult result)
       {
          ApportsCustomDataHandler handler = new ApportsCustomDataHandler(dal.Dal);
-         Id.Base.Info.Model.Base.CustomDataInfo customData = await handler.GetCustomDataDefinition(ApportsCustomDataKind.Batch, true);
+         Id.Base.Info.Model.Base.CustomDataInfo customData = await handler.GetCustomDataDefinition(ApportsCustomDataKind.Lots, true);
          var hinfo = Id.Common.Introspection.IntrospectionHelper.GetIntrospectionHelper(typeof(GrapeBatchInfo));
          // Custom data slots are numbered from 1 on the object, so index 0 reads CustomData1.
          // Parameters must hold at least MaxCount entries. Inactive slots are skipped even when

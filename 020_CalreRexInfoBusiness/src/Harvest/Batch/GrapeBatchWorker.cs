@@ -63,7 +63,7 @@ public class GrapeBatchWorker : BasicApportsDataWorker<GrapeBatchInfo, pbplots>
             batch.Town = center.PLOTCO_CN;
         }
 
-        if (batch.DeliveryType == DeliveryType.NotSet)
+        if (batch.DeliveryType == DeliveryType.NotDefined)
         {
             batch.DeliveryType = EnumHelper.ToEnum<DeliveryType>(center.PLOTTL_CN);
         }
@@ -119,7 +119,7 @@ public class GrapeBatchWorker : BasicApportsDataWorker<GrapeBatchInfo, pbplots>
         // every other batch always gets the next counter value.
         if (center.NLOMAN_CN)
         {
-            if (batch.BatchType.Equals("A"))
+            if (batch.BatchType == BatchType.WaitingBatch)
             {
                 return;
             }

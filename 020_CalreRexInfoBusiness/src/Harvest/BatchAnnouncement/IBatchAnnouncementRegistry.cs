@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CalreRex.Info.Model.Harvest.BatchAnnouncement;
 
 namespace CalreRex.Info.Business.Harvest.BatchAnnouncement
 {

@@ -242,14 +242,14 @@ namespace CalreRex.Info.Business.Harvest.Marc
             }
             switch (field.ChangeType)
             {
-                case Info.Model.Harvest.ReferenceChangeType.Simple:
+                case Info.Model.Harvest.ReferenceChangeType.Identical:
                     break;
-                case Info.Model.Harvest.ReferenceChangeType.Number:
-                    // Number and Year replace the field value with the lot's pomace number when it
-                    // has one; Year drops that number's first character.
+                case Info.Model.Harvest.ReferenceChangeType.MarcNumber:
+                    // MarcNumber and MarcNumberNoPrefix replace the field value with the lot's pomace number when it
+                    // has one; MarcNumberNoPrefix drops that number's first character.
                     value = string.IsNullOrEmpty(batch.NOMARC_MA) ? value : batch.NOMARC_MA;
                     break;
-                case Info.Model.Harvest.ReferenceChangeType.Year:
+                case Info.Model.Harvest.ReferenceChangeType.MarcNumberNoPrefix:
                     value = string.IsNullOrEmpty(batch.NOMARC_MA) ? value : batch.NOMARC_MA.Substring(1);
                     break;
                 default:
@@ -386,14 +386,14 @@ namespace CalreRex.Info.Business.Harvest.Marc
             }
             switch (field.ChangeType)
             {
-                case Info.Model.Harvest.ReferenceChangeType.Simple:
+                case Info.Model.Harvest.ReferenceChangeType.Identical:
                     break;
-                case Info.Model.Harvest.ReferenceChangeType.Number:
-                    // For pomaces, Number and Year always replace the field value with the pomace
+                case Info.Model.Harvest.ReferenceChangeType.MarcNumber:
+                    // For pomaces, MarcNumber and MarcNumberNoPrefix always replace the field value with the pomace
                     // number, or that number without its first character.
                     value = marc.NOMARC_MA;
                     break;
-                case Info.Model.Harvest.ReferenceChangeType.Year:
+                case Info.Model.Harvest.ReferenceChangeType.MarcNumberNoPrefix:
                     value = marc.NOMARC_MA.Substring(1);
                     break;
                 default:

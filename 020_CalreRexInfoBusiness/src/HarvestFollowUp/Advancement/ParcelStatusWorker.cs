@@ -87,7 +87,7 @@ public class ParcelStatusWorker
         await validator.Validate(status, result);
         if(!result.IsValid)
         {
-            throw new Common.Validation.DataValidationException(result);
+            throw new Id.Common.Validation.DataValidationException(result);
         }
     }
 }

@@ -1,7 +1,6 @@
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.HarvestFollowUp;
 using CalreRex.Info.Model.HarvestFollowUp;
-using CalreRex.Info.Model.Identifiants;
 using Id.Common.Mapping;
 using Id.Common.Query.Filters;
 using Id.Common.Validation;

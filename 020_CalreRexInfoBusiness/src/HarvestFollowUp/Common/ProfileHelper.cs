@@ -105,7 +105,7 @@ public class ProfileHelper
                 }
 
                 break;
-            case WorkflowStep.Lotissement:
+            case WorkflowStep.Batches:
                 if (!pmcu.PROFIL_CU.Equals("LOT"))
                 {
                     throw new SecurityException("L'utilisateur " + context.User + " doit avoir le profil 'Lots'");

@@ -32,7 +32,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock
                 DockLine = batch.DockLineNumber, 
                 User = this.GetUserCode(),
                 ActionIntant = DateTime.Now,
-                ActionType = PaletteBatchActionType.CreatedUnassignedBatch
+                ActionType = PaletteBatchActionType.BatchCreation
             };
 
             await this.CreateHistoryLine(history);
@@ -88,7 +88,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock
                 Kilos = kilos,
                 User = this.GetUserCode(),
                 ActionIntant = DateTime.Now,
-                ActionType = PaletteBatchActionType.Repalletization
+                ActionType = PaletteBatchActionType.PaletteTransfer
             };
 
             await this.CreateHistoryLine(history);
@@ -109,7 +109,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock
                 Kilos = kilos,
                 User = this.GetUserCode(),
                 ActionIntant = DateTime.Now,
-                ActionType = PaletteBatchActionType.PaletteAssigned
+                ActionType = PaletteBatchActionType.PaletteAssignment
             };
 
             await this.CreateHistoryLine(history);
@@ -132,7 +132,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock
                 PaletteIdentifier = palette.Identifier,
                 User = this.GetUserCode(),
                 ActionIntant = DateTime.Now,
-                ActionType = PaletteBatchActionType.PaletteUnassigned
+                ActionType = PaletteBatchActionType.PaletteDesassignment
             };
 
             await this.CreateHistoryLine(history);
@@ -151,7 +151,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock
                 DockLine = batch.DockLineNumber,
                 User = this.GetUserCode(),
                 ActionIntant = DateTime.Now,
-                ActionType = PaletteBatchActionType.BatchRelease
+                ActionType = PaletteBatchActionType.DockLineRelease
             };
 
             await this.CreateHistoryLine(history);

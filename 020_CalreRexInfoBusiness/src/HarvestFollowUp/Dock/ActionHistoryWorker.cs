@@ -4,7 +4,6 @@ using CalreRex.Info.Model;
 using CalreRex.Info.Model.HarvestFollowUp;
 using Id.Common.Condition;
 using Id.Common.Info.Business.Worker;
-using Id.Common.Info.Model.Map;
 using Id.Common.Validation;
 using BriroDor.Base;
 using Id.Service.Base;
@@ -51,13 +50,13 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock
 
                 switch (obj.ActionType)
                 {
-                    case PaletteBatchActionType.Creation:
+                    case PaletteBatchActionType.PaletteAssignment:
                         result.Check(Conditions.IsRequired<string>(), () => obj.PaletteIdentifier, "La palette est obligatoire");
                         // The weight must be strictly positive, so a pallet created with zero
                         // kilos is rejected.
                         result.Check(Conditions.IsGreaterThan(decimal.Zero), () => obj.Kilos, "Le nombre de kilos est invalide");
                         break;
-                    case PaletteBatchActionType.UpdateKg:
+                    case PaletteBatchActionType.PaletteTransfer:
                         result.Check(Conditions.IsRequired<string>(), () => obj.PaletteIdentifier, "La palette est obligatoire");
                         result.Check(Conditions.IsGreaterThan(decimal.Zero), () => obj.Kilos, "Le nombre de kilos est invalide");
                         // A weight change also needs both a destination center and a destination
@@ -67,9 +66,9 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock
                         break;
                     // These action types, like any other value, need only the user and the full
                     // batch reference checked above.
-                    case PaletteBatchActionType.SendToBatch:
-                    case PaletteBatchActionType.UpdateBatch:
-                    case PaletteBatchActionType.SortFlow:
+                    case PaletteBatchActionType.BatchCreation:
+                    case PaletteBatchActionType.BatchModification:
+                    case PaletteBatchActionType.DockLineRelease:
                         break;
                 }
             });

@@ -49,7 +49,7 @@ public class BatchEditionHelper : AbstractDocumentGeneratorApiWorker
         // A batch-specific template is looked up only when some custom data parameter on the dock
         // batch definition has rule parameter 1 set to "1". Otherwise the default report is always
         // used.
-        if ((await apportsCustomDataHandler.GetCustomDataDefinition(ApportsCustomDataKind.LotDock).ConfigureAwait(continueOnCapturedContext: false))!.Parameters.FirstOrDefault((CustomDataParameter x) => x.Rules.Parameter1 == "1") != null)
+        if ((await apportsCustomDataHandler.GetCustomDataDefinition(ApportsCustomDataKind.Lots).ConfigureAwait(continueOnCapturedContext: false))!.Parameters.FirstOrDefault((CustomDataParameter x) => x.Rules.Parameter1 == "1") != null)
         {
             // The batch is read again here because GetDocument only keeps the built model. A
             // missing batch would already have thrown in PrepareDocumentData.

@@ -350,8 +350,8 @@ public class PaletteBatchTransferWorker
 
             // The header is created before the details because each detail carries the header's
             // IDTTRE_TE.
-            await ManagerFactory.GetManager<IPaletteBatchTransferHeaderManager>().CreateAsync(dal.Dal, Header, FlushMode.Yes);
-            await ManagerFactory.GetManager<IPaletteBatchTransferDetailManager>().CreateAllAsync(dal.Dal, Details, FlushMode.Yes);
+            await ManagerFactory.GetManager<IPaletteBatchTransferHeaderManager>().CreateAsync(dal.Dal, Header, FlushMode.Flush);
+            await ManagerFactory.GetManager<IPaletteBatchTransferDetailManager>().CreateAllAsync(dal.Dal, Details, FlushMode.Flush);
 
             await dal.Dal.FlushAsync();
         }

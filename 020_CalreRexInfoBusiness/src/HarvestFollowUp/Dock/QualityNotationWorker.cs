@@ -1,11 +1,9 @@
 namespace CalreRex.Info.Business.HarvestFollowUp.Dock
 {
-    using CalreRex.Common.Languages;
     using CalreRex.Common.Tools;
     using CalreRex.Data.Entities.Manager.HarvestFollowUp;
     using CalreRex.Data.Entities.Model;
     using CalreRex.Data.Base;
-    using CalreRex.Info.Business.Tools.ActivationState;
     using CalreRex.Info.Model.HarvestFollowUp;
     using CalreRex.Info.Model.HarvestFollowUp.Dock;
     using Id.Common.Condition;

@@ -11,7 +11,6 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock
     using CalreRex.Data.Entities.Manager.HarvestFollowUp;
     using CalreRex.Data.Entities.Model;
     using CalreRex.Info.Business.Tools;
-    using CalreRex.Info.Business.Views.HarvestFollowup;
     using CalreRex.Info.Model.Base;
     using CalreRex.Info.Model.HarvestFollowUp;
     using Id.Common.Introspection;
@@ -137,20 +136,18 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock
         }
 
         /// <summary>
-        /// Integer and decimal criteria are matched by ranges; codes, dates or strings and any
+        /// Numeric criteria are matched by ranges; value lists, dates and any
         /// other type are matched by exact code.
         /// </summary>
         private ParameterKind GetDataTypeFromQualityCriterion(QualityCriterionInfo criterion)
         {
             switch(criterion.DataType)
             {
-                case QualityCriterionDataType.Integer:
+                case QualityCriterionDataType.Numeric:
                     return ParameterKind.Interval;
-                case QualityCriterionDataType.Decimal:
-                    return ParameterKind.Interval;
-                case QualityCriterionDataType.Code:
+                case QualityCriterionDataType.ValueList:
                     return ParameterKind.Code;
-                case QualityCriterionDataType.DateOrString:
+                case QualityCriterionDataType.Date:
                     return ParameterKind.Code;
                 default:
                     return ParameterKind.Code;

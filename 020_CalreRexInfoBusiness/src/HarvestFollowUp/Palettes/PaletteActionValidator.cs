@@ -170,7 +170,7 @@ internal class PaletteActionValidator : AbstractAsyncValidator<PaletteActionInfo
         ProfileHelper profileHelper)
     {
         bool checkLast = true;
-        if (await profileHelper.IsProfile(WorkflowStep.Cutting))
+        if (await profileHelper.IsProfile(WorkflowStep.Vignes))
         {
             // Under the Cutting profile this throws when the palette has no previous action.
             if (last.TYPACT_MA.Equals(PaletteActionInfo.ActionTypeCreation))
@@ -202,7 +202,7 @@ internal class PaletteActionValidator : AbstractAsyncValidator<PaletteActionInfo
         pmcuact last, ProfileHelper profileHelper)
     {
         bool checkLast = true;
-        if (await profileHelper.IsProfile(WorkflowStep.Cutting))
+        if (await profileHelper.IsProfile(WorkflowStep.Vignes))
         {
             if (last.TYPACT_MA.Equals(PaletteActionInfo.ActionTypeCreation))
             {
@@ -219,7 +219,7 @@ internal class PaletteActionValidator : AbstractAsyncValidator<PaletteActionInfo
 
         // The profile is queried a second time here. The result is the same as checkLast apart
         // from the CheckLastAction flag.
-        if (!await profileHelper.IsProfile(WorkflowStep.Cutting) || !last.TYPACT_MA.Equals(PaletteActionInfo.ActionTypeCreation))
+        if (!await profileHelper.IsProfile(WorkflowStep.Vignes) || !last.TYPACT_MA.Equals(PaletteActionInfo.ActionTypeCreation))
         {
             Check(result, Conditions.IsRequired<string>(), obj.Vehicle, "Vehicule",
                 "Le véhicule doit être spécifié");
@@ -291,7 +291,7 @@ internal class PaletteActionValidator : AbstractAsyncValidator<PaletteActionInfo
         pmcuact last, ProfileHelper profileHelper)
     {
         bool checkLast = true;
-        if (await profileHelper.IsProfile(WorkflowStep.Cutting))
+        if (await profileHelper.IsProfile(WorkflowStep.Vignes))
         {
             if (last.TYPACT_MA.Equals(PaletteActionInfo.ActionTypeCreation))
             {
@@ -308,7 +308,7 @@ internal class PaletteActionValidator : AbstractAsyncValidator<PaletteActionInfo
 
         // Unlike the other sending branches, this one waives the vehicle under the Reception
         // profile rather than Cutting.
-        if (!await profileHelper.IsProfile(WorkflowStep.Reception) || !last.TYPACT_MA.Equals(PaletteActionInfo.ActionTypeCreation))
+        if (!await profileHelper.IsProfile(WorkflowStep.Quai) || !last.TYPACT_MA.Equals(PaletteActionInfo.ActionTypeCreation))
         {
             Check(result, Conditions.IsRequired<string>(), obj.Vehicle, "Vehicule",
                 "Le véhicule doit être spécifié");

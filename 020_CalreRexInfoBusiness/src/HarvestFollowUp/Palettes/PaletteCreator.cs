@@ -42,7 +42,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
 
         public async Task<PaletteInfo> Create(PaletteHeaderInfo header, bool bypassValidation = false)
         {
-            return await this.DoCreate(header, bypassValidation ? ValidationMode.Bypass : ValidationMode.Normal);
+            return await this.DoCreate(header, bypassValidation ? ValidationMode.Bypass : ValidationMode.Standard);
         }
 
         public async Task ValidateCreate(PaletteHeaderInfo header)

@@ -43,11 +43,11 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
         // Mapping between the criterion and the min profile needed to update this criterion
         private static IDictionary<string, WorkflowStep[]> ProfilesNeeded = new Dictionary<string, WorkflowStep[]>
         {
-            { "VIG", new [] { WorkflowStep.Visitation, WorkflowStep.Admin, WorkflowStep.Technical } },
-            { "QUA", new[] { WorkflowStep.Quality, WorkflowStep.Admin, WorkflowStep.Technical } },
-            { "DEP", new [] { WorkflowStep.Departure, WorkflowStep.Admin, WorkflowStep.Technical } },
-            { "LOT", new [] { WorkflowStep.Grouping, WorkflowStep.Admin, WorkflowStep.Technical } },
-            { "QLO", new [] { WorkflowStep.Quality, WorkflowStep.Grouping, WorkflowStep.Admin, WorkflowStep.Technical } },
+            { "VIG", new [] { WorkflowStep.Vignes, WorkflowStep.Administration, WorkflowStep.Supervision } },
+            { "QUA", new[] { WorkflowStep.Quai, WorkflowStep.Administration, WorkflowStep.Supervision } },
+            { "DEP", new [] { WorkflowStep.Depot, WorkflowStep.Administration, WorkflowStep.Supervision } },
+            { "LOT", new [] { WorkflowStep.Batches, WorkflowStep.Administration, WorkflowStep.Supervision } },
+            { "QLO", new [] { WorkflowStep.Quai, WorkflowStep.Batches, WorkflowStep.Administration, WorkflowStep.Supervision } },
         };
 
         /// <summary>

@@ -32,7 +32,7 @@ internal class PaletteDeletionValidator : AbstractAsyncValidator<PaletteInfo>
         if (await helper.HasProfile())
         {
 
-            if (await helper.IsProfile(WorkflowStep.Harvest))
+            if (await helper.IsProfile(WorkflowStep.Vignes))
             {
                 // The empty state is accepted, so a palette with no state yet can be removed.
                 Check(result, Conditions.IsIn(
@@ -50,7 +50,7 @@ internal class PaletteDeletionValidator : AbstractAsyncValidator<PaletteInfo>
                     obj.DepartureCenter, "CentreDepart",
                     "Le statut de la palette ne permet pas sa suppression");
             }
-            else if (await helper.IsProfile(WorkflowStep.CenterEntry))
+            else if (await helper.IsProfile(WorkflowStep.Depot))
             {
                 Check(result, Conditions.IsIn(
                     new[] { 
@@ -60,7 +60,7 @@ internal class PaletteDeletionValidator : AbstractAsyncValidator<PaletteInfo>
                     "EtatCourant",
                     "L'état de la palette ne permet pas sa suppression");
             }
-            else if (await helper.IsProfile(WorkflowStep.Weighing))
+            else if (await helper.IsProfile(WorkflowStep.Quai))
             {
                 // Weighing users may remove only palettes in the received state.
                 Check(result, Conditions.IsIn(

@@ -5,8 +5,6 @@ using CalreRex.Data.Entities.Manager.Weighings;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Model.Entities;
 using CalreRex.Info.Model.HarvestFollowUp;
-using CalreRex.Info.Model.WeighingFollowUp;
-using CalreRex.Info.Model.Statements;
 using Id.Base.Info.Model;
 using Id.Common.Mapping;
 using Id.Common.Query;

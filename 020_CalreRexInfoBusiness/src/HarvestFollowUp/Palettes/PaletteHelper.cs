@@ -3,7 +3,6 @@ using CalreRex.Data.Entities.Manager.HarvestFollowUp;
 using CalreRex.Data.Entities.Manager.Statements;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Model.HarvestFollowUp;
-using CalreRex.Info.Model.Statements;
 using Id.Base.Info.Model;
 using Id.Common.Mapping;
 using Id.Common.Query;
@@ -30,7 +29,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
             // made.
             if (string.IsNullOrEmpty(obj.DepartureCenter))
             {
-                return WorkflowStep.Unknown;
+                return WorkflowStep.None;
             }
             pcentre? lCenter = await ManagerFactory.GetManager<ICenterManager>().
                 GetByCode(dal, new CenterPk() { Code = obj.DepartureCenter })
@@ -44,11 +43,11 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
             // Only an explicit true on CENDEP_CN gives Imported; false or null gives Prepared.
             if (lCenter.CENDEP_CN == true)
             {
-                return WorkflowStep.Imported;
+                return WorkflowStep.Depot;
             }
             else
             {
-                return WorkflowStep.Prepared;
+                return WorkflowStep.Vignes;
             }
         }
 

@@ -208,7 +208,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes {
 			}
 			
 			// contrôle de l'état seulement si modifié par vigne ou dépôt
-			if (modifCount > 0 && (await profileHelper.IsProfile(WorkflowStep.Vigne) || await profileHelper.IsProfile(WorkflowStep.Dépôt))) {
+			if (modifCount > 0 && (await profileHelper.IsProfile(WorkflowStep.Vignes) || await profileHelper.IsProfile(WorkflowStep.Depot))) {
 				// est-ce que la palette est pesée ?
 				if (obj.CurrentState.Equals("PES")) {
 					result.AddFailure(new ValidationFailure("EtatCourant", obj.CurrentState, $"La palette est pesée. Il n'est plus possible de modifier ses caractéristiques"));
@@ -220,13 +220,13 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes {
 		/// Vérification des données personnalisées
 		/// </summary>
 		private async Task CheckCustomData(ValidationResult result, PaletteInfo obj, PaletteInfo? current) {
-			// Administration and Pesage skip every custom-data rule, including the mandatory check
+			// Administration and Quai skip every custom-data rule, including the mandatory check
 			// and the blanking of inactive slots.
-			if (await profileHelper.IsProfile(WorkflowStep.Administration) || await profileHelper.IsProfile(WorkflowStep.Pesage)) {
+			if (await profileHelper.IsProfile(WorkflowStep.Administration) || await profileHelper.IsProfile(WorkflowStep.Quai)) {
 				return;
 			}
 			CalreRex.Info.Business.Parameters.ApportsCustomDataHandler dataHandler = new CalreRex.Info.Business.Parameters.ApportsCustomDataHandler(dal.Dal);
-			CustomDataInfo prms = await dataHandler.GetCustomDataDefinition(ApportsCustomDataKind.Palettes, true)!;
+			CustomDataInfo prms = await dataHandler.GetCustomDataDefinition(ApportsCustomDataKind.PalettesCueillette, true)!;
 
 			// Slot i is read from Parameters[i] and checked against CustomData{i + 1}, so
 			// Parameters must hold at least MaxCount entries. For example, i = 0 maps to
@@ -278,7 +278,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes {
 						// A Parameter1 code other than these three adds no profile restriction.
 						switch (prm.Rules.Parameter1) {
 							case "VIG":
-								if (!(await profileHelper.IsProfile(WorkflowStep.Vigne))) {
+								if (!(await profileHelper.IsProfile(WorkflowStep.Vignes))) {
 									result.AddFailure(new ValidationFailure(propName, newValue, $"La donnée '{prm.Labels.Singular}' n'est disponible que pour le profil Vignes"));
 								}
 								break;
@@ -290,7 +290,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes {
 								break;
 
 							case "DEP":
-								if (!(await profileHelper.IsProfile(WorkflowStep.Dépôt))) {
+								if (!(await profileHelper.IsProfile(WorkflowStep.Depot))) {
 									result.AddFailure(new ValidationFailure(propName, newValue, $"La donnée '{prm.Labels.Singular}' n'est disponible que pour le profil Dépôt"));
 								}
 								break;

@@ -83,7 +83,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
             var profileHelper = new ProfileHelper(dal.Dal, UserHelper.CreateUserContext());
             // The batch-link block applies only when IsProfile returns false for the
             // PaletteWeighing step. Otherwise a batch-linked pallet can still be edited.
-            if (!await profileHelper.IsProfile(WorkflowStep.PaletteWeighing))
+            if (!await profileHelper.IsProfile(WorkflowStep.Quai))
             {
                 // checks if the palettes are linked with batch, then edition is not allowed
                 var paletteBatchAssignmentManager =

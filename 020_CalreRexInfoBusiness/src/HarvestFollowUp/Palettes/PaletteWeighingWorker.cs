@@ -132,7 +132,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
 	    var helper = new ProfileHelper(dal.Dal, context);
 	    if (await helper.HasProfile())
 	    {
-		if (!await helper.IsOneOfAuthorized(WorkflowStep.Quai, WorkflowStep.Administration, WorkflowStep.Supervision, WorkflowStep.Lots))
+		if (!await helper.IsOneOfAuthorized(WorkflowStep.Quai, WorkflowStep.Administration, WorkflowStep.Supervision, WorkflowStep.Batches))
 		{
 		    throw new SecurityException($"L'utilisateur {context.User} doit avoir le profil 'Quai', 'Administration', 'Supervision' ou 'Lots'");
 		}

@@ -128,7 +128,7 @@ public class PalettesTransferWorker
     result.Transfers.Add(new PaletteTransfer()
     {
       OriginPaletteIdentifier = palette.Identifier,
-      Kind = PaletteTransferKind.Offload,
+      Kind = PaletteTransferKind.Complete,
       Kilos = transfer.Kilos,
       Crates = transfer.Crates
     });
@@ -266,7 +266,7 @@ public class PalettesTransferWorker
 
     foreach (var transfer in result.Transfers)
     {
-      if (transfer.Kind != PaletteTransferKind.Offload)
+      if (transfer.Kind != PaletteTransferKind.Complete)
       {
         // Only non-offload transfers are repointed: an offloaded palette keeps its identifier, so
         // its weighings already refer to the right palette.

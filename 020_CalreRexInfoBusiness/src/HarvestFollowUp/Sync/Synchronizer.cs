@@ -68,7 +68,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Sync
         {
             var userContext = UserHelper.CreateUserContext();
             ProfileHelper profiler = new ProfileHelper(this.dal.Dal, userContext);
-            await profiler.CheckProfile(WorkflowStep.GeneralAccess);
+            await profiler.CheckProfile(WorkflowStep.None);
             IList<PaletteSyncResult> result = new List<PaletteSyncResult>();
             // The order matters. Creations fill externalToIdentifier and errorExternal, and
             // actions and criteria later resolve external codes through these maps. Each map lives
@@ -235,7 +235,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Sync
             }
 
             CustomDataInfo lots = await this.customHandler
-                .GetCustomDataDefinition(ApportsCustomDataKind.LotSpecific, true);
+                .GetCustomDataDefinition(ApportsCustomDataKind.Lots, true);
             IntrospectionHelper source = IntrospectionHelper.GetIntrospectionHelper(typeof(PaletteInfo));
             IntrospectionHelper dest = IntrospectionHelper.GetIntrospectionHelper(typeof(pmcupal));
             // Lot-specific custom fields are copied only when they are active and their first rule

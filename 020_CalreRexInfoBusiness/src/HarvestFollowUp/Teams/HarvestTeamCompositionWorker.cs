@@ -252,7 +252,7 @@ public class HarvestTeamCompositionWorker
         // Dossier de composition
         Data.Entities.Model.pseqdet suppressionDetail = (rawCurrent.LastDetail.Clone() as Data.Entities.Model.pseqdet)!;
         suppressionDetail.IDTDET_SE = IdGen.GetId();
-        suppressionDetail.TYPACT_SE = EnumHelper.Description(TeamActionType.Suppression);
+        suppressionDetail.TYPACT_SE = EnumHelper.Description(TeamActionType.Deletion);
         suppressionDetail.INSTAN_XX = DateTime.Now;
         suppressionDetail.CODUTI_UT = LoginValidation.GetCurrentUserCode();
 

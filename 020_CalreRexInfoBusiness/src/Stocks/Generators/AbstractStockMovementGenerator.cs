@@ -1,7 +1,6 @@
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.Stocks;
 using CalreRex.Info.Model.Stocks;
-using CalreRex.Info.Model.Stocks.Packagings;
 using Id.Common.Mapping;
 
 namespace CalreRex.Info.Business.Stocks.Generators

@@ -38,7 +38,7 @@ namespace CalreRex.Info.Business.Stocks.Generators
         {
             // A validated command is refused; any other state, including in-progress validation,
             // may generate movements.
-            if (Command.State == CalreRex.Info.Model.Stocks.Command.CommandState.VALIDEE)
+            if (Command.State == CalreRex.Info.Model.Stocks.Command.CommandState.Validated)
             {
                 throw new InvalidOperationException("La génération de mouvements ne peut pas être faite pour une commande validée");
             }

@@ -13,8 +13,8 @@ namespace CalreRex.Info.Business.Stocks.Internal
 		{
 			IDutyArticleLineGenerator? generator = dutyLinesBehavior switch
 			{
-				DutyArticlesBehavior.None => null,
-				DutyArticlesBehavior.Initialize => new DutyArticleLinesInitializer(dal),
+				DutyArticlesBehavior.Keep => null,
+				DutyArticlesBehavior.InitializeWithAssociatedArticle => new DutyArticleLinesInitializer(dal),
 				DutyArticlesBehavior.RecomputeQuantities => new DutyArticleLinesQuantityCalculator(dal),
 				_ => throw new InvalidOperationException("Unknown duty articles lines behavior")
 			};

@@ -1,6 +1,5 @@
 using System.Threading.Tasks;
 using CalreRex.Info.Model.Stocks.Command;
-using CalreRex.Info.Model.Stocks.Movement;
 
 namespace CalreRex.Info.Business.Stocks.Internal
 {

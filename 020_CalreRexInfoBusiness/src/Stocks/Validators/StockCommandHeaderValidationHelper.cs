@@ -273,7 +273,7 @@ internal class StockCommandHeaderValidationHelper(IDalApports dal,
         // listed here adds no check.
         switch (context.Command.BillInformations.ThirdType)
         {
-            case ShortThirdType.Delivery:
+            case ShortThirdType.Harvester:
                 if (context.Third.TIELIV_TI == false) result.AddFailure(new ValidationFailure("Le tiers de commande n'est pas 'livreur'"));
                 break;
             case ShortThirdType.Press:

@@ -52,7 +52,7 @@ internal class StockCommandInfoValidator(IDalApports dal) : AbstractAsyncValidat
 	{
 		// Previous is set only when updating, and the caller checks it is not null before this
 		// method runs, so the null-forgiving operator holds here.
-		if (Previous!.State == CommandState.Validate)
+		if (Previous!.State == CommandState.Validated)
 		{
 			result.AddFailure(new ValidationFailure("La commande de stock est validée"));
 			return false;

@@ -68,8 +68,8 @@ public class CommandHeaderDataToInfo
 		state switch
 		{
 			"" => BillingStatus.None,
-			"NFA" => BillingStatus.PartiallyBilled,
-			"FAC" => BillingStatus.FullyBilled,
+			"NFA" => BillingStatus.NotBillable,
+			"FAC" => BillingStatus.Billable,
 			_ => throw new InvalidOperationException($"Unknown billing state '{state}'")
 		};
 }

@@ -96,8 +96,8 @@ public class StockCommandInfoToFullCommandData
 		billingStatus switch
 		{
 			BillingStatus.None => "",
-			BillingStatus.PartiallyBilled => "NFA",
-			BillingStatus.FullyBilled => "FAC"
+			BillingStatus.NotBillable => "NFA",
+			BillingStatus.Billable => "FAC"
 		};
 
 	/// <summary>

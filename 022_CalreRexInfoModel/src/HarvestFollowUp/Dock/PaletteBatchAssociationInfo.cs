@@ -22,7 +22,7 @@ public class PaletteBatchAssociationInfo {
     /// </summary>
     public class BatchAssociation {
         [JsonPropertyName("lot")]
-        public BatchIdentifier Batch { get; set; }
+        public GrapeBatchIdentifier Batch { get; set; }
 
         [JsonPropertyName("quantite")]
         public Decimal Quantity { get; set; }

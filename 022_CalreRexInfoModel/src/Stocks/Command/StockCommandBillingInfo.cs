@@ -25,7 +25,7 @@ namespace CalreRex.Info.Model.Stocks.Command
 
     /// <summary>L'identifiant de la commande de facturation.</summary>
     [JsonPropertyName("identifiantCommande")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public string BillIdentifier { get; set; }
 
     /// <summary>Renvoie une copie de cet objet.</summary>

@@ -8,12 +8,12 @@ namespace CalreRex.Info.Model.Stocks.Command
   {
     /// <summary>Obtient ou définit l'identifiant unique du composant.</summary>
     [JsonPropertyName("identifiant")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public string Identifier { get; set; }
 
     /// <summary>Obtient ou définit le numéro de ligne du composant.</summary>
     [JsonPropertyName("numeroLigne")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public ushort LineNumber { get; set; }
 
     /// <summary>Obtient ou définit le code de l'article.</summary>

@@ -7,12 +7,12 @@ namespace CalreRex.Info.Model.Stocks.Command
   {
     /// <summary>L'identifiant unique de l'article de droit.</summary>
     [JsonPropertyName("identifiant")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public string Identifier { get; set; }
 
     /// <summary>Le numéro de ligne de l'article de droit.</summary>
     [JsonPropertyName("numeroLigne")]
-    [Common.Serialization.JsonReadOnly]
+    [Id.Common.Serialization.JsonReadOnly]
     public ushort LineNumber { get; set; }
 
     /// <summary>Le code de l'article de droit.</summary>

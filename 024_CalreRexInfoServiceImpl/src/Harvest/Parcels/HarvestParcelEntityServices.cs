@@ -3,6 +3,7 @@ namespace CalreRex.Info.Service.Impl.Harvest.Parcels;
 using CalreRex.Data.Entities;
 using CalreRex.Info.Business.Harvest.Parcels;
 using CalreRex.Info.Model.Harvest.Parcels;
+using CalreRex.Info.Service.Harvest.Parcels;
 using Id.Common.Exceptions.Data;
 using Id.Common.Mapping;
 using Id.Service.Base;

@@ -69,19 +69,19 @@ public class TankVolumeUpdater
     /// </summary>
     private async Task<IList<mvtlig>> GetLinesForFinalVolume(string tank, string product)
     {
-        var options = new Common.Query.FindOptions();
-        options.AddCriterion( Common.Query.Criteria.Criteria.Equals(MvtligFields.VALIDE_ML, Common.Mapping.MappingTools.BoolToString(true)));
+        var options = new Id.Common.Query.FindOptions();
+        options.AddCriterion( Id.Common.Query.Criteria.Criteria.Equals(MvtligFields.VALIDE_ML, Id.Common.Mapping.MappingTools.BoolToString(true)));
 
-        options.AddCriterion(Common.Query.Criteria.Criteria.Or(
-            Common.Query.Criteria.Criteria.And(
-                Common.Query.Criteria.Criteria.Equals(MvtligFields.TYPORI_ML, "K"),
-                Common.Query.Criteria.Criteria.Equals(MvtligFields.CODORI_ML, tank),
-                Common.Query.Criteria.Criteria.Equals(MvtligFields.PROORI_ML, product)
+        options.AddCriterion(Id.Common.Query.Criteria.Criteria.Or(
+            Id.Common.Query.Criteria.Criteria.And(
+                Id.Common.Query.Criteria.Criteria.Equals(MvtligFields.TYPORI_ML, "K"),
+                Id.Common.Query.Criteria.Criteria.Equals(MvtligFields.CODORI_ML, tank),
+                Id.Common.Query.Criteria.Criteria.Equals(MvtligFields.PROORI_ML, product)
             ),
-            Common.Query.Criteria.Criteria.And(
-                Common.Query.Criteria.Criteria.Equals(MvtligFields.TYPDES_ML, "K"),
-                Common.Query.Criteria.Criteria.Equals(MvtligFields.CODDES_ML, tank),
-                Common.Query.Criteria.Criteria.Equals(MvtligFields.PRODES_ML, product)
+            Id.Common.Query.Criteria.Criteria.And(
+                Id.Common.Query.Criteria.Criteria.Equals(MvtligFields.TYPDES_ML, "K"),
+                Id.Common.Query.Criteria.Criteria.Equals(MvtligFields.CODDES_ML, tank),
+                Id.Common.Query.Criteria.Criteria.Equals(MvtligFields.PRODES_ML, product)
             )));
             
         // This order fixes the sequence of the running total; changing it changes every stored

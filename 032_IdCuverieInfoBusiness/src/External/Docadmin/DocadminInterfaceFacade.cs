@@ -130,13 +130,13 @@ public class DocadminInterfaceFacade
     private async Task<OperationInfo> ReadOperation(string operationCode)
     {
         Data.Entities.Manager.Operation.IOperationManager manager =
-            Dal.Base.ManagerFactory.GetManager<Data.Entities.Manager.Operation.IOperationManager>();
-        Dal.Base.ILanteNiaDal localDal = dal.Dal;
+            BriroDor.Base.ManagerFactory.GetManager<Data.Entities.Manager.Operation.IOperationManager>();
+        BriroDor.Base.ILanteNiaDal localDal = dal.Dal;
         Data.Entities.Manager.Operation.OperationPk operationPk = new Data.Entities.Manager.Operation.OperationPk
         {
             Code = operationCode
         };
         Data.Entities.Model.operent operationData = await manager.GetByCode(localDal, operationPk).GetObjectAsync();
-        return Common.Mapping.MapperFacade.Map<Data.Entities.Model.operent, OperationInfo>(operationData);
+        return Id.Common.Mapping.MapperFacade.Map<Data.Entities.Model.operent, OperationInfo>(operationData);
     }
 }

@@ -8,8 +8,6 @@ using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager.Laboratory;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Entities.Site;
-using Id.Cuverie.Info.Business.Laboratory.Base;
-using Id.Cuverie.Info.Mapping.Laboratory.Chaptalization;
 using Id.Cuverie.Model.Laboratory.Chaptalization;
 using Id.Cuverie.Model.Movement;
 using BriroDor.Base;

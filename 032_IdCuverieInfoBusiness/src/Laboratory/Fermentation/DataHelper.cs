@@ -2,7 +2,6 @@ using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager.Analysis;
 using Id.Cuverie.Data.Entities.Manager.Parameter;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Mapping.ModelMapping.Analysis;
 using Id.Cuverie.Model.Laboratory.Fermentation;
 using Id.Cuverie.Model.Parameter;
 using BriroDor.Base;

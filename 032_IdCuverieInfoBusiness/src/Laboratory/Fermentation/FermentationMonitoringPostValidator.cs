@@ -78,7 +78,7 @@ namespace Id.Cuverie.Info.Business.Laboratory.Fermentation
                     // Volume is evaluated at the monitoring date combined with this tank's hour,
                     // so the same tank can be empty at one hour and not another.
                     DateTime hourDate = new DateTime(obj.MonitoringDate, tankInfos.Hour);
-                    WineInformationsWineTankInfo winfo = await informationsProvider
+                    WineTankInformationsProvider.VolumeProduct winfo = await informationsProvider
                         .GetVolumeProduct(tank, hourDate, null, true);
                     // Zero or negative volume both count as empty.
                     if (winfo.Volume <= 0)

@@ -354,7 +354,7 @@ public class MovementSampleHandler
             var helper = new OperationHelper(dal);
             // Transfers and other operations read the sample group from different parameter sets,
             // "XXX" and "OXX".
-            if (operation.Type == OperationType.Transfer)
+            if (operation.Type == OperationType.TankTransfer)
                 result.SampleGroup = await helper.GetStringParameter(operation.Code, "XXX", "CODANA_AG");
             else
                 result.SampleGroup = await helper.GetStringParameter(operation.Code, "OXX", "CODANA_AG");
@@ -431,8 +431,8 @@ public class MovementSampleHandler
 
         // Transfers use the origin/destination flag, while every other operation type uses the
         // destination flag.
-        if (((operation.ComputeTransferAverageAnalysis) && (operation.Operation.Type == OperationType.Transfer))
-            || ((operation.ComputeAverageAnalysis) && (operation.Operation.Type != OperationType.Transfer)))
+        if (((operation.ComputeTransferAverageAnalysis) && (operation.Operation.Type == OperationType.TankTransfer))
+            || ((operation.ComputeAverageAnalysis) && (operation.Operation.Type != OperationType.TankTransfer)))
         {
             context.Transfers.Transfers.Add(new TankToTankTransfers
             {
@@ -486,7 +486,7 @@ public class MovementSampleHandler
             decimal volume;
             // A void operation changes the stage of the source tank; every other operation changes
             // the destination tank.
-            if (operation.Operation.Type == OperationType.Void)
+            if (operation.Operation.Type == OperationType.OnTank)
             {
                 tank = line.Source.Code;
                 product = line.Source.Product;

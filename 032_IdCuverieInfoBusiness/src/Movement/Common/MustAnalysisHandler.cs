@@ -276,7 +276,7 @@ namespace Id.Cuverie.Info.Business.Movement.Common
 								// Only transfer-treatment movements from a tank, dated on or after
 								// the first must input of the year, are followed; other incoming
 								// lines only add their volume.
-								if (movement.OperationInstant.CompareTo(context.FirstMustInput) < 0 || movement.OperationType != OperationType.TransfertTreatment)
+								if (movement.OperationInstant.CompareTo(context.FirstMustInput) < 0 || movement.OperationType != OperationType.WineryInput)
 								{
 									continue;
 								}

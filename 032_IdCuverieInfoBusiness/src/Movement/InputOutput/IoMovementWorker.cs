@@ -27,7 +27,6 @@ using Id.Cuverie.Data.Entities.Manager.Tasting;
 using Id.Cuverie.Data.Entities.Manager.WineTank;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Base;
-using Id.Cuverie.Info.Business.Center.Common;
 using Id.Cuverie.Info.Business.Center.PressCenter;
 using Id.Cuverie.Info.Business.ClearWines;
 using Id.Cuverie.Info.Business.Common;
@@ -35,7 +34,6 @@ using Id.Cuverie.Info.Business.Cistern;
 using Id.Cuverie.Info.Business.Entities.Site;
 using Id.Cuverie.Info.Business.Inventory;
 using Id.Cuverie.Info.Business.Movement.Common;
-using Id.Cuverie.Info.Business.Movement.InputOutput.Common;
 using Id.Cuverie.Info.Business.Movement.InputOutput.Validator;
 using Id.Cuverie.Info.Business.Movement.InputOutput.Internal;
 using Id.Cuverie.Info.Business.Operation;
@@ -44,7 +42,6 @@ using Id.Cuverie.Info.Business.Planning;
 using Id.Cuverie.Info.Business.Sample;
 using Id.Cuverie.Info.Business.Product;
 using Id.Cuverie.Info.Business.Security;
-using Id.Cuverie.Info.Business.Tank;
 using Id.Cuverie.Info.Business.WineTank;
 using Id.Cuverie.Model.Movement;
 using Id.Cuverie.Model.Movement.Common;
@@ -263,7 +260,7 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
       }
 
       movement.Label =
-        movement.MovementKind == IoMovementKind.LoadingPlan
+        movement.MovementKind == IoMovementKind.ShippingPlan
             ? "Plan de chargement"
             : operation.Label;
 
@@ -361,12 +358,12 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
     /// </summary>
     private void SetNumberKind(IoMovementInfo movement) {
       movement.NumberKind = movement.MovementKind switch {
-        IoMovementKind.MustEntry => IoMovementNumberType.MustBlending,
-        IoMovementKind.WineEntry => IoMovementNumberType.WineBlending,
-        IoMovementKind.WineExit => IoMovementNumberType.WineExit,
-        IoMovementKind.MustExit => IoMovementNumberType.ClearWine,
-        IoMovementKind.BlankingWine => IoMovementNumberType.BlankingWine,
-        IoMovementKind.LoadingPlan => IoMovementNumberType.MustBlending,
+        IoMovementKind.MustEntry => IoMovementNumberType.MustEntry,
+        IoMovementKind.WineEntry => IoMovementNumberType.WineEntry,
+        IoMovementKind.WineOutlet => IoMovementNumberType.WineOutlet,
+        IoMovementKind.MustOutlet => IoMovementNumberType.MustOutlet,
+        IoMovementKind.BelonUnloading => IoMovementNumberType.BelonUnloading,
+        IoMovementKind.ShippingPlan => IoMovementNumberType.MustEntry,
         _ => throw new ArgumentOutOfRangeException(nameof(movement.MovementKind), movement.MovementKind, null)
       };
     }
@@ -448,8 +445,8 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
 
       if (parameters.HasSpecific("BRISAVEL")) {
         analysisDefinitions = sampleGroup.AnalysisDefinitions.Select(st => st.Code).ToList();
-      } else if (parameters.HasSpecific("CVC") && movement.NumberKind.IsOneOf(IoMovementNumberType.MustBlending,
-        IoMovementNumberType.WineBlending)) {
+      } else if (parameters.HasSpecific("CVC") && movement.NumberKind.IsOneOf(IoMovementNumberType.MustEntry,
+        IoMovementNumberType.WineEntry)) {
         analysisDefinitions = sampleGroup.AnalysisTypes.Where(st => st.Label.Equals("PH", StringComparison.InvariantCultureIgnoreCase))
           .Select(st => st.Code).ToList();
         if (analysisDefinitions == null) {
@@ -479,7 +476,7 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
     private async Task CreateDocumentNumber(IoMovementInfo movement) {
       var context = UserHelper.CreateUserContext();
       var pressCenterParameters = await context.Parameters.GetPressCenterParameters();
-      if (pressCenterParameters.IsActive && movement.NumberKind == IoMovementNumberType.WineBlending) {
+      if (pressCenterParameters.IsActive && movement.NumberKind == IoMovementNumberType.WineEntry) {
         var siteManager = ManagerFactory.GetManager<ISiteManager>();
         var site = await siteManager.GetByCode(dal.Dal, new SitePk() { Code = pressCenterParameters.Site }).Lock().GetObjectAsync();
         site.CPRCPT_SE++;
@@ -634,9 +631,9 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
       // every kind except wine entry and loading plan.
       if (creation && parameters.Specific.IsOneOf("RALVATIX", "VCP")) {
         if (movement.MovementKind == IoMovementKind.MustEntry ||
-            movement.MovementKind == IoMovementKind.WineExit ||
-            movement.MovementKind == IoMovementKind.MustExit ||
-            movement.MovementKind == IoMovementKind.BlankingWine) {
+            movement.MovementKind == IoMovementKind.WineOutlet ||
+            movement.MovementKind == IoMovementKind.MustOutlet ||
+            movement.MovementKind == IoMovementKind.BelonUnloading) {
           var cisternManager = ManagerFactory.GetManager<ICisternManager>();
           var cistern = await cisternManager.GetByCode(dal.Dal, new CisternPk() { Code = movement.Cistern }).GetObjectAsync();
           if (cistern != null) {
@@ -711,17 +708,17 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
     }
 
     private async Task UpdateShippingPlan(IoMovementInfo movement) {
-      if (movement.MovementKind != IoMovementKind.LoadingPlan) {
+      if (movement.MovementKind != IoMovementKind.ShippingPlan) {
         return;
       }
 
       // Loading plans always carry MustBlending from SetNumberKind, so on creation the ClearWine
       // branch is reached only when a stored number kind is kept through MergeMovement.
       switch (movement.NumberKind) {
-        case IoMovementNumberType.MustBlending:
+        case IoMovementNumberType.MustEntry:
           await UpdateShippingPlanForMustEntry(movement);
           break;
-        case IoMovementNumberType.ClearWine:
+        case IoMovementNumberType.MustOutlet:
           await UpdateShippingPlanForWineEntry(movement);
           break;
       }
@@ -966,7 +963,7 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
           await productPlankHandler.UpdatePlank(tankContext);
         }
 
-        if (movement.MovementKind == IoMovementKind.WineExit && pressCenterParameters.IsActive &&
+        if (movement.MovementKind == IoMovementKind.WineOutlet && pressCenterParameters.IsActive &&
             tankInfo.UnloadingBelonType.Equals("D") && tankInfo.Active) {
           var tankContext = new TankContext(dal, tankCode);
           var product = await tankContext.GetProduct();
@@ -1020,8 +1017,8 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
     /// </summary>
     private async Task CreateLineEmptyingTanks(IoMovementInfo movement) {
       var moduleParameters = await ModulesManager.GetInstance(dal.Tenant);
-      if (moduleParameters.Modules.ClearWinesModule && movement.MovementKind == IoMovementKind.LoadingPlan &&
-          movement.NumberKind == IoMovementNumberType.ClearWine) {
+      if (moduleParameters.Modules.ClearWinesModule && movement.MovementKind == IoMovementKind.ShippingPlan &&
+          movement.NumberKind == IoMovementNumberType.MustOutlet) {
         var defaultOperationCode = await new ParametersHelper(dal.Dal).GetStringParameter("VCL_CODOPE", "01", "");
         var operationCode = defaultOperationCode;
 

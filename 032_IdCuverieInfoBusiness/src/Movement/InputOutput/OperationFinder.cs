@@ -90,23 +90,23 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput
             // and almost surely throw for too many candidates.
             switch (movement.MovementKind)
             {
-                case IoMovementKind.INCOMING:
+                case IoMovementKind.MustEntry:
                     findOptions.AddCriterion(Criteria.Equals(OperentFields.TYPOPE_OP, 1));
                     findOptions.AddCriterion(Criteria.Equals(OperentFields.STYPOP_OP, 1));
                     break;
-                case IoMovementKind.OUTGOING:
+                case IoMovementKind.MustOutlet:
                     findOptions.AddCriterion(Criteria.Equals(OperentFields.TYPOPE_OP, 2));
                     findOptions.AddCriterion(Criteria.Equals(OperentFields.STYPOP_OP, 1));
                     break;
-                case IoMovementKind.ENTRY_PUMPING:
+                case IoMovementKind.WineEntry:
                     findOptions.AddCriterion(Criteria.Equals(OperentFields.TYPOPE_OP, 1));
                     findOptions.AddCriterion(Criteria.Equals(OperentFields.STYPOP_OP, 3));
                     break;
-                case IoMovementKind.OUTLET_PUMPING:
+                case IoMovementKind.WineOutlet:
                     findOptions.AddCriterion(Criteria.Equals(OperentFields.TYPOPE_OP, 2));
                     findOptions.AddCriterion(Criteria.Equals(OperentFields.STYPOP_OP, 2));
                     break;
-                case IoMovementKind.TRANSFER_TANK:
+                case IoMovementKind.BelonUnloading:
                     findOptions.AddCriterion(Criteria.Equals(OperentFields.TYPOPE_OP, 1));
                     findOptions.AddCriterion(Criteria.Equals(OperentFields.STYPOP_OP, 2));
                     break;
@@ -140,19 +140,19 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput
             // string so an unset parameter passes on to the next step.
             switch (movement.MovementKind)
             {
-                case IoMovementKind.INCOMING:   // E.MOUV
+                case IoMovementKind.MustEntry:   // E.MOUV
                     sCodeOperationType = await parametersHelper.GetStringParameter("EMO_CODOPE", "01", string.Empty);
                     break;
-                case IoMovementKind.OUTGOING:   // S.MOUV
+                case IoMovementKind.MustOutlet:   // S.MOUV
                     sCodeOperationType = await parametersHelper.GetStringParameter("SMO_CODOPE", "01", string.Empty);
                     break;
-                case IoMovementKind.ENTRY_PUMPING:   // E.VIN
+                case IoMovementKind.WineEntry:   // E.VIN
                     sCodeOperationType = await parametersHelper.GetStringParameter("EVI_CODOPE", "01", string.Empty);
                     break;
-                case IoMovementKind.OUTLET_PUMPING:    // S.VIN
+                case IoMovementKind.WineOutlet:    // S.VIN
                     sCodeOperationType = await parametersHelper.GetStringParameter("SVI_CODOPE", "01", string.Empty);
                     break;
-                case IoMovementKind.TRANSFER_TANK:    // Depotage
+                case IoMovementKind.BelonUnloading:    // Depotage
                     sCodeOperationType = await parametersHelper.GetStringParameter("DEP_CODOPE", "01", string.Empty);
                     break;
                 // Unlike the table lookup, an unknown kind throws here, which stops the whole
@@ -169,12 +169,12 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput
             // the press centre is active.
             PressCenterParameters parameters = await userContext.Parameters.GetPressCenterParameters();
 
-            if (movement.MovementKind == IoMovementKind.TRANSFER_TANK)    // Depotage
+            if (movement.MovementKind == IoMovementKind.BelonUnloading)    // Depotage
             {
                 // Opération de dépotage
                 return parameters.UnloadingOperation;
             }
-            else if (movement.MovementKind== IoMovementKind.OUTGOING)   // S.MOUV
+            else if (movement.MovementKind== IoMovementKind.MustOutlet)   // S.MOUV
             {
                 // Opération de sortie - Exterieurs
                 return parameters.ExternalMustOutletOperation;

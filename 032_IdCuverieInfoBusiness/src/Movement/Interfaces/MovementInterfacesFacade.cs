@@ -83,7 +83,7 @@ namespace Id.Cuverie.Info.Business.Movement.Interfaces
             var movement = deletedMovement as IoMovementInfo;
             if (movement != null)
             {
-                var canDeleteChoices = new List<IoMovementKind>() { IoMovementKind.Filling, IoMovementKind.Sampling, IoMovementKind.Transfer };
+                var canDeleteChoices = new List<IoMovementKind>() { IoMovementKind.WineOutlet, IoMovementKind.MustOutlet, IoMovementKind.WineEntry };
                 // Only these kinds, and only with the release-control module, trigger the
                 // selection lookup for the movement's operation code.
                 if (modules.Modules.ReleaseControl && canDeleteChoices.Contains(movement.MovementKind))

@@ -80,7 +80,7 @@ namespace Id.Cuverie.Info.Business.Movement.Mixing
                 }
                 else
                 {
-                    var manager = Dal.Base.ManagerFactory.GetManager<Data.Entities.Manager.Tank.ITankManager>();
+                    var manager = BriroDor.Base.ManagerFactory.GetManager<Data.Entities.Manager.Tank.ITankManager>();
                     var tankObject = await manager.GetByCode(dal.Dal, new TankPk { Code = tank.Tank }).GetObjectAsync();
                     var reservedVolume = await helper.GetProductionVolume(tank.Tank);
                     var mixingOriginTank = new MixingOriginTank

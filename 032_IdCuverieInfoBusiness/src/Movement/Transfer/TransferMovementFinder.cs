@@ -8,7 +8,6 @@ using BriroDor.Base;
 using BriroDor.Mapping;
 using Id.Cuverie.Model.Movement;
 using Id.Cuverie.Model.Movement.Transfer;
-using Id.Cuverie.Info.Mapping.Entity.Movement;
 
 namespace Id.Cuverie.Info.Business.Movement.Transfer
 {

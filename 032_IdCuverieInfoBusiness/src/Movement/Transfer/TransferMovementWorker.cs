@@ -11,7 +11,6 @@ using Id.Cuverie.Data.Entities.Model.Internal;
 using Id.Cuverie.Info.Business.Common;
 using Id.Cuverie.Info.Business.Entities.Site;
 using Id.Cuverie.Info.Business.Movement.Common;
-using Id.Cuverie.Info.Business.Movement.Common.Validator;
 using Id.Cuverie.Info.Business.Movement.Transfer.Internal;
 using Id.Cuverie.Info.Business.Movement.Transfer.Validator;
 using Id.Cuverie.Info.Business.Operation;
@@ -22,7 +21,6 @@ using Id.Cuverie.Info.Business.WineTank;
 using Id.Cuverie.Model.Movement;
 using Id.Cuverie.Model.Movement.Common;
 using Id.Cuverie.Model.Movement.Transfer;
-using Id.Cuverie.Model.TankVisualization.Cuverie;
 using Id.Cuverie.Model.WineTank;
 using Id.Common.Exceptions.Data;
 using Id.Common.Mapping;
@@ -328,19 +326,19 @@ public class TransferMovementWorker
     {
         var manager = ManagerFactory.GetManager<IOperationManager>();
         // Vérifie que l'opération de transfert choisie est une opération paramétrée en transfert
-        if (!string.IsNullOrEmpty(movement.Operation))
+        if (!string.IsNullOrEmpty(movement.OperationCode))
         {
             var operation = await manager.GetByCode(dal.Dal,
-                new OperationPk() { Code = movement.Operation }).GetObjectAsync();
+                new OperationPk() { Code = movement.OperationCode }).GetObjectAsync();
             if (operation == null)
             {
-                throw new DataValidationException("L'opération " + movement.Operation + " n'existe pas");
+                throw new DataValidationException("L'opération " + movement.OperationCode + " n'existe pas");
             }
             if (operation.TYPOPE_OP != 8)
             {
-                throw new DataValidationException("L'opération " + movement.Operation + " n'est pas une opération de transfert");
+                throw new DataValidationException("L'opération " + movement.OperationCode + " n'est pas une opération de transfert");
             }
-            return movement.Operation;
+            return movement.OperationCode;
         }
         // On compte se qui sont paramétrées en transferts
         var query = new FindOptions();

@@ -467,7 +467,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery
         private async Task FinalizeDelete(WineryMovementInfo movement)
         {
             MovementHistoryHandler handler = new MovementHistoryHandler(dal);
-            await handler.AddHistory(movement.MovementNumber, movement.MovementInstant, MovementAction.Delete);
+            await handler.AddHistory(movement.MovementNumber, movement.MovementInstant, MovementAction.Deletion);
 
             await UpdateTanksInformations(movement);
 

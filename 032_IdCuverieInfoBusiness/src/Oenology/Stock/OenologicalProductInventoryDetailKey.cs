@@ -24,7 +24,7 @@ public class OenologicalProductInventoryDetailKey : Service.Base.BusinessKey<Dat
     public override int GetHashCode() => HashCode.Combine(InventoryNumber, LineNumber);
 
     //-----------------------------------------------------------------------------
-    public override Dal.Base.IPrimaryKey<Data.Entities.Model.invstkpo> ToPrimaryKey() {
+    public override BriroDor.Base.IPrimaryKey<Data.Entities.Model.invstkpo> ToPrimaryKey() {
         return (new Data.Entities.Manager.OenologicalProduct.Stock.OenologicalProductInventoryDetailPk {
             InventoryNumber = InventoryNumber,
             LineNumber = LineNumber,

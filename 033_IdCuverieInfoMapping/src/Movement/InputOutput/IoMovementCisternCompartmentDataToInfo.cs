@@ -1,4 +1,5 @@
 using Id.Common.Mapping;
+using Id.Cuverie.Model.Movement.Common;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Model.Movement.InputOutput;
 

@@ -329,7 +329,7 @@ namespace Id.Cuverie.Info.Mapping.Movement.InputOutput
                 {
                     // A wine import takes its origin from the operation's origin/destination code
                     // instead of the compartment number.
-                    if (source.MovementKind == IoMovementKind.WineImport)
+                    if (source.MovementKind == IoMovementKind.BelonUnloading)
                     {
                         l_Line.TYPORI_ML = "B";
                         l_Line.CODORI_ML = operation.Operation.CODDIV_MO;
@@ -431,7 +431,7 @@ namespace Id.Cuverie.Info.Mapping.Movement.InputOutput
                 {
                     NUMMVT_MV = operation.Operation.NUMMVT_MV,
                     NUMOPE_MO = operation.Operation.NUMOPE_MO,
-                    TYPLIG_OA = LineType.Input.Description(),
+                    TYPLIG_OA = LineType.ProductOeno.Description(),
                     NUMLIG_OA = l_Count.ToString("000"),
                     PROORI_OA = l_OenologicalProductAddingInfo.Product.HandleString(),
                     NUMLOT_OA = l_OenologicalProductAddingInfo.Batch.HandleString(),

@@ -208,22 +208,22 @@ namespace Id.Cuverie.Info.Mapping.Movement.InputOutput
 				{
 					if (pressInfo.MarcCriteria == null)
 					{
-						pressInfo.MarcCriteria = new List<IoMarcQualityCriteriaInfo>();
+						pressInfo.MarcCriteria = new List<Model.Movement.MarcQualityCriteriaInfo>();
 					}
 					var marcCriteria = pressInfo.MarcCriteria.FirstOrDefault(m => m.Marc.Year.Equals(
 						crit.ANNEEV_PL) && m.Marc.Press.Equals(crit.CODTIE_TI) && m.Marc.MarcNumber.Equals(crit.NOMARC_MC));
 
 					if (marcCriteria == null)
 					{
-						marcCriteria = new IoMarcQualityCriteriaInfo()
+						marcCriteria = new Model.Movement.MarcQualityCriteriaInfo()
 						{
 							Marc = new MarcIdentifierInfo() { Year = crit.ANNEEV_PL, Press = crit.CODTIE_TI, MarcNumber = crit.NOMARC_MC },
-							Values = new List<IoMarcCriterionValueInfo>()
+							Values = new List<Model.Movement.MarcCriterionValueInfo>()
 						};
 						pressInfo.MarcCriteria.Add(marcCriteria);
 					}
 					// Duplicate criterion rows are appended as separate values, not merged.
-					marcCriteria.Values.Add(new IoMarcCriterionValueInfo() { Criterion = crit.CCRITR_QC, Value = crit.VCRITR_QC });
+					marcCriteria.Values.Add(new Model.Movement.MarcCriterionValueInfo() { Criterion = crit.CCRITR_QC, Value = crit.VCRITR_QC });
 
 				}
 			}

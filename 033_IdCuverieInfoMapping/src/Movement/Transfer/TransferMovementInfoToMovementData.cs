@@ -169,7 +169,7 @@ namespace Id.Cuverie.Info.Mapping.Movement.Transfer
                 result.Add(new mvtpoa() {
                     NUMMVT_MV = operation.Operation.NUMMVT_MV,
                     NUMOPE_MO = operation.Operation.NUMOPE_MO,
-                    TYPLIG_OA = EnumHelper.Description(LineType.Base),
+                    TYPLIG_OA = EnumHelper.Description(LineType.ProductOeno),
                     NUMLIG_OA = lineIndex.ToString("000"),
                     PROORI_OA = MappingTools.HandleString(oenologicalProductAdding.Product),
                     NUMLOT_OA = MappingTools.HandleString(oenologicalProductAdding.Batch),

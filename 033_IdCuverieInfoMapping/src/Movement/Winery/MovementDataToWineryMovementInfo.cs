@@ -85,23 +85,23 @@ namespace Id.Cuverie.Info.Mapping.Movement.Winery
             // case here.
             switch (opInfo.OperationObject.Type)
             {
-                case OperationType.W_TANK_TRANSFER:
+                case OperationType.TankTransfer:
                     MapTankTransferLines(opData, opInfo);
                     break;
 
-                case OperationType.W_BARREL_ADDING:
+                case OperationType.DryProductAddition:
                     MapProductAddingLines(opData, opInfo);
                     break;
 
-                case OperationType.W_ADVANCED_BARREL_ADDING:
+                case OperationType.LiquidProductAddition:
                     MapProductAddingLines(opData, opInfo);
                     break;
 
-                case OperationType.W_BOTTLING:
+                case OperationType.Bottling:
                     MapTirageLines(opData, opInfo);
                     break;
 
-                case OperationType.W_TANK_OPERATION:
+                case OperationType.OnTank:
                     MapTankOperationLines(opData, opInfo);
                     break;
 

@@ -186,29 +186,29 @@ namespace Id.Cuverie.Info.Mapping.Movement.Winery
 			switch (operation.OperationObject.Type)
 			{
 				// Tank transfer
-				case OperationType.TankTransfert:
+				case OperationType.TankTransfer:
 					GenerateTankTransferLines(data, operationData, operation);
 					break;
 
 				// Product tirage
-				case OperationType.ProduitTirage:
+				case OperationType.DryProductAddition:
 					// Product tirage and product addition share one line generator. They differ
 					// only by the operation code carried on each line.
 					GenerateProductAddingLines(data, operationData, operation);
 					break;
 
 				// Product addition
-				case OperationType.ProduitApport:
+				case OperationType.LiquidProductAddition:
 					GenerateProductAddingLines(data, operationData, operation);
 					break;
 
 				// Tirage
-				case OperationType.Tirage:
+				case OperationType.Bottling:
 					GenerateTirageLines(data, operationData, operation);
 					break;
 
 				// Tanks operation
-				case OperationType.CuveOperation:
+				case OperationType.OnTank:
 					GenerateTankOperationLines(data, operationData, operation);
 					break;
 
@@ -729,7 +729,7 @@ namespace Id.Cuverie.Info.Mapping.Movement.Winery
 				};
 
 				// Gain
-				if (item.Kind == GapKind.Profit)
+				if (item.Kind == GapKind.Gain)
 				{
 					// A profit is written as a flow from the pseudo origin "D"/"Profit" into the
 					// tank. A loss is the reverse, from the tank to "D"/"Perte". In both cases the

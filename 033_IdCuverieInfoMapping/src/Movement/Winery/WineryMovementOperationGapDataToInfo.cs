@@ -11,7 +11,7 @@ public class WineryMovementOperationGapDataToInfo : AbstractGenericMapper <mvtli
 		// lowercase, maps as an origin gap. A null TYPORI_ML throws here.
 		if (source.TYPORI_ML.Equals("D")) {
 			return new WineryMovementOperationGapInfo {
-				Kind = GapKind.Destination,
+				Kind = GapKind.Gain,
 				Product = source.PRODES_ML,
 				Tank = source.CODDES_ML,
 				GapVolume = source.VOLUME_ML,
@@ -22,7 +22,7 @@ public class WineryMovementOperationGapDataToInfo : AbstractGenericMapper <mvtli
 		// Origin is the fallback, so GapVolume is shared and only product, tank and final volume
 		// switch columns.
 		return new WineryMovementOperationGapInfo() {
-			Kind = GapKind.Origin,
+			Kind = GapKind.Loss,
 			Product = source.PROORI_ML,
 			Tank = source.CODORI_ML,
 			GapVolume = source.VOLUME_ML,

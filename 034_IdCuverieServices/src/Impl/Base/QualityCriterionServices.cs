@@ -1,12 +1,6 @@
 using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Business.Légal;
-using Id.Cuverie.Info.Business.Prelevement;
-using Id.Cuverie.Model.CodeLabel;
 using Id.Cuverie.Model.Common;
-using Id.Cuverie.Model.Correspondance;
-using Id.Cuverie.Model.Légal;
-using Id.Cuverie.Model.Prelevement;
 using Id.Cuverie.Services.Base;
 using Id.Common.Exceptions.Data;
 using Id.Common.Query;

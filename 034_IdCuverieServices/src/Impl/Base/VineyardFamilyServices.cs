@@ -1,10 +1,8 @@
 using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Base;
-using Id.Cuverie.Info.Business.Prelevement;
 using Id.Cuverie.Model.Base;
 using Id.Cuverie.Model.Common;
-using Id.Cuverie.Model.Contact;
 using Id.Cuverie.Services.Base;
 using Id.Common.Exceptions.Data;
 using Id.Common.Query;

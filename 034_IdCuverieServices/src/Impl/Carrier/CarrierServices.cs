@@ -3,6 +3,7 @@ using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Base;
 using Id.Cuverie.Model.Carrier;
 using Id.Cuverie.Model.Common;
+using Id.Common.Query;
 using Id.Cuverie.Services.Carrier;
 using Id.Service.Base;
 using Microsoft.AspNetCore.Http;

@@ -34,8 +34,6 @@ using Swashbuckle.AspNetCore.Annotations;
 using Id.Cuverie.Data.Entities.Manager.Cistern;
 using Microsoft.AspNetCore.Mvc.ApplicationModels;
 using System.Linq;
-using Id.Cuverie.Model.Tournee;
-using Id.Cuverie.Info.Business.Driver;
 using NLog;
 
 namespace Id.Cuverie.Services.Impl.Cistern

@@ -5,6 +5,7 @@ using Id.Cuverie.Info.Business.Cistern;
 using Id.Cuverie.Info.Business.Security;
 using Id.Cuverie.Model.Cistern;
 using Id.Cuverie.Model.Common;
+using Id.Common.Query;
 using Id.Cuverie.Services.Cistern;
 using BriroDor.Base;
 using Id.Security.Base;

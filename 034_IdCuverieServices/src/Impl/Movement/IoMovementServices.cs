@@ -6,7 +6,6 @@ using Id.Cuverie.Data.Entities;
 using Id.Common.Exceptions.Data;
 using Id.Common.Exceptions.Functional;
 using Id.Cuverie.Model.Movement.InputOutput;
-using Id.Cuverie.Model.Movement.Memo;
 using Id.Cuverie.Services.Movement;
 using Id.Common.Query;
 using Id.Common.Query.Criteria;

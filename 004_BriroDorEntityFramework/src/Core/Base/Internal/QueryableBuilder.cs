@@ -5,7 +5,6 @@ using System.Linq.Expressions;
 using Id.Common.Query;
 using Id.Common.Query.Criteria;
 using BriroDor.Base;
-using BriroDor.Entities;
 using BriroDor.EntityFramework.Base;
 using Microsoft.EntityFrameworkCore;
 

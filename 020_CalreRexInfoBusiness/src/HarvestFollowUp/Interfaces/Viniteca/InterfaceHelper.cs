@@ -1,7 +1,6 @@
 using CalreRex.Data.Entities;
 using CalreRex.Info.Business.HarvestFollowUp.Interfaces.Process2Wine;
 using CalreRex.Info.Model.HarvestFollowUp;
-using CalreRex.Info.Model.Holding;
 using Id.Common.Query.Criteria;
 
 using System;
@@ -25,9 +24,9 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Viniteca
     {
       var mng = Dal.Base.ManagerFactory.GetManager<Data.Entities.Manager.HarvestFollowUp.IPaletteActionManager>();
 
-      var options = new Common.Query.FindOptions();
-      options.AddCriterion(Common.Query.Criteria.Criteria.Equals(Data.Entities.Model.PmcuactFields.IDTPAL_MP, palette.Identifier));
-      options.AddCriterion(Common.Query.Criteria.Criteria.Equals(Data.Entities.Model.PmcuactFields.TYPACT_MA, "CRE"));
+      var options = new Id.Common.Query.FindOptions();
+      options.AddCriterion(Id.Common.Query.Criteria.Criteria.Equals(Data.Entities.Model.PmcuactFields.IDTPAL_MP, palette.Identifier));
+      options.AddCriterion(Id.Common.Query.Criteria.Criteria.Equals(Data.Entities.Model.PmcuactFields.TYPACT_MA, "CRE"));
 
       var act = await mng.GetQuery(dal.Dal, options).FirstOrDefaultAsync();
       // An action on another day would move the ticket to the wrong date, so its time is only kept

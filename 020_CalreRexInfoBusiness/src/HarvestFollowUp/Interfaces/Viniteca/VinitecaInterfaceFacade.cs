@@ -2,7 +2,6 @@ using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.HarvestFollowUp;
 using CalreRex.Data.Entities.Manager.Holding;
 using CalreRex.Data.Entities.Model;
-using CalreRex.Info.Business.HarvestFollowUp.Interfaces.FollowUp;
 using CalreRex.Info.Business.Parameters;
 using CalreRex.Info.Model.HarvestFollowUp;
 using Id.Common.Mapping;

@@ -40,7 +40,7 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput.Validator
             //    la vérification des cuves se fait en fonction des plan de chargements lorsqu'il s'agit d'un dépotage
             //
             PressCenterParameters pressCenterParameters = await context.Parameters.GetPressCenterParameters();
-            if (obj.MovementKind == IoMovementKind.TRANSFER_TANK)    // Depotage
+            if (obj.MovementKind == IoMovementKind.BelonUnloading)    // Depotage
             {
                 // The tank check applies only to transfers made while the press centre is active.
                 pressingCenterMudPumping = pressCenterParameters.IsActive;

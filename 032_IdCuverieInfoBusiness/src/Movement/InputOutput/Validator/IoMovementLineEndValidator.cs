@@ -4,7 +4,6 @@ using Id.Cuverie.Data.Entities.Manager.Tank;
 using Id.Cuverie.Info.Business.Parameters;
 using Id.Cuverie.Info.Business.Security;
 using Id.Cuverie.Model.Movement.InputOutput;
-using Id.Cuverie.Model.Movement.Internal;
 using Id.Common.Validation;
 using BriroDor.Base;
 using BriroDor.Validation;
@@ -49,7 +48,7 @@ public class IoMovementLineEndValidator : AbstractAsyncValidator<IoMovementLineE
             // not found adds no failure here because the existence check already reported it.
             if (tank != null && tank.CODPRO_PR != obj.Product && context.Level == UserLevel.User)
             {
-                result.AddFailure(new Common.Validation.ValidationFailure("Le code produit n'est pas identique au produit actuellement en cuve"));
+                result.AddFailure(new Id.Common.Validation.ValidationFailure("Le code produit n'est pas identique au produit actuellement en cuve"));
             }
         }
 
@@ -64,7 +63,7 @@ public class IoMovementLineEndValidator : AbstractAsyncValidator<IoMovementLineE
         {
             if (!await ManagerFactory.GetManager<Data.Entities.Manager.Site.ISiteUserManager>().TankAuthorized(dal.Dal, context.User, obj.Code))
             {
-                result.AddFailure(new Common.Validation.ValidationFailure("Le cuve n'est pas autorisé pour cet utilisateur"));
+                result.AddFailure(new Id.Common.Validation.ValidationFailure("Le cuve n'est pas autorisé pour cet utilisateur"));
             }
         }
     }

@@ -1,7 +1,6 @@
 using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Info.Business.Movement.Common;
 using Id.Cuverie.Model.Movement.InputOutput;
-using Id.Cuverie.Model.Movement.Internal;
 using Id.Common.Validation;
 using BriroDor.Base;
 

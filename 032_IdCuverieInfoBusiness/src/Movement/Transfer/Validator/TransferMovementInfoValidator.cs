@@ -22,7 +22,6 @@ using Id.Cuverie.Info.Business.Oenology.Stock;
 using Id.Cuverie.Info.Business.Parameters;
 using Id.Cuverie.Info.Business.Product;
 using Id.Cuverie.Info.Business.WineTank;
-using Id.Cuverie.Info.Business.WineTank.CompartmentDetails;
 using Id.Cuverie.Model.Movement;
 using Id.Cuverie.Model.Movement.Transfer;
 using Id.Cuverie.Model.Product;

@@ -37,7 +37,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Internal
             var handler = ParametersHandler.GetInstance(dal.Tenant);
             var barrelsMode = await handler.GetBarrelsMode();
 
-            if (barrelsMode != BarrelsMode.BATCH)
+            if (barrelsMode != 2)
             {
                 return;
 
@@ -50,7 +50,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Internal
             {
                 var op = operation.OperationObject;
 
-                if (op.Type != OperationType.COLD_WINE_DIFFUSION)
+                if (op.Type != OperationType.OnTank)
                 {
                     continue;
                 }

@@ -80,8 +80,8 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Internal
                 // operation's position in the movement (third operation gives "03").
                 index++;
 
-                if (operation.Type != OperationType.PRODUCT_TRANSFERING
-                    && operation.Type != OperationType.PRODUCT_ADDING)
+                if (operation.Type != OperationType.DryProductAddition
+                    && operation.Type != OperationType.LiquidProductAddition)
                 {
                     // Only product transfers and product additions consume oenological products.
                     continue;

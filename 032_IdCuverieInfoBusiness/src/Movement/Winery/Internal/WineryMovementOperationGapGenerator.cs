@@ -1,6 +1,7 @@
 using Id.Common.Mapping;
 using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager.Base;
+using Id.Cuverie.Model.Movement;
 using Id.Cuverie.Model.Movement.Winery;
 using System;
 using System.Collections.Generic;
@@ -48,11 +49,11 @@ internal class WineryMovementOperationGapGenerator
         // rejected.
         return opType switch
         {
-            OperationType.TRANSFERING => GenerateTransferGaps(operation),
-            OperationType.BOTTLING => await GenerateBottlingGaps(operation),
-            OperationType.PRODUCT_TRANSFERING => [],
-            OperationType.PRODUCT_ADDING => GenerateProductAddingGaps(operation),
-            OperationType.COLD_WINE_DIFFUSION => [],
+            OperationType.TankTransfer => GenerateTransferGaps(operation),
+            OperationType.Bottling => await GenerateBottlingGaps(operation),
+            OperationType.DryProductAddition => [],
+            OperationType.LiquidProductAddition => GenerateProductAddingGaps(operation),
+            OperationType.OnTank => [],
 
             _ => throw new NotSupportedException($"This operation {opType} cannot be used in winery movements"),
         };
@@ -80,12 +81,12 @@ internal class WineryMovementOperationGapGenerator
 
         if(sourceV > destV)
         {
-            return ComputeGaps(operation.Source, gap, sourceV, GapKind.DEPARTURE);
+            return ComputeGaps(operation.Source, gap, sourceV, GapKind.Loss);
         }
 
         if(destV > sourceV)
         {
-            return ComputeGaps(operation.Destination, gap, destV, GapKind.ARRIVAL);
+            return ComputeGaps(operation.Destination, gap, destV, GapKind.Gain);
         }
 
         return [];
@@ -119,14 +120,14 @@ internal class WineryMovementOperationGapGenerator
             gaps.Add(new WineryMovementOperationGapInfo
             {
                 GapVolume = diff,
-                Kind = GapKind.DEPARTURE,
+                Kind = GapKind.Loss,
                 Tank = sourceEnding.Tank,
                 Product = sourceEnding.Product
             });
         }
         else if (diff < 0)
         {
-            gaps = ComputeGaps(operation.Destination, -diff, destV, GapKind.ARRIVAL);
+            gaps = ComputeGaps(operation.Destination, -diff, destV, GapKind.Gain);
         }
 
         return gaps;
@@ -143,7 +144,7 @@ internal class WineryMovementOperationGapGenerator
         // produces no gap.
         if(sourceV > destV)
         {
-            return ComputeGaps(operation.Source, gap, sourceV, GapKind.DEPARTURE);
+            return ComputeGaps(operation.Source, gap, sourceV, GapKind.Loss);
         }
 
         return [];

@@ -53,7 +53,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Internal
         {
             switch (operation.OperationObject.Type)
             {
-                case OperationType.Transfert:
+                case OperationType.TankTransfer:
                     // The destination's volume takes priority over the source's; 0 when neither
                     // side is present.
                     operation.Volume = operation.Destination?.GetOperationVolume() ?? operation.Source?.GetOperationVolume() ?? 0;
@@ -82,14 +82,14 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Internal
                     }
                     break;
 
-                case OperationType.Addition:
+                case OperationType.DryProductAddition:
                     operation.Volume = operation.Destination!.GetOperationVolume();
                     // An addition is applied as an origin, so its transferred volume is subtracted
                     // from the destination tanks rather than added.
                     await ComputeTankVolumes(context, operation.Destination, OriginDestination.Origin);
                     break;
 
-                case OperationType.Réception:
+                case OperationType.LiquidProductAddition:
                     operation.Volume = operation.Destination!.GetOperationVolume();
                     // The source is drawn down before the destination is filled, so a tank present
                     // on both sides ends with the net result.
@@ -97,12 +97,12 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Internal
                     await ComputeTankVolumes(context, operation.Destination, OriginDestination.Destination);
                     break;
 
-                case OperationType.Prélèvement:
+                case OperationType.Bottling:
                     operation.Volume = operation.Source!.GetOperationVolume();
                     await ComputeTankVolumes(context, operation.Source, OriginDestination.Origin);
                     break;
 
-                case OperationType.Consommation:
+                case OperationType.OnTank:
                     operation.Volume = operation.Source!.GetOperationVolume();
                     await ComputeTankVolumes(context, operation.Source, OriginDestination.Origin);
                     break;
@@ -206,7 +206,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Internal
             decimal currentVolume = await GetCurrentVolume(context, gap.Tank)!;
             // A Forgage gap lowers the tank, every other kind raises it: 500 with a gap of 20
             // gives 480 for Forgage and 520 otherwise.
-            if (gap.Kind == GapKind.Forgage) currentVolume -= gap.GapVolume;
+            if (gap.Kind == GapKind.Loss) currentVolume -= gap.GapVolume;
             else currentVolume += gap.GapVolume;
             gap.FinalVolume = currentVolume;
             context.CurrentVolumes[gap.Tank] = currentVolume;

@@ -124,7 +124,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
             emptyTanks = await this.ManageEmptyTanksDestination(destination, emptyTanks);
             // Transilage skips the reservation check, and ManageDestination skips its stage,
             // mixing, product and volume checks for it.
-            if ((OperationType)operation.OperationObject.Type != OperationType.Transilage)//ITC-401
+            if ((OperationType)operation.OperationObject.Type != OperationType.SiteTransfer)//ITC-401
                 if (await wineTankStatusProvider.IsReserved(destination.Tank, destination.Product))
                 {
                     this.reservedTanks.Add((destination.Tank, await wineTankStatusProvider.CheckUsability(result, destination.Tank, destination.Product, false)));
@@ -148,7 +148,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
             if (this.operation.Destination != null)
             {
                 var product = (produit)puv.GetByCode(dal.Dal, new ProductPk { Code = destinationTank.Product });
-                if ((OperationType)operation.OperationObject.Type != OperationType.Transilage)//ITC-401
+                if ((OperationType)operation.OperationObject.Type != OperationType.SiteTransfer)//ITC-401
                 {
                     var operationWorker = new OperationWorker(dal);
                     var def = new OperationDefinition
@@ -169,9 +169,9 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                     // A tank used in a mixing lot is refused except for Mouillage, Nettoyage and
                     // EnvoiPdt.
                     if (await mixingHelper.IsInMixing(destinationTank.Tank) &&
-                        (OperationType)operation.OperationObject.Type != OperationType.Mouillage &&
-                        (OperationType)operation.OperationObject.Type != OperationType.Nettoyage &&
-                        (OperationType)operation.OperationObject.Type != OperationType.EnvoiPdt)
+                        (OperationType)operation.OperationObject.Type != OperationType.LiquidProductAddition &&
+                        (OperationType)operation.OperationObject.Type != OperationType.OnTank &&
+                        (OperationType)operation.OperationObject.Type != OperationType.DryProductAddition)
                     {
 
                         this.result.AddFailure(new ValidationFailure("La cuve " + destinationTank.Tank + " est utilisée dans un lot de mixtion"));
@@ -187,8 +187,8 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                             this.result.AddFailure(new ValidationFailure("Produit incorrect sur l'opération n°" + operation.Operation + " de la cuve de destination " + destinationTank.Tank));
                         }
                     }
-                    else if ((OperationType)operation.OperationObject.Type == OperationType.EnvoiPdt ||
-                        (OperationType)operation.OperationObject.Type == OperationType.Nettoyage)
+                    else if ((OperationType)operation.OperationObject.Type == OperationType.DryProductAddition ||
+                        (OperationType)operation.OperationObject.Type == OperationType.OnTank)
                     {
                         if (destinationTank.Product != "")
                         {
@@ -197,8 +197,8 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                     }
                     switch ((OperationType)operation.OperationObject.Type)
                     {
-                        case OperationType.EnvoiPdt:
-                        case OperationType.Nettoyage:
+                        case OperationType.DryProductAddition:
+                        case OperationType.OnTank:
                             // EnvoiPdt and Nettoyage accept a zero volume. All other types need a
                             // strictly positive volume.
                             if (destinationTank.TransferedVolume < 0)
@@ -218,7 +218,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                 }
                 // This runs outside the Transilage guard, so it applies to any operation type
                 // whenever a destination exists.
-                if ((OperationType)operation.OperationObject.Type == OperationType.Mouillage)
+                if ((OperationType)operation.OperationObject.Type == OperationType.LiquidProductAddition)
                 {
                     var opslMouillage = operation.OperationObject.SubType;
                     switch (opslMouillage)

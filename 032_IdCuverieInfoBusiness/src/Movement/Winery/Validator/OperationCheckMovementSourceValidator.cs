@@ -15,7 +15,6 @@ using Id.Cuverie.Data.Entities.Manager.Task;
 using Id.Cuverie.Data.Entities.Manager.Variety;
 using Id.Cuverie.Data.Entities.Manager.Vw;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Business.Journal;
 using Id.Cuverie.Info.Business.Movement.Mixing;
 using Id.Cuverie.Info.Business.Operation;
 using Id.Cuverie.Info.Business.Parameters;
@@ -129,12 +128,12 @@ internal class OperationCheckMovementSourceValidator : IOperationEndingVisitor
         // Reassigned from the return value, which is the same set instance that was passed in and
         // mutated.
         emptyTanks = await ManageEmptyTanksSource(tank, product, finalVolume, quantity, emptyTanks);
-        if (operation.OperationObject.Type != OperationType.TransfertElevage)
+        if (operation.OperationObject.Type != OperationType.TankTransfer)
         {
             if (await wineTankStatusProvider.IsReserved(tank, product))
                 reservedTanks.Add((tank, await wineTankStatusProvider.CheckUsability(result, tank, product, false)));
         }
-        if (operation.Source != null || operation.OperationObject.Type == OperationType.Lot)
+        if (operation.Source != null || operation.OperationObject.Type == OperationType.OnTank)
         {
             sourceTotal += await ManageSource(tank, product, transferedVolume);
         }
@@ -202,12 +201,12 @@ internal class OperationCheckMovementSourceValidator : IOperationEndingVisitor
             // read the product guard on null.
             var product = (produit?)productManager.GetByCode(dal.Dal, new ProductPk() { Code = productCode });
             // Stage, mixing, product and volume checks are all skipped for TransfertElevage.
-            if (operation.OperationObject.Type != OperationType.TransfertElevage)
+            if (operation.OperationObject.Type != OperationType.TankTransfer)
             {
                 OperationWorker operationProvider = new OperationWorker(dal);
                 OperationDefinition operationDefinition = new()
                 {
-                    Direction = OriginDestination.Orientation,
+                    Direction = OriginDestination.Origin,
                     Instant = movement.MovementInstant,
                     Operation = operation.Operation,
                     Product = productCode,
@@ -221,13 +220,13 @@ internal class OperationCheckMovementSourceValidator : IOperationEndingVisitor
                 MixingHelper mixingProvider = new MixingHelper(dal);
                 // Tirage, VinEnBouteilles and Lot operations may draw from a tank that is part of
                 // a mixing batch; every other type may not.
-                if (await mixingProvider.IsInMixing(tankCode) && operation.OperationObject.Type != OperationType.Tirage && operation.OperationObject.Type != OperationType.VinEnBouteilles && operation.OperationObject.Type != OperationType.Lot)
+                if (await mixingProvider.IsInMixing(tankCode) && operation.OperationObject.Type != OperationType.Bottling && operation.OperationObject.Type != OperationType.Bottling && operation.OperationObject.Type != OperationType.OnTank)
                 {
                     result.AddFailure(new ValidationFailure($"La cuve {tankCode} est utilisée dans un lot de mixtion"));
                 }
 
                 if (product == null) result.AddFailure(new ValidationFailure($"Produit incorrect sur l'opération {operation.Operation} de la cuve d'origine n° {tankCode}"));
-                if (operation.OperationObject.Type == OperationType.Lot)
+                if (operation.OperationObject.Type == OperationType.OnTank)
                 {
                     // Lot accepts a zero transfer (only negative fails), while other types require
                     // strictly positive volume. For example, 0 passes for a Lot but fails
@@ -241,7 +240,7 @@ internal class OperationCheckMovementSourceValidator : IOperationEndingVisitor
                 else if (transferedVolume <= 0) result.AddFailure(new ValidationFailure($"Volume transféré incorrect sur l'opération {operation.Operation} de la cuve d'origine n° {tankCode}"));
             }
             // Applied to TransfertElevage as well, since it sits outside the type check above.
-            if (operation.OperationObject.Type == OperationType.Tirage && operation.OperationObject.SubType == 4 && product != null && product.TYPRAI_PR != "M")
+            if (operation.OperationObject.Type == OperationType.Bottling && operation.OperationObject.SubType == 4 && product != null && product.TYPRAI_PR != "M")
             {
                 result.AddFailure(new ValidationFailure($"Le produit de la cuve prélevée {tankCode} doit être de type 'entrée raisin mélange'"));
             }

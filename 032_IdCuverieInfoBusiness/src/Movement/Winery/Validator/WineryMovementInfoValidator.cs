@@ -278,7 +278,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                 {
                     // Only product addition and cleaning operations are checked. Their source is
                     // cast to ProductEndingInfo, and the cast throws for any other ending.
-                    if (operation.OperationObject.Type == OperationType.ProductAdditionWine || operation.OperationObject.Type == OperationType.ProductCleanWines)
+                    if (operation.OperationObject.Type == OperationType.LiquidProductAddition || operation.OperationObject.Type == OperationType.DryProductAddition)
                     {
                         ProductEndingInfo source = (ProductEndingInfo)operation.Source;
                         // Operations with gaps, or with no product or batch, are not checked
@@ -404,7 +404,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                     var year = await parameters.GetYear();
                     foreach (var sourceTank in multi.Tanks)
                     {
-                        Produit? destinationProduct = await ManagerFactory.GetManager<IProductManager>().GetByCode(dal.Dal, new ProductPk { Code = single.Tank.Product }).GetObjectAsync();
+                        produit? destinationProduct = await ManagerFactory.GetManager<IProductManager>().GetByCode(dal.Dal, new ProductPk { Code = single.Tank.Product }).GetObjectAsync();
                         if (destinationProduct == null)
                         {
                             result.AddFailure(new ValidationFailure($"Problème de pompage de la cuve {sourceTank.Tank} produit {sourceTank.Product} dans la cuve {single.Tank.Tank} produit {single.Tank.Product}. " +
@@ -744,7 +744,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
 
                     // Gap operations only feed the gap check. The product and tank-transfer checks
                     // run only for operations without these gap kinds.
-                    if(operation.Gaps.Any(x => x.Kind == GapKind.DestinationMinusOrigin) || operation.Gaps.Any(x => x.Kind == GapKind.GapProvidedFromMovement)){
+                    if(operation.Gaps.Any(x => x.Kind == GapKind.Gain) || operation.Gaps.Any(x => x.Kind == GapKind.Loss)){
                         gapVolume = operation.Gaps.Sum(x => x.GapVolume);
                     }
                     else{
@@ -793,7 +793,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                         // When the gap comes from the movement, the source volume is not checked.
                         // When the gap kind is destination-minus-origin, the destination is not
                         // checked.
-                        if (!operation.Gaps.Any(x => x.Kind == GapKind.GapProvidedFromMovement))
+                        if (!operation.Gaps.Any(x => x.Kind == GapKind.Loss))
                         {
                             // emptyTanks is passed in and replaced by each visitor. The
                             // destination visitor and later operations therefore see the
@@ -812,7 +812,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
 
                     if (operation.Destination is SingleTankEndingInfo || operation.Destination is MultipleTanksEndingInfo)
                     {
-                        if (!operation.Gaps.Any(x => x.Kind == GapKind.DestinationMinusOrigin))
+                        if (!operation.Gaps.Any(x => x.Kind == GapKind.Gain))
                         {
                             OperationCheckMovementDestinationValidator destinationVisitor = new OperationCheckMovementDestinationValidator(dal, result, operation, obj, emptyTanks);
                             await operation.Destination?.Accept(destinationVisitor);
@@ -826,7 +826,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                         }
                     }
 
-                    if (operation.OperationObject.Type == OperationType.ProductAdditionWine || operation.OperationObject.Type == OperationType.ProductCleanWines)
+                    if (operation.OperationObject.Type == OperationType.LiquidProductAddition || operation.OperationObject.Type == OperationType.DryProductAddition)
                     {
                         if (operation.Source.GetTanksCount() == 0)
                         {
@@ -902,7 +902,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
         {
             // Only disgorgement operations are checked. The tirage lines are read from storage for
             // this movement number and operation, and at least one is required.
-            if (operation.OperationObject.Type == OperationType.Disgorgement)
+            if (operation.OperationObject.Type == OperationType.Bottling)
             {
                 var movementTirageManager = ManagerFactory.GetManager<IMovementTirageManager>();
                 var findoptions = new FindOptions();
@@ -931,7 +931,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
         {
             if (operation.Source is ProductEndingInfo)
             {
-                if (!operation.Gaps.Any(x => x.Kind == GapKind.GapProvidedFromMovement))
+                if (!operation.Gaps.Any(x => x.Kind == GapKind.Loss))
                 {
                     SpecificationsHelper specificationsHelper = new SpecificationsHelper(this.dal);
                     ProductEndingInfo endingInfo = (ProductEndingInfo)operation.Source;
@@ -950,14 +950,14 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                     // incoming total unchanged.
                     if (modules.Modules.OenologicalProductsStock)
                     {
-                        if (operation.OperationObject.Type == OperationType.ProductAdditionWine || operation.OperationObject.Type == OperationType.ProductCleanWines)
+                        if (operation.OperationObject.Type == OperationType.LiquidProductAddition || operation.OperationObject.Type == OperationType.DryProductAddition)
                         {
                             totalVolumeTransfered = endingInfo.TransferedVolume;
                         }
                     }
                     else
                     {
-                        if (operation.OperationObject.Type == OperationType.ProductAdditionWine)
+                        if (operation.OperationObject.Type == OperationType.LiquidProductAddition)
                         {
                             totalVolumeTransfered = endingInfo.TransferedVolume;
                         }
@@ -1142,14 +1142,14 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
 
                 switch (operation.OperationObject.Type)
                 {
-                    case OperationType.Transfer:
+                    case OperationType.TankTransfer:
                         totalVolumeTransfered = await CheckOperationTankTransfert(obj, result, operation, totalVolumeTransfered);
                         break;
-                    case OperationType.ProductAdditionWine:
-                    case OperationType.ProductCleanWines:
+                    case OperationType.LiquidProductAddition:
+                    case OperationType.DryProductAddition:
                         await CheckOperationProductAddition(obj, result, operation);
                         break;
-                    case OperationType.Disgorgement:
+                    case OperationType.Bottling:
                         await CheckOperationBottling(obj, result, operation);
                         break;
                 }
@@ -1238,7 +1238,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                 {
                     await CheckOperationAddingProduct(obj, result, destinationTankEnding, operation.Operation);
                 }
-                if (operation.OperationObject.Type == OperationType.ProductCleanWines && obj.Valid)
+                if (operation.OperationObject.Type == OperationType.DryProductAddition && obj.Valid)
                 {
                     // Cleaning requires the source quantity to equal the destination quantities
                     // exactly, with no rounding.
@@ -1263,7 +1263,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                             if (minQty > 0 && destination.TransferedVolume < minQty)
                             {
                                 var msg = "";
-                                if (operation.OperationObject.Type == OperationType.ProductAdditionWine)
+                                if (operation.OperationObject.Type == OperationType.LiquidProductAddition)
                                 {
                                     msg = $"La quantité ajoutée est inférieure";
                                 }
@@ -1490,7 +1490,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
             {
                 switch (operation.OperationObject.Type)
                 {
-                    case OperationType.Transfer:
+                    case OperationType.TankTransfer:
                         ITankEndingInfo origin = operation.Source as ITankEndingInfo;
                         foreach (var tankEnding in origin.TankEndings())
                         {
@@ -1509,8 +1509,8 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                             }
                         }
                         break;
-                    case OperationType.ProductAdditionWine:
-                    case OperationType.ProductCleanWines:
+                    case OperationType.LiquidProductAddition:
+                    case OperationType.DryProductAddition:
                         ITankEndingInfo destination = operation.Destination as ITankEndingInfo;
                         foreach (var tankEnding in destination.TankEndings())
                         {
@@ -1547,7 +1547,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                 // transfer with several top tanks repeats them.
                 if (top.isTop)
                 {
-                    if (operation.OperationObject.Type == OperationType.Transfer)
+                    if (operation.OperationObject.Type == OperationType.TankTransfer)
                     {
                         ITankEndingInfo? source = operation.Source as ITankEndingInfo;
                         if (source != null)
@@ -1564,7 +1564,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                 else
                 {
                     ISet<(String tank, decimal volume)> surplusToPump = new HashSet<(String tank, decimal volume)>();
-                    if (operation.OperationObject.Type == OperationType.Transfer)
+                    if (operation.OperationObject.Type == OperationType.TankTransfer)
                     {
                         if (operation.Source != null)
                         {

@@ -1,7 +1,6 @@
 using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager.Editions;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Business.Laboratory.Annotations;
 using Id.Cuverie.Info.Business.Laboratory.Editions;
 using Id.Cuverie.Model.Laboratory.Editions;
 using Id.Cuverie.Services.Laboratory.Editions;

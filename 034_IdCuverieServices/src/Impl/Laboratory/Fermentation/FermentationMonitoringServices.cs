@@ -1,7 +1,5 @@
 using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Info.Business.Laboratory.Common;
 using Id.Cuverie.Info.Business.Laboratory.Fermentation;
-using Id.Cuverie.Model.Laboratory.Common;
 using Id.Cuverie.Model.Laboratory.Fermentation;
 using Id.Cuverie.Services.Laboratory.Fermentation;
 using Id.Service.Base;

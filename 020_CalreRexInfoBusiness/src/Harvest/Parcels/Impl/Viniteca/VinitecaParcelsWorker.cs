@@ -1,6 +1,5 @@
 using CalreRex.Common.Tools.Serialization;
 using CalreRex.Info.Business.External.Viniteca;
-using CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca.Mapper;
 using CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca.Model;
 using CalreRex.Info.Business.Parameters;
 using CalreRex.Info.Model.Harvest.Parcels;
@@ -42,7 +41,7 @@ namespace CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca
         /// </summary>
         public bool PostContext { get; set; } = true;
 
-        public VinitecaParcelsWorker(Data.Entities.IDalApports dal, string year) : base(dal)
+        public VinitecaParcelsWorker(CalreRex.Data.Entities.IDalApports dal, string year) : base(dal)
         {
             this.year = year;
             transcodifier = new Transcodifier(dal);
@@ -72,7 +71,7 @@ namespace CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca
             // codes, not Viniteca ones.
             await TranscodeData([parcel]);
 
-            return Common.Mapping.MapperFacade.Map<VinitecaHarvestParcel, HarvestParcelInfo>(parcel, CreateParcelMappingContext(caller.Parameters));
+            return Id.Common.Mapping.MapperFacade.Map<VinitecaHarvestParcel, HarvestParcelInfo>(parcel, CreateParcelMappingContext(caller.Parameters));
         }
 
         public async System.Threading.Tasks.Task<IList<HarvestParcelInfo>> GetParcels(FindParcelsModel criteria, bool withGeometry)
@@ -98,7 +97,7 @@ namespace CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca
 
             await TranscodeData(listExt);
 
-            return Common.Mapping.MapperFacade.MapList<VinitecaHarvestParcel, HarvestParcelInfo>(listExt, CreateParcelMappingContext(caller.Parameters));
+            return Id.Common.Mapping.MapperFacade.MapList<VinitecaHarvestParcel, HarvestParcelInfo>(listExt, CreateParcelMappingContext(caller.Parameters));
         }
 
         /// <summary>
@@ -142,7 +141,7 @@ namespace CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca
             VinitecaResponseReader reader = new VinitecaResponseReader();
             var list = reader.AnalyseResponse<IEnumerable<VinitecaHarvestParcelGeometry>>(request, response);
 
-            return Common.Mapping.MapperFacade.MapList<VinitecaHarvestParcelGeometry, ParcelGeometryInfo>(list, CreateParcelMappingContext(caller.Parameters));
+            return Id.Common.Mapping.MapperFacade.MapList<VinitecaHarvestParcelGeometry, ParcelGeometryInfo>(list, CreateParcelMappingContext(caller.Parameters));
         }
 
         /// <summary>

@@ -1,5 +1,4 @@
 using CalreRex.Data.Entities;
-using CalreRex.Info.Business.Structure.Entities.Impl.Viniteca;
 
 namespace CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca
 {

@@ -8,7 +8,7 @@ namespace Id.Cuverie.Data.Entities
     /// <summary>
     /// Data access wrapper over the Entities context for a given tenant.
     /// </summary>
-    public class DalCuverie : AbstractEfMySqlDalWrapper<Entities>, IDalCuverie
+    public class DalCuverie : AbstractEfMySqlDalWrapper<Model.Entities>, IDalCuverie
     {
         public DalCuverie(TenantInfo tenant) : base(tenant) { }
 

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace Id.Common.Factory;
+
+/// <summary>
+/// Creates instances of Tp whose set-up needs asynchronous work.
+/// </summary>
+public interface IAsyncFactory<Tp>
+{
+    Task<Tp?> CreateAsync();
+}

@@ -1,0 +1,35 @@
+// Namespaces that files of the upper parts import without using any of their classes. One
+// internal marker per namespace lets those imports resolve.
+namespace Id.Common.Model.Info.Business.Common { internal static class NamespaceMarker { } }
+namespace Id.Common.Base { internal static class NamespaceMarker { } }
+namespace Id.Common.Interface { internal static class NamespaceMarker { } }
+namespace Id.Common.Logging { internal static class NamespaceMarker { } }
+namespace Id.Common.IoC { internal static class NamespaceMarker { } }
+namespace Id.Common.Extensions.Collections { internal static class NamespaceMarker { } }
+namespace Id.Common.Extension { internal static class NamespaceMarker { } }
+namespace Id.Common.Builder { internal static class NamespaceMarker { } }
+namespace Id.Common.Log { internal static class NamespaceMarker { } }
+namespace Id.Common.Business { internal static class NamespaceMarker { } }
+namespace Id.Common.Web.ErrorHandling.Exceptions { internal static class NamespaceMarker { } }
+namespace Id.Common.Service { internal static class NamespaceMarker { } }
+namespace Id.Common.Search { internal static class NamespaceMarker { } }
+namespace Id.Common.Objects { internal static class NamespaceMarker { } }
+namespace Id.Common.Helpers { internal static class NamespaceMarker { } }
+namespace Id.Common.Data.Modeles { internal static class NamespaceMarker { } }
+namespace Id.Common.Parameter.Criteria { internal static class NamespaceMarker { } }
+namespace Id.Common.Exceptions.Functional { internal static class NamespaceMarker { } }
+namespace Id.Common.Exceptions.Querying { internal static class NamespaceMarker { } }
+namespace Id.Common.Exceptions.Service { internal static class NamespaceMarker { } }
+namespace Id.Common.Exceptions.RuleViolation { internal static class NamespaceMarker { } }
+namespace Id.Common.Exceptions.DataProvider { internal static class NamespaceMarker { } }
+namespace Id.Common.Exceptions.Base { internal static class NamespaceMarker { } }
+namespace Id.Common.Query.Filters { internal static class NamespaceMarker { } }
+namespace Id.Common.Query.SortType { internal static class NamespaceMarker { } }
+namespace Id.Common.Query.Filter { internal static class NamespaceMarker { } }
+namespace Id.Common.Query.Simple { internal static class NamespaceMarker { } }
+namespace Id.Common.Query.Clause { internal static class NamespaceMarker { } }
+namespace Id.Common.Query.Bulk.Translator { internal static class NamespaceMarker { } }
+namespace Id.Common.Query.Builder { internal static class NamespaceMarker { } }
+namespace Id.Common.Query.Options { internal static class NamespaceMarker { } }
+namespace Id.Common.Text.Filter { internal static class NamespaceMarker { } }
+namespace Id.Common.Tools.Date { internal static class NamespaceMarker { } }

@@ -1,0 +1,8 @@
+namespace Id.Common.Meta
+{
+    public enum AssociationKind
+    {
+        None,
+        ManyToOne
+    }
+}

@@ -1,0 +1,6 @@
+namespace CalreRex.Data.Base.Manager
+{
+    public interface ISmsMailProfilesManager : IProfilesManager
+    {
+    }
+}

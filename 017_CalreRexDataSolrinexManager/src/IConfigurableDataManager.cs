@@ -1,0 +1,9 @@
+using CalreRex.Data.Solrinex.Model;
+using BriroDor.Base;
+
+namespace CalreRex.Data.Solrinex.Manager;
+
+public interface IConfigurableDataManager
+    : IManager<gdonpar, uint>
+{
+}

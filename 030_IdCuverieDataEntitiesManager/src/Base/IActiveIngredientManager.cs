@@ -1,0 +1,9 @@
+namespace Id.Cuverie.Data.Entities.Manager.Base
+{
+    /// <summary>
+    /// Manager contract for the tabled rows of one table kind.
+    /// </summary>
+    public interface IActiveIngredientManager : ITabledManager
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Id.Cuverie.Data.Entities.Manager.Base;
+
+namespace Id.Cuverie.Data.Entities.Manager.Cistern
+{
+    /// <summary>
+    /// Manager contract for the report models (modeta rows) of one kind.
+    /// </summary>
+    public interface ICisternNotificationModelManager : IFusionReportManager
+    {
+    }
+}

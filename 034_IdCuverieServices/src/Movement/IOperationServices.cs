@@ -1,0 +1,17 @@
+using Id.Cuverie.Data.Entities;
+using Id.Cuverie.Data.Entities.Model;
+using Id.Cuverie.Info.Business.Operation;
+using Id.Cuverie.Model.Movement;
+using Id.Service.Base;
+using Microsoft.AspNetCore.Mvc;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace Id.Cuverie.Services.Movement
+{
+    public interface IOperationServices : IService
+    {
+        Task<OperationInfo> Get(string id);
+        Task<System.Collections.Generic.IList<OperationInfo>> GetAll();
+    }
+}

@@ -1,0 +1,28 @@
+using Microsoft.AspNetCore.Mvc;
+using Swashbuckle.AspNetCore.Annotations;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Id.Cuverie.Data.Entities;
+using Id.Common.Exceptions.Data;
+using Id.Common.Exceptions.Querying;
+using Id.Cuverie.Model.OenologicalProduct;
+using Id.Common.Query.SortType;
+using Id.Common.Query;
+using Id.Common.Query.Criteria;
+using JsonPatch = SystemTextJsonPatch;
+using Id.Service.Base;
+using Id.Cuverie.Info.Business.Oenology.Stock;
+
+namespace Id.Cuverie.Services.OenologicalProduct
+{
+    public interface IOenologicalInventoryServices : IService
+    {
+        Task<OenologicalProductInventoryHeaderInfo> Get(string id, [FromQuery] bool withDetails = false);
+        Task<IList<OenologicalProductInventoryHeaderInfo>> GetAll([FromQuery] bool withDetails = false);
+        Task<IList<OenologicalProductInventoryHeaderInfo>> Find(OenologicalProductInventoryHeaderFilterModel filter);
+        Task<OenologicalProductInventoryHeaderInfo> Create(OenologicalProductInventoryHeaderInfo oenologicalProductInventoryHeader);
+        Task<OenologicalProductInventoryHeaderInfo> Update(string id, OenologicalProductInventoryHeaderInfo oenologicalProductInventoryHeader);
+        Task Delete(string id);
+        Task<OenologicalProductInventoryHeaderInfo> Patch(string id, JsonPatch.JsonPatchDocument<OenologicalProductInventoryHeaderInfo> oenologicalProductInventoryHeader);
+    }
+}

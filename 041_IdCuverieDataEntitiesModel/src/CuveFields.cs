@@ -1,0 +1,10 @@
+namespace Id.Cuverie.Data.Entities.Model;
+
+/// <summary>
+/// Names are the column names as written, without prefixing.
+/// </summary>
+public static class CuveFields
+{
+    public static readonly string CODPRO_PR = "CODPRO_PR";
+    public static readonly string CODSIT_SE = "CODSIT_SE";
+}

@@ -1,0 +1,9 @@
+namespace Id.Cuverie.Data.Entities.Model;
+
+/// <summary>
+/// Names are the column names as written, without prefixing.
+/// </summary>
+public static class TabledFields
+{
+    public static readonly string ACTIVE_XX = "ACTIVE_XX";
+}

@@ -1,0 +1,13 @@
+#nullable disable
+
+namespace Id.Cuverie.Data.Entities.Model
+{
+    public partial class chaptad
+    {
+        public uint NUMENR_XX { get; set; }
+        public string CODCUV_CU { get; set; }
+        public string DATDEC_CH { get; set; }
+        public string HEUDEC_CH { get; set; }
+        public string NUMMVT_MV { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+#nullable disable
+
+namespace Id.Cuverie.Data.Entities.Model
+{
+    public partial class devpos
+    {
+        public uint NUMENR_XX { get; set; }
+        public string CODCIT_CI { get; set; }
+        public string DEVICE_XX { get; set; }
+        public DateTime DHRLOC_MC { get; set; }
+        public double POSITX_MC { get; set; }
+        public double POSITY_MC { get; set; }
+    }
+}

@@ -1,0 +1,23 @@
+#nullable disable
+
+namespace Id.Cuverie.Data.Entities.Model
+{
+    public partial class engtot
+    {
+        public uint NUMENR_XX { get; set; }
+        public string CODCEP_CE { get; set; }
+        public string CODCRU_CR { get; set; }
+        public string CODORI_OG { get; set; }
+        public string CODREV_RV { get; set; }
+        public string CODTIE_TI { get; set; }
+        public string FAMAPP_AP { get; set; }
+        public double NKILOS_02 { get; set; }
+        public double NKILOS_03 { get; set; }
+        public double NKILOS_04 { get; set; }
+        public double NKILOS_05 { get; set; }
+        public double VOLUME_02 { get; set; }
+        public double VOLUME_03 { get; set; }
+        public double VOLUME_04 { get; set; }
+        public double VOLUME_05 { get; set; }
+    }
+}

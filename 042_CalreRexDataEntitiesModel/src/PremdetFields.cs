@@ -1,0 +1,13 @@
+namespace CalreRex.Data.Entities.Model;
+
+/// <summary>
+/// Column names of premdet, as written.
+/// </summary>
+public static class PremdetFields
+{
+    public static readonly string NUMENR_XX = "NUMENR_XX";
+    public static readonly string CPTTIE_BQ = "CPTTIE_BQ";
+    public static readonly string IDTRDE_RD = "IDTRDE_RD";
+    public static readonly string IDTREM_RE = "IDTREM_RE";
+    public static readonly string TIEECH_RD = "TIEECH_RD";
+}

@@ -1,0 +1,11 @@
+#nullable disable
+
+namespace CalreRex.Data.Entities.Model
+{
+    public partial class papient
+    {
+        public uint NUMENR_XX { get; set; }
+        public string CODAPI_AP { get; set; }
+        public uint ORDRES_XX { get; set; }
+    }
+}

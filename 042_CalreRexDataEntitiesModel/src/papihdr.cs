@@ -1,0 +1,10 @@
+#nullable disable
+
+namespace CalreRex.Data.Entities.Model
+{
+    public partial class papihdr
+    {
+        public uint NUMENR_XX { get; set; }
+        public string CODAPI_AP { get; set; }
+    }
+}

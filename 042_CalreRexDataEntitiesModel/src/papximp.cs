@@ -1,0 +1,92 @@
+#nullable disable
+
+namespace CalreRex.Data.Entities.Model
+{
+    public partial class papximp
+    {
+        public uint NUMENR_XX { get; set; }
+        public bool ACTIVE_XX { get; set; }
+        public string ANNCTT_XX { get; set; }
+        public string ANNEEV_XX { get; set; }
+        public string CODART_AR { get; set; }
+        public string CODCEN_CN { get; set; }
+        public string CODDBL_DB { get; set; }
+        public string CODLIE_LP { get; set; }
+        public string CODOPE_AO { get; set; }
+        public string CODPRE_PR { get; set; }
+        public string CODREG_RE { get; set; }
+        public string CODTIE_TI { get; set; }
+        public DateOnly? DATAPP_PP { get; set; }
+        public string IDENTI_PP { get; set; }
+        public string IDTAPP_PP { get; set; }
+        public string IDTORG_PP { get; set; }
+        public string IDTPRE_PP { get; set; }
+        public string INDCTT_TT { get; set; }
+        public string LIESTK_PP { get; set; }
+        public string LLCEPA_PP { get; set; }
+        public string LLDENO_PP { get; set; }
+        public string NOMARC_MA { get; set; }
+        public bool NPGSDR_PP { get; set; }
+        public string NUMCTT_TT { get; set; }
+        public string NUMLOT_LO { get; set; }
+        public uint NUMTRA_AT { get; set; }
+        public string PART01_BP { get; set; }
+        public string PART02_BP { get; set; }
+        public string PART03_BP { get; set; }
+        public string PART04_BP { get; set; }
+        public string PART05_BP { get; set; }
+        public double PRIXHT_PP { get; set; }
+        public string PRODEC_PP { get; set; }
+        public string PSAPPL_PP { get; set; }
+        public string PSCEPA_PP { get; set; }
+        public string PSDENO_PP { get; set; }
+        public string PSDEST_PP { get; set; }
+        public string QCREAT_XX { get; set; }
+        public string QMODIF_XX { get; set; }
+        public double QTEC01_PP { get; set; }
+        public double QTEC02_PP { get; set; }
+        public double QTEC03_PP { get; set; }
+        public double QTEC04_PP { get; set; }
+        public double QTEC05_PP { get; set; }
+        public double QUANTI_PP { get; set; }
+        public string SCCEPA_PP { get; set; }
+        public string SCCOMM_PP { get; set; }
+        public string SCIDEN_PP { get; set; }
+        public string SCPRT1_PP { get; set; }
+        public string SCPRT2_PP { get; set; }
+        public string SCPRT3_PP { get; set; }
+        public string SCPRT4_PP { get; set; }
+        public string SCPRT5_PP { get; set; }
+        public string SCREX2_PP { get; set; }
+        public string SCREXT_PP { get; set; }
+        public string SDCEPA_PP { get; set; }
+        public string SDCOMM_PP { get; set; }
+        public string SDIDEN_PP { get; set; }
+        public string SDMEXP_PP { get; set; }
+        public string SDPRT1_PP { get; set; }
+        public string SDPRT2_PP { get; set; }
+        public string SDPRT3_PP { get; set; }
+        public string SDPRT4_PP { get; set; }
+        public string SDPRT5_PP { get; set; }
+        public string SDREGL_PP { get; set; }
+        public string SDREX2_PP { get; set; }
+        public string SDREXT_PP { get; set; }
+        public string SDTPTG_PP { get; set; }
+        public string SOCIET_TT { get; set; }
+        public string TYPLIG_PP { get; set; }
+        public string TYPREB_XX { get; set; }
+        public bool VALIDE_XX { get; set; }
+        public string VCRQ01_PP { get; set; }
+        public string VCRQ02_PP { get; set; }
+        public string VCRQ03_PP { get; set; }
+        public string VCRQ04_PP { get; set; }
+        public string VCRQ05_PP { get; set; }
+        public string VCRQ06_PP { get; set; }
+        public string VCRQ07_PP { get; set; }
+        public string VCRQ08_PP { get; set; }
+        public string VCRQ09_PP { get; set; }
+        public string VCRQ10_PP { get; set; }
+        public double VOLBRT_PP { get; set; }
+        public double VOLNET_PP { get; set; }
+    }
+}

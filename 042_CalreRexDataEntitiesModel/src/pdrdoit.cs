@@ -1,0 +1,8 @@
+#nullable disable
+
+namespace CalreRex.Data.Entities.Model
+{
+    public partial class pdrdoit
+    {
+    }
+}

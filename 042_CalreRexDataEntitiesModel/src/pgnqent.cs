@@ -1,0 +1,16 @@
+#nullable disable
+
+namespace CalreRex.Data.Entities.Model
+{
+    public partial class pgnqent
+    {
+        public uint NUMENR_XX { get; set; }
+        public bool ACTIVE_XX { get; set; }
+        public string CODGNQ_GN { get; set; }
+        public string LIBGNQ_GN { get; set; }
+        public string LIBRED_GN { get; set; }
+        public uint ORDRES_XX { get; set; }
+        public string QCREAT_XX { get; set; }
+        public string QMODIF_XX { get; set; }
+    }
+}

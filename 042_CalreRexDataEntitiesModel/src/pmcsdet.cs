@@ -1,0 +1,12 @@
+#nullable disable
+
+namespace CalreRex.Data.Entities.Model
+{
+    public partial class pmcsdet
+    {
+        public uint NUMENR_XX { get; set; }
+        public string CODTIE_TI { get; set; }
+        public string IDTMCD_MD { get; set; }
+        public int MOUMVT_MV { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+#nullable disable
+
+namespace CalreRex.Data.Entities.Model
+{
+    public partial class prendtd
+    {
+        public uint NUMENR_XX { get; set; }
+        public string CODAPP_AP { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+#nullable disable
+
+namespace CalreRex.Data.Entities.Model
+{
+    public partial class psaiatd
+    {
+        public uint NUMENR_XX { get; set; }
+    }
+}
