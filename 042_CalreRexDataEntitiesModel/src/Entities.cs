@@ -491,7 +491,7 @@ public partial class Entities : DbContext
             entity.Property(e => e.IDTDRD_DC).HasMaxLength(64);
         });
         modelBuilder.Entity<pdrdest>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
-        modelBuilder.Entity<pdrdoit>().HasNoKey();
+        modelBuilder.Entity<pdrdoit>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pdrecde>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pdrecsu>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pdrrevd>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");

@@ -4,5 +4,6 @@ namespace CalreRex.Data.Entities.Model
 {
     public partial class pdrdoit
     {
+        public uint NUMENR_XX { get; set; }
     }
 }

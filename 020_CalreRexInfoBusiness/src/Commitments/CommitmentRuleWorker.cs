@@ -24,7 +24,7 @@ namespace CalreRex.Info.Business.Commitments
     /// </summary>
     public class CommitmentRuleWorker : BasicApportsDataWorker<CommitmentRuleInfo, prglene>
     {
-        public CommitmentRuleWorker(IDalApports dal, Apports.Data.Base.IDalBase dalBase) : base(dal, dalBase)
+        public CommitmentRuleWorker(IDalApports dal, CalreRex.Data.Base.IDalBase dalBase) : base(dal, dalBase)
         {
             ApplicationName = "VITPRE";
             OptionName = "PS_RGLENG";

@@ -45,7 +45,7 @@ public class PropertyTypeWorker : BasicApportsDataWorker<PropertyTypeInfo, pfair
     protected override IAsyncValidator<PropertyTypeInfo> GetValidator(UpdateContext updateContext) {
         // Passes the previous object from the update context. A null context or previous object
         // makes the validator treat the save as a creation.
-        return new Apports.Info.Business.Surfaces.PropertyTypeValidator(dal as IDalApports, updateContext?.PreviousObject);
+        return new CalreRex.Info.Business.Surfaces.PropertyTypeValidator(dal as IDalApports, updateContext?.PreviousObject);
     }
 
     protected override IAsyncValidator<PropertyTypeInfo> GetDeletionValidator() {

@@ -1,3 +1,4 @@
+using CalreRex.Info.Model.Entities;
 using System.Text.Json.Serialization;
 
 namespace CalreRex.Info.Model.Expeditions;
@@ -18,6 +19,18 @@ public class ExpeditionLineCriteria
 
     [JsonPropertyName("destinataire")]
     public string Recipient { get; set; }
+
+    [JsonPropertyName("identifiantDestinataire")]
+    public EntityIdentifier RecipientIdentifier { get; set; }
+
+    [JsonPropertyName("classement")]
+    public string Ranking { get; set; }
+
+    [JsonPropertyName("produit")]
+    public string Product { get; set; }
+
+    [JsonPropertyName("typeLivraison")]
+    public string DeliveryType { get; set; }
 
     [JsonPropertyName("identifiantCuverie")]
     public string WineryIdentifier { get; set; }

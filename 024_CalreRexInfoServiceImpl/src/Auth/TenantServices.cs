@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using CalreRex.Config;
 using CalreRex.Data.Entities;
-using CalreRex.Data.Entities.Logger;
 using CalreRex.Info.Business.Base;
 using CalreRex.Info.Model.Base;
 using Id.Common.Data;

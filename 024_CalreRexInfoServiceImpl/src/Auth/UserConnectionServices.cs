@@ -8,7 +8,6 @@ using CalreRex.Data.Base.Model;
 using CalreRex.Data.Entities;
 
 using CalreRex.Info.Model.Connection;
-using CalreRex.Info.Service.Service.Auth;
 using CalreRex.Info.Service.Auth;
 
 using BriroDor.Base;

@@ -8,7 +8,6 @@ using Id.Common.Exceptions.Data;
 using Id.Common.Query;
 using Id.Common.Query.Criteria;
 using Id.Common.Query.Sort;
-using Id.Security.Core;
 using Id.Service.Base;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.SignalR;

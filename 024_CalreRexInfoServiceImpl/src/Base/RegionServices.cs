@@ -6,7 +6,6 @@ using CalreRex.Info.Service.Base;
 using Id.Common.Query;
 using Id.Common.Query.Criteria;
 using Id.Common.Query.Sort;
-using Id.Security.Core;
 using Id.Service.Base;
 using Id.Service.Signalr;
 using Microsoft.AspNetCore.Http;

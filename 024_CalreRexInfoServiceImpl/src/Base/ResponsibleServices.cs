@@ -9,7 +9,6 @@ using Id.Common.Query;
 using Id.Common.Query.Criteria;
 using Id.Common.Query.Sort;
 using BriroDor.Base;
-using Id.Security.Core;
 using Id.Service.Base;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;

@@ -10,7 +10,6 @@ using CalreRex.Info.Service.Entities;
 using CalreRex.Info.Business.Security;
 using CalreRex.Info.Business.Entities;
 using CalreRex.Info.Mapping.Entities;
-using CalreRex.Common.Tools.Utilities;
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Data.Entities.Manager;

@@ -1,4 +1,3 @@
-using CalreRex.Data.Base.Manager.Query;
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager;
 using CalreRex.Data.Entities.Manager.Rights;

@@ -8,13 +8,11 @@ using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.Entities;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Model.Common;
-using Id.Common.Exception;
 using Id.Common.Tools;
 using Id.Service.Base.Filtering;
 using System.Collections.Generic;
 using CalreRex.Info.Model.Entities;
 using CalreRex.Info.Service.Entities;
-using Id.Common.Exception.Entities;
 using Id.Common.Query;
 using Id.Service.Base;
 using CalreRex.Data.Base.Model;
@@ -22,7 +20,6 @@ using Microsoft.AspNetCore.Authorization;
 using System.Threading.Tasks;
 using System;
 using CalreRex.Common.Tools;
-using CalreRex.Data.Solrinex.Manager.Solrinex;
 using CalreRex.Data.Solrinex.Model;
 using CalreRex.Info.Service.Interface.Common;
 using Id.Common.Query.Criteria;
@@ -94,10 +91,10 @@ namespace CalreRex.Info.Service.Impl.Entities
       // ThirdType values need a case here.
       return type switch
       {
-        ThirdType.Delivery => PtierspFields.TIELIV_TI,
-        ThirdType.Provider => PtierspFields.TIEPRE_TI,
-        ThirdType.Cosening => PtierspFields.TIECOU_TI,
-        ThirdType.Deposit => PtierspFields.TIEDST_TI,
+        ThirdType.Harvester => PtierspFields.TIELIV_TI,
+        ThirdType.Press => PtierspFields.TIEPRE_TI,
+        ThirdType.Broker => PtierspFields.TIECOU_TI,
+        ThirdType.Recipient => PtierspFields.TIEDST_TI,
         _ => throw new InvalidOperationException("Unknown third type"),
       };
     }

@@ -4,7 +4,6 @@ using CalreRex.Data.Entities.Manager.Articles;
 using CalreRex.Data.Entities.Manager.Entities;
 using CalreRex.Data.Solrinex.Manager;
 using CalreRex.Info.Business.Entities;
-using CalreRex.Info.Business.Environment;
 using CalreRex.Info.Business.Expedition;
 using CalreRex.Info.Model.Expeditions;
 using CalreRex.Info.Service.Environment;

@@ -191,7 +191,7 @@ namespace CalreRex.Info.Service.Impl.Facturation
             var result = await manager.GetPdf(dal.Dal, idtDoc);
             if (result is null)
             {
-                throw new Common.Exceptions.Data.DataNotFoundException();
+                throw new Id.Common.Exceptions.Data.DataNotFoundException();
             }
 
             var stream = new MemoryStream(Convert.FromBase64String(result.DOCPDF_XX.Replace("\r\n", "")));
@@ -221,7 +221,7 @@ namespace CalreRex.Info.Service.Impl.Facturation
 
             if (entities is null || entities.Count == 0)
             {
-                throw new Common.Exceptions.Data.DataNotFoundException();
+                throw new Id.Common.Exceptions.Data.DataNotFoundException();
             }
 
             IGenericMapper<BillingDocument, BillingDocumentInfo> mapper = new BillingDocumentDataToInfo();

@@ -1,6 +1,5 @@
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.Harvest.Weighing;
-using CalreRex.Data.Entities.Query;
 using CalreRex.Info.Business.Harvest.Weighing;
 using CalreRex.Info.Model.Harvest;
 using CalreRex.Info.Service.Harvest;

@@ -99,20 +99,20 @@ public class HarvestFollowUpPaletteReportServices: ControllerBase, IHarvestFollo
 
             list.Add(enumVal switch
             {
-                PaletteBreakCriterionInfo.State => PaletteBreakCriterion.State,
-                PaletteBreakCriterionInfo.Equipe => PaletteBreakCriterion.Teams,
-                PaletteBreakCriterionInfo.AmendeRussissement => PaletteBreakCriterion.Amends,
-                PaletteBreakCriterionInfo.AmendeRetard => PaletteBreakCriterion.LateArrival,
-                PaletteBreakCriterionInfo.Daily => PaletteBreakCriterion.Daily,
-                PaletteBreakCriterionInfo.Weekly => PaletteBreakCriterion.Weekly,
-                PaletteBreakCriterionInfo.AbsenceTeintureOrange => PaletteBreakCriterion.OrangeLodgingAbsence,
-                PaletteBreakCriterionInfo.AbsenceTeintureRouge => PaletteBreakCriterion.RedLodgingAbsence,
-                PaletteBreakCriterionInfo.DateCueillette => PaletteBreakCriterion.HarvestDate,
-                PaletteBreakCriterionInfo.Type => PaletteBreakCriterion.PaletteType,
-                PaletteBreakCriterionInfo.Sillon => PaletteBreakCriterion.Sillon,
-                PaletteBreakCriterionInfo.Secteur => PaletteBreakCriterion.Sector,
-                PaletteBreakCriterionInfo.Lieu => PaletteBreakCriterion.Lieux,
-                PaletteBreakCriterionInfo.Programme => PaletteBreakCriterion.Program,
+                PaletteBreakCriterionInfo.HarvestTeam => PaletteBreakCriterion.HarvestTeam,
+                PaletteBreakCriterionInfo.CreationDate => PaletteBreakCriterion.CreationDate,
+                PaletteBreakCriterionInfo.Harvester => PaletteBreakCriterion.Harvester,
+                PaletteBreakCriterionInfo.GrapeVariety => PaletteBreakCriterion.GrapeVariety,
+                PaletteBreakCriterionInfo.Town => PaletteBreakCriterion.Town,
+                PaletteBreakCriterionInfo.Surface => PaletteBreakCriterion.Surface,
+                PaletteBreakCriterionInfo.Center => PaletteBreakCriterion.Center,
+                PaletteBreakCriterionInfo.Vehicle => PaletteBreakCriterion.Vehicle,
+                PaletteBreakCriterionInfo.CustomData1 => PaletteBreakCriterion.CustomData1,
+                PaletteBreakCriterionInfo.CustomData2 => PaletteBreakCriterion.CustomData2,
+                PaletteBreakCriterionInfo.CustomData3 => PaletteBreakCriterion.CustomData3,
+                PaletteBreakCriterionInfo.CustomData4 => PaletteBreakCriterion.CustomData4,
+                PaletteBreakCriterionInfo.CustomData5 => PaletteBreakCriterion.CustomData5,
+                PaletteBreakCriterionInfo.QualityNotation => PaletteBreakCriterion.QualityNotation,
                 _ => throw new ValidationException("Critère de rupture inconnu")
             });
         }

@@ -2,16 +2,11 @@ using CalreRex.Data.Base.Business;
 using CalreRex.Data.Base.Model;
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager;
-using CalreRex.Data.Entities.Manager.Filtering;
 using CalreRex.Data.Entities.Manager.HarvestFollowUp;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Data.Solrinex.Model;
 using CalreRex.Info.Business.HarvestFollowUp.Advancement;
-using CalreRex.Info.Mapping.Harvests;
-using CalreRex.Info.Model.Filters;
 using CalreRex.Info.Model.HarvestFollowUp;
-using CalreRex.Info.Model.Harvests;
-using CalreRex.Info.Model.Users;
 using CalreRex.Info.Service.HarvestFollowUp;
 using Id.Common.Exceptions.Data;
 using Id.Common.Exceptions.Functional;
@@ -22,7 +17,6 @@ using Id.Common.Query.Criteria;
 using Id.Common.Query.Sort;
 using Id.Common.Validation;
 using BriroDor.Base;
-using Id.Solrinex.Info.Data.Model;
 using Id.Solrinex.Info.Mapping;
 using Id.Service.Base;
 using Id.Service.RabbitMq;
@@ -293,13 +287,13 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
                     // value outside the three cases is silently skipped.
                     switch (info.Operation)
                     {
-                        case SyncOperation.Ajout:
+                        case SyncOperation.Create:
                             await worker.AddAdvancement(info.Detail);
                             break;
-                        case SyncOperation.Modification:
+                        case SyncOperation.Update:
                             await worker.UpdateAdvancement(info.Identifiant, info.Detail);
                             break;
-                        case SyncOperation.Suppression:
+                        case SyncOperation.Delete:
                             await worker.DisableAdvancement(info.Identifiant);
                             break;
                     }

@@ -54,7 +54,7 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
         {
             // The trigger is recorded against the current user's code; only the palette code is
             // taken from the request body.
-            await new OpticalSortWorker(dal).Trigger(Security.Base.LoginValidation.GetCurrentUserCode(), model.PaletteCode);
+            await new OpticalSortWorker(dal).Trigger(Id.Security.Base.LoginValidation.GetCurrentUserCode(), model.PaletteCode);
         }
 
         /// <summary>

@@ -59,7 +59,7 @@ namespace CalreRex.Info.Service.Impl.Parametres
     [SwaggerResponse(501, "Error happened in request treatment", typeof(BusinessError))]
     public async Task<CalreRex.Info.Model.Parameters.ParameterInfo> Get(string param, string? annee = null)
     {
-      var manager = Dal.Base.ManagerFactory.GetManager<IParameterManager>();
+      var manager = BriroDor.Base.ManagerFactory.GetManager<IParameterManager>();
 
       var findOptions = new FindOptions();
       findOptions.AddCriterion(Criteria.And(
@@ -93,7 +93,7 @@ namespace CalreRex.Info.Service.Impl.Parametres
     [SwaggerResponse(501, "Error happened in request treatment", typeof(BusinessError))]
     public async Task<CalreRex.Info.Model.Parameters.ParameterInfo> GetUserParameter(string param, string? annee = null)
     {
-      var manager = Dal.Base.ManagerFactory.GetManager<IParameterManager>();
+      var manager = BriroDor.Base.ManagerFactory.GetManager<IParameterManager>();
 
       var findOptions = new FindOptions();
       findOptions.AddCriterion(Criteria.And(
@@ -133,8 +133,8 @@ namespace CalreRex.Info.Service.Impl.Parametres
     {
       var param = new ParameterInfo();
 
-      var yearManager = Dal.Base.ManagerFactory.GetManager<IYearManager>();
-      var managerParticularite = Dal.Base.ManagerFactory.GetManager<IParameterManager>();
+      var yearManager = BriroDor.Base.ManagerFactory.GetManager<IYearManager>();
+      var managerParticularite = BriroDor.Base.ManagerFactory.GetManager<IParameterManager>();
 
       var annee = await yearManager.GetCurrent(this.dal.Dal);
 
@@ -186,13 +186,13 @@ namespace CalreRex.Info.Service.Impl.Parametres
       // user lookup takes place.
       manager.CheckModule("MCU");
 
-      var parameterManager = Dal.Base.ManagerFactory.GetManager<IHarvestFollowUpParameterManager>();
+      var parameterManager = BriroDor.Base.ManagerFactory.GetManager<IHarvestFollowUpParameterManager>();
       putimcu? res = parameterManager.GetByCode(this.dal.Dal, new HarvestFollowUpParameterPk() { Code = LoginValidation.GetCurrentUserCode() });
       if (res is null) throw new DataNotFoundException();
 
       PickingParameterInfo param = MapperFacade.Map<putimcu, PickingParameterInfo>(res)!;
 
-      var profilManager = Dal.Base.ManagerFactory.GetManager<IHarvestFollowUpUserProfilesManager>();
+      var profilManager = BriroDor.Base.ManagerFactory.GetManager<IHarvestFollowUpUserProfilesManager>();
 
       var loginFilter = new FindOptions();
       // The filter uses CODUTI_UT from the loaded row, which is the same user code passed in the
@@ -214,7 +214,7 @@ namespace CalreRex.Info.Service.Impl.Parametres
     [SwaggerResponse(501, "Error happened in request treatment", typeof(BusinessError))]
     public async Task SetPickingUserProfile(string profil)
     {
-      var profilUserManager = Dal.Base.ManagerFactory.GetManager<IHarvestFollowUpUserProfilesManager>();
+      var profilUserManager = BriroDor.Base.ManagerFactory.GetManager<IHarvestFollowUpUserProfilesManager>();
 
       var profilUserFilter = new FindOptions();
       profilUserFilter.AddCriterion(Criteria.Equals(PutiprfFields.CODUTI_UT, LoginValidation.GetCurrentUserCode()));
@@ -227,7 +227,7 @@ namespace CalreRex.Info.Service.Impl.Parametres
         // Opens transaction
         await this.dal.Dal.OpenTransactionAsync();
 
-        var parameterManager = Dal.Base.ManagerFactory.GetManager<IHarvestFollowUpParameterManager>();
+        var parameterManager = BriroDor.Base.ManagerFactory.GetManager<IHarvestFollowUpParameterManager>();
         // This is the same lookup as in GetPickingUserParameter, but without the null check that
         // turns a missing row into a 404. It runs inside the open transaction.
         putimcu res = parameterManager.GetByCode(this.dal.Dal, new HarvestFollowUpParameterPk() { Code = LoginValidation.GetCurrentUserCode() });

@@ -198,12 +198,12 @@ public class PassTicketServices : ControllerBase, IPassTicketServices
     [SwaggerResponse(404, "Entity does not exist with given code")]
     [SwaggerResponse(StatusCodes.Status405MethodNotAllowed, "Api key or user token is invalid / expired")]
     [SwaggerResponse(StatusCodes.Status501NotImplemented, "Error happened in request treatment", typeof(BusinessError))]
-    public async Task DeletePiece(string idtGroupe, [FromQuery] PassTicketIdentifierType idtType = PassTicketIdentifierType.Associe)
+    public async Task DeletePiece(string idtGroupe, [FromQuery] PassTicketIdentifierType idtType = PassTicketIdentifierType.Group)
     {
         await new AuthorizationEvaluator(dalBase).CheckAccessGranted(LoginValidation.GetCurrentUserCode(), "VITPRE",
             "PT_REPLPS");
 
-        // The identifier type defaults to Associe when the query string omits it. The body variant
+        // The identifier type defaults to Group when the query string omits it. The body variant
         // below takes both parts from the client instead.
         var idt = new PassTicketIdentifier { Identifier = idtGroupe, IdentifierType = idtType };
 

@@ -43,7 +43,7 @@ public class StockPieceServices: ControllerBase, IStockPieceServices
 	[SwaggerResponse(404, "Entity does not exist with given code")]
 	[SwaggerResponse(405, Description = "Api key or user token is invalid / expired")]
 	[SwaggerResponse(501, "Error happened in request treatment", typeof(BusinessError))]
-	public async Task DeletePiece(string idt, [FromQuery] StockIdentifierType idtType = StockIdentifierType.IDTMVT_ME)
+	public async Task DeletePiece(string idt, [FromQuery] StockIdentifierType idtType = StockIdentifierType.Current)
 	{
 		var convertedIdt = new StockPieceIdentifier()
 		{
@@ -71,8 +71,8 @@ public class StockPieceServices: ControllerBase, IStockPieceServices
 		await dal.Dal.OpenTransactionAsync();
 		var pieceMgr = ManagerFactory.GetManager<IMovementPieceManager>();
 		Piece? piece;
-		// Any type other than IDTMVT_ME is looked up by the external identifier.
-		if (idt.IdentifierType == StockIdentifierType.IDTMVT_ME)
+		// Any type other than Current is looked up by the external identifier.
+		if (idt.IdentifierType == StockIdentifierType.Current)
 		{
 			piece = await pieceMgr.LoadPiece(dal.Dal, "IDTMVT_ME", idt.Identifier);
 			if (piece == null)
@@ -254,7 +254,7 @@ public class StockPieceServices: ControllerBase, IStockPieceServices
 	[SwaggerResponse(404, "Entity does not exist with given code")]
 	[SwaggerResponse(405, Description = "Api key or user token is invalid / expired")]
 	[SwaggerResponse(501, "Error happened in request treatment", typeof(BusinessError))]
-	public async Task ValidatePiece(string idt, StockIdentifierType idtType = StockIdentifierType.IDTMVT_ME)
+	public async Task ValidatePiece(string idt, StockIdentifierType idtType = StockIdentifierType.Current)
 	{
 		var convertedIdt = new StockPieceIdentifier()
 		{
@@ -283,7 +283,7 @@ public class StockPieceServices: ControllerBase, IStockPieceServices
 		Piece? piece;
 		// The lookup is the same as in DeletePieceWithIdentifier; the identifier type picks the
 		// column used to find the piece.
-		if (idt.IdentifierType == StockIdentifierType.IDTMVT_ME)
+		if (idt.IdentifierType == StockIdentifierType.Current)
 		{
 			piece = await pieceMgr.LoadPiece(dal.Dal, "IDTMVT_ME", idt.Identifier);
 			if (piece == null)

@@ -88,18 +88,18 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Communication
             options = new FindOptions();
             // Loads only ENC/END actions that have no departure center, in timestamp order. Which
             // action becomes a pallet's first action depends on this order.
-            options.AddCriterion(Criteria.Criteria.In("IDTPAL_MP", palettes));
-            options.AddCriterion(Criteria.Criteria.In("TYPACT_MA", ["ENC", "END"]));
-            options.AddCriterion(Criteria.Criteria.Equals("CENDEP_MA", ""));
-            options.AddToOrderBy(new Sort.SortInstruction("HORODA_MA", true));
+            options.AddCriterion(Id.Common.Query.Criteria.Criteria.In("IDTPAL_MP", palettes));
+            options.AddCriterion(Id.Common.Query.Criteria.Criteria.In("TYPACT_MA", ["ENC", "END"]));
+            options.AddCriterion(Id.Common.Query.Criteria.Criteria.Equals("CENDEP_MA", ""));
+            options.AddToOrderBy(new Id.Common.Query.Sort.SortInstruction("HORODA_MA", true));
             IList<pmcuact> actData = actManager.GetAll(dal.Dal, options);
 
             IPaletteManager mgr = ManagerFactory.GetManager<IPaletteManager>();
             options = new FindOptions();
             // Pallets are restricted to the campaign year. Actions for pallets outside that year
             // find no match later and are dropped.
-            options.AddCriterion(Criteria.Criteria.Equals("ANNEEV_XX", this.year));
-            options.AddCriterion(Criteria.Criteria.In("IDTPAL_MP", palettes));
+            options.AddCriterion(Id.Common.Query.Criteria.Criteria.Equals("ANNEEV_XX", this.year));
+            options.AddCriterion(Id.Common.Query.Criteria.Criteria.In("IDTPAL_MP", palettes));
 
             IList<PaletteInfo> paletteInfos = mgr.GetAll(dal.Dal, options).MapList<pmcupal, PaletteInfo>();
             // Actions must be attached before sending, because both notifiers skip pallets that

@@ -6,6 +6,7 @@ using CalreRex.Data.Entities.Manager.Products;
 using CalreRex.Info.Business.HarvestFollowUp.Common;
 using CalreRex.Info.Business.Security;
 using CalreRex.Info.Model.HarvestFollowUp;
+using Id.Common.Condition;
 using Id.Common.Mapping;
 using Id.Common.Query;
 using Id.Common.Query.Criteria;

@@ -87,10 +87,10 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
                 var sub = palettes.Skip(i).Take(chunkSize).ToDictionary(x => x.Identifier, x => x);
 
                 var options = new FindOptions();
-                options.AddCriterion(Criteria.Criteria.In("IDTPAL_MP", sub.Keys));
+                options.AddCriterion(Id.Common.Query.Criteria.Criteria.In("IDTPAL_MP", sub.Keys));
                 // Actions come back sorted by timestamp, so each pallet's Actions list ends up in
                 // that order.
-                options.AddToOrderBy(new Sort.SortInstruction("HORODA_MA", true));
+                options.AddToOrderBy(new Id.Common.Query.Sort.SortInstruction("HORODA_MA", true));
 
                 var actionsOfChunk = await manager.GetQuery(dal.Dal, options).ReadOnly().ToListAsync();
 

@@ -113,6 +113,11 @@ class EfCriteriaBuilder : IQueryCriterionVisitor
 
     #region IQueryCriterionVisitor members
 
+    public void Visit(RawCriterion crit)
+    {
+        Add(crit.Text);
+    }
+
     public void Visit(Equals crit)
     {
         string nexParam = GetNextParameterName();

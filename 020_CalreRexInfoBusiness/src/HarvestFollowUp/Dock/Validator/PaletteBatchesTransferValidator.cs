@@ -177,7 +177,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock.Validator
             var manager = ManagerFactory.GetManager<IWeighingPaletteManager>();
             var options = new Id.Common.Query.FindOptions();
             options.Where(Id.Common.Query.Criteria.Criteria.In(
-                Apports.Data.Entities.Model.PbprappFields.IDTPAL_MP,
+                CalreRex.Data.Entities.Model.PbprappFields.IDTPAL_MP,
                 palettes.Keys));
             var breaks = await manager.GetWeighingBreaks(dal.Dal,
                 options,

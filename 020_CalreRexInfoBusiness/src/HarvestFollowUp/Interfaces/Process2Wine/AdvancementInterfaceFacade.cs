@@ -2,7 +2,7 @@ using CalreRex.Data.Entities;
 using CalreRex.Info.Business.Parameters;
 using Id.Common.Mapping;
 using BriroDor.Base;
-using BriroDor.NHibernate.Base;
+using CalreRex.Info.Model.HarvestFollowUp;
 using Id.Service.WebApiCore.Hosting;
 
 namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Process2Wine
@@ -127,7 +127,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Process2Wine
             TenantInfo tenant = dal.Tenant.Clone() as TenantInfo;
             queueService.TaskQueue.QueueBackgroundWorkItemAsync(async cancelToken =>
             {
-                using (IDalApports dal = ManagerFactory.GetDalWrapper<IDalApports>(nameof(DalApportsWrapper), tenant))
+                using (IDalApports dal = ManagerFactory.GetDalWrapper<IDalApports>("DalApportsWrapper", tenant))
                 {   
                     dal.Dal.OpenTransaction();
                     AdvancementInterfaceHandler handler = new AdvancementInterfaceHandler(dal);

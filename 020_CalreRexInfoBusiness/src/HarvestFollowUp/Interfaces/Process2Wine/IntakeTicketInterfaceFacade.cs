@@ -4,7 +4,7 @@ using Id.Common.Mapping;
 using Id.Common.Query;
 using Id.Common.Query.Criteria;
 using BriroDor.Base;
-using BriroDor.NHibernate.Base;
+using CalreRex.Info.Model.HarvestFollowUp;
 using Id.Service.WebApiCore.Hosting;
 
 namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Process2Wine
@@ -58,7 +58,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Process2Wine
             TenantInfo tenant = dal.Tenant.Clone() as TenantInfo;
             queueService.TaskQueue.QueueBackgroundWorkItemAsync(async cancelToken =>
             {
-                using (IDalApports dal = ManagerFactory.GetDalWrapper<IDalApports>(nameof(DalApportsWrapper), tenant))
+                using (IDalApports dal = ManagerFactory.GetDalWrapper<IDalApports>("DalApportsWrapper", tenant))
                 {   
                     dal.Dal.OpenTransaction();
                     IntakeTicketInterfaceHandler handler = new IntakeTicketInterfaceHandler(dal);
@@ -83,10 +83,10 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Process2Wine
             }
 
             FindOptions findOptions = new FindOptions();
-            findOptions.AddCriterion(Criteria.Equals(Apports.Data.Entities.Model.PmcupalFields.ANNEEV_XX, year));
-            findOptions.AddCriterion(Criteria.In(Apports.Data.Entities.Model.PmcupalFields.IDTPAL_MP, identifiants));
+            findOptions.AddCriterion(Criteria.Equals(CalreRex.Data.Entities.Model.PmcupalFields.ANNEEV_XX, year));
+            findOptions.AddCriterion(Criteria.In(CalreRex.Data.Entities.Model.PmcupalFields.IDTPAL_MP, identifiants));
             
-            IList<Apports.Data.Entities.Model.pmcupal> entities = await ManagerFactory.GetManager<Data.Entities.Manager.HarvestFollowUp.IPaletteManager>().GetAllAsync(dal.Dal, findOptions);
+            IList<CalreRex.Data.Entities.Model.pmcupal> entities = await ManagerFactory.GetManager<Data.Entities.Manager.HarvestFollowUp.IPaletteManager>().GetAllAsync(dal.Dal, findOptions);
             
             // A null result is not caught here; only an empty list returns early.
             if (entities != null && entities.Count == 0)
@@ -96,7 +96,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Process2Wine
             
             IntakeTicketInterfaceHandler handler = new IntakeTicketInterfaceHandler(dal);
 
-            IList<Info.Model.HarvestFollowUp.PaletteInfo> infos = MapperFacade.MapList<Apports.Data.Entities.Model.pmcupal, Info.Model.HarvestFollowUp.PaletteInfo>(entities, null);
+            IList<Info.Model.HarvestFollowUp.PaletteInfo> infos = MapperFacade.MapList<CalreRex.Data.Entities.Model.pmcupal, Info.Model.HarvestFollowUp.PaletteInfo>(entities, null);
             foreach (Info.Model.HarvestFollowUp.PaletteInfo info in infos)
             {
                 // Pallets in state "SUP" are sent as deletions; every other state is sent as an
@@ -117,7 +117,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Process2Wine
         /// </summary>
         private async Task<IList<string>> GetPendingPalettesIdentifiers(string year, IList<string> idents)
         {
-            return await ManagerFactory.GetManager<Apports.Data.Entities.Manager.HarvestFollowUp.IPaletteInterfaceTransferManager>()
+            return await ManagerFactory.GetManager<CalreRex.Data.Entities.Manager.HarvestFollowUp.IPaletteInterfaceTransferManager>()
                 .GetPendingPalettesIdentifiers(dal.Dal, year, trf => trf == null || !trf.P2WTCK_TR, idents);
         }
     }
