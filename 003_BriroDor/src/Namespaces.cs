@@ -6,7 +6,6 @@ namespace BriroDor.Query { internal static class NamespaceDoc { } }
 namespace BriroDor.Query.Criteria { internal static class NamespaceDoc { } }
 namespace BriroDor.Query.Criteria.Complex { internal static class NamespaceDoc { } }
 namespace BriroDor.Query.Criteria.Simple { internal static class NamespaceDoc { } }
-namespace BriroDor.Base.Context { internal static class NamespaceDoc { } }
 namespace BriroDor.Base.Transaction { internal static class NamespaceDoc { } }
 namespace BriroDor.Business { internal static class NamespaceDoc { } }
 namespace BriroDor.Datatype.Date { internal static class NamespaceDoc { } }

@@ -10,7 +10,7 @@ namespace CalreRex.Data.Base.Model
     /// so references between tables through code columns such as CODUTI_UT, NOMAPP_XX or CODGRP_GR
     /// are not enforced by EF Core.
     /// </summary>
-    public class Entities : DbContext
+    public class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
     {
         /// <summary>
         /// No options are passed here, so the provider and connection must come from the context's

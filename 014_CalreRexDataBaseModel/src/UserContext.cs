@@ -28,8 +28,8 @@ namespace CalreRex.Data.Base.Model
         /// <summary>
         /// Only restricted users see a limited set of companies.
         /// </summary>
-        public bool WithRestrictionOnCompanies() => Level == UserLevel.Restricted;
+        public bool WithRestrictionOnCompanies() => Level == UserLevel.User;
 
-        public bool WithRestrictionOnCenters() => Level == UserLevel.Restricted;
+        public bool WithRestrictionOnCenters() => Level == UserLevel.User;
     }
 }

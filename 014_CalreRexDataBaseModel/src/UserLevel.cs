@@ -11,12 +11,10 @@ namespace CalreRex.Data.Base.Model
         SuperAdmin = 0,
         [Description("Administrateur")]
         Admin = 1,
-        Administrateur = Admin,
         [Description("Droits spécifiques")]
         SpecificRights = 2,
         [Description("Utilisateur")]
         User = 3,
-        Restricted = User,
         [Description("Technique")]
         TECHNICAL = 4
     }

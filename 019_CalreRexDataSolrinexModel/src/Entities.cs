@@ -2,7 +2,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace CalreRex.Data.Solrinex.Model;
 
-public partial class Entities : DbContext
+public partial class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
 {
     /// <summary>
     /// The parameterless constructor leaves the options empty, so the provider and connection must

@@ -139,7 +139,7 @@ public class Startup
         HttpLoggingConfig.ConfigureApp(app, null);
 
         // Set before the middlewares so static helpers can resolve from the root provider.
-        ServiceProvider.ServiceAccessor = new ServiceAccessor(app.ApplicationServices.GetRequiredService<IServiceProvider>());
+        Id.Service.Base.ServiceProvider.ServiceAccessor = new ServiceAccessor(app.ApplicationServices.GetRequiredService<IServiceProvider>());
 
         // Middlewares run in registration order; the exception handler below covers only what is
         // registered after it.

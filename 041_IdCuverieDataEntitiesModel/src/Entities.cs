@@ -10,7 +10,7 @@ namespace Id.Cuverie.Data.Entities.Model
     /// NUMENR_XX counter; the columns the managers look a row up by (the XxxPk classes) form a unique
     /// index. No relationships are declared.
     /// </summary>
-    public class Entities : DbContext
+    public class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
     {
         public Entities()
         {

@@ -10,6 +10,7 @@ public static class PlandeFields
     public static readonly string CODREV_RV = "CODREV_RV";
     public static readonly string CODTIE_TI = "CODTIE_TI";
     public static readonly string CPRTOP_MV = "CPRTOP_MV";
+    public static readonly string NOMARC_PL = "NOMARC_PL";
     public static readonly string NUMENR_XX = "NUMENR_XX";
     public static readonly string NUMMVT_MV = "NUMMVT_MV";
     public static readonly string NUMREG_PV = "NUMREG_PV";

@@ -18,7 +18,7 @@ namespace Id.Cuverie.Data.Entities.Model
         public short LONGEN_AT { get; set; }
         public string ORDRES_XX { get; set; }
         public string SOBLMC_AT { get; set; }
-        public string TYPANA_AT { get; set; }
+        public short TYPANA_AT { get; set; }
         public string UNITEM_AT { get; set; }
         public string VALBLQ_AT { get; set; }
         public string VALMAX_AT { get; set; }

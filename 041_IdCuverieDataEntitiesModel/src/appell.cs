@@ -7,6 +7,7 @@ namespace Id.Cuverie.Data.Entities.Model
         public uint NUMENR_XX { get; set; }
         public string CODAPP_AP { get; set; }
         public string FAMAPP_AP { get; set; }
+        public string REGAPP_AP { get; set; }
         public string REVCHG_AP { get; set; }
     }
 }

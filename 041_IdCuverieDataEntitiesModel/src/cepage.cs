@@ -6,5 +6,6 @@ namespace Id.Cuverie.Data.Entities.Model
     {
         public uint NUMENR_XX { get; set; }
         public string CODCEP_CE { get; set; }
+        public string COULEU_CE { get; set; }
     }
 }

@@ -21,7 +21,7 @@ namespace Id.Cuverie.Data.Entities.Model
         public string NUMLOT_MC { get; set; }
         public string PARCEL_MC { get; set; }
         public double POURCE_CV { get; set; }
-        public int PRCECH_CC { get; set; }
+        public double PRCECH_CC { get; set; }
         public string REFTMP_CV { get; set; }
         public string TYPMAR_PL { get; set; }
         public string TYPTIE_TI { get; set; }

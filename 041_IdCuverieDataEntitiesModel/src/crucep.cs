@@ -11,6 +11,6 @@ namespace Id.Cuverie.Data.Entities.Model
         public string CODFPR_FP { get; set; }
         public string CODREV_RV { get; set; }
         public string CRUPUR_CC { get; set; }
-        public int PRCECH_CC { get; set; }
+        public double PRCECH_CC { get; set; }
     }
 }

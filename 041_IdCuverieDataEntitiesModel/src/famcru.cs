@@ -12,5 +12,6 @@ namespace Id.Cuverie.Data.Entities.Model
         public string COULEU_CE { get; set; }
         public string LIBFCR_FC { get; set; }
         public string ORDDEG_XX { get; set; }
+        public string REGFCR_FC { get; set; }
     }
 }

@@ -10,7 +10,7 @@ namespace Id.Cuverie.Data.Entities.Model
         public string DEPARR_EV { get; set; }
         public string LIBELL_EV { get; set; }
         public string NOTCIT_EV { get; set; }
-        public double NUMORD_EV { get; set; }
+        public int NUMORD_EV { get; set; }
         public double TPSCIT_EV { get; set; }
         public int TPSDEF_EV { get; set; }
         public string TYPEVE_EV { get; set; }

@@ -21,7 +21,7 @@ namespace Id.Cuverie.Data.Entities.Model
         public int NBKILO_XX { get; set; }
         public int NBPEXE_MO { get; set; }
         public int NBPPRE_MO { get; set; }
-        public double NBRCUV_MO { get; set; }
+        public short NBRCUV_MO { get; set; }
         public string NOQUAI_MV { get; set; }
         public string NUMMVT_MV { get; set; }
         public string NUMOPE_MO { get; set; }

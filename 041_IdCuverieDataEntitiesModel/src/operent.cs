@@ -25,8 +25,8 @@ namespace Id.Cuverie.Data.Entities.Model
         public string MJVMIX_OP { get; set; }
         public string MJVREG_OP { get; set; }
         public string MJVRES_OP { get; set; }
-        public double NBRDES_OP { get; set; }
-        public double NBRORI_OP { get; set; }
+        public int NBRDES_OP { get; set; }
+        public int NBRORI_OP { get; set; }
         public string OPENET_OP { get; set; }
         public int ORDRES_XX { get; set; }
         public string PCAUTO_OP { get; set; }

@@ -16,6 +16,7 @@ namespace Id.Cuverie.Data.Entities.Model
         public string DEPART_PG { get; set; }
         public string ENLEVE_PV { get; set; }
         public string HEUENL_PL { get; set; }
+        public double NKILOS_PV { get; set; }
         public string NOENLV_PV { get; set; }
         public string NOTOUR_PV { get; set; }
         public string NUMMVT_MV { get; set; }
@@ -28,6 +29,7 @@ namespace Id.Cuverie.Data.Entities.Model
         public string REGTFR_FT { get; set; }
         public string SECTEU_TI { get; set; }
         public string TYPMAR_PL { get; set; }
+        public double VOLUME_PV { get; set; }
         public string VOYAGE_PV { get; set; }
     }
 }

@@ -11,5 +11,11 @@ namespace Id.Cuverie.Data.Entities.Model
         public string CODREV_RV { get; set; }
         public string CODTFR_FT { get; set; }
         public string CODTIE_TI { get; set; }
+        public double NKILOS_03 { get; set; }
+        public double NKILOS_04 { get; set; }
+        public double NKILOS_05 { get; set; }
+        public double VOLUME_03 { get; set; }
+        public double VOLUME_04 { get; set; }
+        public double VOLUME_05 { get; set; }
     }
 }

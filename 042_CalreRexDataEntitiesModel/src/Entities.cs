@@ -7,7 +7,7 @@ namespace CalreRex.Data.Entities.Model;
 /// table is keyed by its NUMENR_XX record number, and the codes the managers look rows up by are
 /// unique indexes.
 /// </summary>
-public partial class Entities : DbContext
+public partial class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
 {
     public Entities()
     {
@@ -334,7 +334,16 @@ public partial class Entities : DbContext
         modelBuilder.Entity<pbpcrqu>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pbpesee>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pbplotd>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
-        modelBuilder.Entity<pbplots>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<pbplots>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.ANNEEV_XX, e.CODCEN_CN, e.NUMLOT_LO }, "KPBPLOTS1")
+                .IsUnique();
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+            entity.Property(e => e.CODCEN_CN).HasMaxLength(64);
+            entity.Property(e => e.NUMLOT_LO).HasMaxLength(64);
+        });
         modelBuilder.Entity<pbprapp>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pbpsdoc>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pbpvent>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
@@ -351,7 +360,14 @@ public partial class Entities : DbContext
                 .IsUnique();
             entity.Property(e => e.CODCAA_CA).HasMaxLength(64);
         });
-        modelBuilder.Entity<pcentre>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<pcentre>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => e.CODCEN_CN, "KPCENTRE1")
+                .IsUnique();
+            entity.Property(e => e.CODCEN_CN).HasMaxLength(64);
+        });
         modelBuilder.Entity<pcepage>(entity =>
         {
             entity.HasKey(e => e.NUMENR_XX)
@@ -407,7 +423,15 @@ public partial class Entities : DbContext
             entity.Property(e => e.CODCP3_CP).HasMaxLength(64);
             entity.Property(e => e.CODCP4_CP).HasMaxLength(64);
         });
-        modelBuilder.Entity<pcptfac>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<pcptfac>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.CODTYP_TC, e.ANNEEV_XX }, "KPCPTFAC1")
+                .IsUnique();
+            entity.Property(e => e.CODTYP_TC).HasMaxLength(64);
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+        });
         modelBuilder.Entity<pcptstk>(entity =>
         {
             entity.HasKey(e => e.NUMENR_XX)

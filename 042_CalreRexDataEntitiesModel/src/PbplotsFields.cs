@@ -7,6 +7,7 @@ public static class PbplotsFields
 {
     public static readonly string NUMENR_XX = "NUMENR_XX";
     public static readonly string ANNEEV_XX = "ANNEEV_XX";
+    public static readonly string Batch = "Batch";
     public static readonly string CAPACI_LO = "CAPACI_LO";
     public static readonly string CODBSC_BC = "CODBSC_BC";
     public static readonly string CODCEN_CN = "CODCEN_CN";

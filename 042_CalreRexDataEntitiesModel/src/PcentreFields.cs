@@ -56,6 +56,7 @@ public static class PcentreFields
     public static readonly string GSTNQL_CN = "GSTNQL_CN";
     public static readonly string IDCIVC_CP = "IDCIVC_CP";
     public static readonly string IMPCUV_CN = "IMPCUV_CN";
+    public static readonly string LOIDUN_CN = "LOIDUN_CN";
     public static readonly string LOTCRA_CN = "LOTCRA_CN";
     public static readonly string LOTRPT_CN = "LOTRPT_CN";
     public static readonly string LOTVIS_CN = "LOTVIS_CN";

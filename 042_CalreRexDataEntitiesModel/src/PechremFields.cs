@@ -14,6 +14,7 @@ public static class PechremFields
     public static readonly string DATECH_ER = "DATECH_ER";
     public static readonly string ECHRGL_ER = "ECHRGL_ER";
     public static readonly string IDTECR_ER = "IDTECR_ER";
+    public static readonly string IDTETI_CR = "IDTETI_CR";
     public static readonly string IDTRDE_RD = "IDTRDE_RD";
     public static readonly string MNTNET_ER = "MNTNET_ER";
     public static readonly string TIEACH_ER = "TIEACH_ER";

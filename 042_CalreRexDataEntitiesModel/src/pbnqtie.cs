@@ -5,8 +5,10 @@ namespace CalreRex.Data.Entities.Model
     public partial class pbnqtie
     {
         public uint NUMENR_XX { get; set; }
+        public string CODBNQ_BQ { get; set; }
         public string CODMOD_MF { get; set; }
         public string CODRGA_RA { get; set; }
+        public string CODTIE_TI { get; set; }
         public double CPTTIE_BQ { get; set; }
         public string DEFCOU_BQ { get; set; }
         public string DEFDST_BQ { get; set; }

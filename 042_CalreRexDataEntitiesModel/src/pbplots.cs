@@ -6,6 +6,7 @@ namespace CalreRex.Data.Entities.Model
     {
         public uint NUMENR_XX { get; set; }
         public string ANNEEV_XX { get; set; }
+        public string Batch { get; set; }
         public double CAPACI_LO { get; set; }
         public string CODBSC_BC { get; set; }
         public string CODCEN_CN { get; set; }

@@ -5,5 +5,6 @@ namespace CalreRex.Data.Entities.Model
     public partial class pcalrib
     {
         public uint NUMENR_XX { get; set; }
+        public string IDTETI_CR { get; set; }
     }
 }

@@ -55,6 +55,7 @@ namespace CalreRex.Data.Entities.Model
         public bool GSTNQL_CN { get; set; }
         public string IDCIVC_CP { get; set; }
         public string IMPCUV_CN { get; set; }
+        public bool LOIDUN_CN { get; set; }
         public bool LOTCRA_CN { get; set; }
         public double LOTRPT_CN { get; set; }
         public short LOTVIS_CN { get; set; }

@@ -11,8 +11,8 @@ namespace CalreRex.Data.Entities.Model
         public string CODPAY_PY { get; set; }
         public string CODRGC_RC { get; set; }
         public string CRUCOM_CO { get; set; }
-        public double ECHBLC_CE { get; set; }
-        public double ECHNOI_CE { get; set; }
+        public int ECHBLC_CE { get; set; }
+        public int ECHNOI_CE { get; set; }
         public string LIBCOM_CO { get; set; }
         public string LIBRED_CO { get; set; }
         public string NINSEE_XX { get; set; }

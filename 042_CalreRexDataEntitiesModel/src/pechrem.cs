@@ -13,6 +13,7 @@ namespace CalreRex.Data.Entities.Model
         public DateOnly DATECH_ER { get; set; }
         public bool ECHRGL_ER { get; set; }
         public string IDTECR_ER { get; set; }
+        public string IDTETI_CR { get; set; }
         public string IDTRDE_RD { get; set; }
         public double MNTNET_ER { get; set; }
         public string TIEACH_ER { get; set; }

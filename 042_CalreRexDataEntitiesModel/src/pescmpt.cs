@@ -6,6 +6,7 @@ namespace CalreRex.Data.Entities.Model
     {
         public uint NUMENR_XX { get; set; }
         public string CODTVA_TV { get; set; }
+        public string IDTDRT_DR { get; set; }
         public double ITTAUX_ES { get; set; }
         public double MHTFRA_ES { get; set; }
         public double MNTTVA_ES { get; set; }

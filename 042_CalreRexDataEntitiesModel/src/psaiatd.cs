@@ -5,5 +5,6 @@ namespace CalreRex.Data.Entities.Model
     public partial class psaiatd
     {
         public uint NUMENR_XX { get; set; }
+        public string IDTDRT_DR { get; set; }
     }
 }

@@ -9,5 +9,6 @@ namespace CalreRex.Data.Entities.Model
         public string CODSOC_SO { get; set; }
         public bool? DATDEB_ES { get; set; }
         public bool? DATFIN_ES { get; set; }
+        public string NOMSOC_ES { get; set; }
     }
 }

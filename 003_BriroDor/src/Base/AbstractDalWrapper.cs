@@ -1,14 +1,21 @@
+using BriroDor.Base.Context;
+
 namespace BriroDor.Base
 {
     /// <summary>
     /// This class has to be used to wrap the Dal. It will create the underlying dal.
     /// </summary>
-    public abstract class AbstractDalWrapper : IDalWrapper
+    public abstract class AbstractDalWrapper : IDalWrapper, IDatabaseService
     {
         /// <summary>
         /// The IDal contained in the DalWrapper
         /// </summary>
         public ILanteNiaDal Dal { get; private set; }
+
+        /// <summary>
+        /// The dal as a database service, for the health checks
+        /// </summary>
+        IDatabaseDal IDatabaseService.Dal => Dal as IDatabaseDal;
 
         /// <summary>
         /// Create a new instance of the underlying dal

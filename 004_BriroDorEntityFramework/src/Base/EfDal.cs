@@ -1,7 +1,9 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using BriroDor.Base;
+using BriroDor.Base.Context;
 using BriroDor.EntityFramework.Base;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage;
@@ -9,7 +11,7 @@ using Microsoft.EntityFrameworkCore.Storage;
 namespace BriroDor.EntityFramework.Base
 {
 	/// <inheritdoc cref="IEfDal"/>
-	public class EfDal : IEfDal
+	public class EfDal : IEfDal, IDatabaseDal
 	{
 		/// <summary>
 		/// Owned by the caller; this class never disposes the context, only the transaction it
@@ -23,6 +25,9 @@ namespace BriroDor.EntityFramework.Base
 
 		/// <inheritdoc cref="IEfDal.Context"/>
 		public DbContext Context => context;
+
+		/// <inheritdoc />
+		object IDatabaseDal.DbContext => context;
 
 		/// <inheritdoc cref="IEfDal.DatabaseName"/>
 		public string DatabaseName => context.Database.GetDbConnection().Database;
@@ -128,6 +133,16 @@ namespace BriroDor.EntityFramework.Base
 		public void Initialize(object data, string fieldName)
 		{
 			throw new NotImplementedException();
+		}
+
+		/// <inheritdoc />
+		public async Task<bool> TablesExist()
+		{
+			var tables = await context.Database
+				.SqlQuery<string>($"SELECT TABLE_NAME AS Value FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE()")
+				.ToListAsync().ConfigureAwait(false);
+			return context.Model.GetEntityTypes().Select(e => e.GetTableName()).Where(t => t != null)
+				.All(t => tables.Contains(t, StringComparer.OrdinalIgnoreCase));
 		}
 
 		/// <inheritdoc />

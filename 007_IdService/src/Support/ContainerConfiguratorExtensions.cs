@@ -60,10 +60,11 @@ public static class ContainerConfiguratorExtensions
         where TWrapper : class, TIfaceWrapper, IDalWrapper
         where TIfaceWrapper : IDalWrapper
     {
-        // The wrapper is resolved by its interface and name, with a new instance each time.
+        // The wrapper is resolved by its interface and name, with a new instance each time; the
+        // IDalWrapper key lets the init manager of the health checks open it by name alone.
         config.Register(builder =>
         {
-            builder.RegisterType<TWrapper>().Keyed<TIfaceWrapper>(dalWrapperName).InstancePerDependency();
+            builder.RegisterType<TWrapper>().Keyed<TIfaceWrapper>(dalWrapperName).Keyed<IDalWrapper>(dalWrapperName).InstancePerDependency();
         });
     }
 

@@ -15,4 +15,8 @@ public class ArticleConversionParameter {
     public punifac DestinationUnit { get; set; }
 
     public partcnv Conversion { get; set; }
+
+    public bool IsConverted { get; set; }
+
+    public double Conv { get; set; }
 }

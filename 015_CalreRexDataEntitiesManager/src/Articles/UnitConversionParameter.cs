@@ -21,5 +21,11 @@ namespace CalreRex.Data.Entities.Manager.Articles
         /// Obtient ou définit la conversion
         /// </summary>
         public punicnv Conversion { get; set; }
+
+        public string Source { get; set; }
+
+        public string Destination { get; set; }
+
+        public double Coefficient { get; set; }
     }
 }

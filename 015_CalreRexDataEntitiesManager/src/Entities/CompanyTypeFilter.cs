@@ -12,6 +12,14 @@ namespace CalreRex.Data.Entities.Manager.Entities
         /// <summary>
         /// Société facturante
         /// </summary>
-        BillingCompany = 1
+        BillingCompany = 1,
+        Both = 2,
+        BOTH = Both,
+        All = 3,
+        Harvester = 4,
+        Provider = 5,
+        Legal = 6,
+        Ptiers = 7,
+        WithContracts = 8
     }
 }

@@ -14,7 +14,10 @@ public enum DocumentKind
 {
     Calcul,
     Commande,
-    Facture
+    Facture,
+    Invoice = Calcul,
+    Order = Commande,
+    Sales = Facture
 }
 
 public interface IBillingDocumentManager : IManager<pcalent, uint>

@@ -17,6 +17,7 @@ public enum PaletteBreakCriterion
     GrapeVariety,
     Town,
     Surface,
+    SurfaceIdentifier = Surface,
     Center,
     Vehicle,
     CustomData1,

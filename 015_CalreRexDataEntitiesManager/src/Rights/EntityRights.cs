@@ -99,7 +99,7 @@ public class EntityRights
 
         // Only restricted users get an explicit list; every other level gets the "@" marker for
         // all companies.
-        if(Context.Level == UserLevel.Restricted)
+        if(Context.Level == UserLevel.User)
         {
             // retrouver les droits sociétés pour cet utilisateur
             var rights = await ManagerFactory.GetManager<IParamAccessManager>()
@@ -225,7 +225,7 @@ public class EntityRights
         var centers = new List<string>();
 
         // Only restricted users get an explicit list; other levels get "@" for every center.
-        if(Context.Level == UserLevel.Restricted)
+        if(Context.Level == UserLevel.User)
         {
             // retrouver les droits centres pour cet utilisateur
             var rights = await ManagerFactory.GetManager<IParamAccessManager>()

@@ -8,7 +8,8 @@ namespace CalreRex.Data.Entities.Manager.Stocks;
 public enum StockType
 {
     Physical,
-    Duty
+    Duty,
+    Harvester = Duty
 }
 
 /// <summary>

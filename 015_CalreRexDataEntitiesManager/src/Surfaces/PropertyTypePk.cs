@@ -1,4 +1,3 @@
-using CalreRex.Data.Base.Entities;
 using CalreRex.Data.Entities.Model;
 using Id.Common.Model;
 using BriroDor.Base;

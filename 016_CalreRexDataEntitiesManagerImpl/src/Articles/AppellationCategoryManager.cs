@@ -1,9 +1,10 @@
+using BriroDor.EntityFramework.Base;
 using CalreRex.Data.Entities.Manager.Stocks;
 using CalreRex.Data.Entities.Model;
 
 namespace CalreRex.Data.Entities.Manager.Impl.Articles;
 
-public class AppellationCategoryManager : Dal.EntityFramework.Base.AbstractManager<pcatapp, uint>, IAppellationCategoryManager
+public class AppellationCategoryManager : AbstractManager<pcatapp, uint>, IAppellationCategoryManager
 {
     /// <summary>
     /// A null entity yields key 0.

@@ -1,9 +1,10 @@
+using BriroDor.EntityFramework.Base;
 using CalreRex.Data.Entities.Manager.Articles;
 using CalreRex.Data.Entities.Model;
 
 namespace CalreRex.Data.Entities.Manager.Impl.Articles;
 
-public class ArticleFamilyManager : Dal.EntityFramework.Base.AbstractManager<pfamart, uint>, IArticleFamilyManager
+public class ArticleFamilyManager : AbstractManager<pfamart, uint>, IArticleFamilyManager
 {
     public override uint GetKey(pfamart? obj) => obj?.NUMENR_XX ?? 0;
 

@@ -51,7 +51,7 @@ public abstract class AbstractFusionReportManager : AbstractManager<petaent, uin
 
     #region IFusionReportManager implementtion
 
-    public async Task<IList<FusionReportData>> GetReports(ILanteNiaDal dal, Common.Query.FindOptions options)
+    public async Task<IList<FusionReportData>> GetReports(ILanteNiaDal dal, Id.Common.Query.FindOptions options)
     {
         IEfDal eDal = (IEfDal)dal;
 

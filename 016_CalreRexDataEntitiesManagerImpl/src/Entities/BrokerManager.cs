@@ -1,3 +1,4 @@
+using CalreRex.Data.Base.Model;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -11,7 +12,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Entities;
 
 public class BrokerManager : ThirdManager, IBrokerManager, IThirdManager
 {
-    public async Task<IList<ptiersp>> GetBrokers(ILanteNiaDal dal, CompanyTypeFilter companyType, Apports.Data.Base.Model.UserContext context, ThirdFilter filter = null)
+    public async Task<IList<ptiersp>> GetBrokers(ILanteNiaDal dal, CompanyTypeFilter companyType, UserContext context, ThirdFilter filter = null)
     {
         IEfDal efDal = (IEfDal)dal;
         IQueryable<ptiersp> queryable = from x in efDal.Context.Set<ptiersp>()

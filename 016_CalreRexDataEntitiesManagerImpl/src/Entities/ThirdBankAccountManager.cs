@@ -1,4 +1,3 @@
-using CalreRex.Data.Capabilities;
 using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Manager.Entities;
 using CalreRex.Data.Entities.Manager.Impl.Base;

@@ -1,3 +1,4 @@
+using BriroDor.Base;
 using CalreRex.Data.Entities.Manager.Expeditions;
 using CalreRex.Data.Entities.Model;
 using BriroDor.EntityFramework.Base;
@@ -11,7 +12,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Expeditions;
 public class ExpeditionImportFormatManager : AbstractManager<pfoimpe, uint>, IExpeditionImportFormatManager
 {
     /// <inheritdoc />
-    public async Task<pfoimpe?> GetFormatForPressCenter(Dal.Base.ILanteNiaDal dal, string centre)
+    public async Task<pfoimpe?> GetFormatForPressCenter(ILanteNiaDal dal, string centre)
     {
         // Looks for a format bound to this press centre first; the empty-centre query below is
         // only run when none exists.

@@ -42,4 +42,6 @@ public class CounterManager : AbstractManager<pcptfac, uint>, ICounterManager
 
         return counter.VALCPT_CF;
     }
+
+    public override uint GetKey(pcptfac obj) => obj?.NUMENR_XX ?? 0;
 }

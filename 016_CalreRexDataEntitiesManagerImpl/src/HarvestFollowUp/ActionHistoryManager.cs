@@ -2,9 +2,7 @@ using CalreRex.Data.Entities.Manager.Impl.Base;
 using CalreRex.Data.Entities.Model;
 using System;
 using CalreRex.Data.Entities.Manager.Base;
-using CalreRex.Data.Base.Manager.Base;
 using CalreRex.Data.Entities.Manager.HarvestFollowUp;
-using CalreRex.Data.Base.Core;
 using CalreRex.Data.Base.Manager.Impl;
 using BriroDor.EntityFramework.Base;
 

@@ -22,4 +22,18 @@ public class MessageManager : AbstractManager<pmobmsg, uint>, IMessageManager
 
         return await msgs.ToListAsync();
     }
+
+    /// <summary>
+    /// The messages sent to the user or to everyone (empty user code), limited like
+    /// <see cref="GetMessages"/>.
+    /// </summary>
+    public async Task<IList<pmobmsg>> GetMessagesForUser(ILanteNiaDal dal, string user, DateTime? instant)
+    {
+        IQueryable<pmobmsg> msgs = ((IEfDal)dal).Context.Set<pmobmsg>()
+            .Where(msg => msg.CODUTI_UT == "" || msg.CODUTI_UT == null || msg.CODUTI_UT == user);
+        if (instant.HasValue)
+            msgs = msgs.Where(msg => msg.DATHEU_MM <= instant && msg.FINVAL_MM >= instant);
+
+        return await msgs.ToListAsync();
+    }
 }

@@ -25,7 +25,6 @@ using BriroDor;
 using BriroDor.Param;
 using BriroDor.Validation;
 
-using Id.Security.Tools;
 
 using static Id.Common.Info.Business.Conditions.DataConditions;
 

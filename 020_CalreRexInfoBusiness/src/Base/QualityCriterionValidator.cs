@@ -13,7 +13,6 @@ using Id.Common.Validation;
 using BriroDor.Base;
 using BriroDor.Param;
 using BriroDor.Validation;
-using Id.Security.Tools;
 using CalreRex.Info.Business.Parameters;
 using CalreRex.Data.Entities.Manager.Deliveries;
 

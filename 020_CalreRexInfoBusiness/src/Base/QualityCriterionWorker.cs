@@ -1,6 +1,5 @@
 using System.Linq.Dynamic.Core.Tokenizer;
 using CalreRex.Data.Base;
-using CalreRex.Data.Base.Manager.Base;
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager;
 using CalreRex.Data.Entities.Manager.Base;
@@ -35,7 +34,7 @@ public class QualityCriterionWorker : BasicApportsDataWorker<QualityCriterionInf
 
     public async Task<IList<QualityCriterionInfo>> GetAll(bool withDetails = false)
     {
-        IList<QualityCriterionInfo> result = await base.GetAll();
+        IList<QualityCriterionInfo> result = await base.GetAll(new FindOptions());
         if (withDetails)
         {
             await FillWithValues(result);

@@ -1,7 +1,5 @@
 using CalreRex.Data.Base;
-using CalreRex.Data.Base.Manager.Base;
 using CalreRex.Data.Entities;
-using CalreRex.Data.Entities.Collector;
 using CalreRex.Data.Entities.Manager;
 using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Model;

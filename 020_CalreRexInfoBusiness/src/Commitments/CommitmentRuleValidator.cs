@@ -11,7 +11,6 @@ using Id.Common.Condition;
 using CalreRex.Info.Model.Base;
 using CalreRex.Data.Entities.Manager.Commitments;
 using CalreRex.Data.Entities.Manager.Parameters;
-using CalreRex.Data.Entities.Manager.Classification;
 using CalreRex.Info.Model.Products;
 using Id.Common.Builder;
 using CalreRex.Data.Entities.Manager.Products;

@@ -179,7 +179,7 @@ namespace CalreRex.Info.Business.Counter
 				providerDelegate = null;
 				// The list is empty here, so only a POSSOC_CS of 1 (position 0) adds the company
 				// prefix; any other value adds none.
-				counter.AddPrefix("SOC", counter.Counter.POSSOC_CS - 1);
+				counter.AddPrefix("SOC", (int)(counter.Counter.POSSOC_CS - 1));
 			}
 		}
 	}

@@ -69,7 +69,7 @@ namespace CalreRex.Info.Business.Deliveries
                     // earlier in the loop are not undone here.
                     if(gestionDoublon == "IGN")
                     {
-                        throw new Dal.Base.DataException("Detection d'un doublon. Arret de l'importation.");
+                        throw new BriroDor.Base.DataException("Detection d'un doublon. Arret de l'importation.");
                     }
                     else
                     {
@@ -133,7 +133,7 @@ namespace CalreRex.Info.Business.Deliveries
             // setup is rejected before anything is read or written.
             if (receptions.Count == 0)
             {
-                throw new Dal.Base.DataException("La configuration de reception pour l'emetteur specifie est introuvable.");
+                throw new BriroDor.Base.DataException("La configuration de reception pour l'emetteur specifie est introuvable.");
             }
 
             // When several reception setups match the sender, only the first one returned drives

@@ -1,4 +1,3 @@
-using CalreRex.Data.Base.Manager.Entities;
 using CalreRex.Data.Entities.Manager;
 using CalreRex.Data.Entities.Manager.Entities;
 using CalreRex.Data.Entities.Manager.Expeditions;

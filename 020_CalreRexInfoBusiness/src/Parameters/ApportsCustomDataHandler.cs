@@ -49,7 +49,7 @@ public class ApportsCustomDataHandler(ILanteNiaDal dal)
     /// Builds the info for one definition; without details only Definition is set and Parameters
     /// keeps whatever CustomDataInfo gives it.
     /// </summary>
-    private async Task<CustomDataInfo> LoadCustomDataInfo(CustomDataDefinition definition, bool withDetails)
+    private async Task<CustomDataInfo> LoadCustomDataInfo(Id.Base.Info.Model.Base.CustomDataDefinition definition, bool withDetails)
     {
         CustomDataInfo result = new()
         {

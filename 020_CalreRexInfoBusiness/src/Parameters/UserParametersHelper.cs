@@ -45,7 +45,7 @@ namespace CalreRex.Info.Business.Parameters{
 			}else{
 				options.AddCriterion(Criteria.Or(Criteria.Equals(PpargenFields.ANNEEV_XX,""),Criteria.Equals(PpargenFields.ANNEEV_XX,year)));
 				// Les paramètres pour la bonne année vont en premier.
-				options.AddToOrderBy([new (PpargenFields.ANNEEV_XX,true)]);
+				options.AddToOrderBy((PpargenFields.ANNEEV_XX, true));
 			}
 			// Only the first match is returned. With a year, a year-specific row therefore wins
 			// over the general one. Null when nothing matches.

@@ -17,7 +17,6 @@ using BriroDor.Validation;
 using Id.Service.Base;
 using System;
 using CalreRex.Data.Entities.Manager.Entities;
-using CalreRex.Data.Entities.Manager.Sales;
 using Id.Common.Query;
 using Id.Common.Query.Bulk.Translator;
 using CalreRex.Info.Business.Security;

@@ -10,8 +10,6 @@ using BriroDor.Validation;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using CalreRex.Data.Entities.Manager.Products;
-using Id.Base.Info.Model.Base.Message;
-using CalreRex.Data.Entities.Manager.Clients;
 using CalreRex.Data.Entities.Manager.Entities;
 using Id.Common.Query.Criteria;
 using CalreRex.Data.Entities.Manager.Harvest.Weighing;

@@ -29,7 +29,7 @@ public class ProductWorker : BasicApportsDataWorker<ProductInfo, pprorec>
     /// </summary>
     public async Task<IList<ProductInfo>> GetAll(string year = null, bool withCenterData = false)
     {
-        IList<ProductInfo> result = await base.GetAll();
+        IList<ProductInfo> result = await base.GetAll(new FindOptions());
         if (!string.IsNullOrEmpty(year))
         {
             await FillProductsDetails(result, year, withCenterData);

@@ -14,7 +14,7 @@ namespace CalreRex.Info.Business.Products
         /// <summary>
         /// Code and Year together form the composite primary key.
         /// </summary>
-        public override Dal.Base.IPrimaryKey<pprovaa> ToPrimaryKey()
+        public override BriroDor.Base.IPrimaryKey<pprovaa> ToPrimaryKey()
         {
             return new ProductYearlyDetailsPk()
             {

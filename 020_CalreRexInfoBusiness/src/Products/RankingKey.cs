@@ -12,7 +12,7 @@ namespace CalreRex.Info.Business.Products
         /// <summary>
         /// The primary key carries only the code.
         /// </summary>
-        public override Dal.Base.IPrimaryKey<pappell> ToPrimaryKey()
+        public override BriroDor.Base.IPrimaryKey<pappell> ToPrimaryKey()
         {
             return new RankingPk()
             {

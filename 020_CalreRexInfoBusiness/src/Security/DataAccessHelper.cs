@@ -19,7 +19,6 @@ using BriroDor;
 using BriroDor.Base;
 using Id.Security;
 using Id.Security.Base;
-using Id.Security.Base.Model;
 
 using System.Collections.Generic;
 using System.Threading.Tasks;

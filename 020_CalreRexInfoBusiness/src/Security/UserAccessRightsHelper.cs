@@ -15,7 +15,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Id.Security.Info;
 using Id.Security.Base;
 
 namespace CalreRex.Info.Business.Security
@@ -238,7 +237,7 @@ namespace CalreRex.Info.Business.Security
             using (var dal = ManagerFactory.GetDalWrapper<IDalApports>("DalApportsWrapper", tenant))
             {
                 //droits princpaux
-                if (ua.Utilisateur.NIVEAU_UT == (int)NiveauUT.Limited)
+                if (ua.Utilisateur.NIVEAU_UT == (int)UserLevel.SpecificRights)
                 {
 
                     // A limited user gets one right per row; an empty CODDON_AC grants every

@@ -177,7 +177,7 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
         }
 
         metayer.ShortLabel = metayer.Label.Truncate(15);
-        metayer.LineType = SurfaceLineType.Bailleur;
+        metayer.LineType = Info.Model.Surfaces.SurfaceLineType.Bailleur;
         metayer.ActiveData = true;
         metayer.Order = propertyType.Order;
         // This must run after the corporation check above, because that check may already have
@@ -185,7 +185,7 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
         metayer.OtherPartCode = bailleurType.Code;
 
         bailleurType.ShortLabel = bailleurType.Label.Truncate(15);
-        bailleurType.LineType = SurfaceLineType.Metayer;
+        bailleurType.LineType = Info.Model.Surfaces.SurfaceLineType.Metayer;
         bailleurType.ActiveData = true;
         bailleurType.Order = propertyType.Order;
         bailleurType.OtherPartCode = metayer.Code;

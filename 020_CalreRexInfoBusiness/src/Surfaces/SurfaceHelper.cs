@@ -1,5 +1,4 @@
 using System;
-using CalreRex.Business.Exceptions;
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.Harvest.Weighing;
 using CalreRex.Data.Entities.Model;

@@ -138,7 +138,7 @@ namespace CalreRex.Info.Business.Surfaces
 
 				// Rows of line type Bailleur cannot be deleted directly, even though no weighing uses
 				// them.
-				if (obj.Exploitation.LineType == SurfaceLineType.Bailleur)
+				if (obj.Exploitation.LineType == Info.Model.Surfaces.SurfaceLineType.Bailleur)
 				{
 					result.AddFailure(new ValidationFailure("Surface", obj, "Une surface bailleur ne peut pas être supprimée"));
 				}
@@ -260,7 +260,7 @@ namespace CalreRex.Info.Business.Surfaces
 			newObject.Exploitation.PropertyMode = modePartage.CODFVA_FV;
 			newObject.Exploitation.SharingType = typePtg.TYPPTG_FV;
 			newObject.Exploitation.OtherPartSharingMode = modePartage.PTGCOD_MX;
-			newObject.Exploitation.LineType = modePartage.TYPLIG_MX.ToEnum<SurfaceLineType>();
+			newObject.Exploitation.LineType = modePartage.TYPLIG_MX.ToEnum<Info.Model.Surfaces.SurfaceLineType>();
 
 			// Computation may arrive empty, so it is created before the duties fields are written.
 			newObject.Computation ??= new SurfaceDutiesComputation();

@@ -132,7 +132,7 @@ namespace CalreRex.Info.Service.Impl.Entities
             }
 
             var helper = new ReadingServiceHelper<CenterInfo, pcentre, uint>();
-			var centers = await helper.GetAllWithOptions(dal.Dal, findOptions);
+			IList<CenterInfo> centers = await helper.GetAllWithOptions(dal.Dal, findOptions);
 			if( model.Options != null )
 			{
 				// Sorting only happens when DistanceOrder is true; null counts as false. The order

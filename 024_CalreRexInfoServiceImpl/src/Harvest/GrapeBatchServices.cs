@@ -240,7 +240,7 @@ namespace CalreRex.Info.Service.Impl.Harvest
             co.AddCriterion(Criteria.Equals(PbplotsFields.CODCEN_CN, model.Center));
             // The entities are read on dal.Dal, the connection holding the open transaction, so
             // the read and the delivery-data update share one commit.
-            pbplots[] lots = await ManagerFactory.GetManager<Data.Entities.Manager.Harvest.Batch.IGrapesBatchManager>().GetAllAsync(dal.Dal, co);
+            IList<pbplots> lots = await ManagerFactory.GetManager<Data.Entities.Manager.Harvest.Batch.IGrapesBatchManager>().GetAllAsync(dal.Dal, co);
             // The helper works on GrapeBatchInfo, so the pbplots entities are mapped first; every
             // batch of the year and center is passed in one call.
             IList<GrapeBatchInfo> result = MapperFacade.MapList<pbplots, GrapeBatchInfo>(lots);

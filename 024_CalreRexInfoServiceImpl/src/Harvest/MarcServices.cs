@@ -75,7 +75,7 @@ namespace CalreRex.Info.Service.Impl.Harvest
         /// </summary>
         private class MarcData
         {
-            public DateOnly Date { get; set; }
+            public string Date { get; set; }
             public double Volume { get; set; }
             public double DegreVolume { get; set; }
         }
@@ -128,7 +128,7 @@ namespace CalreRex.Info.Service.Impl.Harvest
                 // Keys are the distinct end dates from the grouping, so Add never meets a
                 // duplicate. A group whose total volume is zero or less reports 0 instead of
                 // dividing by it.
-                liResult.Add(lData.Date.ToDateTime(), ldVal);
+                liResult.Add(lData.Date.StringToDate()!.Value, ldVal);
             }
 
             return liResult;

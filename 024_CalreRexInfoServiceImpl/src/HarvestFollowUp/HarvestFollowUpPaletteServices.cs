@@ -472,7 +472,7 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
         {
             // This creator is built without a mediator because it only runs inside a transaction
             // that is always rolled back.
-            PaletteCreator creator = new(this.dal);
+            PaletteCreator creator = new(this.dal, null);
 
             // Here we need a transaction (as PaletteInfo are returned but never persisted)
             await this.dal.Dal.OpenTransactionAsync();
@@ -502,7 +502,7 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
             {
                 try
                 {
-                    PaletteActionCreator actionCreator = new(this.dal);
+                    PaletteActionCreator actionCreator = new(this.dal, null);
                     IList<Tuple<string, PaletteActionInfo>> actions = model.Actions.Select(action => new Tuple<string, PaletteActionInfo>(palette.Identifier, action)).ToList();
                     // Actions are really created here rather than just validated. The surrounding
                     // transaction is rolled back, so they are never kept.
@@ -550,7 +550,7 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
         public async Task ValidateUpdatePalette(string annee, string idt, CreateFullPaletteModel model)
         {
             // This updater is built without a mediator because its writes are rolled back below.
-            PaletteUpdater updater = new(this.dal);
+            PaletteUpdater updater = new(this.dal, null);
 
             // Here we need a transaction (as PaletteInfo are returned but never persisted)
             await this.dal.Dal.OpenTransactionAsync();
@@ -619,7 +619,7 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
         {
             // Runs a real delete and then rolls it back. The endpoint succeeds only when the
             // deleter raises no error, so it reports whether a deletion would be allowed.
-            PaletteDeleter deleter = new(this.dal);
+            PaletteDeleter deleter = new(this.dal, null);
 
             await this.dal.Dal.OpenTransactionAsync();
             await deleter.Delete(annee, new List<string> { idt });

@@ -19,6 +19,16 @@ public static class CustomDataHelper
 
     #region Methods
     /// <summary>
+    /// Paramètre par défaut portant seulement son code.
+    /// </summary>
+    public static CustomDataParameter DecodeParameter(string code)
+    {
+        var returned = CreateDefault();
+        returned.Code = code;
+        return returned;
+    }
+
+    /// <summary>
     /// Décode un type d'information à partir de sa chaine alphanumérique.
     /// </summary>
     /// <param name="code">Code.</param>

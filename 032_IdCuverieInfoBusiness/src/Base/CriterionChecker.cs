@@ -119,7 +119,7 @@ public class CriterionChecker(IDalCuverie dal)
                     }
                 }
                 break;
-            case QualityCriterionDataType.CodeList:
+            case QualityCriterionDataType.ValueList:
                 // Codes must match exactly, including case; this always fails, blocked or not.
                 if (crit.Values.Any(x => x.ValueCode.Equals(value)) == false)
                 {
@@ -136,7 +136,7 @@ public class CriterionChecker(IDalCuverie dal)
                     result = false;
                 }
                 break;
-            case QualityCriterionDataType.InternalKey:
+            case QualityCriterionDataType.ThirdList:
                 IThirdManager thirdManager = ManagerFactory.GetManager<IThirdManager>(); 
                 // The value must be an existing third party code.
                 if (! await thirdManager.CheckIfExistsAsync(dal.Dal,  new ThirdPk() { Code = value }))

@@ -11,7 +11,7 @@ public class FusionReportHelper(modeta report)
     public async Task<string> ReplaceTags<T>(FusionTextType type, ITagValueProvider<T> provider, T data)
     {
         // Any type other than Mail uses the SMS text.
-        string text = type == FusionTextType.Mail ? report.MESMAI_MO : report.MESSMS_MO;
+        string text = type == FusionTextType.Email ? report.MESMAI_MO : report.MESSMS_MO;
         TextTagMerger<T> merger = new TextTagMerger<T>(provider);
 
         return await merger.ReplaceTags(text, data);

@@ -3,7 +3,6 @@ using Id.Common.Validation;
 using Id.Cuverie.Data.Entities.Manager.Cistern;
 using Id.Cuverie.Data.Entities.Manager.Driver;
 using Id.Cuverie.Data.Entities.Manager.Movement;
-using Id.Cuverie.Data.Entities.Manager.Ow;
 using Id.Cuverie.Data.Entities.Manager.Third;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Model.Cistern;

@@ -11,7 +11,6 @@ using Id.Common.Query;
 using Id.Common.Validation;
 using BriroDor.Validation;
 using System.Linq.Expressions;
-using Id.Cuverie.Data.Entities.Manager.Info;
 using Id.Cuverie.Data.Entities.Manager.Site;
 using Id.Common.Query.Criteria;
 using BriroDor.Base;

@@ -32,8 +32,7 @@ namespace Id.Cuverie.Info.Business.Criterion
             // With no constraints, no length or bound rule applies, even for numeric types.
             if (obj.Constraints != null)
             {
-                if (obj.DataType == QualityCriterionDataType.Integer ||
-                    obj.DataType == QualityCriterionDataType.DecimalLength)
+                if (obj.DataType == QualityCriterionDataType.Numeric)
                 {
                     // Bounds become required only when values are blocked; otherwise they may stay
                     // empty.
@@ -52,14 +51,14 @@ namespace Id.Cuverie.Info.Business.Criterion
 
                     // For decimals the limit is on the sum: 15 integer digits plus 6 decimals
                     // gives 21 and fails, 14 plus 6 passes.
-                    if (obj.DataType == QualityCriterionDataType.DecimalLength &&
+                    if (obj.DataType == QualityCriterionDataType.Numeric &&
                         obj.Constraints.Integerlength + obj.Constraints.DecimalLength > 20)
                     {
                         result.AddFailure(new ValidationFailure(
                             "La longueur totale (partie entière + partie décimale) ne doit pas excéder 20 caractères"));
                     }
 
-                    if (obj.DataType == QualityCriterionDataType.Integer && obj.Constraints.Integerlength > 20)
+                    if (obj.DataType == QualityCriterionDataType.Numeric && obj.Constraints.Integerlength > 20)
                     {
                         result.AddFailure(new ValidationFailure(
                             "La longueur totale ne doit pas excéder 20 caractères"));
@@ -69,7 +68,7 @@ namespace Id.Cuverie.Info.Business.Criterion
 
             // Values are checked only for static lists, and a null list is accepted; values on
             // other types are ignored.
-            if (obj.DataType == QualityCriterionDataType.StaticList)
+            if (obj.DataType == QualityCriterionDataType.ValueList)
             {
                 if (obj.Values != null)
                 {

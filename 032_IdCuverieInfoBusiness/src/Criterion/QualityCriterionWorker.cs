@@ -74,7 +74,7 @@ public class QualityCriterionWorker : BasicCuverieDataWorker<QualityCriterionInf
     {
         // A list criterion sent with null Values keeps its stored values; an empty list instead
         // clears them.
-        if (providedObject.DataType == QualityCriterionDataType.List && providedObject.Values == null)
+        if (providedObject.DataType == QualityCriterionDataType.ValueList && providedObject.Values == null)
         {
             return;
         }
@@ -87,7 +87,7 @@ public class QualityCriterionWorker : BasicCuverieDataWorker<QualityCriterionInf
         // values.
         await manager.DeleteAllAsync(dal.Dal, findOptions);
 
-        if (newObject.DataType == QualityCriterionDataType.List && providedObject.Values != null)
+        if (newObject.DataType == QualityCriterionDataType.ValueList && providedObject.Values != null)
         {
             foreach (QualityCriterionValueInfo value in providedObject.Values)
             {

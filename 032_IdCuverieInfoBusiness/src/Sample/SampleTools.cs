@@ -8,7 +8,6 @@ using Id.Service.Base;
 using System;
 using System.Globalization;
 
-using Id.Cuverie.Data.Entities.System;
 
 namespace Id.Cuverie.Info.Business.Sample
 {

@@ -1,5 +1,4 @@
 using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Data.Entities.Base;
 using Id.Cuverie.Data.Entities.Manager.Sample;
 using Id.Cuverie.Data.Entities.Manager.Tank;
 using Id.Cuverie.Data.Entities.Model;

@@ -31,13 +31,13 @@ public class MovementLineDataToInfo : AbstractGenericMapper<mvtlig, MovementLine
 				                Type = source.TYPORI_ML,
 				                Code = source.CODORI_ML,
 				                Product = source.PROORI_ML,
-				                Quantity = source.QTEORI_ML,
-				                TransferedVolume = source.VOLORI_ML,
-				                FinalVolume = source.VOFORI_ML,
+				                Quantity = (decimal)source.QTEORI_ML,
+				                TransferedVolume = (decimal)source.VOLORI_ML,
+				                FinalVolume = (decimal)source.VOFORI_ML,
 				                ProductBatchNumber = source.NUMLOT_ML,
-				                Parameter1 = source.PARAM1_ML,
-				                Parameter2 = source.PARAM2_ML,
-				                Parameter3 = source.PARAM3_ML,
+				                Parameter1 = (decimal)source.PARAM1_ML,
+				                Parameter2 = (decimal)source.PARAM2_ML,
+				                Parameter3 = (decimal)source.PARAM3_ML,
 				                OenlogicalProductSite = source.SITORI_ML,
 				                OenlogicalProductPlace = source.LIEORI_ML,
 				                OenlogicalProductVendor = source.TIEORI_ML
@@ -47,14 +47,14 @@ public class MovementLineDataToInfo : AbstractGenericMapper<mvtlig, MovementLine
 				                     Type = source.TYPDES_ML,
 				                     Code = source.CODDES_ML,
 				                     Product = source.PRODES_ML,
-				                     Quantity = source.QTEDES_ML,
-				                     TransferedVolume = source.VOLDES_ML,
-				                     FinalVolume = source.VOFDES_ML
+				                     Quantity = (decimal)source.QTEDES_ML,
+				                     TransferedVolume = (decimal)source.VOLDES_ML,
+				                     FinalVolume = (decimal)source.VOFDES_ML
 			                     },
 			       Observations = source.OBSERV_ML,
 			       OpenedClosed = EnumHelper.ToEnum<OpenCloseState>(source.FERMOU_CU),
 			       Valid = MappingTools.StringToBool(source.VALIDE_ML),
-			       Volume = source.VOLUME_ML
+			       Volume = (decimal)source.VOLUME_ML
 		       };
 	}
 }

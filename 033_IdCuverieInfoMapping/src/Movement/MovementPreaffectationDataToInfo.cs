@@ -25,7 +25,7 @@ public class MovementPreaffectationDataToInfo : AbstractGenericMapper<mvtaff, Mo
 			       WineTank = source.CODCUV_CU,
 			       Product = source.CODPRO_PR,
 			       WineTankState = EnumHelper.ToEnum<ExtendedOpenCloseState>(source.FERMOU_CU),
-			       Volume = source.VOLUME_ML,
+			       Volume = (decimal)source.VOLUME_ML,
 			       Validee = MappingTools.StringToBool(source.PAFVAL_MF)
 		       };
 	}

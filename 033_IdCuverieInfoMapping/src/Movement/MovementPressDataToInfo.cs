@@ -19,7 +19,7 @@ public class MovementPressDataToInfo : AbstractGenericMapper<mvtpre, Model.Movem
 			       Third = source.CODTIE_TI,
 			       PlannedInstant = MappingTools.MakeDateTime(source.DATENL_PL, source.HEUENL_PL),
 			       TravelTime = MappingTools.StringToTimeSpan(source.TPSTRJ_TI),
-			       Volume = source.VOLUME_MP,
+			       Volume = (decimal)source.VOLUME_MP,
 			       Distance = source.KILOME_XX,
 			       Observations = source.OBSERV_MP,
 			       SampleObservations = source.OBSANA_MP

@@ -21,7 +21,7 @@ public class OperationGroupDataToInfo : AbstractGenericMapper<opegrp, OperationG
 			                          GenererSerie = MappingTools.StringToBool(source.GENSER_OP),
 			                          Registres = new OperationInterfaceRegistre
 			                                      {
-				                                      TypeInterface = (TypeInterfaceRegistre)source.RCATYP_XX,
+				                                      TypeInterface = (TypeInterfaceRegistre)source.RCATYP_XX.ZeroLeadStringToNumeric<int>(),
 				                                      CodeMouvement = source.RCADIV_XX,
 				                                      GrandeFamille1 = source.RCAGF1_XX,
 				                                      GrandeFamille2 = source.RCAGF2_XX,
@@ -36,7 +36,7 @@ public class OperationGroupDataToInfo : AbstractGenericMapper<opegrp, OperationG
 
 		// The numbered columns are read by name through introspection, so the names built below
 		// must match the property names of opegrp exactly.
-		IIntrospectionHelper rowIntrospection = IntrospectionHelper.GetIntrospectionHelper(typeof(opegrp));
+		IntrospectionHelper rowIntrospection = IntrospectionHelper.GetIntrospectionHelper(typeof(opegrp));
 
 		info.DefinitionOperations = new List<OperationGroupContentInfo>();
 

@@ -55,7 +55,7 @@ public class CuverieMembershipProvider : IMembershipManager
 					byte[] bPass = Encoding.ASCII.GetBytes(pass);
 					byte[] hashed = sha.ComputeHash(bPass);
 
-					string hpass = Encoding.GetEncoding(1252).GetString(hashed);
+					string hpass = CodePagesEncodingProvider.Instance.GetEncoding(1252).GetString(hashed);
 					result = ut.MOTPAS_UT.Equals(hpass);
 				}
 				break;
@@ -80,7 +80,7 @@ public class CuverieMembershipProvider : IMembershipManager
 				{
 					byte[] bPass = Encoding.ASCII.GetBytes(pass);
 					var hashed = md5.ComputeHash(bPass);
-					string hpass = Encoding.GetEncoding(1252).GetString(hashed);
+					string hpass = CodePagesEncodingProvider.Instance.GetEncoding(1252).GetString(hashed);
 					result = ut.MOTPAS_UT.Equals(hpass);
 				}
 				break;

@@ -1,16 +1,6 @@
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Business.Base;
 using Id.Cuverie.Model.Base;
-using Id.Cuverie.Model.Common;
-using Id.Cuverie.Info.Business.Vineyard;
-using Id.Common.Exceptions.Data;
-using Id.Common.Query;
-using Id.Common.Query.Criteria;
 using Id.Service.Base;
-using Id.Service.Impl.Base;
 using Microsoft.AspNetCore.Mvc;
-using Swashbuckle.AspNetCore.Annotations;
 
 namespace Id.Cuverie.Services.Base
 {

@@ -1,7 +1,6 @@
 using Id.Service.Base;
 using Id.Cuverie.Model.Connection;
 using Id.Security.Base;
-using System.Threading.Tasks;
 
 namespace Id.Cuverie.Services.Connection
 {

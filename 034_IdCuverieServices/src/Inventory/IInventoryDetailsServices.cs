@@ -1,15 +1,6 @@
-using System.Collections.Generic;
 using System.Threading.Tasks;
 using Id.Cuverie.Model.Inventory;
-using Microsoft.AspNetCore.Mvc;
-using Swashbuckle.AspNetCore.Annotations;
-using Id.Common.Mapping;
 using Id.Service.Base;
-using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Info.Business.Inventory;
-using Id.Common.Query;
-using Id.Common.Query.Criteria;
 
 namespace Id.Cuverie.Services.Inventory
 {

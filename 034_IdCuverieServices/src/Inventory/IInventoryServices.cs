@@ -1,21 +1,8 @@
 using Id.Service.Base;
-using System.Collections.Generic;
 using System.Threading.Tasks;
 using Id.Cuverie.Model.Base;
 using Id.Cuverie.Model.Inventory;
 using Microsoft.AspNetCore.Mvc;
-using Swashbuckle.AspNetCore.Annotations;
-using Id.Cuverie.Info.Business.Inventory;
-using Id.Service.Exceptions;
-using System;
-using MediatR;
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Data.Entities.Model;
-using Id.Common.Query;
-using Id.Common.Query.Criteria;
-using Id.Cuverie.Info.Business;
-using Id.Cuverie.Info.Business.Base;
-using Id.Common.Mapping;
 
 namespace Id.Cuverie.Services.Inventory
 {

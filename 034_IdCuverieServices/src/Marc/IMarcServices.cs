@@ -1,10 +1,5 @@
 using Id.Service.Base;
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Info.Business.Common;
-using Id.Cuverie.Info.Business.Marc;
 using Id.Cuverie.Model.Marc;
-using Id.Service.WebApiCore.Tools;
-using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -1,10 +1,6 @@
 using Id.Service.Base;
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Info.Business.Common;
-using Id.Cuverie.Info.Business.Movement;
 using Id.Cuverie.Model.Movement;
 using Microsoft.AspNetCore.Mvc;
-using System.Threading.Tasks;
 
 namespace Id.Cuverie.Services.Movement
 {

@@ -1,9 +1,5 @@
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Business.Operation;
 using Id.Cuverie.Model.Movement;
 using Id.Service.Base;
-using Microsoft.AspNetCore.Mvc;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

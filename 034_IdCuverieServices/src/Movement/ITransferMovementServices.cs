@@ -1,9 +1,6 @@
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Info.Business.Movement.Transfer;
 using Id.Cuverie.Model.Movement.Transfer;
 using Id.Service.Base;
 using Microsoft.AspNetCore.Mvc;
-using Swashbuckle.AspNetCore.Annotations;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -1,10 +1,6 @@
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Info.Business.Movement.Winery;
 using Id.Cuverie.Model.Movement.Winery;
 using Id.Service.Base;
-using MediatR;
 using Microsoft.AspNetCore.Mvc;
-using Swashbuckle.AspNetCore.Annotations;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

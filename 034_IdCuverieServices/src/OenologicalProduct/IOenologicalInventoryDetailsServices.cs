@@ -1,15 +1,6 @@
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Business.Oenology.Stock;
-using Id.Cuverie.Model;
 using Id.Cuverie.Model.OenologicalProduct;
-using Id.Common.Mapping;
-using Id.Common.Query;
-using Id.Common.Query.Criteria;
 using Id.Service.Base;
 using Microsoft.AspNetCore.Mvc;
-using Swashbuckle.AspNetCore.Annotations;
-using System.Net;
 
 namespace Id.Cuverie.Services.OenologicalProduct
 {

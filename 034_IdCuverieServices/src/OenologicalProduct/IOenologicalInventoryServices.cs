@@ -1,17 +1,9 @@
 using Microsoft.AspNetCore.Mvc;
-using Swashbuckle.AspNetCore.Annotations;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using Id.Cuverie.Data.Entities;
-using Id.Common.Exceptions.Data;
-using Id.Common.Exceptions.Querying;
 using Id.Cuverie.Model.OenologicalProduct;
-using Id.Common.Query.SortType;
-using Id.Common.Query;
-using Id.Common.Query.Criteria;
 using JsonPatch = SystemTextJsonPatch;
 using Id.Service.Base;
-using Id.Cuverie.Info.Business.Oenology.Stock;
 
 namespace Id.Cuverie.Services.OenologicalProduct
 {

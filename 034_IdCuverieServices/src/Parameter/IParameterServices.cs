@@ -1,16 +1,5 @@
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Data.Entities.Manager.Parameter;
-using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Business.Common;
-using Id.Cuverie.Info.Business.Parameters;
 using Id.Cuverie.Model.Parameter;
-using BriroDor.Base;
-using Id.Common.Exceptions.Data;
-using Id.Common.Query;
-using Id.Security.Base;
 using Id.Service.Base;
-using Microsoft.AspNetCore.Mvc;
-using Id.Common.Mapping;
 
 namespace Id.Cuverie.Services.Parameter
 {

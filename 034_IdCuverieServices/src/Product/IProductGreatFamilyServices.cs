@@ -1,13 +1,6 @@
-using System.Net.Mime;
-using System.Text.Json;
-using System.Text.Json.Serialization;
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Info.Business.Product;
 using Id.Cuverie.Model.Product;
 using Id.Service.Base;
-using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using Swashbuckle.AspNetCore.Annotations;
 
 namespace Id.Cuverie.Services.Product
 {

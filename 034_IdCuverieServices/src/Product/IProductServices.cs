@@ -1,15 +1,5 @@
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Info.Business.Product;
 using Id.Cuverie.Model.Product;
-using BriroDor.Base.Transaction;
 using Id.Service.Base;
-using Id.Service.Base.Workers;
-using Microsoft.AspNetCore.Http;
-using Microsoft.AspNetCore.Mvc;
-using Swashbuckle.AspNetCore.Annotations;
-using Id.Common.Query.Criteria;
-using Id.Common.Query;
-using Id.Common.Mapping;
 
 namespace Id.Cuverie.Services.Product
 {

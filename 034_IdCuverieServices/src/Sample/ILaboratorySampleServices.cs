@@ -1,16 +1,7 @@
-using Id.Common.Query;
-using Id.Common.Query.Criteria;
-using Id.Security.Base;
 using Id.Service.Base;
-using Id.Cuverie.Info.Business.Sample;
-using Id.Common.Mapping;
 using Id.Cuverie.Model.Sample;
 using Microsoft.AspNetCore.Mvc;
-using System.Collections.Generic;
 using System.Threading.Tasks;
-using Swashbuckle.AspNetCore.Annotations;
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Data.Entities.Model;
 
 namespace Id.Cuverie.Services.Sample
 {

@@ -1,18 +1,5 @@
-using Id.Common.Exceptions.Data;
-using Id.Common.Query;
-using Id.Common.Query.Criteria;
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Data.Entities.Manager.Sample;
-using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Business.Analysis;
-using Id.Cuverie.Info.Business.Common;
-using Id.Cuverie.Info.Business.Sample;
 using Id.Cuverie.Model.Sample;
-using Id.Cuverie.Model.Tasting;
-using BriroDor.Base;
 using Id.Service.Base;
-using Microsoft.AspNetCore.Mvc;
-using NLog;
 
 namespace Id.Cuverie.Services.Sample
 {

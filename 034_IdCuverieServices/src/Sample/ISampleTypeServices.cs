@@ -1,11 +1,5 @@
-using Id.Common.Exceptions.Data;
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Business.Sample;
 using Id.Cuverie.Model.Sample;
 using Id.Service.Base;
-using Microsoft.AspNetCore.Mvc;
-using NLog;
 
 namespace Id.Cuverie.Services.Sample
 {

@@ -1,10 +1,5 @@
-using Id.Common.Query;
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Business.ShippingPlan;
 using Id.Cuverie.Model.ShippingPlan;
 using Id.Service.Base;
-using Microsoft.AspNetCore.Mvc;
 
 namespace Id.Cuverie.Services.ShippingPlan
 {

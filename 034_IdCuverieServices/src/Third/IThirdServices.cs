@@ -1,10 +1,5 @@
-using Id.Common.Exceptions.Data;
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Info.Business.Third;
 using Id.Cuverie.Model.Third;
 using Id.Service.Base;
-using Microsoft.AspNetCore.Mvc;
 
 namespace Id.Cuverie.Services.Third
 {

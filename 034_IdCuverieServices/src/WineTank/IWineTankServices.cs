@@ -1,10 +1,6 @@
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Info.Business.WineTank;
 using Id.Cuverie.Model.WineTank;
 using Id.Service.Base;
-using Id.Common.Query;
 using Microsoft.AspNetCore.Mvc;
-using Swashbuckle.AspNetCore.Annotations;
 
 namespace Id.Cuverie.Services.WineTank
 {

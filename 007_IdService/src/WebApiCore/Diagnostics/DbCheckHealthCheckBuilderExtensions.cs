@@ -1,5 +1,6 @@
 using Microsoft.Extensions.Diagnostics.HealthChecks;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.DependencyInjection.Extensions;
 using System.Collections.Generic;
 
 namespace Id.Service.WebApiCore.Diagnostics
@@ -25,6 +26,8 @@ namespace Id.Service.WebApiCore.Diagnostics
             {
                 options.DalName = dalName;
             });
+            // The check opens the database through the init manager of the request scope.
+            builder.Services.TryAddScoped<BriroDor.Base.Context.IInitManager, BriroDor.Base.Context.InitManager>();
 
             return builder;
         }   // AddDbContextHealthCheck()

@@ -49,7 +49,7 @@ namespace Id.Service.WebApiCore.Diagnostics
             var service = await initManager?.GetDatabaseService(checkOptions.DalName);
             if (service == null)
             {
-                return new HealthCheckResult(HealthStatus.Degraded, $"Database service ${checkOptions.DalName} not available");
+                return new HealthCheckResult(HealthStatus.Degraded, $"Database service {checkOptions.DalName} not available");
             }   // if
 
             // The table check runs outside the try block, so an exception here goes to the health

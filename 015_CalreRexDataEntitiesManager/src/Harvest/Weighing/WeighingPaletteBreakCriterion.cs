@@ -12,5 +12,8 @@ public enum WeighingPaletteBreakCriterion
     [EnumMember(Value = "CepagePese")]
     WeighedGrapeVariety,
     [EnumMember(Value = "PaletteCueillette")]
-    PaletteIdentifier
+    PaletteIdentifier,
+    Client,
+    Zipcode,
+    Type
 }

@@ -2,7 +2,6 @@ using BriroDor.Base;
 using BriroDor.Query;
 using System;
 using System.Linq.Expressions;
-using CalreRex.Data.Base.Entities;
 using System.Collections.Generic;
 using Id.Common.Extensions;
 using Id.Common.Model;
@@ -25,7 +24,7 @@ public class CommandHeaderPk : AbstractIdentifierPk<pcstent>
 /// <summary>
 /// As a struct it is copied on assignment; unset lists stay null.
 /// </summary>
-public struct CommandFilter
+public class CommandFilter
 {
     public IEnumerable<string> Identifiers { get; set; }
     public IEnumerable<string> Companies { get; set; }

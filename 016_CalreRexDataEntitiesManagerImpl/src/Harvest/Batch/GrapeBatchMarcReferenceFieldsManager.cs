@@ -1,6 +1,3 @@
-using CalreRex.Data.Base.Core;
-using CalreRex.Data.Base.Manager.Base;
-using CalreRex.Data.Base.Manager.Impl.Base;
 using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Manager.Harvest.Batch;
 using CalreRex.Data.Entities.Manager.Impl.Base;

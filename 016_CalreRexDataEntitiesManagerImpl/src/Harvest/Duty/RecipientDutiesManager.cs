@@ -1,5 +1,3 @@
-using CalreRex.Data.Base.Core;
-using CalreRex.Data.Base.Manager.Base;
 using CalreRex.Data.Base.Model;
 using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Manager.Harvest.Duty;

@@ -3,7 +3,6 @@ using CalreRex.Data.Entities.Manager.Parameters;
 using CalreRex.Info.Business.Parameters;
 using Id.Common.Factory;
 using BriroDor.Base;
-using Id.Messaging.Business;
 using Id.Security.Base;
 using Id.Service.Cache;
 using System.Threading.Tasks;

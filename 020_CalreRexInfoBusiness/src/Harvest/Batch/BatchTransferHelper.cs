@@ -8,9 +8,7 @@ using CalreRex.Data.Entities.Model;
 using CalreRex.Data.Entities.Manager.Harvest.Batch;
 using CalreRex.Data.Entities.Manager.Entities;
 using BriroDor.Validation;
-using CalreRex.Data.Entities.Manager.Entities.Purchases;
 using CalreRex.Info.Model.Harvest;
-using CalreRex.Data.Entities.Model.Purchases;
 using Id.Common;
 using Id.Common.Condition;
 using Id.Common.Query.Filter;
@@ -70,7 +68,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
         public decimal GetQuantityToTransfer(WeighingDetailLineInfo weighing, IList<WeighingLineTransfer> lines)
         {
             var line = GetTransferLine(weighing, lines);
-            return line.Quantity ?? weighing.Ventilation.NetWeight;
+            return line.Quantity ?? (decimal)weighing.Ventilation.NetWeight;
         }
 
 

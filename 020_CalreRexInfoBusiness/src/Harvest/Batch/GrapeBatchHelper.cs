@@ -299,7 +299,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
             if (settings.MajorTown)
             {
                 ICenterManager cntManager = ManagerFactory.GetManager<ICenterManager>();
-                if (cntManager.GetByCode(dal.Dal, new CenterPk { Code = center }).MAJCRU_CN.Equals("PAL"))
+                if ((await cntManager.GetByCode(dal.Dal, new CenterPk { Code = center }).GetObjectAsync()).MAJCRU_CN.Equals("PAL"))
                 {
                     IPaletteBatchAssignmentManager assManager = ManagerFactory.GetManager<IPaletteBatchAssignmentManager>();
                     IPaletteManager paletteManager = ManagerFactory.GetManager<IPaletteManager>();

@@ -27,7 +27,6 @@ using Id.Common.Query.Criteria;
 using Id.Common.Validation;
 using BriroDor.Base;
 using BriroDor.Validation;
-using Inventaire;
 
 namespace CalreRex.Info.Business.Harvest.Batch
 {
@@ -55,7 +54,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
 
          // The centre's flags are read below without a null check, so the centre code must resolve
          // to an existing centre.
-         var center = ManagerFactory.GetManager<ICenterManager>().GetByCode( dal.Dal, new CenterPk { Code = obj.Center } );
+         var center = await ManagerFactory.GetManager<ICenterManager>().GetByCode( dal.Dal, new CenterPk { Code = obj.Center } ).GetObjectAsync();
 
          /* obligatoires*/ Check(result, Conditions.IsRequired<string>(), obj.Year, nameof(obj.Year), "L'année est obligatoire");
          {// You cannot create/modify a batch of previous season campaign year

@@ -65,16 +65,18 @@ public class ParcelStatusWorker
         var manager = ManagerFactory.GetManager<IParcelStatusManager>();
         if (!string.IsNullOrEmpty(status.VinitecaSurfaceIdentifier))
         {
-            return await manager.GetQuery(dal, new FindOptions()
-                .AddCriterion(Criteria.Equals(nameof(pmcueta.ANNEEV_XX), status.Year))
-                .AddCriterion(Criteria.Equals(nameof(pmcueta.IDTVTK_ME), status.VinitecaSurfaceIdentifier))).FirstOrDefaultAsync();
+            var options = new FindOptions();
+            options.AddCriterion(Criteria.Equals(nameof(pmcueta.ANNEEV_XX), status.Year),
+                Criteria.Equals(nameof(pmcueta.IDTVTK_ME), status.VinitecaSurfaceIdentifier));
+            return await manager.GetQuery(dal, options).FirstOrDefaultAsync();
         }
         if (!string.IsNullOrEmpty(status.SurfaceIdentifier))
         {
-            return await manager.GetQuery(dal, new FindOptions()
-                .AddCriterion(Criteria.Equals(nameof(pmcueta.ANNEEV_XX), status.Year))
-                .AddCriterion(Criteria.Equals(nameof(pmcueta.CODTIE_TI), status.Harvester))
-                .AddCriterion(Criteria.Equals(nameof(pmcueta.IDENTP_SU), status.SurfaceIdentifier))).FirstOrDefaultAsync();
+            var options = new FindOptions();
+            options.AddCriterion(Criteria.Equals(nameof(pmcueta.ANNEEV_XX), status.Year),
+                Criteria.Equals(nameof(pmcueta.CODTIE_TI), status.Harvester),
+                Criteria.Equals(nameof(pmcueta.IDENTP_SU), status.SurfaceIdentifier));
+            return await manager.GetQuery(dal, options).FirstOrDefaultAsync();
         }
         // Returning null makes SetStatus create a new row.
         return null;

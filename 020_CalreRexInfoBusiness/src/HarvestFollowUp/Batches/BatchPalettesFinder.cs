@@ -68,7 +68,7 @@ public class BatchPalettesFinder
         // The pattern also covers null options, in which case pallets are not loaded.
         if (options is { WithPalettes: true })
         {
-            await worker.RetrievePalettes(batches, options.WithActions);
+            await worker.RetrievePalettes(batches, options.WithActions == true);
         }
 
         return batches;

@@ -38,7 +38,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Communication
         /// </summary>
         internal async Task<T> Load()
         {
-            string? profil = await ManagerFactory.GetManager<IParameterManager>().ReadStringParameter(dal.Dal, paramName);
+            string? profil = await ManagerFactory.GetManager<CalreRex.Data.Entities.Manager.Parameters.IParameterManager>().ReadStringParameter(dal.Dal, paramName);
             if (string.IsNullOrEmpty(profil))
             {
                 throw new InvalidOperationException($"Aucun profil {profilType} n'est configuré pour la mobilité cueillette");

@@ -153,7 +153,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Communication
         {
             if (models == null)
             {
-                models = await ManagerFactory.GetManager<ILoadingTicketModelManager>().GetReports(dal.Dal);
+                models = await ManagerFactory.GetManager<ILoadingTicketModelManager>().GetReports(dal.Dal, new FindOptions());
             }
         }
     }

@@ -1,7 +1,6 @@
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Manager.Harvest.Data;
-using CalreRex.Data.Entities.Model.Enum;
 using Id.Common.Text.Fusion;
 using Id.Common.Tools;
 using BriroDor.Base;

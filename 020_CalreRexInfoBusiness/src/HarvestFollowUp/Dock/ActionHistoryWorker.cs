@@ -1,4 +1,3 @@
-using CalreRex.Data.Entities.Manager.Base.Filter.Phislot;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Model;
 using CalreRex.Info.Model.HarvestFollowUp;
@@ -17,7 +16,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock
     /// </summary>
     public class ActionHistoryWorker : BasicApportsDataWorker<ActionHistoryInfo, phislot>
     {
-        public ActionHistoryWorker(IDalWrapper dal) : base(dal)
+        public ActionHistoryWorker(IDalWrapper dal) : base(dal, null)
         {
         }
 

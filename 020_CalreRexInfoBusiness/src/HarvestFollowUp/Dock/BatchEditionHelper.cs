@@ -180,9 +180,8 @@ public class BatchEditionHelper : AbstractDocumentGeneratorApiWorker
         if (result != null)
         {
             IRecipientManager recipientManager = ManagerFactory.GetManager<IRecipientManager>();
-            ThirdPk recipientPk = new ThirdPk();
-            recipientPk.Code = result.DESTIN_XX;
-            batchEditionData.Recipient = ((ptiersp)recipientManager.GetByCode(base.dal.Dal, recipientPk))?.NOMRED_TI;
+            ThirdPk recipientPk = new ThirdPk { Code = result.DESTIN_XX };
+            batchEditionData.Recipient = recipientManager.GetByCode(base.dal.Dal, recipientPk).GetObject()?.NOMRED_TI;
         }
         return new BatchEditionModel
         {

@@ -289,7 +289,7 @@ public class PaletteBatchAssociationWorker
             }
             paletteInfo.Batches.Add(new PaletteBatchAssociationInfo.BatchAssociation
             {
-                Batch = new BatchIdentifier
+                Batch = new GrapeBatchIdentifier
                 {
                     Year = p.ANNEEV_XX,
                     Center = p.CNTPES_XX,

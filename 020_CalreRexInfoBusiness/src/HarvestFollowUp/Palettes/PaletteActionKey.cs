@@ -13,8 +13,7 @@ public class PaletteActionKey : AbstractIdentifierBusinessKey<pmcuact>
     {
         // Builds a fresh primary key on each call, carrying over only the business identifier; no
         // other key fields are set here.
-        var result = new PaletteActionPk();
-        result.Identifier = Identifier;
+        var result = new PaletteActionPk { Identifier = Identifier };
         return result;
     }
 }

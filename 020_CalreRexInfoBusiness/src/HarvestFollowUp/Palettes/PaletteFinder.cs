@@ -1,7 +1,6 @@
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.Entities;
 using CalreRex.Data.Entities.Manager.HarvestFollowUp;
-using CalreRex.Data.Entities.Manager.Weighings;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Model.Entities;
 using CalreRex.Info.Model.HarvestFollowUp;

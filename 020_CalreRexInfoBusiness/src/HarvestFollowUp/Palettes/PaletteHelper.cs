@@ -1,6 +1,5 @@
 using CalreRex.Data.Entities.Manager.Entities;
 using CalreRex.Data.Entities.Manager.HarvestFollowUp;
-using CalreRex.Data.Entities.Manager.Statements;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Model.HarvestFollowUp;
 using Id.Base.Info.Model;

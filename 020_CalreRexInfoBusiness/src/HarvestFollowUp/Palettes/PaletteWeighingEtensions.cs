@@ -37,7 +37,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
                     var crateWeight = Math.Round(crateUnit.Weight * weighing.CratesCount, 0);
                     // Rounding happens per unit type, after multiplying by the count, so per-crate
                     // fractions add up before they are rounded.
-                    grossWeight += crateWeight;
+                    grossWeight += (decimal)crateWeight;
                 }
             }
 
@@ -51,7 +51,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
                 {
                     // Arrodoneix el pes del mòdul a 0 decimals
                     var paletteWeight = Math.Round(paletteUnit.Weight * weighing.PalettesCount, 0);
-                    grossWeight += paletteWeight;
+                    grossWeight += (decimal)paletteWeight;
                 }
             }
 

@@ -23,7 +23,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
 	private readonly IDalApports dal;
 	private readonly Id.Common.Mediator.IMediator mediator;
 
-	public PaletteWeighingWorker(IDalApports dal, Id.Common.Mediator.IMediator mediator)
+	public PaletteWeighingWorker(IDalApports dal, Id.Common.Mediator.IMediator mediator = null)
 	{
 	    this.dal = dal;
 	    this.mediator = mediator;
@@ -37,7 +37,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
 	{
 	    await CheckAuthorization();
 
-	    var palManager = Dal.Base.ManagerFactory.GetManager<IPaletteManager>();
+	    var palManager = BriroDor.Base.ManagerFactory.GetManager<IPaletteManager>();
 	    // The pallet is read with Lock() so that the state read here is the one later updated.
 	    var pal = await palManager.GetByCode(dal.Dal, new PalettePk{Identifier = idt}).Lock().GetObjectAsync();
 	    // The year must match exactly, so a pallet from another year is reported as missing rather
@@ -94,9 +94,9 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
 		CODNOT_NQ = pal.CODNOT_NQ,
 	    };
 
-	    await Dal.Base.ManagerFactory.GetManager<IPaletteActionManager>().CreateAsync(dal.Dal, action);
+	    await BriroDor.Base.ManagerFactory.GetManager<IPaletteActionManager>().CreateAsync(dal.Dal, action);
 
-	    var weighManager = Dal.Base.ManagerFactory.GetManager<IPaletteWeighingManager>();
+	    var weighManager = BriroDor.Base.ManagerFactory.GetManager<IPaletteWeighingManager>();
 
 	    var data = MapperFacade.Map<PaletteWeighingInfo, pmcupes>(weighing);
 	    // This links the weighing to the action created just above.
@@ -173,14 +173,14 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
 	/// </summary>
 	public async Task<PaletteWeighingInfo> GetWeighingForPalette(string annee, string idt)
 	{
-	    var palManager = Dal.Base.ManagerFactory.GetManager<IPaletteManager>();
+	    var palManager = BriroDor.Base.ManagerFactory.GetManager<IPaletteManager>();
 	    var pal = await palManager.GetByCode(dal.Dal, new PalettePk {Identifier = idt}).GetObjectAsync();
 	    if (pal == null || !pal.ANNEEV_XX.Equals(annee))
 	    {
 		throw new Id.Common.Validation.DataValidationException("La palette n'existe pas");
 	    }
 
-	    var weighManager = Dal.Base.ManagerFactory.GetManager<IPaletteWeighingManager>();
+	    var weighManager = BriroDor.Base.ManagerFactory.GetManager<IPaletteWeighingManager>();
 	    
 	    var w = await weighManager.GetForPalette(dal.Dal, pal.IDTPAL_MP);
 
@@ -208,11 +208,11 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
 	    // On découpe par paquet de 100
 	    const int chunkSize = 100;
 
-	    var manager = Dal.Base.ManagerFactory.GetManager<IPaletteWeighingManager>();
+	    var manager = BriroDor.Base.ManagerFactory.GetManager<IPaletteWeighingManager>();
 
 	    var mapper = new MapperFactory().GetMapper<pmcupes, PaletteWeighingInfo>(true);
 
-	    var weighingManager = Dal.Base.ManagerFactory.GetManager<IWeighingPaletteManager>();
+	    var weighingManager = BriroDor.Base.ManagerFactory.GetManager<IWeighingPaletteManager>();
 
 	    for (int i = 0; i < palettes.Count; i += chunkSize)
 	    {
@@ -264,11 +264,11 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
 	    // On découpe par paquet de 100
 	    const int chunkSize = 100;
 
-	    var manager = Dal.Base.ManagerFactory.GetManager<IPaletteWeighingManager>();
+	    var manager = BriroDor.Base.ManagerFactory.GetManager<IPaletteWeighingManager>();
 
 	    var mapper = new MapperFactory().GetMapper<pmcupes, PaletteWeighingInfo>(true);
 
-	    var weighingManager = Dal.Base.ManagerFactory.GetManager<IWeighingPaletteManager>();
+	    var weighingManager = BriroDor.Base.ManagerFactory.GetManager<IWeighingPaletteManager>();
 
 	    for (int i = 0; i < palettes.Count; i += chunkSize)
 	    {

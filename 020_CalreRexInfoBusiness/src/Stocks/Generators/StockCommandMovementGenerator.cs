@@ -49,7 +49,7 @@ namespace CalreRex.Info.Business.Stocks.Generators
         protected override async Task<GenerationResult> DoGeneration()
         {
             var context = await InitGenerationContext();
-            var result = new StockCommandGenerationResult();
+            var result = new StockCommandGenerationResult { Pieces = [] };
 
             // Generate article movement piece
             StockMovementsPiece? articlesMovements;

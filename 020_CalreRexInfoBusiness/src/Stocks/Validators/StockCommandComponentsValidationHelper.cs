@@ -11,8 +11,6 @@ using Id.Common.Text;
 using Id.Common.Validation;
 using BriroDor.Base;
 
-using static CalreRex.Info.Business.Stocks.Validators.ValidationMessages;
-using static CalreRex.Info.Model.Stocks.StockModelHelper;
 
 namespace CalreRex.Info.Business.Stocks.Validators;
 

@@ -183,7 +183,7 @@ internal class StockCommandHeaderValidationHelper(IDalApports dal,
         }
 
         ThirdCompanyHelper helper = new ThirdCompanyHelper(dal);
-        if (await helper.IsThirdAuthorizedOnCompany(third.CODTIE_TI, context.Command.Company) == false)
+        if (await helper.IsThirdAuthorizedOnCompany(third.CODTIE_TI, context.Command.Company, CompanyTypeFilter.ManagementCompany) == false)
         {
             result.AddFailure(new ValidationFailure($"Le {text} {third.CODTIE_TI} n'est pas autorisé pour la société de gestion {context.Command.Company}"));
         }

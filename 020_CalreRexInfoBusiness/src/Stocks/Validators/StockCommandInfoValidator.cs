@@ -1,3 +1,4 @@
+using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.Parameters;
 using CalreRex.Data.Entities.Manager.Stocks;
 using CalreRex.Data.Entities.Model;
@@ -62,8 +63,8 @@ internal class StockCommandInfoValidator(IDalApports dal) : AbstractAsyncValidat
 
 	private async Task<ValidationContext> CreateValidationContext(StockCommandInfo obj)
 	{
-		var parameterManager = Dal.Base.ManagerFactory.GetManager<IParameterManager>(); 
-		var thrManager = Dal.Base.ManagerFactory.GetManager<Data.Entities.Manager.Entities.IThirdManager>();
+		var parameterManager = BriroDor.Base.ManagerFactory.GetManager<IParameterManager>(); 
+		var thrManager = BriroDor.Base.ManagerFactory.GetManager<Data.Entities.Manager.Entities.IThirdManager>();
 		var thirdQuery = thrManager.GetByCode(dal.Dal, new Data.Entities.Manager.Entities.ThirdPk { Code = obj.Third }).ReadOnly();
 		var third = await thirdQuery.GetObjectAsync();
 
@@ -102,14 +103,14 @@ internal class StockCommandInfoValidator(IDalApports dal) : AbstractAsyncValidat
 			return null;
 		}
 
-		var modelManager = Dal.Base.ManagerFactory.GetManager<IStockModelManager>();
+		var modelManager = BriroDor.Base.ManagerFactory.GetManager<IStockModelManager>();
 		return await modelManager.GetByCodeWithInfos(dal.Dal, new StockModelPk { Code = model });
 	}
 
 	private async Task<(psociet? Company, psocstk? CompanyStockParams)> LoadCompanyData(string company)
 	{
-		var companyManager = Dal.Base.ManagerFactory.GetManager<Data.Entities.Manager.Entities.ICompanyManager>();
-		var companyStockParamManager = Dal.Base.ManagerFactory.GetManager<ICompanyStockParametersManager>();
+		var companyManager = BriroDor.Base.ManagerFactory.GetManager<Data.Entities.Manager.Entities.ICompanyManager>();
+		var companyStockParamManager = BriroDor.Base.ManagerFactory.GetManager<ICompanyStockParametersManager>();
 		// A left join keeps the company when it has no stock settings, which then gives a null
 		// CompanyStockParams rather than no row.
 		var companyData = await companyManager.GetQuery(dal.Dal)

@@ -1,5 +1,5 @@
 using System.Linq;
-using static CalreRex.Info.Business.Stocks.Validators.ArticleLinesExtensions;
+using static CalreRex.Info.Business.Stocks.ArticleLinesExtensions;
 using CalreRex.Data.Entities;
 using BriroDor.Base;
 using Id.Common.Validation;

@@ -25,7 +25,7 @@ internal class ValidationContext
 
     public required ptiersp Third { get; init; }
 
-    public required StockParameters Parameters { get; init; }
+    public StockParameters Parameters { get; set; }
 
     public required IDictionary<string, ArticleData> Articles { get; init; }
 

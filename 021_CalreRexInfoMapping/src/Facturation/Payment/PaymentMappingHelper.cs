@@ -13,7 +13,7 @@ namespace CalreRex.Info.Mapping.Facturation.Payment
         /// <summary>
         /// A null account gives an empty string.
         /// </summary>
-        public static string DisplayIban(pbnqtie account)
+        public static string DisplayIban(this pbnqtie account)
         {
             if (account != null)
             {
@@ -22,7 +22,7 @@ namespace CalreRex.Info.Mapping.Facturation.Payment
             return string.Empty;
         }
 
-        public static string DisplayIban(pbnqsoc account)
+        public static string DisplayIban(this pbnqsoc account)
         {
             if (account != null)
             {

@@ -29,6 +29,8 @@ namespace CalreRex.Info.Model.Stocks.Command
         [EnumMember(Value = "NonValidee")]
         NotValidated,
         [EnumMember(Value = "Validee")]
-        Validated
+        Validated,
+        [EnumMember(Value = "Livree")]
+        Delivery
     }
 }

@@ -8,7 +8,6 @@ using Id.Cuverie.Info.Business.Parameters;
 using Id.Common.Mapping;
 using Id.Common.Query;
 using Id.Cuverie.Data.Entities.Manager.Movement;
-using Id.Cuverie.Data.Entities.Model.Util;
 using BriroDor.Base;
 using Id.Cuverie.Info.Business.Security;
 using Id.Common.Tools;

@@ -4,7 +4,6 @@ using Id.Cuverie.Data.Entities.Manager;
 using Id.Cuverie.Data.Entities.Manager.Movement;
 using Id.Cuverie.Data.Entities.Manager.Tank;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Data.Entities.Model.Util;
 using Id.Common.Mapping;
 using Id.Common.Query;
 using Id.Common.Query.Criteria;

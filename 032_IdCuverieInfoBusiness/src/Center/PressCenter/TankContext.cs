@@ -2,7 +2,6 @@ using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager;
 using Id.Cuverie.Data.Entities.Manager.Tank;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Data.Entities.Model.Util;
 using Id.Cuverie.Info.Business.WineTank;
 using Id.Cuverie.Model.WineTank;
 using BriroDor.Base;

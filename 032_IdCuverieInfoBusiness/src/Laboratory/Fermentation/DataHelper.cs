@@ -1,5 +1,4 @@
 using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Data.Entities.Manager.Analysis;
 using Id.Cuverie.Data.Entities.Manager.Parameter;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Model.Laboratory.Fermentation;

@@ -2,7 +2,6 @@ using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager.Sample;
 using Id.Cuverie.Data.Entities.Manager.Tank;
 using Id.Cuverie.Data.Entities.Model;
-using Id.Cuverie.Data.Query.Search;
 using Id.Cuverie.Info.Business.Entities.Site;
 using Id.Cuverie.Info.Business.Sample;
 using Id.Cuverie.Info.Business.WineTank;

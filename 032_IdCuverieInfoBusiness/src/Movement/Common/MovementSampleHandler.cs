@@ -1,7 +1,6 @@
 using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager.Product;
 using Id.Cuverie.Data.Entities.Manager.Sample;
-using Id.Cuverie.Data.Entities.Manager.WineTank;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Analysis;
 using Id.Cuverie.Info.Business.Analysis.Common;

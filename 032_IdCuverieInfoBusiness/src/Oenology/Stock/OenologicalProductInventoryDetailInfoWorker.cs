@@ -12,7 +12,7 @@ using Id.Cuverie.Info.Business.Entities.Site;
 using Id.Cuverie.Model.OenologicalProduct;
 using BriroDor.Base;
 using Id.Service.Base;
-using Id.Service.Base.Exception;
+using Id.Service.Base.Exceptions;
 using Id.Service.Base.Validation;
 
 namespace Id.Cuverie.Info.Business.Oenology.Stock;

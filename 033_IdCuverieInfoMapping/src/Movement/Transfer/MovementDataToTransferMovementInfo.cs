@@ -71,7 +71,7 @@ public class MovementDataToTransferMovementInfo : AbstractGenericMapper<Movement
 				else {
 					// For a repeated tank, the last line's final volume wins, while
 					// TransferedVolume and Product stay from the first line.
-					opInfo.Origins.First(x => x.Tank.Equals(line.CODORI_ML)).FinalVolume = line.VOFORI_ML;
+					opInfo.Origins.First(x => x.Tank.Equals(line.CODORI_ML)).FinalVolume = (decimal)line.VOFORI_ML;
 				}
 				// Runs after AddOrigin so the origin for this tank is already present when the
 				// dispatch lookup runs.
@@ -84,7 +84,7 @@ public class MovementDataToTransferMovementInfo : AbstractGenericMapper<Movement
 					destinationTanksProcessed.Add(line.CODDES_ML);
 				}
 				else {
-					opInfo.Destinations.First(x => x.Tank.Equals(line.CODDES_ML)).FinalVolume = line.VOFDES_ML;
+					opInfo.Destinations.First(x => x.Tank.Equals(line.CODDES_ML)).FinalVolume = (decimal)line.VOFDES_ML;
 				}
 			}
 		}
@@ -95,8 +95,8 @@ public class MovementDataToTransferMovementInfo : AbstractGenericMapper<Movement
 		opInfo.Origins.Add(new OriginTransferEndingInfo {
 			Tank =  line.CODORI_ML,
 			Product = line.PROORI_ML,
-			FinalVolume = line.VOFORI_ML,
-			TransferedVolume = line.VOLORI_ML,
+			FinalVolume = (decimal)line.VOFORI_ML,
+			TransferedVolume = (decimal)line.VOLORI_ML,
 		});
 	}
 
@@ -105,8 +105,8 @@ public class MovementDataToTransferMovementInfo : AbstractGenericMapper<Movement
 		opInfo.Destinations.Add(new TransferEndingInfo {
 			Tank = line.CODDES_ML,
 			Product = line.PRODES_ML,
-			FinalVolume = line.VOFDES_ML,
-			TransferedVolume = line.VOLDES_ML
+			FinalVolume = (decimal)line.VOFDES_ML,
+			TransferedVolume = (decimal)line.VOLDES_ML
 		});
 	}
 
@@ -122,8 +122,8 @@ public class MovementDataToTransferMovementInfo : AbstractGenericMapper<Movement
 		origin.Dispatch.Add(new DestinationDispatchInfo {
 			Tank = line.CODDES_ML,
 			Product = line.PRODES_ML,
-			Volume = line.VOLUME_ML,
-			FinalVolume = line.VOLDES_ML
+			Volume = (decimal)line.VOLUME_ML,
+			FinalVolume = (decimal)line.VOLDES_ML
 		});
 	}
 

@@ -13,9 +13,9 @@ public class TransferMovementCisternCompartmentDataToInfo : AbstractGenericMappe
 		return new TransferMovementCisternCompartmentInfo() {
 			CompartmentNumber = MappingTools.ZeroLeadStringToNumeric<int>(source.NUMOPE_MO),
 			Operation = source.CODOPE_OP,
-			Pigeage = source.PIGEAG_MO,
+			Pigeage = (decimal)source.PIGEAG_MO,
 			Claim = source.CODREV_RV,
-			Volume = source.VOLUME_MO,
+			Volume = (decimal)source.VOLUME_MO,
 			LeadNumber = source.PLOMBM_MO,
 			Observations = source.OBSERV_MO,
 			ReleaseControl = new ReleaseControlInformations {

@@ -9,8 +9,8 @@ public class WineryMovementOperationDataToInfo : AbstractGenericMapper<mvtope, W
 		var opInfo = new WineryMovementOperationInfo() {
 			Operation = source.CODOPE_OP,
 			MixingBatch = source.LOTMIX_XE,
-			Volume = source.VOLUME_MO,
-			TanksCount = source.NBRCUV_MO,
+			Volume = (decimal)source.VOLUME_MO,
+			TanksCount = (byte)source.NBRCUV_MO,
 			Observations = source.OBSERV_MO
 		};
 

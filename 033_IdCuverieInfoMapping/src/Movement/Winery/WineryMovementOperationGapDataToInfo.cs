@@ -14,8 +14,8 @@ public class WineryMovementOperationGapDataToInfo : AbstractGenericMapper <mvtli
 				Kind = GapKind.Gain,
 				Product = source.PRODES_ML,
 				Tank = source.CODDES_ML,
-				GapVolume = source.VOLUME_ML,
-				FinalVolume = source.VOFDES_ML
+				GapVolume = (decimal)source.VOLUME_ML,
+				FinalVolume = (decimal)source.VOFDES_ML
 			};
 		}
 		
@@ -25,8 +25,8 @@ public class WineryMovementOperationGapDataToInfo : AbstractGenericMapper <mvtli
 			Kind = GapKind.Loss,
 			Product = source.PROORI_ML,
 			Tank = source.CODORI_ML,
-			GapVolume = source.VOLUME_ML,
-			FinalVolume = source.VOFORI_ML
+			GapVolume = (decimal)source.VOLUME_ML,
+			FinalVolume = (decimal)source.VOFORI_ML
 		};
 
 	}

@@ -29,7 +29,7 @@ namespace Id.Cuverie.Services.Impl.Base
             {
                 ManagerCreator = () =>
                 {
-                    return Dal.Base.ManagerFactory.GetManager<IColorProductManager>();
+                    return BriroDor.Base.ManagerFactory.GetManager<IColorProductManager>();
                 }
             };
         }

@@ -29,11 +29,12 @@ using Id.Cuverie.Services.Cistern;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using System.Threading.Tasks;
-using MediatR;
+using Id.Common.Mediator;
 using Swashbuckle.AspNetCore.Annotations;
 using Id.Cuverie.Data.Entities.Manager.Cistern;
 using Microsoft.AspNetCore.Mvc.ApplicationModels;
 using System.Linq;
+using Id.Cuverie.Info.Business.Driver;
 using NLog;
 
 namespace Id.Cuverie.Services.Impl.Cistern

@@ -3,6 +3,7 @@ using Id.Cuverie.Data.Entities.Manager.Cistern;
 using Id.Cuverie.Info.Business.Cistern;
 using Id.Cuverie.Model.Cistern;
 using Id.Cuverie.Model.Common;
+using Id.Common.Query;
 using Id.Cuverie.Services.Cistern;
 using BriroDor.Base;
 using Id.Service.Base;

@@ -1,5 +1,6 @@
 using System.Threading.Tasks;
 using Id.Cuverie.Data.Entities;
+using Id.Cuverie.Info.Business.Driver;
 using Id.Cuverie.Model.Driver;
 using Id.Cuverie.Services.Driver;
 using Id.Common.Exceptions.Data;

@@ -10,7 +10,7 @@ using Swashbuckle.AspNetCore.Annotations;
 using Id.Cuverie.Info.Business.Inventory;
 using Id.Service.Exceptions;
 using System;
-using MediatR;
+using Id.Common.Mediator;
 using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Common.Query;

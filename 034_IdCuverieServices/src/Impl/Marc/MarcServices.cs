@@ -63,7 +63,7 @@ namespace Id.Cuverie.Services.Impl.Marc
             var modifHandler = new MarcHandler(dal);
             await dal.Dal.OpenTransactionAsync();
             // Beton mode limits the submission to belons; marcs in the same list are left alone.
-            await modifHandler.DoSubmit(marcSubmitModel.Marcs, ModeImportMarc.Beton, CheckHeader("x-ids-translate-codes"));
+            await modifHandler.DoSubmit(marcSubmitModel.Marcs, ModeImportMarc.ImportBelon, CheckHeader("x-ids-translate-codes"));
             await dal.Dal.CommitTransactionAsync();
         }
 
@@ -84,7 +84,7 @@ namespace Id.Cuverie.Services.Impl.Marc
             await dal.Dal.OpenTransactionAsync();
             // The whole list is deleted in one transaction, so one failure leaves every entry in
             // place.
-            await modifHandler.DoDelete(identifiers, ModeImportMarc.Beton, CheckHeader("x-ids-translate-codes"));
+            await modifHandler.DoDelete(identifiers, ModeImportMarc.ImportBelon, CheckHeader("x-ids-translate-codes"));
             await dal.Dal.CommitTransactionAsync();
         }
 
@@ -109,7 +109,7 @@ namespace Id.Cuverie.Services.Impl.Marc
 
             var modifHandler = new MarcHandler(dal);
             await dal.Dal.OpenTransactionAsync();
-            await modifHandler.DoDelete(lst, ModeImportMarc.Beton, CheckHeader("x-ids-translate-codes"));
+            await modifHandler.DoDelete(lst, ModeImportMarc.ImportBelon, CheckHeader("x-ids-translate-codes"));
             await dal.Dal.CommitTransactionAsync();
         }
 
@@ -130,7 +130,7 @@ namespace Id.Cuverie.Services.Impl.Marc
 
             var modifHandler = new MarcHandler(dal);
             await dal.Dal.OpenTransactionAsync();
-            await modifHandler.DoSubmit(marcSubmitModel.Marcs, ModeImportMarc.Marc, CheckHeader("x-ids-translate-codes"));
+            await modifHandler.DoSubmit(marcSubmitModel.Marcs, ModeImportMarc.ImportWeighingCall, CheckHeader("x-ids-translate-codes"));
             await dal.Dal.CommitTransactionAsync();
         }
 
@@ -149,7 +149,7 @@ namespace Id.Cuverie.Services.Impl.Marc
 
             var modifHandler = new MarcHandler(dal);
             await dal.Dal.OpenTransactionAsync();
-            await modifHandler.DoDelete(identifiers, ModeImportMarc.Marc, CheckHeader("x-ids-translate-codes"));
+            await modifHandler.DoDelete(identifiers, ModeImportMarc.ImportWeighingCall, CheckHeader("x-ids-translate-codes"));
             await dal.Dal.CommitTransactionAsync();
         }
 
@@ -173,7 +173,7 @@ namespace Id.Cuverie.Services.Impl.Marc
 
             var modifHandler = new MarcHandler(dal);
             await dal.Dal.OpenTransactionAsync();
-            await modifHandler.DoDelete(lst, ModeImportMarc.Marc, CheckHeader("x-ids-translate-codes"));
+            await modifHandler.DoDelete(lst, ModeImportMarc.ImportWeighingCall, CheckHeader("x-ids-translate-codes"));
             await dal.Dal.CommitTransactionAsync();
         }
 

@@ -11,7 +11,7 @@ using Id.Common.Query;
 using Id.Common.Query.Criteria;
 using Id.Cuverie.Info.Business.Movement.InputOutput;
 using Id.Service.Base;
-using MediatR;
+using Id.Common.Mediator;
 
 namespace Id.Cuverie.Services.Impl.Movement;
 

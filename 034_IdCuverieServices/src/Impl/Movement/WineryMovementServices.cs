@@ -3,7 +3,7 @@ using Id.Cuverie.Info.Business.Movement.Winery;
 using Id.Cuverie.Model.Movement.Winery;
 using Id.Cuverie.Services.Movement;
 using Id.Service.Base;
-using MediatR;
+using Id.Common.Mediator;
 using Microsoft.AspNetCore.Mvc;
 using Swashbuckle.AspNetCore.Annotations;
 using System.Collections.Generic;

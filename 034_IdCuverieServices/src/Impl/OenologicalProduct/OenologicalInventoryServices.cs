@@ -115,13 +115,12 @@ public class OenologicalInventoryServices : ControllerBase, IOenologicalInventor
 
         if (filter.Type != null)
         {
-            // Type and Status are enums stored as integers in the inventory table, hence the int
-            // casts.
-            findOptions.AddCriterion(Criteria.Equals(Data.Entities.Model.InvstkpeFields.TYPINV_PE, (int)filter.Type));
+            // Type and Status are the codes stored as text in the inventory table.
+            findOptions.AddCriterion(Criteria.Equals(Data.Entities.Model.InvstkpeFields.TYPINV_PE, filter.Type));
         }
         if (filter.Status != null)
         {
-            findOptions.AddCriterion(Criteria.Equals(Data.Entities.Model.InvstkpeFields.STAINV_PE, (int)filter.Status));
+            findOptions.AddCriterion(Criteria.Equals(Data.Entities.Model.InvstkpeFields.STAINV_PE, filter.Status));
         }
         if (filter.Creator != null)
         {

@@ -8,6 +8,7 @@ using Id.Cuverie.Services.Parameter;
 using BriroDor.Base;
 using Id.Common.Exceptions.Data;
 using Id.Common.Query;
+using Criteria = Id.Common.Query.Criteria;
 using Id.Security.Base;
 using Id.Service.Base;
 using Microsoft.AspNetCore.Mvc;

@@ -1,6 +1,7 @@
 using Id.Common.Exceptions.Data;
 using Id.Common.Query;
 using Id.Common.Query.Criteria;
+using Id.Common.Mapping;
 using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager.Sample;
 using Id.Cuverie.Data.Entities.Model;

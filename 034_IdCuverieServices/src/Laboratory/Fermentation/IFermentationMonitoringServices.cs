@@ -1,9 +1,6 @@
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Info.Business.Laboratory.Fermentation;
 using Id.Cuverie.Model.Laboratory.Fermentation;
 using Id.Service.Base;
 using Microsoft.AspNetCore.Mvc;
-using Swashbuckle.AspNetCore.Annotations;
 
 namespace Id.Cuverie.Services.Laboratory.Fermentation
 {

@@ -1,12 +1,5 @@
-using Id.Cuverie.Data.Entities;
-using Id.Cuverie.Info.Business.Product.Ingredients;
 using Id.Cuverie.Model.Product.Ingredients;
-using BriroDor.Base.Transaction;
 using Id.Service.Base;
-using Id.Service.Base.Workers;
-using Microsoft.AspNetCore.Http;
-using Microsoft.AspNetCore.Mvc;
-using Swashbuckle.AspNetCore.Annotations;
 
 namespace Id.Cuverie.Services.Product.Ingredients
 {

@@ -1,4 +1,3 @@
-using CalreRex.Data.Entities.DatasetAgent.Relations;
 using Id.Common.Serialization;
 using System.Runtime.Serialization;
 using System.Text.Json.Serialization;

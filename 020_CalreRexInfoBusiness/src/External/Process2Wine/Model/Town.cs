@@ -1,4 +1,3 @@
-using CalreRex.Data.Entities.DatasetAgent.Relations;
 using System.Text.Json.Serialization;
 namespace CalreRex.Info.Business.External.Process2Wine.Model
 {

@@ -232,7 +232,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock.Validator
             ptiersp? harvester = await ManagerFactory.GetManager<IThirdManager>().GetQuery(dal.Dal, options).ReadOnly().FirstOrDefaultAsync();
             if (harvester == null)
             {
-                throw new InvalidDataException("Cannot retrieve harvester for palette " + palette.Identifier);
+                throw new BriroDor.Base.InvalidDataException("Cannot retrieve harvester for palette " + palette.Identifier);
             }
             return harvester;
         }

@@ -109,7 +109,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock.Validator
         private async Task<string?> GetPaletteDisplayCode(string year, string ident)
         {
             var reader = new PaletteReader(dal);
-            var palette = await reader.GetPaletteInformations(year, ident);
+            var palette = await reader.GetPaletteInformations(year, ident, false, false, false);
             return palette?.ExternalCode;
         }
 

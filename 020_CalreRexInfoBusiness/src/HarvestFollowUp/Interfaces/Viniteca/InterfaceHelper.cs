@@ -22,7 +22,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Viniteca
     /// </summary>
     internal static async Task<DateTime> GetPaletteHarvestDateTime(IDalApports dal, PaletteInfo palette)
     {
-      var mng = Dal.Base.ManagerFactory.GetManager<Data.Entities.Manager.HarvestFollowUp.IPaletteActionManager>();
+      var mng = BriroDor.Base.ManagerFactory.GetManager<Data.Entities.Manager.HarvestFollowUp.IPaletteActionManager>();
 
       var options = new Id.Common.Query.FindOptions();
       options.AddCriterion(Id.Common.Query.Criteria.Criteria.Equals(Data.Entities.Model.PmcuactFields.IDTPAL_MP, palette.Identifier));

@@ -1,6 +1,5 @@
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.HarvestFollowUp;
-using CalreRex.Data.Entities.Manager.Holding;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Business.Parameters;
 using CalreRex.Info.Model.HarvestFollowUp;
@@ -100,12 +99,12 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Viniteca
     private void DoAction(Func<VinitecaInterfaceHandler, Task> action)
     {
       // The tenant is cloned because the queued work outlives the caller's scope and its DAL.
-      var tenant = dal.Tenant.Clone() as Dal.Base.TenantInfo;
+      var tenant = dal.Tenant.Clone() as BriroDor.Base.TenantInfo;
 
       this.queueService.TaskQueue.QueueBackgroundWorkItemAsync(
       async cancelToken =>
       {
-        using (var dal = Dal.Base.ManagerFactory.GetDalWrapper<IDalApports>(
+        using (var dal = BriroDor.Base.ManagerFactory.GetDalWrapper<IDalApports>(
             "DalApportsWrapper",
             tenant))
         {
@@ -136,7 +135,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Viniteca
       // Nothing is pending, so no pallet is read.
       if (pendings == null || pendings.Count == 0) return;
 
-      var paletteMng = Dal.Base.ManagerFactory.GetManager<IPaletteManager>();
+      var paletteMng = BriroDor.Base.ManagerFactory.GetManager<IPaletteManager>();
       var options = new FindOptions();
       options.AddCriterion(Criteria.Equals(PmcupalFields.ANNEEV_XX, year));
       options.AddCriterion(Criteria.In(PmcupalFields.IDTPAL_MP, pendings));
@@ -147,7 +146,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Viniteca
 
       var handler = new VinitecaInterfaceHandler(dal);
 
-      var weighingManager = Dal.Base.ManagerFactory.GetManager<IPaletteWeighingManager>();
+      var weighingManager = BriroDor.Base.ManagerFactory.GetManager<IPaletteWeighingManager>();
       var weighingMapper = new MapperFactory().GetMapper<pmcupes, PaletteWeighingInfo>(true);
 
       var paletteInformations = MapperFacade.MapList<Data.Entities.Model.pmcupal, PaletteInfo>(palettes);
@@ -177,7 +176,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Viniteca
 
     private async Task<IList<string>> GetPendingPalettesIdentifiers(string year, IList<string> idents)
     {
-      var mng = Dal.Base.ManagerFactory.GetManager<IPaletteInterfaceTransferManager>();
+      var mng = BriroDor.Base.ManagerFactory.GetManager<IPaletteInterfaceTransferManager>();
       // A pallet is pending when it has no transfer record or when its ticket or its weight is not
       // marked as sent.
       return await mng.GetPendingPalettesIdentifiers(dal.Dal, year, (trf) => trf == null || (!trf.VTKTRP_TR || !trf.VTKPES_TR), idents);

@@ -55,7 +55,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Mediatr.Handlers
     {
       // The tenant is cloned now because the queued work runs after this request scope, and its
       // DAL, are gone.
-      var tenant = dal.Tenant.Clone() as Dal.Base.TenantInfo;
+      var tenant = dal.Tenant.Clone() as BriroDor.Base.TenantInfo;
 
       // The returned task is not awaited: the handler only enqueues the work, so a failure while
       // notifying never reaches the code that published the notification.
@@ -64,7 +64,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Mediatr.Handlers
       {
         // The background item opens its own DAL wrapper for the cloned tenant and disposes it when
         // done, instead of using the scoped DAL captured by the handler.
-        using (var dal = Dal.Base.ManagerFactory.GetDalWrapper<IDalApports>(
+        using (var dal = BriroDor.Base.ManagerFactory.GetDalWrapper<IDalApports>(
             "DalApportsWrapper",
             tenant))
         {

@@ -16,7 +16,6 @@ using Id.Security.Base;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static Id.Common.Fieldhelper.FieldHelper;
 
 namespace Id.Cuverie.Info.Business.Movement.Winery.Internal
 {

@@ -1,0 +1,5 @@
+namespace CalreRex.Data.Entities.Manager.Base;
+
+public interface ITitleManager : ITabficManager
+{
+}

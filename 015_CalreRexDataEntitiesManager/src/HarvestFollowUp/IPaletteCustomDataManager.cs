@@ -1,0 +1,7 @@
+using CalreRex.Data.Entities.Manager.Base;
+
+namespace CalreRex.Data.Entities.Manager.HarvestFollowUp;
+
+public interface IPaletteCustomDataManager : ITabficManager
+{
+}

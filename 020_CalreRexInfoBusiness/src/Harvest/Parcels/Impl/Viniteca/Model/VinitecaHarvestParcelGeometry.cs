@@ -1,0 +1,15 @@
+using System.Text.Json.Serialization;
+
+namespace CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca.Model;
+
+/// <summary>
+/// Geometry of a harvest parcel as Viniteca returns it; the property names match ParcelGeometryInfo.
+/// </summary>
+public class VinitecaHarvestParcelGeometry
+{
+    [JsonPropertyName("harvestParcelId")]
+    public string ParcelIdentifier { get; set; }
+
+    [JsonPropertyName("geometry")]
+    public string Geometry { get; set; }
+}

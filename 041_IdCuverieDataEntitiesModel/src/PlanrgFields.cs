@@ -1,0 +1,9 @@
+namespace Id.Cuverie.Data.Entities.Model;
+
+/// <summary>
+/// Names are the column names as written, without prefixing.
+/// </summary>
+public static class PlanrgFields
+{
+    public static readonly string CODTIE_TI = "CODTIE_TI";
+}
