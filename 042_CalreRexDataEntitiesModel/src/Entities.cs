@@ -7,7 +7,7 @@ namespace CalreRex.Data.Entities.Model;
 /// table is keyed by its NUMENR_XX record number, and the codes the managers look rows up by are
 /// unique indexes.
 /// </summary>
-public partial class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
+public partial class Entities : DbContext
 {
     public Entities()
     {

@@ -68,6 +68,7 @@ public static class PcentreFields
     public static readonly string LQINFO_CN = "LQINFO_CN";
     public static readonly string LQMDEP_CN = "LQMDEP_CN";
     public static readonly string MAFRAC_CN = "MAFRAC_CN";
+    public static readonly string MAJCRU_CN = "MAJCRU_CN";
     public static readonly string MAPRES_CN = "MAPRES_CN";
     public static readonly string MCUCNF_CN = "MCUCNF_CN";
     public static readonly string NBEXBA_CN = "NBEXBA_CN";

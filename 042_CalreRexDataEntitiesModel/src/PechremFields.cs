@@ -13,6 +13,7 @@ public static class PechremFields
     public static readonly string CPTTIE_BQ = "CPTTIE_BQ";
     public static readonly string DATECH_ER = "DATECH_ER";
     public static readonly string ECHRGL_ER = "ECHRGL_ER";
+    public static readonly string IDTDRT_DR = "IDTDRT_DR";
     public static readonly string IDTECR_ER = "IDTECR_ER";
     public static readonly string IDTETI_CR = "IDTETI_CR";
     public static readonly string IDTRDE_RD = "IDTRDE_RD";

@@ -15,5 +15,7 @@ public static class PremdetFields
     public static readonly string MNTREM_RD = "MNTREM_RD";
     public static readonly string MODMAN_RD = "MODMAN_RD";
     public static readonly string TIEECH_RD = "TIEECH_RD";
+    public static readonly string TIEFAC_RD = "TIEFAC_RD";
+    public static readonly string TIEPRS_RD = "TIEPRS_RD";
     public static readonly string TYPTRF_RD = "TYPTRF_RD";
 }

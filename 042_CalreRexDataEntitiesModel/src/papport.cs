@@ -18,7 +18,7 @@ namespace CalreRex.Data.Entities.Model
         public string PSAPPL_PP { get; set; }
         public string PSCEPA_PP { get; set; }
         public string PSDENO_PP { get; set; }
-        public string QUANTI_PP { get; set; }
+        public double QUANTI_PP { get; set; }
         public string SCCEPA_PP { get; set; }
         public string SCIDEN_PP { get; set; }
         public string SDCEPA_PP { get; set; }

@@ -13,7 +13,7 @@ namespace CalreRex.Data.Entities.Model
         public string CODSOC_SO { get; set; }
         public string CODTIE_TI { get; set; }
         public string CODVNT_VR { get; set; }
-        public double CPTSOC_BQ { get; set; }
+        public int CPTSOC_BQ { get; set; }
         public bool DEFSOC_BQ { get; set; }
         public bool DEFTIE_BQ { get; set; }
         public string DOMIC1_BQ { get; set; }

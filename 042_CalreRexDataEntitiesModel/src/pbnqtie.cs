@@ -9,12 +9,12 @@ namespace CalreRex.Data.Entities.Model
         public string CODMOD_MF { get; set; }
         public string CODRGA_RA { get; set; }
         public string CODTIE_TI { get; set; }
-        public double CPTTIE_BQ { get; set; }
+        public int CPTTIE_BQ { get; set; }
         public string DEFCOU_BQ { get; set; }
         public string DEFDST_BQ { get; set; }
         public string DEFLIV_BQ { get; set; }
         public string DEFPRE_BQ { get; set; }
-        public string DEFTIE_BQ { get; set; }
+        public bool DEFTIE_BQ { get; set; }
         public string IBAN01_BQ { get; set; }
         public string IBAN02_BQ { get; set; }
         public string IBAN03_BQ { get; set; }

@@ -17,7 +17,7 @@ namespace CalreRex.Data.Entities.Model
         public string HEUBON_BP { get; set; }
         public string HEUPES_BP { get; set; }
         public string LIVREU_XX { get; set; }
-        public double NBRCAI_BP { get; set; }
+        public ushort NBRCAI_BP { get; set; }
         public string NUMERO_BP { get; set; }
         public string NUMREF_BP { get; set; }
         public string NUMVEH_BP { get; set; }

@@ -15,7 +15,7 @@ namespace CalreRex.Data.Entities.Model
         public string IDENTP_SU { get; set; }
         public string IDTAPP_BP { get; set; }
         public string LOTPES_BP { get; set; }
-        public double NBRCAI_BP { get; set; }
+        public int NBRCAI_BP { get; set; }
         public string NUMERO_BP { get; set; }
         public string NUMLIG_BP { get; set; }
         public string NUMPAL_BP { get; set; }

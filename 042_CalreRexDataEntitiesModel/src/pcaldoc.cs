@@ -6,6 +6,7 @@ namespace CalreRex.Data.Entities.Model
     {
         public uint NUMENR_XX { get; set; }
         public string DOCPDF_XX { get; set; }
+        public string HASHDC_XX { get; set; }
         public string IDTCAL_CE { get; set; }
     }
 }

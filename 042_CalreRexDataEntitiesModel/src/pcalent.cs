@@ -16,6 +16,9 @@ namespace CalreRex.Data.Entities.Model
         public string LIBEL2_CE { get; set; }
         public string NUMDOC_CE { get; set; }
         public uint NUMORF_OF { get; set; }
+        public string TIEACH_CE { get; set; }
+        public string TIEFAC_CE { get; set; }
+        public string TIEPRS_CE { get; set; }
         public string TYPEAV_CE { get; set; }
         public string TYPTIE_CE { get; set; }
     }

@@ -67,6 +67,7 @@ namespace CalreRex.Data.Entities.Model
         public string LQINFO_CN { get; set; }
         public string LQMDEP_CN { get; set; }
         public string MAFRAC_CN { get; set; }
+        public string MAJCRU_CN { get; set; }
         public string MAPRES_CN { get; set; }
         public string MCUCNF_CN { get; set; }
         public double NBEXBA_CN { get; set; }

@@ -11,7 +11,7 @@ namespace CalreRex.Data.Entities.Model
         public string CODSOC_SO { get; set; }
         public string CODTIE_TI { get; set; }
         public string CODTIE_TT { get; set; }
-        public double CPTTIE_BQ { get; set; }
+        public int CPTTIE_BQ { get; set; }
         public string INDCTT_TT { get; set; }
         public string NUMCTT_TT { get; set; }
         public double POURCE_TT { get; set; }

@@ -8,10 +8,11 @@ namespace CalreRex.Data.Entities.Model
         public string CODMRG_MR { get; set; }
         public string CODSOC_SO { get; set; }
         public string CODVNT_VR { get; set; }
-        public double CPTSOC_BQ { get; set; }
-        public double CPTTIE_BQ { get; set; }
+        public int CPTSOC_BQ { get; set; }
+        public int CPTTIE_BQ { get; set; }
         public DateOnly DATECH_ER { get; set; }
         public bool ECHRGL_ER { get; set; }
+        public string IDTDRT_DR { get; set; }
         public string IDTECR_ER { get; set; }
         public string IDTETI_CR { get; set; }
         public string IDTRDE_RD { get; set; }

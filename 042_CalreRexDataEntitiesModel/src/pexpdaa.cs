@@ -12,7 +12,7 @@ namespace CalreRex.Data.Entities.Model
         public string IDTDAA_EX { get; set; }
         public string LIVREU_XX { get; set; }
         public string NUMDAA_EX { get; set; }
-        public uint NUMENL_EX { get; set; }
+        public string NUMENL_EX { get; set; }
         public string TYPENL_EX { get; set; }
     }
 }

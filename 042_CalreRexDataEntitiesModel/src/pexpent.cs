@@ -11,7 +11,7 @@ namespace CalreRex.Data.Entities.Model
         public DateOnly DATENL_EX { get; set; }
         public TimeOnly HEUENL_EX { get; set; }
         public string IDTCUV_EX { get; set; }
-        public uint NUMENL_EX { get; set; }
+        public string NUMENL_EX { get; set; }
         public bool RESERV_EX { get; set; }
         public string TYPENL_EX { get; set; }
     }

@@ -9,7 +9,7 @@ namespace CalreRex.Data.Entities.Model
         public string CODMOD_MS { get; set; }
         public string CODSOC_SO { get; set; }
         public string CODTYP_CS { get; set; }
-        public DateOnly? DATMVT_ME { get; set; }
+        public DateOnly DATMVT_ME { get; set; }
         public string EXTIDT_ME { get; set; }
         public string IDTMVT_ME { get; set; }
         public string LIBMVT_ME { get; set; }

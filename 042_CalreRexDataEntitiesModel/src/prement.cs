@@ -11,7 +11,7 @@ namespace CalreRex.Data.Entities.Model
         public string CODPRB_PB { get; set; }
         public string CODSOC_SO { get; set; }
         public string CODTYP_TC { get; set; }
-        public string CPTSOC_BQ { get; set; }
+        public int CPTSOC_BQ { get; set; }
         public DateOnly DATBUT_RE { get; set; }
         public DateOnly DATDEB_RE { get; set; }
         public DateOnly DATREM_RE { get; set; }

@@ -10,6 +10,7 @@ namespace CalreRex.Data.Entities.Model
         public string DSTNLI_TD { get; set; }
         public string DSTTVT_TD { get; set; }
         public string IDTDET_TD { get; set; }
+        public string IDTTRS_TE { get; set; }
         public string ORIIDT_TD { get; set; }
         public string ORINBP_TD { get; set; }
         public string ORINLI_TD { get; set; }

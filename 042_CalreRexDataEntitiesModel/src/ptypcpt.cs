@@ -5,6 +5,8 @@ namespace CalreRex.Data.Entities.Model
     public partial class ptypcpt
     {
         public uint NUMENR_XX { get; set; }
+        public bool AVOIR_TC { get; set; }
+        public string CODMOD_MF { get; set; }
         public string CODREF_TC { get; set; }
         public string CODTYP_TC { get; set; }
         public string LIBEDT_TC { get; set; }
@@ -13,8 +15,9 @@ namespace CalreRex.Data.Entities.Model
         public int POSANN_TC { get; set; }
         public int POSSOC_TC { get; set; }
         public int POSTFA_TC { get; set; }
-        public double TAIANN_TC { get; set; }
-        public string TAITFA_TC { get; set; }
+        public int TAIANN_TC { get; set; }
+        public int TAITFA_TC { get; set; }
         public string TXTFIX_TC { get; set; }
+        public string TYPEAV_TC { get; set; }
     }
 }

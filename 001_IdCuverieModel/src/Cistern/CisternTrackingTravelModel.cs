@@ -22,7 +22,9 @@ public class CisternTrackingTravelModel
         Site,
 
         [Description("TIE")]
-        Tiers
+        Tiers,
+
+        Cistern
     }
 
     public class TravelPoint

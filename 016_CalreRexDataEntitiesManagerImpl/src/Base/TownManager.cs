@@ -66,7 +66,7 @@ public class TownManager : AbstractManager<pcommun, uint>, ITownManager
             }
         ).ToListAsync();
 
-        var result = new VintageGroupLookup();
+        var result = new VintageGroupLookup(year);
 
         // One entry per plot, so a town and variety with several plots gets several Add calls.
         x1.ForEach(x => result.Add(x.Town, x.GrapeVariety, x.VintageGroup));

@@ -83,7 +83,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Commitments
                     // Ids are collected first and deleted afterwards, so the orphan query runs
                     // against psurfcu once and the delete goes through the manager's own delete
                     // path.
-                    await DeleteAllAsync(dal, new FindOptions().AddCriterion(Criteria.In(PengligFields.NUMENR_XX, idsToDeleteLine)));
+                    await DeleteAllAsync(dal, new FindOptions().Where(Criteria.In(PengligFields.NUMENR_XX, idsToDeleteLine)));
                 }
             }
 
@@ -118,7 +118,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Commitments
                 {
                     // Sub-lines are deleted through their own manager, fetched from the factory,
                     // because this manager only handles penglig.
-                    await ManagerFactory.GetManager<IRecipientCommitmentSubLineManager>().DeleteAllAsync(dal, new FindOptions().AddCriterion(Criteria.In(PengsliFields.NUMENR_XX, idsToDeleteSubLine)));
+                    await ManagerFactory.GetManager<IRecipientCommitmentSubLineManager>().DeleteAllAsync(dal, new FindOptions().Where(Criteria.In(PengsliFields.NUMENR_XX, idsToDeleteSubLine)));
                 }
             }
 
@@ -151,7 +151,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Commitments
 
                 if (idsToDelete?.Count > 0)
                 {
-                    await ManagerFactory.GetManager<IContractCommitmentManager>().DeleteAllAsync(dal, new FindOptions().AddCriterion(Criteria.In(PengcttFields.NUMENR_XX, idsToDelete)));
+                    await ManagerFactory.GetManager<IContractCommitmentManager>().DeleteAllAsync(dal, new FindOptions().Where(Criteria.In(PengcttFields.NUMENR_XX, idsToDelete)));
                 }
             }
 

@@ -3,6 +3,7 @@ using CalreRex.Data.Entities.Manager.Impl.Declarative;
 using CalreRex.Data.Entities.Model;
 using BriroDor.Base;
 using BriroDor.EntityFramework.Base;
+using Id.Common.Query;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using System;
@@ -77,29 +78,54 @@ namespace CalreRex.Data.Entities.Manager.Impl.Deliveries
         /// Key is NUMENR_XX; a null delivery gives 0.
         /// </summary>
         public override uint GetKey(papport obj) => obj?.NUMENR_XX ?? 0;
-    }
-
-    /// <summary>
-    /// Plain result holder with no behaviour; all properties start as null.
-    /// </summary>
-    public class OperationSearchResult
-    {
-        public string Identifier { get; set; }
-        public string Operation { get; set; }
-        public string OperationType { get; set; }
-        public string OperationKind { get; set; }
-    }
-
-    public partial class DeliveryOperationHandler
-    {
-        private ILanteNiaDal dal;
-
-        public DeliveryOperationHandler(ILanteNiaDal dal) => this.dal = dal;
 
         /// <summary>
-        /// Searches by the delivery's IDENTI_PP; a null apport throws NullReferenceException here.
+        /// Deliveries of the year for the given thirds, with their article and the label of the
+        /// article's unit when they exist.
         /// </summary>
-        public OperationSearchResult Search(papport apport, SearchType type, IList<string> searchValues) => Search(apport.IDENTI_PP, type, searchValues);
+        public async Task<IList<Delivery>> GetDeliveries(ILanteNiaDal dal, string year, IList<string> thirds)
+        {
+            var context = ((IEfDal)dal).Context;
+            var query = from delivery in context.Set<papport>()
+                        where delivery.ANNEEV_XX == year && thirds.Contains(delivery.CODTIE_TI)
+                        join article in context.Set<particl>() on delivery.CODART_AR equals article.CODART_AR into articles
+                        from article in articles.DefaultIfEmpty()
+                        join unit in context.Set<punifac>() on article.CODUNI_UF equals unit.CODUNI_UF into units
+                        from unit in units.DefaultIfEmpty()
+                        select new Delivery { Papport = delivery, Article = article, LibUnite = unit.LIBUNI_UF };
+            return await query.ToListAsync();
+        }
+
+        /// <summary>
+        /// Delivered quantities summed per year, third, article and ranking.
+        /// </summary>
+        public async Task<IList<DeliveryStock>> GetStockState(ILanteNiaDal dal, FindOptions options = null, bool withNulStock = false)
+        {
+            var context = ((IEfDal)dal).Context;
+            var query = from delivery in CreateQueryable(dal, options, false)
+                        join article in context.Set<particl>() on delivery.CODART_AR equals article.CODART_AR into articles
+                        from article in articles.DefaultIfEmpty()
+                        join unit in context.Set<punifac>() on article.CODUNI_UF equals unit.CODUNI_UF into units
+                        from unit in units.DefaultIfEmpty()
+                        group delivery.QUANTI_PP by new
+                        {
+                            delivery.ANNEEV_XX, delivery.CODTIE_TI, delivery.CODART_AR, article.LIBART_AR,
+                            article.CODUNI_UF, unit.LIBUNI_UF, delivery.PSAPPL_PP
+                        } into g
+                        select new DeliveryStock
+                        {
+                            Annee = g.Key.ANNEEV_XX,
+                            Livreur = g.Key.CODTIE_TI,
+                            CodeArticle = g.Key.CODART_AR,
+                            LibelleArticle = g.Key.LIBART_AR,
+                            CodeUnite = g.Key.CODUNI_UF,
+                            LibelleUnite = g.Key.LIBUNI_UF,
+                            CodeClassement = g.Key.PSAPPL_PP,
+                            Quantite = g.Sum()
+                        };
+            var result = await query.ToListAsync();
+            return withNulStock ? result : result.Where(x => x.Quantite != 0).ToList();
+        }
     }
 
     public class DeliveryReceptionManager : AbstractManager<papxrec, uint>, IDeliveryReceptionManager

@@ -62,7 +62,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Entities
             var transporterInfo = IntrospectionHelper.GetIntrospectionHelper(typeof(pcentre));
             // The value is read through introspection because the column is known only at run
             // time.
-            foreach (var record in query.ToListDynamic())
+            foreach (var record in query.ToList())
                 result.Add(record.CODCEN_CN, transporterInfo.GetProperty(record, codeColumn));
             return result;
         }

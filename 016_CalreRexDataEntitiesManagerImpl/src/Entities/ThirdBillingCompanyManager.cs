@@ -27,7 +27,7 @@ public class ThirdBillingCompanyManager : AbstractManager<ptiesop, uint>, IThird
         // each row's company against it.
         var societes = await entityRights.GetAuthorizedCompanies();
         //Récupération des sociétés de facturation
-        var companies = await dal.Context.Set<ptiesop>()
+        var companies = await ((IEfDal)dal).Context.Set<ptiesop>()
             .Where(x => id.Contains(x.CODTIE_TI) && (societes.Contains(x.CODSOC_SO) || x.CODSOC_SO.Equals("")))
             .ToListAsync();
         return companies;
@@ -42,7 +42,7 @@ public class ThirdBillingCompanyManager : AbstractManager<ptiesop, uint>, IThird
         var entityRights = new EntityRights(dal, context);
         var societes = await entityRights.GetAuthorizedCompanies();
         //Récupération des sociétés de facturation
-        var data = await dal.Context.Set<ptiesop>()
+        var data = await ((IEfDal)dal).Context.Set<ptiesop>()
             .Where(x => id.Contains(x.CODTIE_TI) && (societes.Contains(x.CODSOC_SO) || x.CODSOC_SO.Equals("")))
             .Select(x => x.CODTIE_TI)
             .Distinct()

@@ -24,7 +24,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Entities
         {
             // Only active contacts of the listed partners are returned; an empty list returns
             // nothing.
-            return await dal.Context.Set<ptiersc>()
+            return await ((IEfDal)dal).Context.Set<ptiersc>()
                 .Where(x => x.ACTIVE_XX && tiers.Contains(x.CODTIE_TI))
                 .Distinct()
                 .ToListAsync();

@@ -27,7 +27,7 @@ public class ThirdManagementCompanyManager : AbstractManager<plivsoc, uint>, ITh
         // one.
         var societes = await entityRights.GetAuthorizedCompanies();
         //Récupération des sociétés de gestion
-        var companies = await dal.Context.Set<plivsoc>()
+        var companies = await ((IEfDal)dal).Context.Set<plivsoc>()
             .Where(x => id.Contains(x.CODTIE_TI) && (societes.Contains(x.CODSOC_SO) || x.CODSOC_SO.Equals("")))
             .ToListAsync();
         return companies;
@@ -42,7 +42,7 @@ public class ThirdManagementCompanyManager : AbstractManager<plivsoc, uint>, ITh
         var entityRights = new EntityRights(dal, context);
         var societes = await entityRights.GetAuthorizedCompanies();
         //Récupération des sociétés de gestion
-        var data = await dal.Context.Set<plivsoc>()
+        var data = await ((IEfDal)dal).Context.Set<plivsoc>()
             .Where(x => id.Contains(x.CODTIE_TI) && (societes.Contains(x.CODSOC_SO) || x.CODSOC_SO.Equals("")))
             .Select(x => x.CODTIE_TI)
             .Distinct()

@@ -145,7 +145,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Entities
             ThirdCodeMap map = new ThirdCodeMap();
 
             var introp = IntrospectionHelper.GetIntrospectionHelper(typeof(ptiersp));
-            foreach (var qc in queryCodes.ToListDynamic())
+            foreach (var qc in queryCodes.ToList())
             {
                 // Each partner code is paired with the value of the chosen column for that
                 // partner. If two rows share a code, the result depends on how ThirdCodeMap.Add

@@ -2,6 +2,8 @@ using BriroDor.Base;
 using CalreRex.Data.Entities.Manager.Expeditions;
 using CalreRex.Data.Entities.Model;
 using BriroDor.EntityFramework.Base;
+using Id.Common.Query;
+using Id.Common.Query.Criteria;
 using Microsoft.EntityFrameworkCore;
 
 namespace CalreRex.Data.Entities.Manager.Impl.Expeditions;
@@ -21,6 +23,12 @@ public class ExpeditionImportFormatManager : AbstractManager<pfoimpe, uint>, IEx
         // neither query finds a row.
         return ret ?? await GetByCriteria(dal, nameof(pfoimpe.CODCEN_CN), "").FirstOrDefaultAsync();
     }
+
+    /// <summary>
+    /// Formats whose given column equals the value.
+    /// </summary>
+    private IQueryable<pfoimpe> GetByCriteria(ILanteNiaDal dal, string column, object value)
+        => CreateObjectQuery(dal, new FindOptions().Where(Criteria.Equals(column, value)));
 
     public override uint GetKey(pfoimpe? obj)
     {

@@ -24,20 +24,14 @@ public class PaletteActionManager : AbstractManager<pmcuact, uint>, IPaletteActi
 
     public async Task<pmcuact?> GetLastAction(ILanteNiaDal dal, string paletteId, string[]? exclude = null)
     {
-        // The exclusion filter is added only when exclude is given; an empty array is passed just
-        // to satisfy the argument type.
-        var result = await Search(dal, SqlBuilder.Create()
-            .Where("it.IDTPAL_MP=@paletteId", ("@paletteId", paletteId))
-            .AndIfValue(exclude is not null,
-                () => ("it.TYPACT_MA NOT IN @exclude",
-                    ("exclude", exclude ?? System.Array.Empty<string>())
-                )
-            )
-            .Limit(1)
-            .Take(1)
-            .FinishFindOptions());
+        // The exclusion filter is added only when exclude is given.
+        var query = ((IEfDal)dal).Context.Set<pmcuact>().Where(x => x.IDTPAL_MP == paletteId);
+        if (exclude is not null)
+        {
+            query = query.Where(x => !exclude.Contains(x.TYPACT_MA));
+        }
 
-        return result.FirstOrDefault();
+        return await query.OrderByDescending(x => x.HORODA_MA).FirstOrDefaultAsync();
     }
 
     public async Task<IList<string>> GetUsedVehicles(ILanteNiaDal dal, FindOptions options)

@@ -5,6 +5,7 @@ using CalreRex.Data.Entities.Manager.HarvestFollowUp;
 using BriroDor.Base;
 using BriroDor.EntityFramework.Base;
 using BriroDor.EntityFramework.Core.Base;
+using Microsoft.EntityFrameworkCore;
 
 namespace CalreRex.Data.Entities.Manager.Impl.HarvestFollowUp;
 
@@ -37,23 +38,14 @@ public class PaletteCriteriaHeaderManager : AbstractManager<pmcuecq, uint>,
         var result = new Dictionary<string, PaletteCriteria>();
 
         // Récupérer toutes les en-têtes de critères pour l'année donnée
-        var headers = (List<pmcuecq>)await FindModels(dal,
-            new EfFindOptions
-            {
-                Criteria =
-                { x => x.ANNEEV_XX.Equals(year), x => identifiers.Contains(x.IDTMCE_ME) }
-            });
-        // The header's IDTPAL_MP values are collected here, but the criteria are then matched on
-        // their IDTMCE_ME. The two fields must hold the same values for any criteria to be found.
-        var headerIds = headers.ConvertAll(t => t.IDTPAL_MP);
+        var context = ((IEfDal)dal).Context;
+        var headers = await context.Set<pmcuecq>()
+            .Where(x => x.ANNEEV_XX.Equals(year) && identifiers.Contains(x.IDTMCE_ME)).ToListAsync();
+        var headerIds = headers.ConvertAll(t => t.IDTMCE_ME);
 
         // Récupérer tous les critères associés à ces en-têtes
-        var criteriaManager = new PaletteCriterionManager();
-        var criteria = (List<pmcucrq>)await criteriaManager.FindModels(dal,
-            new EfFindOptions
-            {
-                Criteria = { x => headerIds.Contains(x.IDTMCE_ME) }
-            });
+        var criteria = await context.Set<pmcucrq>()
+            .Where(x => headerIds.Contains(x.IDTMCE_ME)).ToListAsync();
 
         // Associer les critères aux en-têtes correspondants
         foreach (var header in headers.ConvertAll(x => new PaletteCriteria

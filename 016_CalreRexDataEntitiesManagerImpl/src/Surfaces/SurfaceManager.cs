@@ -21,6 +21,35 @@ namespace CalreRex.Data.Entities.Manager.Impl.Surfaces
             // A null entity yields key 0.
             return obj?.NUMENR_XX ?? 0;
         }
+
+        /// <summary>
+        /// Surfaces of the year for the given thirds, with the labels of their grape variety and
+        /// town when they exist.
+        /// </summary>
+        public async Task<IList<Surface>> GetSurfaces(ILanteNiaDal dal, IList<string> third, string year)
+        {
+            var context = ((IEfDal)dal).Context;
+            var query = from surface in context.Set<psurfac>()
+                        where surface.ANNEEV_XX == year && third.Contains(surface.CODTIE_TI)
+                        join variety in context.Set<pcepage>() on surface.CODCEP_CE equals variety.CODCEP_CE into varieties
+                        from variety in varieties.DefaultIfEmpty()
+                        join town in context.Set<pcommun>() on surface.CODCOM_CO equals town.CODCOM_CO into towns
+                        from town in towns.DefaultIfEmpty()
+                        select new Surface
+                        {
+                            GrapeVariety = surface.CODCEP_CE,
+                            GrapeVarietyLabel = variety.LIBCEP_CE,
+                            Town = surface.CODCOM_CO,
+                            TownName = town.LIBCOM_CO,
+                            ThirdCode = surface.CODTIE_TI,
+                            Year = surface.ANNEEV_XX,
+                            WorkedArea = surface.SURFEX_SU,
+                            CommitmentRule = surface.CODRGL_RL,
+                            CenterCode = surface.CNTPES_XX
+                        };
+            // A list, since callers cast the result to List<Surface>.
+            return await query.ToListAsync();
+        }
         
         /// <summary>
         /// Récupère les cumuls de surfaces pour une année, une entreprise, et des exploitants.

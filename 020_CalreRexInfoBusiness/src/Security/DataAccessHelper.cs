@@ -134,7 +134,7 @@ namespace CalreRex.Info.Business.Security
             return await new EntityRights(dal, context).HasCompany(id);
         }
 
-        public async Task CheckThirdAuthorized(string id, CompanyTypeFilter socType)
+        public async Task CheckThirdAuthorized(string id, CompanyTypeFilter socType = CompanyTypeFilter.Harvester)
         {
             if (!(await IsThirdAuthorized(id, socType)))
             {

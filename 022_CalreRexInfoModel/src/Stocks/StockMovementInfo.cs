@@ -40,6 +40,9 @@ namespace CalreRex.Info.Model.Stocks
         [JsonPropertyName("quantite")]
         public decimal Quantity { get; set; }
 
+        [JsonPropertyName("unite")]
+        public string Unit { get; set; }
+
         [JsonPropertyName("numeroLigneExterne")]
         public uint? ExternalLingeNumber { get; set; }
 

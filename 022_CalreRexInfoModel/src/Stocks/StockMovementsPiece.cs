@@ -39,7 +39,7 @@ namespace CalreRex.Info.Model.Stocks
         public string Label { get; set; }
 
         [JsonPropertyName("dateMouvement")]
-        public DateTime? MovementDate { get; set; }
+        public DateTime MovementDate { get; set; }
 
         [JsonPropertyName("mouvements")]
         public IList<StockMovementInfo> Movements { get; set; }

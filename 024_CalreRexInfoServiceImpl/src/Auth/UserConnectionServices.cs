@@ -151,7 +151,7 @@ public class UserConnectionServices : ControllerBase, IUserConnectionServices
     {
         var userContext = UserHelper.CreateUserContext(login);
 
-        if (userContext.Level == UserLevel.Administrateur)
+        if (userContext.Level == UserLevel.Admin)
             return;
 
         var findOptions = new FindOptions();

@@ -80,7 +80,7 @@ namespace CalreRex.Info.Service.Impl.Deliveries
                         dictRealise.Add(real.Harvester, real);
                     }
                     var centre = detailCentre ? s.CenterCode : string.Empty;
-                    var detail = real.Details.Find(dtl => dtl.Year == s.Year
+                    var detail = real.Details.FirstOrDefault(dtl => dtl.Year == s.Year
                                                             && d.Contract.Company == dtl.PaymentCompany
                                                             && s.ThirdCode == dtl.Harvester
                                                             && d.Contract.Number == dtl.ContractNumber
@@ -135,7 +135,7 @@ namespace CalreRex.Info.Service.Impl.Deliveries
                     if (dictRealise.TryGetValue(a.Papport.CODTIE_TI, out real))
                     {
                         var centre = detailCentre ? a.Papport.CODCEN_CN : string.Empty;
-                        var detail = real.Details.Find(d => d.Year == a.Papport.ANNEEV_XX
+                        var detail = real.Details.FirstOrDefault(d => d.Year == a.Papport.ANNEEV_XX
                                                                 &&
                                                                 // Societe identique
                                                                 a.Papport.SOCIET_TT == d.PaymentCompany &&
@@ -325,7 +325,7 @@ namespace CalreRex.Info.Service.Impl.Deliveries
                                 real.Harvester = codePressoirCentre;
                                 dictRealise.Add(codePressoirCentre, real);
                             }
-                            var detail = real.Details.Find(dtl => dtl.Year == s.Year
+                            var detail = real.Details.FirstOrDefault(dtl => dtl.Year == s.Year
                                                                     && d.Contract.Company == dtl.PaymentCompany
                                                                     && codePressoirCentre == dtl.Harvester
                                                                     && d.Contract.Number == dtl.ContractNumber
@@ -375,7 +375,7 @@ namespace CalreRex.Info.Service.Impl.Deliveries
                         ExecutionInfo real;
                         if (!string.IsNullOrEmpty(codePressoirCentre) && dictRealise.TryGetValue(codePressoirCentre, out real))
                         {
-                            var detail = real.Details.Find(d => d.Year == a.Papport.ANNEEV_XX &&
+                            var detail = real.Details.FirstOrDefault(d => d.Year == a.Papport.ANNEEV_XX &&
                                                                     a.Papport.SOCIET_TT == d.PaymentCompany &&
                                                                     codePressoirCentre == d.Harvester &&
                                                                     a.Papport.NUMCTT_TT == d.ContractNumber &&

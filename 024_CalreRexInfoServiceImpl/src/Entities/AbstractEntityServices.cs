@@ -360,11 +360,11 @@ namespace CalreRex.Info.Service.Impl.Entities
 
         private async Task<IList<string>> GetIdentifiers(IList<string> list)
         {
-            // For IdIdentity the codes are already internal and pass through as given. Other
+            // For Internal the codes are already internal and pass through as given. Other
             // identity kinds are looked up.
             IdentityType identity = HttpHeaderHelper.GetHelper(this.Request.Headers).GetIdentityType();
 
-            if (identity == IdentityType.IdIdentity)
+            if (identity == IdentityType.Internal)
             {
                 return list;
             }

@@ -72,7 +72,7 @@ public class PaletteBatchAssociationServices(
         await dal.Dal.OpenTransactionAsync();
 
         PaletteReader paletteReader = new(dal);
-        PaletteInfo palette = await paletteReader.GetPaletteInformations(annee, model.PaletteIdentifier!);
+        PaletteInfo palette = await paletteReader.GetPaletteInformations(annee, model.PaletteIdentifier!, false, false, false);
 
         PaletteBatchAssociationWorker worker = new(dal, dalBase, mediator);
         // Batch numbers from the body become full identifiers under the route's year and center. A
@@ -121,7 +121,7 @@ public class PaletteBatchAssociationServices(
         await dal.Dal.OpenTransactionAsync();
 
         PaletteReader paletteReader = new(dal);
-        PaletteInfo palette = await paletteReader.GetPaletteInformations(annee, idtPalette);
+        PaletteInfo palette = await paletteReader.GetPaletteInformations(annee, idtPalette, false, false, false);
 
         PaletteBatchAssociationWorker biz = new(dal, dalBase, mediator);
 
@@ -145,7 +145,7 @@ public class PaletteBatchAssociationServices(
         await dal.Dal.OpenTransactionAsync();
 
         PaletteReader paletteReader = new(dal);
-        PaletteInfo palette = await paletteReader.GetPaletteInformations(annee, idtPalette);
+        PaletteInfo palette = await paletteReader.GetPaletteInformations(annee, idtPalette, false, false, false);
 
         PaletteBatchAssociationWorker biz = new(dal, dalBase, mediator);
         GrapeBatchIdentifier batchIdentifier = new() { Year = annee, Center = centre, Number = numeroLot };

@@ -242,7 +242,7 @@ public class PassTicketServices : ControllerBase, IPassTicketServices
     {
         var type = HttpHeaderHelper.GetHelper(Request.Headers).GetIdentityType();
 
-        if (type != IdentityType.Code)
+        if (type != IdentityType.Internal)
         {
             var helper = new EntityIdentifierHelper(dal.Dal);
             foreach (var rep in reprises)
@@ -283,7 +283,7 @@ public class PassTicketServices : ControllerBase, IPassTicketServices
         var type = HttpHeaderHelper.GetHelper(Request.Headers).GetIdentityType();
 
         // Code is the internal form, so there is nothing to translate.
-        if (type == IdentityType.Code)
+        if (type == IdentityType.Internal)
         {
             return;
         }
@@ -353,7 +353,7 @@ public class PassTicketServices : ControllerBase, IPassTicketServices
     {
         var type = HttpHeaderHelper.GetHelper(Request.Headers).GetIdentityType();
 
-        if (type != IdentityType.Code)
+        if (type != IdentityType.Internal)
         {
             var helper = new EntityIdentifierHelper(dal.Dal);
 

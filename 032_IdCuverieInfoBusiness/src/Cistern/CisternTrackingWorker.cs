@@ -416,7 +416,7 @@ public class CisternTrackingWorker
                     var siteDetails = await sitemanager.GetSiteDetail(subdal.Dal!, travelPoint.EntityCode);
                     tiers = siteDetails?.Tiers;
                     break;
-                case CisternTrackingTravelModel.TravelEntityType.ThirdParty:
+                case CisternTrackingTravelModel.TravelEntityType.Tiers:
                     var thirdManager = ManagerFactory.GetManager<IThirdManager>();
                     var thirdPk = new ThirdPk
                     {

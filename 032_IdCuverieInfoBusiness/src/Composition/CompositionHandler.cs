@@ -38,7 +38,7 @@ public class CompositionHandler
 
         // Each string in criteria is converted to a BreakCriteria member; the order given is
         // passed through unchanged.
-        IList<compoc> res = await manager.Aggregate(dal, compoCriteria, criteria.ToListEnum<BreakCriteria>());
+        IList<compoc> res = await manager.Aggregate(dal, compoCriteria, EnumHelper.ToListEnum<BreakCriteria>(criteria));
         return MapperFacade.MapList<compoc, ClassicCompositionInfo>(res);
     }
 

@@ -169,7 +169,7 @@ public class AuthorityInventoryHelper
         var movementLoader = ManagerFactory.GetManager<IMovementManager>().CreateMovementLoader(dal);
         FindOptions options = new FindOptions();
         options.AddCriterion(Criteria.Equals(MvtentFields.NUMMVT_MV, movementId));
-        var movements = await movementLoader.LoadMovements(options, MovementDetailsKind.FULL);
+        var movements = await movementLoader.LoadMovements(options, MovementDetailsKind.All);
         var movement = movements?.FirstOrDefault();
         return MapperFacade.Map<Data.Entities.Manager.Movement.MovementData, MovementInfo>(movement);
     }

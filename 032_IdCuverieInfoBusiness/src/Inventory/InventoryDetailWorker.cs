@@ -38,7 +38,7 @@ namespace Id.Cuverie.Info.Business.Inventory
                 {
                     // Stops here because the site check needs the header's site; without a header
                     // there is nothing to authorize against.
-                    result.AddFailure("Numero", obj.InventoryNumber, "L'entête n'existe pas");
+                    result.AddFailure(new ValidationFailure("Numero", obj.InventoryNumber, "L'entête n'existe pas"));
                     return;
                 }
 
@@ -60,7 +60,7 @@ namespace Id.Cuverie.Info.Business.Inventory
                 var headerOptions=new Id.Common.Query.FindOptions();
                 // Headers with no site are excluded, so a restricted user never sees lines of
                 // site-less inventories.
-                headerOptions.AddCriterion(new Id.Common.Query.Criteria.RawCriterion($"{InvcuveFields.CODSIT_SE} is not null"));
+                headerOptions.AddCriterion(new Id.Common.Query.Criteria.RawCriterion($"{InvcuveFields.CODSIT_SE} != null"));
                 await ev.AddSitesFilter(headerOptions, InvcuveFields.CODSIT_SE);
                 var authInventories=await ManagerFactory.GetManager<IInventoryHeaderManager>().GetQuery(dal.Dal,headerOptions).Select(t=>t.NUMINV_IE).ToListAsync();
                 // Returning early avoids an IN criterion over an empty list; no authorized header

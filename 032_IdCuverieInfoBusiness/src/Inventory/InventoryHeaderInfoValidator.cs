@@ -44,7 +44,7 @@ public class InventoryHeaderInfoValidator : AbstractAsyncValidator<InventoryHead
         // A header must hold at least one detail line; both null and an empty list fail.
         if (obj.InventoryDetails==null || obj.InventoryDetails?.Count == 0)
         {
-            result.AddFailure("detailInventaire", obj.InventoryDetails, "L'inventaire doit contenir au moins une ligne de détail");
+            result.AddFailure(new ValidationFailure("detailInventaire", obj.InventoryDetails, "L'inventaire doit contenir au moins une ligne de détail"));
         }
     }
 }

@@ -286,7 +286,7 @@ public class InventoryHeaderWorker: BasicCuverieDataWorker<InventoryHeaderInfo, 
         criteria.AddCriterion(Criteria.Equals(InvcuvdFields.NUMINV_IE, inventoryHeaderInfo.InventoryNumber));
         // Deletion is flushed on completion rather than immediately, so it takes effect with the
         // rest of the unit of work.
-        await manager.DeleteAllAsync(dal.Dal, criteria, FlushMode.OnCompletion);
+        await manager.DeleteAllAsync(dal.Dal, criteria, FlushMode.Flush);
     }
 
 }

@@ -127,7 +127,7 @@ public class MarcHandler
         IMarcImporter? importer = null;
         switch (Mode)
         {
-            case ModeImportMarc.WeighingCall:
+            case ModeImportMarc.ImportWeighingCall:
                 WeighingCallImporter wcImporter = new (dal);
                 await wcImporter.Initialize();
                 importer = wcImporter;

@@ -25,27 +25,27 @@ namespace Id.Cuverie.Info.Business.Marc
         protected override async Task DoValidation(MarcQualityCriteriaInfo obj, ValidationResult result, CancellationToken cancellationToken = default)
         {
             // Vérification année
-            Check(result, IsRequired<string>(), () => obj.Year, "L'année est obligatoire");
+            Validation.Check(result, IsRequired<string>(), () => obj.Year, "L'année est obligatoire");
 
             // Vérification critère
-            Check(result, IsRequired<string>(), () => obj.Criterion, "Le code du critère est obligatoire");
+            Validation.Check(result, IsRequired<string>(), () => obj.Criterion, "Le code du critère est obligatoire");
             // The existence check runs against the criterion table, keyed by the criterion code
             // alone.
             await CheckAsync<IPrimaryKey<Data.Entities.Model.pcritqu>>(result, new DataExistsCondition<Data.Entities.Model.pcritqu>(dal), new QualityCriterionPk { Code = obj.Criterion }, nameof(obj.Criterion), "Le code du critère n'existe pas");
 
             // Vérification valeur
-            Check(result, IsRequired<string>(), () => obj.Value, "Le code valeur est obligatoire");
+            Validation.Check(result, IsRequired<string>(), () => obj.Value, "Le code valeur est obligatoire");
             // A value code is looked up together with its criterion, so a value that exists only
             // under another criterion fails this check.
             await CheckAsync<IPrimaryKey<Data.Entities.Model.pcritva>>(result, new DataExistsCondition<Data.Entities.Model.pcritva>(dal), new QualityCriterionValuePk { Criterion = obj.Criterion, Code = obj.Value }, nameof(obj.Value), "Le code valeur n'existe pas");
 
             // Vérification tiers
-            Check(result, IsRequired<string>(), () => obj.Third, "Le code tiers est obligatoire");
+            Validation.Check(result, IsRequired<string>(), () => obj.Third, "Le code tiers est obligatoire");
             // The grower code must match an existing third-party record.
             await CheckAsync<IPrimaryKey<tiers>>(result, new DataExistsCondition<tiers>(dal), new Id.Cuverie.Data.Entities.Manager.Third.ThirdPk { Code = obj.Third }, nameof(obj.Third), "Le code tiers n'existe pas");
 
             // Vérification numéro marc
-            Check(result, IsRequired<string>(), () => obj.Marc, "Le numéro de marc est obligatoire");
+            Validation.Check(result, IsRequired<string>(), () => obj.Marc, "Le numéro de marc est obligatoire");
         }
     }
 }

@@ -181,7 +181,7 @@ namespace Id.Cuverie.Info.Business.Movement
 
                     // A tank can appear as the origin or the destination of a line, each marked by
                     // type "K", so both sides are checked.
-                    LogicalCriterion posInMovementLine = Criteria.Or(
+                    AbstractCompositeCriterion posInMovementLine = Criteria.Or(
                         Criteria.And(Criteria.Equals(MvtligFields.TYPORI_ML, "K"), Criteria.Equals(MvtligFields.CODORI_ML, container)),
                         Criteria.And(Criteria.Equals(MvtligFields.TYPDES_ML, "K"), Criteria.Equals(MvtligFields.CODDES_ML, container))
                     );
@@ -191,7 +191,7 @@ namespace Id.Cuverie.Info.Business.Movement
                         // A movement line counts as after the last emptying if its operation date
                         // is later, or the date is the same and the time is equal or later; a line
                         // at exactly the emptying time is included.
-                        LogicalCriterion posFromLastDump = Criteria.Or(
+                        AbstractCompositeCriterion posFromLastDump = Criteria.Or(
                             Criteria.Greater(MvtligFields.DATOPE_MO, MappingTools.ToDateString(lastDump.Value)),
                             Criteria.And(
                                 Criteria.Equals(MvtligFields.DATOPE_MO, MappingTools.ToDateString(lastDump.Value)),

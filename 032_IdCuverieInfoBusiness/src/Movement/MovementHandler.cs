@@ -89,7 +89,7 @@ public class MovementHandler(IDalCuverie dal)
         var loadOptions = new FindOptions();
         loadOptions.Where(Criteria.Equals(MvtentFields.NUMMVT_MV, numMvt));
 
-        var movementResult = await loader.LoadMovements(loadOptions, MovementDetailsKind.Operations | MovementDetailsKind.Composition | MovementDetailsKind.Samples);
+        var movementResult = await loader.LoadMovements(loadOptions, MovementDetailsKind.Operations | MovementDetailsKind.Compartments | MovementDetailsKind.Lines | MovementDetailsKind.Samples);
         var movement = movementResult.FirstOrDefault();
         if (movement == null)
         {

@@ -12,7 +12,7 @@ public class MovementTypeHelper
     {
         try
         {
-            type.ToEnum<MovementType>();
+            EnumHelper.ToEnum<MovementType>(type);
             return true;
 
         }catch(ArgumentException)

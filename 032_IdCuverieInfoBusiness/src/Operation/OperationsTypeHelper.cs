@@ -5,6 +5,7 @@ using Id.Common.Query;
 using Id.Common.Query.Criteria;
 using Id.Service.Cache;
 using BriroDor.Base;
+using ZiggyCreatures.Caching.Fusion;
 
 namespace Id.Cuverie.Info.Business.Operation
 {

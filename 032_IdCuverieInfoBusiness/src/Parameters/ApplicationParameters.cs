@@ -181,12 +181,12 @@ public class ApplicationParameters
     public async Task<FermentationMonitoringParameters> GetFermentationMonitoringParameters(
         FermentationMonitoringType type)
     {
-        // Only Fer and Fml have parameter sets; any other value throws before the cache is
+        // Only Alcoholic and Malolactic have parameter sets; any other value throws before the cache is
         // touched.
         var typeStr = type switch
         {
-            FermentationMonitoringType.Fer => "FER",
-            FermentationMonitoringType.Fml => "FML",
+            FermentationMonitoringType.Alcoholic => "FER",
+            FermentationMonitoringType.Malolactic => "FML",
             _ => throw new ArgumentException("Unknown fermentation type")
         };
 

@@ -97,7 +97,7 @@ namespace Id.Cuverie.Info.Business.Parameters
             }
             else
             {
-                return ParseDate(stringValue);
+                return stringValue.ParseDate();
             }
         }
 
@@ -116,7 +116,7 @@ namespace Id.Cuverie.Info.Business.Parameters
             }
             else
             {
-                return MakeDateTime(stringValue);
+                return stringValue.MakeDateTime();
             }
         }
 
@@ -141,7 +141,7 @@ namespace Id.Cuverie.Info.Business.Parameters
                 parametre = CreateParameter(param, index);
             }
             // Only the date column is written; the time column keeps its value.
-            parametre.VADATE_PC = ToDateString(value);
+            parametre.VADATE_PC = value.ToDateString();
             await manager.CreateOrUpdateAsync(dal, parametre);
         }
 

@@ -43,7 +43,7 @@ namespace Id.Cuverie.Info.Business.Planning
             var options = new FindOptions();
             // The same options are used for both the delete and the read, so totals are removed
             // for exactly the centre whose requests are then summed.
-            options.AddCriterion(Criteria.Equals(engtotEntity.CODTIE_TIColumn.ColumnName, centre));
+            options.AddCriterion(Criteria.Equals(EngtotFields.CODTIE_TI, centre));
 
             // delete all entries on centre.
             await commitmentManager.DeleteAllAsync(dal, options);

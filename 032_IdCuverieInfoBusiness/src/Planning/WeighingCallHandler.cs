@@ -32,14 +32,14 @@ namespace Id.Cuverie.Info.Business.Planning
             var manager = ManagerFactory.GetManager<IWeighingCallHeaderManager>();
 
             FindOptions options = new FindOptions();
-            options.AddCriterion(Criteria.Equals(planapEntity.CODTIE_TIColumn.ColumnName, centre));
+            options.AddCriterion(Criteria.Equals(PlanapFields.CODTIE_TI, centre));
             if (!string.IsNullOrEmpty(numeroMarc))
             {
-                options.AddCriterion(Criteria.Equals(planapEntity.NOMARC_PLColumn.ColumnName, numeroMarc));
+                options.AddCriterion(Criteria.Equals(PlanapFields.NOMARC_PL, numeroMarc));
             }
             if (!string.IsNullOrEmpty(tank))
             {
-                options.AddCriterion(Criteria.Equals(planapEntity.CODCUV_CUColumn.ColumnName, tank));
+                options.AddCriterion(Criteria.Equals(PlanapFields.CODCUV_CU, tank));
             }
             // query all calls matching the criterias.
             var plans = await manager.GetAllAsync(dal.Dal, options);
@@ -63,8 +63,8 @@ namespace Id.Cuverie.Info.Business.Planning
             var manager = ManagerFactory.GetManager<IRemovalRequestManager>();
 
             FindOptions options = new FindOptions();
-            options.AddCriterion(Criteria.Equals(plandeEntity.CODTIE_TIColumn.ColumnName, p.CODTIE_TI));
-            options.AddCriterion(Criteria.Equals(plandeEntity.NOMARC_PLColumn.ColumnName, p.NOMARC_PL));
+            options.AddCriterion(Criteria.Equals(PlandeFields.CODTIE_TI, p.CODTIE_TI));
+            options.AddCriterion(Criteria.Equals(PlandeFields.NOMARC_PL, p.NOMARC_PL));
             // query all removal request for selected call.
 
             var details = await manager.GetAllAsync(dal.Dal, options);
@@ -233,16 +233,16 @@ namespace Id.Cuverie.Info.Business.Planning
         public async Task UpdateGrouping(string centre, string? date = null, string? tank = null)
         {
             FindOptions options = new FindOptions();
-            options.AddCriterion(Criteria.Equals(planrgEntity.CODTIE_TIColumn.ColumnName, centre));
+            options.AddCriterion(Criteria.Equals(PlanrgFields.CODTIE_TI, centre));
             // query only enlevement.
-            options.AddCriterion(Criteria.Different(planapEntity.DATENL_PLColumn.ColumnName, ""));
+            options.AddCriterion(Criteria.Different(PlanapFields.DATENL_PL, ""));
             if (!string.IsNullOrEmpty(date))
             {
-                options.AddCriterion(Criteria.Equals(planapEntity.DATENL_PLColumn.ColumnName, date));
+                options.AddCriterion(Criteria.Equals(PlanapFields.DATENL_PL, date));
             }
             if (!string.IsNullOrEmpty(tank))
             {
-                options.AddCriterion(Criteria.Equals(planapEntity.CODCUV_CUColumn.ColumnName, tank));
+                options.AddCriterion(Criteria.Equals(PlanapFields.CODCUV_CU, tank));
             }
 
             var grpManager = ManagerFactory.GetManager<IWeighingCallGroupingManager>();

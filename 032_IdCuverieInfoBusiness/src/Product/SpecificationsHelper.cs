@@ -35,7 +35,7 @@ public class SpecificationsHelper
             if (null == await ManagerFactory.GetManager<ISpecificationsManager>()
                 .GetByCode(dal.Dal, new SpecificationsPk { Code = product.Specifications })
                 .GetObjectAsync().ConfigureAwait(false))
-                throw new InvalidDataException("Le cahier des charges du produit n'existe pas " + product.Specifications);
+                throw new BriroDor.Base.InvalidDataException("Le cahier des charges du produit n'existe pas " + product.Specifications);
 
             return await ManagerFactory.GetManager<ISpecificationsOperationsManager>()
                 .CheckIfExistsAsync(dal.Dal,

@@ -38,8 +38,8 @@ internal class LaboratorySampleValidator(IDalWrapper dal, SampleInfo previousObj
         await CheckAsync(result, new DataExistsCondition<anagrp>(this.dal.Dal), new SampleTypeGroupPk { Code = obj.AnalysisGroup }, "AnalysisGroup", "Le groupe d'analyse n'existe pas");
 
         // The stage is required only when the tenant's winemaking-stage parameter is set to
-        // SampleWinemakingStage; otherwise it is optional but still checked when given.
-        if (await ParametersHandler.GetInstance(this.dal.Tenant).GetWinemakingStage() == Model.Parameter.WinemakingStageKind.SampleWinemakingStage)
+        // Mandatory; otherwise it is optional but still checked when given.
+        if (await ParametersHandler.GetInstance(this.dal.Tenant).GetWinemakingStage() == Model.Parameter.WinemakingStageKind.Mandatory)
             Validation.Check(result, Conditions.IsRequired<string>(), () => obj.Stage, "Le stade de vinification est obligatoire");
         if (!string.IsNullOrEmpty(obj.Stage))
             await CheckAsync(result, new DataExistsCondition<stade>(this.dal.Dal), new WinemakingStagePk { Code = obj.Stage }, "Stage", "Le stade de vinification n'existe pas");

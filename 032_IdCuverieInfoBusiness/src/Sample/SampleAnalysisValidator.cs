@@ -26,7 +26,7 @@ namespace Id.Cuverie.Info.Business.Sample
         {
             Check(result, Conditions.IsNotNull<SampleAnalysis>(), obj, nameof(SampleAnalysis), $"L'objet {nameof(SampleAnalysis)} ne peut pas être null");
             await CheckAsync(result, new DataExistsCondition<anatyp>(dal), new SampleTypePk() { Code = obj?.CodeAnalyse }, nameof(SampleAnalysis.CodeAnalyse), "Le code d'analyse n'existe pas");
-            Check(result, Conditions.IsIn("B", "C", "E", "R", "T", "V"), obj?.PrelevPrefixe[0].ToString(), nameof(SampleAnalysis.PrelevPrefixe), "Le prefixe de prelevement est incorrect.");
+            Check(result, Conditions.IsIn(new[] { "B", "C", "E", "R", "T", "V" }), obj?.PrelevPrefixe[0].ToString(), nameof(SampleAnalysis.PrelevPrefixe), "Le prefixe de prelevement est incorrect.");
             Check(result, Conditions.IsRequired<string>(), obj?.Valeur, nameof(SampleAnalysis.Valeur), "La valeur d'analyse de l'echantillon doit etre renseignee.");
             // The length check runs only when a value is present, so an empty value gets only the
             // "required" failure.

@@ -41,9 +41,7 @@ namespace Id.Cuverie.Info.Business.Sample
             var traceabilities = await ManagerFactory
                 .GetManager<ISampleGroupTraceabilitySettingsManager>()
                 .GetAllAsync(this.dal.Dal, options);
-            // nullIfEmptyProperties is set, so settings whose properties are all empty map to
-            // null.
-            var mapper = new MapperFactory().GetMapper<anatra, TraceabilitySettings>(nullIfEmptyProperties: true);
+            var mapper = new MapperFactory().GetMapper<anatra, TraceabilitySettings>(true);
             foreach (var item in traceabilities)
             {
                 map[item.CODANA_AG].Traceability = mapper.Transform(item);

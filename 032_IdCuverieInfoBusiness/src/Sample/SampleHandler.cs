@@ -95,7 +95,7 @@ public class SampleHandler
         var options = new FindOptions();
         options.Where(Criteria.Equals(MvtentFields.NUMMVT_MV, sampleNumber));
 
-        var mouvements = await mouvementLoader.LoadMovements(options, MovementDetailsKind.FullDetails);
+        var mouvements = await mouvementLoader.LoadMovements(options, MovementDetailsKind.All);
         var movement = mouvements.FirstOrDefault();
         if (movement != null)
         {

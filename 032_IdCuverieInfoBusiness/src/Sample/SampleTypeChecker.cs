@@ -35,7 +35,7 @@ namespace Id.Cuverie.Info.Business.Sample
             double numericValue;
             switch (sampleType.Type)
             {
-                case AnalysisType.NUMERIC:
+                case AnalysisType.Numeric:
                     {
                         if (ParseNumericValue(value, out numericValue))
                         {
@@ -76,7 +76,7 @@ namespace Id.Cuverie.Info.Business.Sample
                         }
                         break;
                     }
-                case AnalysisType.TEXT:
+                case AnalysisType.Alphanumeric:
                     {
                         // Text limits compare with string.CompareTo, which is culture-sensitive,
                         // not length- or number-based: "10" sorts below "9".

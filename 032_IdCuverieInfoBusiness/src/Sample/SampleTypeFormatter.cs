@@ -15,7 +15,7 @@ namespace Id.Cuverie.Info.Business.Sample
                 return string.Empty;
             switch (sampleType.Type)
             {
-                case AnalysisType.NUMERIC:
+                case AnalysisType.Numeric:
                     {
                         // The value may be in invariant or current culture, but the output is
                         // always invariant.
@@ -23,7 +23,7 @@ namespace Id.Cuverie.Info.Business.Sample
                         var mask = GetNumericMask(sampleType);
                         return numericValue.ToString(mask, CultureInfo.InvariantCulture);
                     }
-                case AnalysisType.TEXT:
+                case AnalysisType.Alphanumeric:
                     {
                         // IntegerPartLength serves as the maximum text length. With length 3,
                         // "ABCDE" becomes "ABC"; a length of 0 leaves the text uncut.

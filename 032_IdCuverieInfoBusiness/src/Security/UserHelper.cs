@@ -110,7 +110,7 @@ namespace Id.Cuverie.Info.Business.Security
                     UserAccess uaToInsert = new UserAccess();
                     // The DAL wrapper is opened for the tenant of this helper and disposed right
                     // after the lookup.
-                    using (IDalCuverie dal = ManagerFactory.GetDalWrapper<IDalCuverie>(tenant))
+                    using (IDalCuverie dal = ManagerFactory.GetDalWrapper<IDalCuverie>("DalCuverieWrapper", tenant))
                     {
                         var usrManager = ManagerFactory.GetManager<IUserManager>();
                         uaToInsert.User = usrManager.GetByCode(dal.Dal, new UserPk { Code = user });

@@ -44,7 +44,7 @@ namespace Id.Cuverie.Info.Business.ShippingPlan
             if (!mouvementIsOk)
                 return null;
 
-            return mvt.Map<mvtent, ShippingPlanEntInfo>();
+            return MapperFacade.Map<mvtent, ShippingPlanEntInfo>(mvt);
         }
 
         /// <summary>
@@ -268,7 +268,7 @@ namespace Id.Cuverie.Info.Business.ShippingPlan
             // even when several plans share it.
             var siteCache = new Cache<string, SiteDetailInfo>();
             var siteManager = ManagerFactory.GetManager<ISiteManager>();
-            siteCache.OnMiss = async x => { return (await siteManager.GetSiteDetail(this.dal, x)).Map<SiteDetail, SiteDetailInfo>(); };
+            siteCache.OnMiss = async x => { return MapperFacade.Map<SiteDetail, SiteDetailInfo>(await siteManager.GetSiteDetail(this.dal, x)); };
 
             var mapper = new ShippingPlanToShippingPlanInfo();
             foreach (var plan in plans)

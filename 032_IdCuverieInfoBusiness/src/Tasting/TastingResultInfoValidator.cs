@@ -66,8 +66,7 @@ namespace Id.Cuverie.Info.Business.Tasting
       ITankManager tankManager = ManagerFactory.GetManager<ITankManager>();
       // A tank code that is absent or empty was already reported as required, so this lookup has a
       // code to use.
-      TankPk tankKey = new TankPk();
-      tankKey.Code = obj?.CodeCuve;
+      TankPk tankKey = new TankPk { Code = obj?.CodeCuve };
       cuve? currentTank = await tankManager.GetByCode(dal, tankKey).GetObjectAsync();
 
       if (currentTank is null)
@@ -85,8 +84,7 @@ namespace Id.Cuverie.Info.Business.Tasting
 
       // verif produit existant en base
       IProductManager productManager = ManagerFactory.GetManager<IProductManager>();
-      ProductPk productKey = new ProductPk();
-      productKey.Code = currentTank.CODPRO_PR;
+      ProductPk productKey = new ProductPk { Code = currentTank.CODPRO_PR };
       produit? currentProduct = await productManager.GetByCode(dal, productKey).GetObjectAsync();
       if (currentProduct is null)
       {
@@ -103,8 +101,7 @@ namespace Id.Cuverie.Info.Business.Tasting
 
       // verif famille produit existante
       IProductFamilyManager productFamilyManager = ManagerFactory.GetManager<IProductFamilyManager>();
-      ProductFamilyPk productFamilyKey = new ProductFamilyPk();
-      productFamilyKey.Code = currentProduct.CODFPR_FP;
+      ProductFamilyPk productFamilyKey = new ProductFamilyPk { Code = currentProduct.CODFPR_FP };
       fampro? currentProdFam = await productFamilyManager.GetByCode(dal, productFamilyKey).GetObjectAsync();
       if (currentProdFam is null)
       {
@@ -121,8 +118,7 @@ namespace Id.Cuverie.Info.Business.Tasting
 
       // verif grande famille produit existante
       IProductMasterFamilyManager productMasterFamilyManager = ManagerFactory.GetManager<IProductMasterFamilyManager>();
-      ProductMasterFamilyPk productMasterFamilyKey = new ProductMasterFamilyPk();
-      productMasterFamilyKey.Code = currentProdFam.CODGFP_GP;
+      ProductMasterFamilyPk productMasterFamilyKey = new ProductMasterFamilyPk { Code = currentProdFam.CODGFP_GP };
       gfampro? currentProdMasterFam = await productMasterFamilyManager.GetByCode(dal, productMasterFamilyKey).GetObjectAsync();
       if (currentProdMasterFam is null)
       {

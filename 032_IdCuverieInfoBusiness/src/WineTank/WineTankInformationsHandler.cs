@@ -93,7 +93,7 @@ namespace Id.Cuverie.Info.Business.WineTank
             if(tank.Volume <= 0.1M)
             {
                 tank.ChaptalizationAnomaly = false;
-                tank.OpenClose = OpenCloseState.Close;
+                tank.OpenClose = OpenCloseState.Closed;
                 tank.FirstInput = null;
                 tank.LastInput = null;
                 tank.Chaptalized = false;

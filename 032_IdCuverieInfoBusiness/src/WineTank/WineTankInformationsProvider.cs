@@ -76,7 +76,7 @@ namespace Id.Cuverie.Info.Business.WineTank
 
             result.VolumeValidMovements = basicInfos.VolumeValidMovements;
             result.ProductValidMovements = basicInfos.ProductValidMovements;
-            result.OpenCloseStatus = OpenCloseState.Open;
+            result.OpenCloseStatus = OpenCloseState.Opened;
             result.IsChaptalized = false;
             result.IsYeast = false;
             result.WithMustAfterChaptalization = false;
@@ -468,11 +468,11 @@ namespace Id.Cuverie.Info.Business.WineTank
             options.AddCriterion(Criteria.StartsWith(MvtligFields.NUMMVT_MV, "R"));
 
             options.AddToOrderBy(
-                new(MvtligFields.DATOPE_MO, true),
-                new(MvtligFields.HEUOPE_MO, true),
-                new(MvtligFields.NUMMVT_MV, true),
-                new(MvtligFields.NUMOPE_MO, true),
-                new(MvtligFields.NUMLIG_ML, true)
+                (MvtligFields.DATOPE_MO, true),
+                (MvtligFields.HEUOPE_MO, true),
+                (MvtligFields.NUMMVT_MV, true),
+                (MvtligFields.NUMOPE_MO, true),
+                (MvtligFields.NUMLIG_ML, true)
             );
 
             return await movementManager.GetAllWithOperations(this.dal.Dal, options);

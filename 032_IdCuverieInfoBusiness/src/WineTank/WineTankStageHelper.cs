@@ -27,9 +27,9 @@ public class WineTankStageHelper(IDalCuverie dal)
     {
         // Check if Winemaking Stages functionality is activated
         WinemakingStageKind winemakingStage = await ParametersHandler.GetInstance(dal.Tenant).GetWinemakingStage();
-        // STAGE is the value this class treats as stage tracking switched off, so every operation
+        // None is the value this class treats as stage tracking switched off, so every operation
         // passes.
-        if (winemakingStage.Equals(WinemakingStageKind.STAGE))
+        if (winemakingStage.Equals(WinemakingStageKind.None))
         {
             return true;
         }
@@ -80,7 +80,7 @@ public class WineTankStageHelper(IDalCuverie dal)
             FindOptions styCurrentOptions = new();
             styCurrentOptions.AddCriterion(Criteria.Equals(AnacuveFields.CODCUV_CU, wineTank));
             styCurrentOptions.AddCriterion(Criteria.Equals(AnacuveFields.CODANA_AT, "STAD$"));
-            IQueryable<anacuve> styQuery = ManagerFactory.GetManager<ITankSampleManager>().GetQuery(dal.Dal, styCurrentOptions);
+            IQuery<anacuve> styQuery = ManagerFactory.GetManager<ITankSampleManager>().GetQuery(dal.Dal, styCurrentOptions);
             anacuve? styCurrent = await styQuery.FirstOrDefaultAsync();
             if (styCurrent != null)
             {
@@ -135,7 +135,7 @@ public class WineTankStageHelper(IDalCuverie dal)
     {
         // Check if Winemaking Stages functionality is activated
         WinemakingStageKind winemakingStage = await ParametersHandler.GetInstance(dal.Tenant).GetWinemakingStage();
-        if (winemakingStage.Equals(WinemakingStageKind.STAGE))
+        if (winemakingStage.Equals(WinemakingStageKind.None))
         {
             // no stage functionality
             return false;
@@ -151,7 +151,7 @@ public class WineTankStageHelper(IDalCuverie dal)
     {
         // Check if Winemaking Stages functionality is activated
         WinemakingStageKind winemakingStage = await ParametersHandler.GetInstance(dal.Tenant).GetWinemakingStage();
-        if (winemakingStage.Equals(WinemakingStageKind.STAGE))
+        if (winemakingStage.Equals(WinemakingStageKind.None))
         {
             // no stage functionality
             return false;
@@ -162,11 +162,11 @@ public class WineTankStageHelper(IDalCuverie dal)
     }
 
     /// <summary>
-    /// True unless the parameter is STAGE, matching the checks above.
+    /// True unless the parameter is None, matching the checks above.
     /// </summary>
     public async Task<bool> IsUsed()
     {
         WinemakingStageKind winemakingStage = await ParametersHandler.GetInstance(dal.Tenant).GetWinemakingStage();
-        return !winemakingStage.Equals(WinemakingStageKind.STAGE);
+        return !winemakingStage.Equals(WinemakingStageKind.None);
     }
 }

@@ -177,12 +177,12 @@ public class WineTankWorker(IDalCuverie dal) : BasicDataReader<WineTankInfo, cuv
   {
     return EnumHelper.ToEnum<WineTankOrderBy>(field) switch
     {
-      WineTankOrderBy.code => "CODCUV_CU",
-      WineTankOrderBy.site => "CODSIT_SE",
-      WineTankOrderBy.location => "CODLIE_LI",
-      WineTankOrderBy.product => "CODPRO_PR",
-      WineTankOrderBy.volume => "VOLUME_CU",
-      WineTankOrderBy.container => "CAPACI_CU",
+      WineTankOrderBy.TankCode => "CODCUV_CU",
+      WineTankOrderBy.SiteCode => "CODSIT_SE",
+      WineTankOrderBy.LocationCode => "CODLIE_LI",
+      WineTankOrderBy.ProductCode => "CODPRO_PR",
+      WineTankOrderBy.Volume => "VOLUME_CU",
+      WineTankOrderBy.Capacity => "CAPACI_CU",
       _ => null
     };
   }

@@ -74,5 +74,41 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Duty
             IList<HarvestDuties> result = await yearThirds.ToListAsync();
             return result;
         }
+
+        /// <summary>
+        /// Same sums as <see cref="GetDutiesByHarvester"/>, for the contracts whose press (third of
+        /// type "P" on the contract) is one of the given thirds.
+        /// </summary>
+        public async Task<IList<HarvestDuties>> GetDutiesByPress(ILanteNiaDal dal, IList<string> third, string year, UserContext context)
+        {
+            IList<string> companies = await (new EntityRights(dal, context)).GetAuthorizedCompanies();
+            if (companies == null || companies.Count == 0)
+                return null;
+
+            var efContext = ((IEfDal)dal).Context;
+            var duties = from drcont in efContext.Set<pdrcont>()
+                join press in efContext.Set<pctttie>()
+                    on new { drcont.ANNEEV_XX, societe = drcont.SOCIET_TT, drcont.NUMCTT_TT, drcont.INDCTT_TT }
+                    equals new { press.ANNEEV_XX, societe = press.CODSOC_SO, press.NUMCTT_TT, press.INDCTT_TT }
+                where press.TYPTIE_TT == "P" && third.Contains(press.CODTIE_TI) && drcont.ANNEEV_XX == year && companies.Contains(drcont.SOCIET_TT) &&
+                    (drcont.KILDRO_DR != 0 || drcont.KILLIV_DR != 0)
+                group drcont by new { drcont.ANNEEV_XX, drcont.LIVREU_XX, drcont.CODRGL_RL, drcont.CODAPP_AP, drcont.SOCIET_TT, drcont.NUMCTT_TT, drcont.INDCTT_TT } into grouping
+                select new HarvestDuties {
+                    Year = grouping.Key.ANNEEV_XX,
+                    Contract = new SimpleContract {
+                        Year = grouping.Key.ANNEEV_XX,
+                        Company = grouping.Key.SOCIET_TT,
+                        Number = grouping.Key.NUMCTT_TT,
+                        Index = grouping.Key.INDCTT_TT
+                    },
+                    Third = grouping.Key.LIVREU_XX,
+                    CommitmentRule = grouping.Key.CODRGL_RL,
+                    Ranking = grouping.Key.CODAPP_AP,
+                    TotalArea = grouping.Sum(s => s.SURFCO_SU),
+                    TotalKilos = grouping.Sum(k => k.KILDRO_DR)
+                };
+
+            return await duties.ToListAsync();
+        }
     }
 }

@@ -40,8 +40,8 @@ namespace Id.Cuverie.Info.Business.Center.PressCenter
             //Action de mise à jour
             var movementSetter = movementManager.CreateSetPropertyBuilder();
             movementSetter.SetProperty(m => m.CPRTOP_MV, strState);
-            //if the state is Returned then a link is set from pressding movement to expedition movement
-            if (state == ShippingPlanState.Returned)
+            //if the state is Shipped then a link is set from pressding movement to expedition movement
+            if (state == ShippingPlanState.Shipped)
             {
                 movementSetter.SetProperty(m => m.CPRMVT_MV, outputShippingPlan);
             }
@@ -75,9 +75,9 @@ namespace Id.Cuverie.Info.Business.Center.PressCenter
             var tankSetter = mvtTankManager.CreateSetPropertyBuilder();
   
 
-            //if the state is Returned then a link is set from the movement line to the expedition movement
+            //if the state is Shipped then a link is set from the movement line to the expedition movement
 
-            if (state == ShippingPlanState.Returned)
+            if (state == ShippingPlanState.Shipped)
             {
                 tankSetter.SetProperty(m => m.NUMVID_MN, outputShippingPlan);
             }

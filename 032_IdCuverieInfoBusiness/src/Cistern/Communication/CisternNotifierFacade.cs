@@ -163,7 +163,7 @@ namespace Id.Cuverie.Info.Business.Cistern.Communication
                             },
                             Destination = new CisternTrackingTravelModel.TravelPoint
                             {
-                                Type = CisternTrackingTravelModel.TravelEntityType.Cistern,
+                                Type = CisternTrackingTravelModel.TravelEntityType.Tiers,
                                 EntityCode = nextPoint.CodeTiers,
                                 PositionX = 0,
                                 PositionY = 0
@@ -260,7 +260,7 @@ namespace Id.Cuverie.Info.Business.Cistern.Communication
             // while the list is still null or empty.
             if (models == null || models.Count == 0)
             {
-                IList<modeta> models = await ManagerFactory.GetManager<IFusionReportManager>()
+                IList<modeta> models = await ManagerFactory.GetManager<ICisternNotificationModelManager>()
                     .GetAllAsync(dal.Dal, null);
                 this.models = models;
             }

@@ -15,15 +15,33 @@ namespace Id.Cuverie.Info.Business.Entities.Site;
 public class SiteRightsEvaluator
 {
     private readonly IDalCuverie dal;
+    private readonly UserContext? context;
 
     public SiteRightsEvaluator(IDalCuverie dal)
     {
         this.dal = dal;
     }
 
+    public SiteRightsEvaluator(IDalCuverie dal, UserContext context)
+    {
+        this.dal = dal;
+        this.context = context;
+    }
+
     private async Task<AuthorizedSitesSettings> GetSettings()
     {
-        return await UserHelper.CreateUserContext().Parameters.GetAuthorizedSites();
+        return await (context ?? UserHelper.CreateUserContext()).Parameters.GetAuthorizedSites();
+    }
+
+    /// <summary>
+    /// The sites of the list the user may not work on; empty when the user has no restriction.
+    /// </summary>
+    public async Task<IList<string>> GetNonAuthorizedSites(IEnumerable<string> sites)
+    {
+        var settings = await GetSettings();
+        if (!settings.WithRestriction)
+            return new List<string>();
+        return sites.Where(s => !settings.AuthorizedSites.Contains(s)).ToList();
     }
 
     public async Task<bool> HasRestriction()

@@ -26,7 +26,7 @@ public class DocadminReceiptInterface
 
     private async Task<DocadminParameters> GetParameters()
     {
-        ParametersHandler handler = ParametersHandler.GetInstance(dal.Tenant);
+        ApplicationParameters handler = ParametersHandler.GetInstance(dal.Tenant);
         return await handler.GetDocadminParameters();
     }
 

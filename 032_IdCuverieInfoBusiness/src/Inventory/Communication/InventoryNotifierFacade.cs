@@ -8,6 +8,7 @@ using Id.Service.WebApiCore.Hosting;
 using Id.Cuverie.Model.Inventory;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Data.Entities.Manager.Base;
+using Id.Cuverie.Data.Entities.Manager.Inventory;
 using BriroDor.Base;
 
 namespace Id.Cuverie.Info.Business.Inventory.Communication
@@ -47,7 +48,7 @@ namespace Id.Cuverie.Info.Business.Inventory.Communication
             // The models are fetched only when none are held, so one facade reads them once.
             if (models == null || models.Count == 0)
             {
-                var rpt = await ManagerFactory.GetManager<IFusionReportManager>()
+                var rpt = await ManagerFactory.GetManager<IInventoryNotificationModelManager>()
                         .GetAllAsync(dal.Dal);
                 models = rpt;
             }
@@ -55,9 +56,9 @@ namespace Id.Cuverie.Info.Business.Inventory.Communication
         public async Task OnInventorySent(InventoryHeaderInfo inventoryHeader)
         {
             await this.LoadModels();
-            // Only a Terminated inventory is notified; any other status does nothing beyond
+            // Only a Sent inventory is notified; any other status does nothing beyond
             // loading the models.
-            if (inventoryHeader.Status == InventoryHeaderInfo.InventoryStatus.Terminated)
+            if (inventoryHeader.Status == InventoryHeaderInfo.InventoryStatus.Sent)
             {
                 await new InventorySentNotifier(dal, communicationClientHelper, models).Notify(inventoryHeader);
             }

@@ -36,12 +36,12 @@ public class ChaptalizationUpdateWorker
     {
         if (string.IsNullOrEmpty(movementNumber))
         {
-            throw new InvalidDataException("Le numéro de mouvement est obligatoire");
+            throw new BriroDor.Base.InvalidDataException("Le numéro de mouvement est obligatoire");
         }
 
         if (movementNumber != chaptalizationPatchModel.MovementNumber)
         {
-            throw new InvalidDataException(
+            throw new BriroDor.Base.InvalidDataException(
                 "Incohérence entre le numéro de mouvement à mettre à jour et les informations de mise à jour");
         }
 

@@ -34,10 +34,10 @@ namespace Id.Cuverie.Info.Business.Laboratory.Fermentation
 			string type;
 			switch (FermentationType)
 			{
-				case FermentationMonitoringType.DRY_YEAST_FERMENT:
+				case FermentationMonitoringType.Alcoholic:
 					type = "FA";
 					break;
-				case FermentationMonitoringType.YEAST_MULTIPLICATION:
+				case FermentationMonitoringType.Malolactic:
 					type = "FM";
 					break;
 				default:

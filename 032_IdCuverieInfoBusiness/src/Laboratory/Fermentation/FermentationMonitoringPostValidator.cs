@@ -35,8 +35,8 @@ namespace Id.Cuverie.Info.Business.Laboratory.Fermentation
         /// </summary>
         protected override async Task DoValidation(FermentationMonitoringPostInfo obj, ValidationResult result, CancellationToken cancellationToken = default)
         {
-            Check(result, Conditions.IsInEnum<FermentationMonitoringType>(), () => obj.FermentationType, "Le type de suivi est invalide");
-            Check(result, Conditions.IsRequired<DateOnly>(), () => obj.MonitoringDate, "La date de suivi est obligatoire");
+            Validation.Check(result, Conditions.IsInEnum<FermentationMonitoringType>(), () => obj.FermentationType, "Le type de suivi est invalide");
+            Validation.Check(result, Conditions.IsRequired<DateOnly>(), () => obj.MonitoringDate, "La date de suivi est obligatoire");
             // With no tanks there is nothing further to check, so validation ends here.
             if (obj.Tanks == null || obj.Tanks.Count == 0)
             {
@@ -63,13 +63,13 @@ namespace Id.Cuverie.Info.Business.Laboratory.Fermentation
             WineTankInformationsProvider informationsProvider = new WineTankInformationsProvider(dal);
             foreach (FermentationMonitoringTank tankInfos in obj.Tanks)
             {
-                Check(result, Conditions.IsRequired<string>(), () => tankInfos.Code, "Le code cuve est obligatoire");
+                Validation.Check(result, Conditions.IsRequired<string>(), () => tankInfos.Code, "Le code cuve est obligatoire");
                 // Entries without a sample number are not checked against stored samples.
                 if (!string.IsNullOrEmpty(tankInfos.SampleNumber))
                 {
                     samplesPerTank.Add(new Tuple<string, string>(tankInfos.Code, tankInfos.SampleNumber));
                 }
-                Check(result, Conditions.IsRequired<TimeOnly>(), () => tankInfos.Hour, "L'heure de suivi est obligatoire");
+                Validation.Check(result, Conditions.IsRequired<TimeOnly>(), () => tankInfos.Hour, "L'heure de suivi est obligatoire");
 
                 // A code not found among the loaded tanks is reported as a missing tank.
                 if (tankObjects.TryGetValue(tankInfos.Code, out cuve? tank))
@@ -166,7 +166,7 @@ namespace Id.Cuverie.Info.Business.Laboratory.Fermentation
 
             foreach (FermentationAnalysis analysis in tankInfos.Analysis)
             {
-                Check(result, Conditions.IsRequired<string>(), () => analysis.Code, "Le code analyse est obligatoire");
+                Validation.Check(result, Conditions.IsRequired<string>(), () => analysis.Code, "Le code analyse est obligatoire");
                 // A missing code is already reported above; skipping avoids a second, misleading
                 // failure for the same entry.
                 if (string.IsNullOrEmpty(analysis.Code))

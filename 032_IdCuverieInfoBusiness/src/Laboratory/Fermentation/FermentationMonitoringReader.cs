@@ -216,8 +216,8 @@ namespace Id.Cuverie.Info.Business.Laboratory.Fermentation
 			var tank = new Tank
 			{
 				Code = s.Sample.CODCUV_CU,
-				Capacity = s.Tank.CAPACI_CU,
-				FermentationCapacity = s.Tank.CRMINI_CU,
+				Capacity = (decimal)s.Tank.CAPACI_CU,
+				FermentationCapacity = (decimal)s.Tank.CRMINI_CU,
 				Site = new Model.Laboratory.Fermentation.Site { Code = s.Tank.CODSIT_SE, Label = site.LIBSIT_SE },
 				Location = new Model.Laboratory.Fermentation.Location { Code = s.Tank.CODLIE_LI, Label = lieu.LIBLIE_LI },
 				Product = new TankProduct { Code = s.Sample.CODPRO_PR, Label = product.LIBPRO_PR, Year = product.ANNEEP_PR, Claim = product.CODREV_RV }

@@ -61,21 +61,21 @@ namespace Id.Cuverie.Info.Business.Laboratory.Fermentation
 
             foreach (DataModel dataModel in data)
             {
-                // Every write is queued with FlushMode.Login and sent in one flush at the end of
+                // Every write is queued with FlushMode.None and sent in one flush at the end of
                 // Store.
-                batchManager.CreateOrUpdate(dal.Dal, dataModel.Batch, FlushMode.Login);
+                batchManager.CreateOrUpdate(dal.Dal, dataModel.Batch, FlushMode.None);
 
                 headerManager.CreateOrUpdateAll(dal.Dal,
                     dataModel.Samples.Select(s => s.Header).ToList(),
-                    FlushMode.Login);
+                    FlushMode.None);
 
                 detailManager.CreateOrUpdateAll(dal.Dal,
                     dataModel.Samples.SelectMany(s => s.Analysis).ToList(),
-                    FlushMode.Login);
+                    FlushMode.None);
 
                 if (dataModel.Sites is not null)
                 {
-                    siteManager.CreateOrUpdateAll(dal.Dal, dataModel.Sites, FlushMode.Login);
+                    siteManager.CreateOrUpdateAll(dal.Dal, dataModel.Sites, FlushMode.None);
                 }
             }
 

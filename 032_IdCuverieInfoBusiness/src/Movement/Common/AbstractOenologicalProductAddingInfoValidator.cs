@@ -29,7 +29,7 @@ public class AbstractOenologicalProductAddingInfoValidator<T> : AbstractAsyncVal
 
     protected override async Task DoValidation(T obj, ValidationResult result, CancellationToken cancellationToken = default)
     {
-        Check(result, IsRequired<string>(), () => obj.Product, "Le produit est obligatoire.");
+        Validation.Check(result, IsRequired<string>(), () => obj.Product, "Le produit est obligatoire.");
         // The existence lookup runs only when a code is present, so an empty code yields just the
         // "obligatoire" message and never a second "n'existe pas" one.
         if (!string.IsNullOrEmpty(obj?.Product))
@@ -37,27 +37,27 @@ public class AbstractOenologicalProductAddingInfoValidator<T> : AbstractAsyncVal
             await CheckAsync(result, new DataExistsCondition<produit>(dal), new ProductPk { Code = obj?.Product }, "Product", $"Produit {obj?.Product} n'existe pas.");
         }
 
-        Check(result, IsRequired<string>(), () => obj.Third, "Le tiers est obligatoire.");
+        Validation.Check(result, IsRequired<string>(), () => obj.Third, "Le tiers est obligatoire.");
         if (!string.IsNullOrEmpty(obj?.Third))
         {
             await CheckAsync(result, new DataExistsCondition<tiers>(dal), new ThirdPk { Code = obj?.Third }, "Third", $"Tiers {obj?.Third} n'existe pas.");
         }
 
-        Check(result, IsRequired<string>(), () => obj.Site, "Le site est obligatoire.");
+        Validation.Check(result, IsRequired<string>(), () => obj.Site, "Le site est obligatoire.");
         if (!string.IsNullOrEmpty(obj?.Site))
         {
             await CheckAsync(result, new DataExistsCondition<site>(dal), new SitePk { Code = obj?.Site }, "Site", $"Site {obj?.Site} n'existe pas.");
         }
 
-        Check(result, IsRequired<string>(), () => obj.Location, "Le lieu est obligatoire.");
+        Validation.Check(result, IsRequired<string>(), () => obj.Location, "Le lieu est obligatoire.");
         if (!string.IsNullOrEmpty(obj?.Location))
         {
             await CheckAsync(result, new DataExistsCondition<lieu>(dal), new LocationPk { Code = obj?.Location }, "Location", $"Lieu {obj?.Location} n'existe pas.");
         }
 
         // Zero and negative quantities both fail; the bound is strict.
-        Check(result, IsGreaterThan(0m), () => obj.Quantity, "La quantité doit être supérieure à 0.");
+        Validation.Check(result, IsGreaterThan(0m), () => obj.Quantity, "La quantité doit être supérieure à 0.");
         // Only presence of the date is required; any value, past or future, passes.
-        Check(result, IsRequired<DateTime?>(), () => obj.Date, "Le lot est obligatoire.");
+        Validation.Check(result, IsRequired<DateTime?>(), () => obj.Date, "Le lot est obligatoire.");
     }
 }

@@ -215,7 +215,7 @@ namespace Id.Cuverie.Info.Business.Movement.Common
 										mvtana movementSample = Enumerable.FirstOrDefault(movementSamples, (mvtana x) => x.CODANA_AT.Equals(sampleType.Code));
 										if (movementSample != null)
 										{
-											if (sampleType.Type == AnalysisType.Physical)
+											if (sampleType.Type == AnalysisType.Numeric)
 											{
 												if (!string.IsNullOrEmpty(movementSample.VALANA_MA))
 												{
@@ -258,7 +258,7 @@ namespace Id.Cuverie.Info.Business.Movement.Common
 												previousValues[cpt] = movementSample.VALANA_MA.Trim();
 											}
 										}
-										else if (sampleType.Type == AnalysisType.Manual)
+										else if (sampleType.Type == AnalysisType.Alphanumeric)
 										{
 											currentValues[cpt] = string.Empty;
 											previousValues[cpt] = string.Empty;
@@ -286,7 +286,7 @@ namespace Id.Cuverie.Info.Business.Movement.Common
 								int num2 = 0;
 								foreach (SampleTypeInfo sampleType2 in context.SampleGroup.AnalysisTypes)
 								{
-									if (sampleType2.Type == AnalysisType.Physical)
+									if (sampleType2.Type == AnalysisType.Numeric)
 									{
 										if (!string.IsNullOrEmpty(result2.SampleValues[num2]))
 										{
@@ -490,7 +490,7 @@ namespace Id.Cuverie.Info.Business.Movement.Common
 			};
 			// The header is flushed immediately so the detail rows written below refer to an
 			// existing sample number.
-			await ManagerFactory.GetManager<ISampleHeaderManager>().CreateAsync(dal.Dal, header, FlushMode.Immediate, default(CancellationToken));
+			await ManagerFactory.GetManager<ISampleHeaderManager>().CreateAsync(dal.Dal, header, FlushMode.Flush, default(CancellationToken));
 			SampleTypeFormatter formatter = new SampleTypeFormatter();
 			IList<anaechd> sampleDetails = new List<anaechd>();
 			int cpt = 0;
@@ -509,7 +509,7 @@ namespace Id.Cuverie.Info.Business.Movement.Common
 				}
 				cpt++;
 			}
-			await ManagerFactory.GetManager<ISampleDetailManager>().CreateAllAsync(dal.Dal, sampleDetails, FlushMode.Immediate, default(CancellationToken));
+			await ManagerFactory.GetManager<ISampleDetailManager>().CreateAllAsync(dal.Dal, sampleDetails, FlushMode.Flush, default(CancellationToken));
 		}
 
 		private async Task<string> GetSampleCounter(ComputationContext context)

@@ -87,7 +87,7 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
       }
 
       if (!IoMovementHelper.IsIoMovement(data)) {
-        throw new InvalidDataException($"Le mouvement {movementNumber} n'est pas un mouvement d'E/S");
+        throw new BriroDor.Base.InvalidDataException($"Le mouvement {movementNumber} n'est pas un mouvement d'E/S");
       }
 
       await new SiteRightsEvaluator(dal).CheckSiteAuthorized(data.CODSIT_SE);
@@ -562,7 +562,7 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
     }
 
     private async Task ValidateDeletion(IoMovementInfo movement) {
-      var validator = new IoMovementDeletionValidator(dal);
+      var validator = new IoMovementDeletionValidator(dal, movement);
       var result = new ValidationResult();
       await validator.Validate(movement, result);
       if (!result.IsValid) {

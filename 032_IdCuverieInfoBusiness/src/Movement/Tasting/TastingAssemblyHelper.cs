@@ -44,7 +44,7 @@ namespace Id.Cuverie.Info.Business.Movement.Tasting
         /// <param name="tank">The code of tank.</param>
         /// <param name="product">The code of product.</param>
         /// <returns>Pumped and not pumped volume.</returns>
-        public async Task<(decimal, decimal)> GetVolume(string tank, string product)
+        public async Task<(decimal Pumped, decimal MissingToPump)> GetVolume(string tank, string product)
         {
             // The affectations are filtered by year, tank and product together, so each call
             // covers one tank and product for the helper's year.

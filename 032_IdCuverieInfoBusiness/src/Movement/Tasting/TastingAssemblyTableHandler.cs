@@ -393,7 +393,7 @@ public class TastingAssemblyTableHandler
     {
         // Starting a fresh list means only this operation's origins are checked for reservation
         // clearing at the end.
-        context.Pumped = [];
+        context.Pumped = new HashSet<(string ProductCode, string TankCode)>();
 
         IList<AggregatedLine> lines = AggregateMovementLines(data);
 

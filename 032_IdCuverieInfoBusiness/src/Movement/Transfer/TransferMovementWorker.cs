@@ -82,7 +82,7 @@ public class TransferMovementWorker
 
         if (!movementNumber.StartsWith("T"))
         {
-            throw new InvalidDataException("Le mouvement " + movementNumber + " n'est pas un mouvement de transfert site à site");
+            throw new BriroDor.Base.InvalidDataException("Le mouvement " + movementNumber + " n'est pas un mouvement de transfert site à site");
         }
         // test droits sur le site
         await new SiteRightsEvaluator(dal).CheckSiteAuthorized(data.CODSIT_SE);
@@ -728,7 +728,7 @@ public class TransferMovementWorker
             // Calcul des volumes
             await tankInfosHandler.UpdateVolume(info, null);
             // Nettoyages affectations
-            if (modules.Modules.GalralinBlendingTasting)
+            if (modules.Modules.VcpBlendingTasting)
             {
                 await CleanAssemblyAffectations(info);
             }

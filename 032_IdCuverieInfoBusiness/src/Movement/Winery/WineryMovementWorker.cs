@@ -71,7 +71,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery
             
             await CheckMovementData(entity, movementNumber);
 
-            return data.First().Map<WineryMovementInfo>(new DalMappingContext(dal.Dal));
+            return MapperFacade.Map<Data.Entities.Manager.Movement.MovementData, WineryMovementInfo>(data.First(), new DalMappingContext(dal.Dal));
         }
 
         private async Task CheckMovementData(mvtent data, string movementNumber)
@@ -79,7 +79,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery
             if (data == null) throw new DataNotFoundException();
             // Only numbers starting with "M" are cellar movements here, so other kinds of movement
             // cannot be read, changed or deleted through this worker.
-            if (!movementNumber.StartsWith("M")) throw new InvalidDataException("Le mouvement " + movementNumber +" n'est pas un mouvement de cercle");
+            if (!movementNumber.StartsWith("M")) throw new BriroDor.Base.InvalidDataException("Le mouvement " + movementNumber +" n'est pas un mouvement de cercle");
 
             await new SiteRightsEvaluator(dal).CheckSiteAuthorized(data.CODSIT_SE);
         }
@@ -121,7 +121,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery
             Data.Entities.Manager.Movement.MovementData data = await manager.CreateMovementLoader(dal).WrapAndLoadData(oldData);
             // The previous state is kept so CompleteMovement can carry over its number, edition
             // flags, volume update flags and confirmation, which the caller's data does not set.
-            WineryMovementInfo previous = data.Map<WineryMovementInfo>(new DalMappingContext(dal.Dal));
+            WineryMovementInfo previous = MapperFacade.Map<Data.Entities.Manager.Movement.MovementData, WineryMovementInfo>(data, new DalMappingContext(dal.Dal));
             
             await CompleteMovement(movement, previous);
 
@@ -152,7 +152,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery
 
         private async Task<WineryMovementInfo> DoCreate(WineryMovementInfo movement)
         {
-            Data.Entities.Manager.Movement.MovementData data = movement.Map<Data.Entities.Manager.Movement.MovementData>(new DalMappingContext(dal.Dal));
+            Data.Entities.Manager.Movement.MovementData data = MapperFacade.Map<WineryMovementInfo, Data.Entities.Manager.Movement.MovementData>(movement, new DalMappingContext(dal.Dal));
 
             IMovementManager headerManager = ManagerFactory.GetManager<IMovementManager>();
             await headerManager.CreateAsync(dal.Dal, data.Header);
@@ -178,7 +178,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery
             options.AddCriterion(Criteria.Equals(MvtentFields.NUMMVT_MV, movement.MovementNumber));
             IList<Data.Entities.Manager.Movement.MovementData> points = await headerManager.CreateMovementLoader(dal).LoadMovements(options, true);
 
-            return points.FirstOrDefault().Map<WineryMovementInfo>(new DalMappingContext(dal.Dal));
+            return MapperFacade.Map<Data.Entities.Manager.Movement.MovementData, WineryMovementInfo>(points.FirstOrDefault(), new DalMappingContext(dal.Dal));
         }
 
         /// <summary>
@@ -513,7 +513,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery
             ITankManager tankManager = ManagerFactory.GetManager<ITankManager>();
             foreach (string tankCode in tankCodes)
             {
-                WineTankInfo tank = (await tankManager.GetByCode(dal.Dal, new Data.Entities.Manager.Tank.TankPk() { Code = tankCode }).GetObjectAsync()).Map<WineTankInfo>(null);
+                WineTankInfo tank = MapperFacade.Map<cuve, WineTankInfo>(await tankManager.GetByCode(dal.Dal, new Data.Entities.Manager.Tank.TankPk() { Code = tankCode }).GetObjectAsync());
                 await tankInfoHandler.UpdateVolume(tank, null);
             }
         }

@@ -34,7 +34,7 @@ public class OenologicalProductInventoryDetailInfoWorker(IDalCuverie dal)
                 Result = result,
                 TestedObject = obj,
                 BaseMessage = "Le détail d'inventaire est utilisé dans {0}",
-                ColumnName = nameof(OenologicalProductInventoryDetailInfo.Id)
+                ColumnName = nameof(invstkpo.NUMENR_XX)
             };
         });
     }
@@ -53,7 +53,7 @@ public class OenologicalProductInventoryDetailInfoWorker(IDalCuverie dal)
         options.AddCriterion(Criteria.Equals(InvstkpoFields.NUMINV_PE, newObject.InventoryNumber));
         // Sorting line numbers in descending order puts the highest existing line first, so the
         // next step reads the last line of this inventory.
-        options.AddToOrderBy(new(InvstkpoFields.NUMLIG_IV, true));
+        options.AddToOrderBy((InvstkpoFields.NUMLIG_IV, true));
         // An inventory with no lines yet yields the default value, which Convert.ToInt32 turns
         // into 0, so the first line becomes "0001".
         int lastInventoryNumber = Convert.ToInt32

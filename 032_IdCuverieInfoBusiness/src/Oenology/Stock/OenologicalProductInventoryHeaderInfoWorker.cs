@@ -42,7 +42,7 @@ namespace Id.Cuverie.Info.Business.Oenology.Stock
                         Result = result,
                         TestedObject = obj,
                         BaseMessage = "L'entête d'inventaire est utilisé dans {0}",
-                        ColumnName = nameof(invstkpe.Id)
+                        ColumnName = nameof(invstkpe.NUMENR_XX)
                     };
                 });
         }
@@ -50,7 +50,7 @@ namespace Id.Cuverie.Info.Business.Oenology.Stock
         protected override IAsyncValidator<OenologicalProductInventoryHeaderInfo> GetValidator(
             UpdateContext updateContext)
         {
-            return new OenologicalProductInventoryHeaderInfoValidator(dal.Dal);
+            return new OenologicalProductInventoryHeaderInfoValidator(dal.Dal, updateContext?.PreviousObject);
         }
         
         protected override async Task BeforeValidation(OenologicalProductInventoryHeaderInfo newObject, UpdateContext updateContext,
@@ -245,7 +245,7 @@ namespace Id.Cuverie.Info.Business.Oenology.Stock
                     FindOptions headerFindOptions = new FindOptions();
                     headerFindOptions.AddCriterion(
                         Criteria.In(InvstkpeFields.NUMINV_PE, details.Select(x => x.NUMINV_PE)));
-                    headerFindOptions.AddCriterion(Criteria.Equals(InvstkpeFields.TYPINV_PE, EnumHelper.Description(OenologicalProductInventoryHeaderInfo.InventoryType.Product)));
+                    headerFindOptions.AddCriterion(Criteria.Equals(InvstkpeFields.TYPINV_PE, EnumHelper.Description(OenologicalProductInventoryHeaderInfo.InventoryType.Manual)));
                     IManager<invstkpe, uint> headerManager = ManagerFactory.GetManager<IOenologicalProductInventoryHeaderManager>();
                     
                     // Only headers of the product inventory type are matched, so detail lines with

@@ -71,7 +71,7 @@ public class StockHelper
 
         return inventory != null
             ? new InventoryInformations()
-                { Quantity = inventory.QTINVE_IV, Instant = MappingTools.MakeDateTime(inventory.DATINV_IV, inventory.HEUINV_IV)!.Value }
+                { Quantity = (decimal)inventory.QTINVE_IV, Instant = MappingTools.MakeDateTime(inventory.DATINV_IV, inventory.HEUINV_IV)!.Value }
             : InventoryInformations.Default;
     }
 

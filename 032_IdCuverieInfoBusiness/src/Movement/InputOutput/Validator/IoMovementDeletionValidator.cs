@@ -50,11 +50,11 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput.Validator
             // Contexte du centre de pressurage
             if (pressCenterParameters.IsActive)
             {
-                // A user level above MOVEMENT_ADD is refused deletion; a level equal to or below
+                // A user level above Administrator is refused deletion; a level equal to or below
                 // it passes.
-                if (context.Level > UserLevel.MOVEMENT_ADD)
+                if (context.Level > UserLevel.Administrator)
                 {
-                    result.AddFailure(new ValidationFailure("Contexte centre de pressurage", FailureLevel.ERROR,"Vous n'êtes pas autorisé(e) à supprimer des mouvements."));
+                    result.AddFailure(new ValidationFailure("Contexte centre de pressurage", null, "Vous n'êtes pas autorisé(e) à supprimer des mouvements.", FailureLevel.ERROR));
                 }
 
                 //
@@ -68,7 +68,7 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput.Validator
                     IList<string> tanks = await IoMovementHelper.GetNonUpdatableTanks(this.dal,obj);
                     if (tanks.Count()>0)
                     {
-                        result.AddFailure(new ValidationFailure("",FailureLevel.ERROR,"Il existe des plans de chargement et/ou des sorties de moûts pour les cuves du document."));
+                        result.AddFailure(new ValidationFailure("", null, "Il existe des plans de chargement et/ou des sorties de moûts pour les cuves du document.", FailureLevel.ERROR));
                     }
                 }
             }

@@ -28,8 +28,8 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput.Validator
 
         protected override async Task DoValidation(IoMovementInfo obj, ValidationResult result, CancellationToken cancellationToken = default)
         {
-            Check(result, Conditions.IsRequired<DateTime>(), () => obj.MovementInstant, "La date est obligatoire");
-            Check(result, Conditions.IsRequired<string>(), () => obj.Site, "Le site est obligatoire");
+            Validation.Check(result, Conditions.IsRequired<DateTime>(), () => obj.MovementInstant, "La date est obligatoire");
+            Validation.Check(result, Conditions.IsRequired<string>(), () => obj.Site, "Le site est obligatoire");
             if (!string.IsNullOrEmpty(obj.Site))
             {
                 await CheckAsync(result, new DataExistsCondition<site>(dal.Dal), new SitePk { Code = obj.Site }, "Site", "Le site n'existe pas");

@@ -52,21 +52,21 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
 
 		protected async override Task DoValidation(TransferMovementInfo obj, ValidationResult result, CancellationToken cancellationToken = default)
 		{
-            Check(result, Conditions.IsRequired<string>(), () => obj.Cistern, "La citerne est obligatoire");
-            Check(result, Conditions.IsRequired<string>(), () => obj.Driver, "Le chauffeur est obligatoire");
+            Validation.Check(result, Conditions.IsRequired<string>(), () => obj.Cistern, "La citerne est obligatoire");
+            Validation.Check(result, Conditions.IsRequired<string>(), () => obj.Driver, "Le chauffeur est obligatoire");
 
-            Check(result, Conditions.IsRequired<DateTime>(), () => obj.MovementInstant, "La date est obligatoire");
+            Validation.Check(result, Conditions.IsRequired<DateTime>(), () => obj.MovementInstant, "La date est obligatoire");
             // The pickup date is only required when the release-control module is enabled. The
             // nullable value is cast before the check, so a missing value throws instead of being
             // reported.
             if((await ModulesManager.GetInstance(dal.Tenant)).Modules.ReleaseControl == true)
-                Check(result, Conditions.IsRequired<DateTime>(), () => (DateTime)obj.PlannedInstant, "La date d'enlèvement est obligatoire");
+                Validation.Check(result, Conditions.IsRequired<DateTime>(), () => (DateTime)obj.PlannedInstant, "La date d'enlèvement est obligatoire");
 
-            Check(result, Conditions.IsRequired<string>(), () => obj.ExpeditionSite, "Le site d'expéditeur est obligatoire");
-            Check(result, Conditions.IsRequired<string>(), () => obj.Site, "Le site destinataire est obligatoire");
+            Validation.Check(result, Conditions.IsRequired<string>(), () => obj.ExpeditionSite, "Le site d'expéditeur est obligatoire");
+            Validation.Check(result, Conditions.IsRequired<string>(), () => obj.Site, "Le site destinataire est obligatoire");
 			// The two sites must differ, because a transfer between two winery sites needs
 			// distinct endpoints.
-			Check(result, Conditions.IsDifferent(obj.Site), () => obj.ExpeditionSite, "Le site expéditeur doit être différent du site destinataire");
+			Validation.Check(result, Conditions.IsDifferent(obj.Site), () => obj.ExpeditionSite, "Le site expéditeur doit être différent du site destinataire");
 
 			await CheckIfTransferIsAutorised(obj, result);
 			await CheckTransferUnicity(obj, result);
@@ -106,7 +106,7 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
 						// then adjusted in memory; a second line on the same vat reuses the
 						// adjusted figure.
 						var tps = await infoProvider.GetInformationsAtDate(ori.Tank, obj.MovementInstant);
-						volumes.Add(ori.Tank, tps.VolumeValidMovements);
+						volumes.Add(ori.Tank, (double)tps.VolumeValidMovements);
 					}
                     // Origins lower the running balance of their vat, so a vat listed both as
                     // origin and destination in one compartment ends up with the net of both legs.
@@ -118,7 +118,7 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
                     if (!volumes.ContainsKey(des.Tank))
                     {
 						var tps = await infoProvider.GetInformationsAtDate(des.Tank, obj.MovementInstant);
-						volumes.Add(des.Tank, tps.VolumeValidMovements);
+						volumes.Add(des.Tank, (double)tps.VolumeValidMovements);
 					}
                     volumes[des.Tank] += (double)des.TransferedVolume;
 				}
@@ -127,7 +127,7 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
                 {
                     var tank = await manager.GetByCode(dal.Dal, new TankPk() { Code = volume.Key }).GetObjectAsync();
                     var op = await ManagerFactory.GetManager<IOperationManager>().GetByCode(dal.Dal, new OperationPk() { Code=compartment.Operation}).GetObjectAsync();
-                    var opInfo = op.Map<operent, OperationInfo>();
+                    var opInfo = MapperFacade.Map<operent, OperationInfo>(op);
 					// Operations that handle fermentation capacity are bounded by CRMINI_CU
 					// instead of the full capacity CAPACI_CU. For example, 120 HL in a vat with
 					// CRMINI_CU 100 gives a 20 HL overflow warning.
@@ -236,7 +236,7 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
                         findOptions.AddToOrderBy(MvtligFields.NUMOPE_MO);
                         findOptions.AddToOrderBy(MvtligFields.TYPLIG_ML);
                         findOptions.AddToOrderBy(MvtligFields.NUMLIG_ML);
-                        var criteria = new List<MovementLineBreakCriteria>() { MovementLineBreakCriteria.ORIGIN };
+                        var criteria = new List<MovementLineBreakCriteria>() { MovementLineBreakCriteria.Origin };
                         var originTanks = await manager.Aggregate(dal.Dal, findOptions, criteria);
 
                         findOptions = new FindOptions();
@@ -246,7 +246,7 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
                         findOptions.AddToOrderBy(MvtligFields.NUMOPE_MO);
                         findOptions.AddToOrderBy(MvtligFields.TYPLIG_ML);
                         findOptions.AddToOrderBy(MvtligFields.NUMLIG_ML);
-                        criteria = new List<MovementLineBreakCriteria>() { MovementLineBreakCriteria.DESTINATION };
+                        criteria = new List<MovementLineBreakCriteria>() { MovementLineBreakCriteria.Destination };
                         var destinationTanks = await manager.Aggregate(dal.Dal, findOptions, criteria);
 
                         WineTankInformationsProvider provider = new WineTankInformationsProvider(dal);
@@ -398,7 +398,7 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
             IProductManager productManager = ManagerFactory.GetManager<IProductManager>();
             // The product is looked up by code and mapped with a null-forgiving operator, so a
             // product code that is not found is not guarded against here.
-            ProductInfo p = (await productManager.GetByCode(dal.Dal, new ProductPk() { Code = product }).GetObjectAsync()).Map<produit, ProductInfo>()!;
+            ProductInfo p = MapperFacade.Map<produit, ProductInfo>(await productManager.GetByCode(dal.Dal, new ProductPk() { Code = product }).GetObjectAsync())!;
             if (!await specificationsHelper.IsOperationAuthorized(p, compartment.Operation))
             {
                 result.AddFailure(new("L'opération " + compartment.Operation + " n'est pas autorisée pour le produit " + product));
