@@ -2,7 +2,10 @@
 
 CREATE TABLE `palgrib` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `DESTIN_AR` tinyint(1) NOT NULL,
+    `MODFAC_AR` tinyint(1) NOT NULL,
     `NUMALG_AR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `VNTRIB_AR` tinyint(1) NOT NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -15,6 +18,8 @@ CREATE TABLE `pannees` (
 
 CREATE TABLE `panxdet` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODANX_AN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODART_AR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `EDTTOT_AN` tinyint(1) NOT NULL,
     `ORDCOL_AN` double NOT NULL,
@@ -38,6 +43,7 @@ CREATE TABLE `panxent` (
 CREATE TABLE `panxrub` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODANX_AN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODRUB_RU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `COLREF_AN` double NOT NULL,
     `PRXFAC_AN` double NOT NULL,
@@ -47,14 +53,20 @@ CREATE TABLE `panxrub` (
 
 CREATE TABLE `papient` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `CLEAPI_AP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODAPI_AP` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `ORDRES_XX` int unsigned NOT NULL,
+    `PASSWD_AP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `URLAPI_AP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `USERNM_AP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
 CREATE TABLE `papihdr` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `CODAPI_AP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `NOMHDR_AD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `VALHDR_AD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -103,7 +115,7 @@ CREATE TABLE `papport` (
     `PSAPPL_PP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PSCEPA_PP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PSDENO_PP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `QUANTI_PP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `QUANTI_PP` double NOT NULL,
     `SCCEPA_PP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `SCIDEN_PP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `SDCEPA_PP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -264,6 +276,8 @@ CREATE TABLE `papxrpt` (
 
 CREATE TABLE `partass` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `ARTDRT_AA` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ARTPHY_AA` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -332,6 +346,7 @@ CREATE TABLE `patsdoc` (
     `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTIE_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DOCUME_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `TYPATS_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
@@ -380,7 +395,7 @@ CREATE TABLE `pbnqsoc` (
     `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTIE_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODVNT_VR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CPTSOC_BQ` double NOT NULL,
+    `CPTSOC_BQ` int NOT NULL,
     `DEFSOC_BQ` tinyint(1) NOT NULL,
     `DEFTIE_BQ` tinyint(1) NOT NULL,
     `DOMIC1_BQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -401,14 +416,16 @@ CREATE TABLE `pbnqsoc` (
 
 CREATE TABLE `pbnqtie` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `CODBNQ_BQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODMOD_MF` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODRGA_RA` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CPTTIE_BQ` double NOT NULL,
+    `CODTIE_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CPTTIE_BQ` int NOT NULL,
     `DEFCOU_BQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DEFDST_BQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DEFLIV_BQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DEFPRE_BQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `DEFTIE_BQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DEFTIE_BQ` tinyint(1) NOT NULL,
     `IBAN01_BQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IBAN02_BQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IBAN03_BQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -436,7 +453,7 @@ CREATE TABLE `pbpesee` (
     `HEUBON_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `HEUPES_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LIVREU_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `NBRCAI_BP` double NOT NULL,
+    `NBRCAI_BP` smallint unsigned NOT NULL,
     `NUMERO_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMREF_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMVEH_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -469,10 +486,11 @@ CREATE TABLE `pbplotd` (
 
 CREATE TABLE `pbplots` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
-    `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `Batch` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CAPACI_LO` double NOT NULL,
     `CODBSC_BC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODCEN_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODCEN_CN` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODCEP_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODCOM_CO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODDEN_DM` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -488,7 +506,7 @@ CREATE TABLE `pbplots` (
     `MAJDST_LO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NOMARC_MA` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMLIG_LQ` smallint unsigned NOT NULL,
-    `NUMLOT_LO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `NUMLOT_LO` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PART01_LO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PART02_LO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PART03_LO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -561,7 +579,7 @@ CREATE TABLE `pbpvent` (
     `IDENTP_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTAPP_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LOTPES_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `NBRCAI_BP` double NOT NULL,
+    `NBRCAI_BP` int NOT NULL,
     `NUMERO_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMLIG_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMPAL_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -572,7 +590,7 @@ CREATE TABLE `pbpvent` (
     `ORGNSA_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `ORGUTI_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PDSNET_BP` double NOT NULL,
-    `TRCNSU_BP` double NOT NULL,
+    `TRCNSU_BP` smallint unsigned NOT NULL,
     `TYPLIV_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `TYPVTL_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
@@ -622,6 +640,8 @@ CREATE TABLE `pcaldet` (
 
 CREATE TABLE `pcaldoc` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `DOCPDF_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `HASHDC_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTCAL_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
@@ -654,6 +674,9 @@ CREATE TABLE `pcalent` (
     `LIBEL2_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMDOC_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMORF_OF` int unsigned NOT NULL,
+    `TIEACH_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `TIEFAC_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `TIEPRS_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `TYPEAV_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `TYPTIE_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
@@ -661,6 +684,9 @@ CREATE TABLE `pcalent` (
 
 CREATE TABLE `pcalrib` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `DATECH_CH` date NOT NULL,
+    `IDTCAL_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `IDTETI_CR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -697,7 +723,7 @@ CREATE TABLE `pcentre` (
     `CENPES_CN` tinyint(1) NOT NULL,
     `CENPRE_CN` tinyint(1) NOT NULL,
     `CENSTK_CN` tinyint(1) NOT NULL,
-    `CODCEN_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODCEN_CN` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODCOM_CO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODETQ_EP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODEXT_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -726,6 +752,7 @@ CREATE TABLE `pcentre` (
     `GSTNQL_CN` tinyint(1) NOT NULL,
     `IDCIVC_CP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IMPCUV_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `LOIDUN_CN` tinyint(1) NOT NULL,
     `LOTCRA_CN` tinyint(1) NOT NULL,
     `LOTRPT_CN` double NOT NULL,
     `LOTVIS_CN` smallint NOT NULL,
@@ -737,6 +764,7 @@ CREATE TABLE `pcentre` (
     `LQINFO_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LQMDEP_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `MAFRAC_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `MAJCRU_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `MAPRES_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `MCUCNF_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NBEXBA_CN` double NOT NULL,
@@ -852,8 +880,8 @@ CREATE TABLE `pcommun` (
     `CODPAY_PY` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODRGC_RC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CRUCOM_CO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `ECHBLC_CE` double NOT NULL,
-    `ECHNOI_CE` double NOT NULL,
+    `ECHBLC_CE` int NOT NULL,
+    `ECHNOI_CE` int NOT NULL,
     `LIBCOM_CO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LIBRED_CO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NINSEE_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -897,6 +925,8 @@ CREATE TABLE `pcpteur` (
 
 CREATE TABLE `pcptfac` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODTYP_TC` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `VALCPT_CF` decimal(65,30) NOT NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
@@ -1045,12 +1075,12 @@ CREATE TABLE `pcstliv` (
 
 CREATE TABLE `pcttcnf` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
-    `ALERTE_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ALERTE_XX` tinyint(1) NOT NULL,
     `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `INDCNF_XX` double NOT NULL,
+    `INDCNF_XX` int NOT NULL,
     `INDCTT_TT` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `LIMITE_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `LIMITE_XX` double NOT NULL,
     `NUMCTT_TT` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `SEUIL1_XX` double NOT NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
@@ -1113,7 +1143,7 @@ CREATE TABLE `pcttrib` (
     `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTIE_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTIE_TT` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CPTTIE_BQ` double NOT NULL,
+    `CPTTIE_BQ` int NOT NULL,
     `INDCTT_TT` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMCTT_TT` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `POURCE_TT` double NOT NULL,
@@ -1187,6 +1217,7 @@ CREATE TABLE `pdrcdoc` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTIE_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DOCPDF_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -1279,11 +1310,13 @@ CREATE TABLE `pechrem` (
     `CODMRG_MR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODVNT_VR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CPTSOC_BQ` double NOT NULL,
-    `CPTTIE_BQ` double NOT NULL,
+    `CPTSOC_BQ` int NOT NULL,
+    `CPTTIE_BQ` int NOT NULL,
     `DATECH_ER` date NOT NULL,
     `ECHRGL_ER` tinyint(1) NOT NULL,
+    `IDTDRT_DR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTECR_ER` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `IDTETI_CR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTRDE_RD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `MNTNET_ER` double NOT NULL,
     `TIEACH_ER` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -1357,6 +1390,7 @@ CREATE TABLE `pequipe` (
 CREATE TABLE `pescmpt` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `CODTVA_TV` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `IDTDRT_DR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `ITTAUX_ES` double NOT NULL,
     `MHTFRA_ES` double NOT NULL,
     `MNTTVA_ES` double NOT NULL,
@@ -1405,7 +1439,7 @@ CREATE TABLE `pexpent` (
     `DATENL_EX` date NOT NULL,
     `HEUENL_EX` time(6) NOT NULL,
     `IDTCUV_EX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `NUMENL_EX` int unsigned NOT NULL,
+    `NUMENL_EX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `RESERV_EX` tinyint(1) NOT NULL,
     `TYPENL_EX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
@@ -1634,6 +1668,7 @@ CREATE TABLE `plquais` (
     `ACTIVE_XX` tinyint(1) NOT NULL,
     `CAPACI_LQ` double NOT NULL,
     `CODCEN_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `Dock` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `MULTIP_LQ` tinyint(1) NOT NULL,
     `NUMAFF_LQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMLIG_LQ` smallint unsigned NOT NULL,
@@ -1754,6 +1789,7 @@ CREATE TABLE `pmcucrq` (
 CREATE TABLE `pmcuecq` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `ACTIVE_XX` tinyint(1) NOT NULL,
+    `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODUTI_UT` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DATHEU_ME` datetime(6) NOT NULL,
     `IDTMCE_ME` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -1795,20 +1831,34 @@ CREATE TABLE `pmcupal` (
     `CENDEP_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODCEP_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODCOM_CO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODCUEI_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODDEN_DM` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODEQU_EQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODEXT_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODNOT_NQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTIE_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DATCRPL_MP` date NOT NULL,
     `DATCUE_MP` date NOT NULL,
     `DERVEH_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DTHARR_MP` datetime(6) NOT NULL,
     `DTHDEP_MP` datetime(6) NOT NULL,
+    `DT_QLIB1_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DT_QLIB2_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DT_QLIB3_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DT_QLIB4_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DT_QLIB5_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `ETACRT_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `EXPVTK_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDENTP_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTPAL_MP` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `IDTSUP_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTVTK_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `LIBCENT_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `LIBCEPA_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `LIBCOMM_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `LIBVEHI_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `LOTRECO_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `NBCAGE_MP` int NOT NULL,
     `NBRCAI_MP` smallint unsigned NOT NULL,
     `NPARCL_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PART01_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -1816,6 +1866,8 @@ CREATE TABLE `pmcupal` (
     `PART03_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PART04_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PART05_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `POIDSNE_MP` double NOT NULL,
+    `QUALITE_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `VEHCRT_MP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
@@ -1967,7 +2019,7 @@ CREATE TABLE `pmvtent` (
     `CODMOD_MS` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTYP_CS` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `DATMVT_ME` date NULL,
+    `DATMVT_ME` date NOT NULL,
     `EXTIDT_ME` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTMVT_ME` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LIBMVT_ME` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -2240,24 +2292,47 @@ CREATE TABLE `pregion` (
 
 CREATE TABLE `premdet` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
-    `CPTTIE_BQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `AVIEDT_RD` tinyint(1) NOT NULL,
+    `CPTTIE_BQ` int NOT NULL,
     `IDTRDE_RD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTREM_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `LETEDT_RD` tinyint(1) NOT NULL,
+    `MNTREM_RD` double NOT NULL,
+    `MODMAN_RD` tinyint(1) NOT NULL,
     `TIEECH_RD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `TIEFAC_RD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `TIEPRS_RD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `TYPTRF_RD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
 CREATE TABLE `prement` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `ARFDEC_RE` tinyint(1) NOT NULL,
+    `CODMOD_MF` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODMRG_MR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODPRB_PB` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTYP_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CPTSOC_BQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CPTSOC_BQ` int NOT NULL,
+    `DATBUT_RE` date NOT NULL,
+    `DATDEB_RE` date NOT NULL,
     `DATREM_RE` date NOT NULL,
     `DATVAL_RE` date NOT NULL,
+    `ETATRM_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `EXTFIC_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTREM_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `LIBEDT_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `LIBREM_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `MTSEPA_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `NOMFIC_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMDOC_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `PFXFIC_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `QCREAT_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `QMODIF_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `REMBNQ_RE` tinyint(1) NOT NULL,
     `TIEACH_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `TYPEAV_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -2456,6 +2531,7 @@ CREATE TABLE `prubriq` (
 
 CREATE TABLE `psaiatd` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `IDTDRT_DR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -2488,6 +2564,7 @@ CREATE TABLE `psocend` (
     `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DATDEB_ES` tinyint(1) NULL,
     `DATFIN_ES` tinyint(1) NULL,
+    `NOMSOC_ES` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -3016,6 +3093,7 @@ CREATE TABLE `ptslotd` (
     `DSTNLI_TD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DSTTVT_TD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTDET_TD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `IDTTRS_TE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `ORIIDT_TD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `ORINBP_TD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `ORINLI_TD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -3038,9 +3116,20 @@ CREATE TABLE `ptslote` (
 
 CREATE TABLE `ptypcpt` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `AVOIR_TC` tinyint(1) NOT NULL,
+    `CODMOD_MF` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODREF_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTYP_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LIBEDT_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `LIBTYP_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NATURE_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `POSANN_TC` int NOT NULL,
+    `POSSOC_TC` int NOT NULL,
+    `POSTFA_TC` int NOT NULL,
+    `TAIANN_TC` int NOT NULL,
+    `TAITFA_TC` int NOT NULL,
+    `TXTFIX_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `TYPEAV_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -3188,7 +3277,11 @@ CREATE UNIQUE INDEX `KPARTICL1` ON `particl` (`CODART_AR`);
 
 CREATE UNIQUE INDEX `KPAVCTRF1` ON `pavctrf` (`IDTTRF_AT`);
 
+CREATE UNIQUE INDEX `KPBPLOTS1` ON `pbplots` (`ANNEEV_XX`, `CODCEN_CN`, `NUMLOT_LO`);
+
 CREATE UNIQUE INDEX `KPCATAPP1` ON `pcatapp` (`CODCAA_CA`);
+
+CREATE UNIQUE INDEX `KPCENTRE1` ON `pcentre` (`CODCEN_CN`);
 
 CREATE UNIQUE INDEX `KPCEPAGE1` ON `pcepage` (`CODCEP_CE`);
 
@@ -3201,6 +3294,8 @@ CREATE UNIQUE INDEX `KPCOMPRO1` ON `pcompro` (`CODCOM_CO`, `CODCEP_CE`, `ANNEEV_
 CREATE UNIQUE INDEX `KPCOMVAA1` ON `pcomvaa` (`CODCOM_CO`, `ANNEEV_XX`);
 
 CREATE UNIQUE INDEX `KPCPTEUR1` ON `pcpteur` (`TYPCPT_CP`, `CODCP1_CP`, `CODCP2_CP`, `CODCP3_CP`, `CODCP4_CP`);
+
+CREATE UNIQUE INDEX `KPCPTFAC1` ON `pcptfac` (`CODTYP_TC`, `ANNEEV_XX`);
 
 CREATE UNIQUE INDEX `KPCPTSTK1` ON `pcptstk` (`CODTYP_CS`, `CODSOC_SO`);
 

@@ -8,7 +8,6 @@ public static class PremdetFields
     public static readonly string NUMENR_XX = "NUMENR_XX";
     public static readonly string AVIEDT_RD = "AVIEDT_RD";
     public static readonly string CPTTIE_BQ = "CPTTIE_BQ";
-    public static readonly string Documents = "Documents";
     public static readonly string IDTRDE_RD = "IDTRDE_RD";
     public static readonly string IDTREM_RE = "IDTREM_RE";
     public static readonly string LETEDT_RD = "LETEDT_RD";

@@ -26,7 +26,7 @@ namespace CalreRex.Data.Entities.Model
         public string ORGNSA_BP { get; set; }
         public string ORGUTI_BP { get; set; }
         public double PDSNET_BP { get; set; }
-        public double TRCNSU_BP { get; set; }
+        public ushort TRCNSU_BP { get; set; }
         public string TYPLIV_BP { get; set; }
         public string TYPVTL_BP { get; set; }
     }

@@ -7,7 +7,6 @@ namespace CalreRex.Data.Entities.Model
         public uint NUMENR_XX { get; set; }
         public bool AVIEDT_RD { get; set; }
         public int CPTTIE_BQ { get; set; }
-        public string Documents { get; set; }
         public string IDTRDE_RD { get; set; }
         public string IDTREM_RE { get; set; }
         public bool LETEDT_RD { get; set; }

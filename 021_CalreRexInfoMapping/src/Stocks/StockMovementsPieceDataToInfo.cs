@@ -25,7 +25,7 @@ namespace CalreRex.Info.Mapping.Stocks
                 Deposit = source.Bill.CODCEN_CN,
                 Model = source.Bill.CODMOD_MS,
                 Label = source.Bill.LIBMVT_ME,
-                MovementDate = MappingTools.ToDateTime(source.Bill.DATMVT_ME),
+                MovementDate = source.Bill.DATMVT_ME.ToDateTime(TimeOnly.MinValue),
                 ExternalIdentifier = source.Bill.EXTIDT_ME,
                 CreationTrace = source.Bill.QCREAT_XX,
                 ModificationTrace = source.Bill.QMODIF_XX,

@@ -17,5 +17,5 @@ public class ExpeditionHeader
     public string Type { get; set; }
 
     [JsonPropertyName("numero")]
-    public uint Number { get; set; }
+    public string Number { get; set; }
 }

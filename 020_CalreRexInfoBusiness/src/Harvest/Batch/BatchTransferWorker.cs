@@ -1,5 +1,6 @@
 using CalreRex.Data.Base;
 using CalreRex.Data.Entities;
+using CalreRex.Data.Entities.Manager.Entities;
 using CalreRex.Data.Entities.Manager.Harvest.Batch;
 using CalreRex.Data.Entities.Manager.Harvest.Weighing;
 using CalreRex.Data.Entities.Model;

@@ -64,6 +64,6 @@ public class DueDateNoticeDataToInfo : AbstractGenericMapper<FullDueDateNotice, 
         SepaReason = source.Header.Header.MTSEPA_RE,
 
         // Documents
-        Documents = source.Detail.Documents,
+        Documents = source.Documents,
     };
 }

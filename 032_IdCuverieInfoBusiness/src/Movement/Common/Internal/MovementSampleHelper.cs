@@ -66,7 +66,7 @@ internal class MovementSampleHelper
 
     // The loader may return null or an empty list; in both cases null is passed to the mapper
     // rather than an exception being thrown.
-    var mvt = (await loader.LoadMovements(opt, MovementDetailsKind.None))?.FirstOrDefault();      
+    var mvt = (await loader.LoadMovements(opt, MovementDetailsKind.Operations | MovementDetailsKind.Lines))?.FirstOrDefault();      
 
     return MapperFacade.Map<Data.Entities.Manager.Movement.MovementData, MovementInfo>(mvt);
   } // end of	ReadMovement

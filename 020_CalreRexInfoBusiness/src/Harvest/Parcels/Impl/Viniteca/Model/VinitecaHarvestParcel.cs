@@ -7,7 +7,7 @@ namespace CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca.Model;
 /// </summary>
 public class VinitecaHarvestParcel
 {
-    [JsonPropertyName("harvestParcelId")]
+    [JsonPropertyName("parcelId")]
     public string Identifier { get; set; }
 
     [JsonPropertyName("harvestParcelCode")]

@@ -7,7 +7,7 @@ namespace CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca.Model;
 /// </summary>
 public class VinitecaHarvestParcelGeometry
 {
-    [JsonPropertyName("harvestParcelId")]
+    [JsonPropertyName("parcelId")]
     public string ParcelIdentifier { get; set; }
 
     [JsonPropertyName("geometry")]
