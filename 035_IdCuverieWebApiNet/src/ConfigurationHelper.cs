@@ -1,4 +1,5 @@
 using System.Configuration;
+using ConfigurationManager = System.Configuration.ConfigurationManager;
 using Id.Service.WebApiCore.Diagnostics;
 using Microsoft.AspNetCore.Diagnostics.HealthChecks;
 

@@ -46,6 +46,9 @@ public class Startup
             options.Filters.Add(new LoggingFilter());
             options.Filters.Add(new SecurityFilter());
             options.Filters.Add(new SerializationFilter());
+            // The models are compiled with nullable annotations on: their non-nullable reference
+            // properties stay optional in requests, as they were written.
+            options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true;
         })
         .AddJsonOptions(options =>
         {

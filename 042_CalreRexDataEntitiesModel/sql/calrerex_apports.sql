@@ -29,8 +29,8 @@ CREATE TABLE `panxdet` (
 CREATE TABLE `panxent` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `ACTIVE_XX` tinyint(1) NOT NULL,
-    `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODANX_AN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODANX_AN` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `EDTMNT_AN` tinyint(1) NOT NULL,
     `LIBANX_AN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LIBRED_AN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -371,8 +371,8 @@ CREATE TABLE `pbanque` (
 CREATE TABLE `pbascul` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `ACTIVE_XX` tinyint(1) NOT NULL,
-    `CODBSC_BC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODCEN_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODBSC_BC` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODCEN_CN` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODDVC_DS` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODSPD_SP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LIBBSC_BC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -444,6 +444,7 @@ CREATE TABLE `pbpesee` (
     `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CNTPES_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODBSC_BC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODUTI_UT` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODVEH_VH` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CPTLIV_BP` int unsigned NOT NULL,
@@ -476,10 +477,10 @@ CREATE TABLE `pbpesee` (
 
 CREATE TABLE `pbplotd` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
-    `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODCEN_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `DESTIN_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `NUMLOT_LO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODCEN_CN` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DESTIN_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `NUMLOT_LO` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `QTEPRE_XX` double NOT NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
@@ -559,11 +560,11 @@ CREATE TABLE `pbprapp` (
 
 CREATE TABLE `pbpsdoc` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
-    `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CNTPES_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CNTPES_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DOCUME_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `HASHDC_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `NUMERO_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `NUMERO_BP` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -580,6 +581,7 @@ CREATE TABLE `pbpvent` (
     `IDTAPP_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LOTPES_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NBRCAI_BP` int NOT NULL,
+    `NOMARC_MA` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMERO_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMLIG_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NUMPAL_BP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -1248,9 +1250,17 @@ CREATE TABLE `pdrdcue` (
 CREATE TABLE `pdrdest` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODAPP_AP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODDEN_DM` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODRGL_RL` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DESTIN_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `KILDRO_DR` double NOT NULL,
+    `KILEXT_DR` double NOT NULL,
+    `KILLIV_DR` double NOT NULL,
     `LIVREU_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `SURFCO_SU` double NOT NULL,
+    `TYPENG_EN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -1302,6 +1312,8 @@ CREATE TABLE `pdrvdgs` (
 
 CREATE TABLE `pechent` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODECH_EC` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -1315,7 +1327,7 @@ CREATE TABLE `pechrem` (
     `DATECH_ER` date NOT NULL,
     `ECHRGL_ER` tinyint(1) NOT NULL,
     `IDTDRT_DR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `IDTECR_ER` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `IDTECR_ER` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTETI_CR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTRDE_RD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `MNTNET_ER` double NOT NULL,
@@ -1667,7 +1679,7 @@ CREATE TABLE `plquais` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `ACTIVE_XX` tinyint(1) NOT NULL,
     `CAPACI_LQ` double NOT NULL,
-    `CODCEN_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODCEN_CN` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `Dock` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `MULTIP_LQ` tinyint(1) NOT NULL,
     `NUMAFF_LQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -1769,7 +1781,7 @@ CREATE TABLE `pmcuavc` (
 
 CREATE TABLE `pmcublq` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
-    `CODEQU_EQ` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODEQU_EQ` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DATBLQ_MB` date NOT NULL,
     `PALBLQ_MB` tinyint(1) NOT NULL,
     `PESBLQ_MB` tinyint(1) NOT NULL,
@@ -1810,9 +1822,9 @@ CREATE TABLE `pmcueta` (
 
 CREATE TABLE `pmculot` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
-    `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODCEN_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `IDTLOT_ML` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `IDTLOT_ML` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -2109,10 +2121,10 @@ CREATE TABLE `ppmarac` (
 
 CREATE TABLE `ppmarcs` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
-    `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CAPACI_MA` bigint NOT NULL,
     `CODAPP_AP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODCEN_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODCEN_CN` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODCEP_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODCOM_CO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODDEN_DM` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -2137,7 +2149,7 @@ CREATE TABLE `ppmarcs` (
     `MAJDEN_MA` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `MAJDST_MA` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `MODCRU_MA` tinyint(1) NOT NULL,
-    `NOMARC_MA` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `NOMARC_MA` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PART01_MA` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PART02_MA` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PART03_MA` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -2191,8 +2203,8 @@ CREATE TABLE `pprorec` (
 
 CREATE TABLE `pprovaa` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
-    `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODDEN_DM` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODDEN_DM` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DEGMAX_XX` double NOT NULL,
     `DEGMIN_XX` double NOT NULL,
     `HLCNET_XX` double NOT NULL,
@@ -2215,9 +2227,9 @@ CREATE TABLE `pprovaa` (
 
 CREATE TABLE `pprovac` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
-    `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODCEN_CN` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODDEN_DM` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODCEN_CN` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODDEN_DM` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PRBMAX_XX` double NOT NULL,
     `PRBMIN_XX` double NOT NULL,
     `PRCBRB_XX` double NOT NULL,
@@ -2294,7 +2306,7 @@ CREATE TABLE `premdet` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `AVIEDT_RD` tinyint(1) NOT NULL,
     `CPTTIE_BQ` int NOT NULL,
-    `IDTRDE_RD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `IDTRDE_RD` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTREM_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LETEDT_RD` tinyint(1) NOT NULL,
     `MNTREM_RD` double NOT NULL,
@@ -2321,7 +2333,7 @@ CREATE TABLE `prement` (
     `DATVAL_RE` date NOT NULL,
     `ETATRM_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `EXTFIC_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `IDTREM_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `IDTREM_RE` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LIBEDT_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LIBREM_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `MTSEPA_RE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -2462,13 +2474,13 @@ CREATE TABLE `prubcat` (
 CREATE TABLE `prubriq` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `ACTIVE_XX` tinyint(1) NOT NULL,
-    `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CALTVA_RU` tinyint(1) NOT NULL,
     `CODCAR_RC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODECH_EC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODMOD_MF` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODRGP_RF` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODRUB_RU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODRUB_RU` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTAX_TX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTVA_TV` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODUNI_UC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -2591,7 +2603,7 @@ CREATE TABLE `psociet` (
     `CODFOR_EP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODPAY_PY` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODPOS_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODSOC_SO` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `COUENT_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CTLRIB_SO` tinyint(1) NOT NULL,
     `DAPCEP_SO` tinyint(1) NOT NULL,
@@ -3077,11 +3089,11 @@ CREATE TABLE `ptransp` (
 
 CREATE TABLE `ptrscod` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
-    `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `COD001_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `COD001_TC` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `COD002_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `COD003_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `TYPDON_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `TYPDON_TC` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `XCLE01_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
@@ -3119,7 +3131,7 @@ CREATE TABLE `ptypcpt` (
     `AVOIR_TC` tinyint(1) NOT NULL,
     `CODMOD_MF` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODREF_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODTYP_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODTYP_TC` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LIBEDT_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `LIBTYP_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `NATURE_TC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -3255,6 +3267,8 @@ CREATE TABLE `pcommun_region` (
 
 CREATE UNIQUE INDEX `KPANNEES1` ON `pannees` (`ANNEEV_XX`);
 
+CREATE UNIQUE INDEX `KPANXENT1` ON `panxent` (`ANNEEV_XX`, `CODANX_AN`);
+
 CREATE UNIQUE INDEX `KPAPIENT1` ON `papient` (`CODAPI_AP`);
 
 CREATE UNIQUE INDEX `KPAPPELL1` ON `pappell` (`CODAPP_AP`);
@@ -3277,7 +3291,13 @@ CREATE UNIQUE INDEX `KPARTICL1` ON `particl` (`CODART_AR`);
 
 CREATE UNIQUE INDEX `KPAVCTRF1` ON `pavctrf` (`IDTTRF_AT`);
 
+CREATE UNIQUE INDEX `KPBASCUL1` ON `pbascul` (`CODCEN_CN`, `CODBSC_BC`);
+
+CREATE UNIQUE INDEX `KPBPLOTD1` ON `pbplotd` (`ANNEEV_XX`, `CODCEN_CN`, `NUMLOT_LO`, `DESTIN_XX`);
+
 CREATE UNIQUE INDEX `KPBPLOTS1` ON `pbplots` (`ANNEEV_XX`, `CODCEN_CN`, `NUMLOT_LO`);
+
+CREATE UNIQUE INDEX `KPBPSDOC1` ON `pbpsdoc` (`ANNEEV_XX`, `CNTPES_XX`, `NUMERO_BP`);
 
 CREATE UNIQUE INDEX `KPCATAPP1` ON `pcatapp` (`CODCAA_CA`);
 
@@ -3313,6 +3333,10 @@ CREATE UNIQUE INDEX `KPDOSENT1` ON `pdosent` (`CODDOS_DO`);
 
 CREATE UNIQUE INDEX `KPDRDCUE1` ON `pdrdcue` (`IDTDRD_DC`);
 
+CREATE UNIQUE INDEX `KPECHENT1` ON `pechent` (`CODECH_EC`, `ANNEEV_XX`);
+
+CREATE UNIQUE INDEX `KPECHREM1` ON `pechrem` (`IDTECR_ER`);
+
 CREATE UNIQUE INDEX `KPENGSLI1` ON `pengsli` (`ANNEEV_XX`, `LIVREU_XX`, `CODSOC_SO`, `CODRGL_RL`, `CODRDT_RD`, `NPPESE_SU`, `DESTIN_XX`, `DESTIN_EN`, `APPDES_EN`);
 
 CREATE UNIQUE INDEX `KPEQUIPE1` ON `pequipe` (`CODEQU_EQ`);
@@ -3335,6 +3359,8 @@ CREATE UNIQUE INDEX `KPGNQENT1` ON `pgnqent` (`CODGNQ_GN`);
 
 CREATE UNIQUE INDEX `KPLOTSTK1` ON `plotstk` (`CODLOT_LS`);
 
+CREATE UNIQUE INDEX `KPLQUAIS1` ON `plquais` (`CODCEN_CN`, `NUMLIG_LQ`);
+
 CREATE UNIQUE INDEX `KPMCSDET1` ON `pmcsdet` (`IDTMCD_MD`);
 
 CREATE UNIQUE INDEX `KPMCSENT1` ON `pmcsent` (`IDTMCS_ME`);
@@ -3343,11 +3369,15 @@ CREATE UNIQUE INDEX `KPMCUACT1` ON `pmcuact` (`IDTACT_MA`);
 
 CREATE UNIQUE INDEX `KPMCUAVC1` ON `pmcuavc` (`IDTAVC_MA`);
 
+CREATE UNIQUE INDEX `KPMCUBLQ1` ON `pmcublq` (`DATBLQ_MB`, `CODEQU_EQ`);
+
 CREATE UNIQUE INDEX `KPMCUCRQ1` ON `pmcucrq` (`IDTMCQ_MC`);
 
 CREATE UNIQUE INDEX `KPMCUECQ1` ON `pmcuecq` (`IDTMCE_ME`);
 
 CREATE UNIQUE INDEX `KPMCUETA1` ON `pmcueta` (`IDTETA_ME`);
+
+CREATE UNIQUE INDEX `KPMCULOT1` ON `pmculot` (`ANNEEV_XX`, `IDTLOT_ML`);
 
 CREATE UNIQUE INDEX `KPMCULPA1` ON `pmculpa` (`IDTASS_LP`);
 
@@ -3373,15 +3403,25 @@ CREATE UNIQUE INDEX `KPNTQUAL1` ON `pntqual` (`CODNOT_NQ`);
 
 CREATE UNIQUE INDEX `KPPALTRE1` ON `ppaltre` (`IDTTRE_TE`);
 
+CREATE UNIQUE INDEX `KPPMARCS1` ON `ppmarcs` (`ANNEEV_XX`, `CODCEN_CN`, `NOMARC_MA`);
+
 CREATE UNIQUE INDEX `KPPROCSO1` ON `pprocso` (`CODPCS_PC`);
 
 CREATE UNIQUE INDEX `KPPROREC1` ON `pprorec` (`CODDEN_DM`);
+
+CREATE UNIQUE INDEX `KPPROVAA1` ON `pprovaa` (`CODDEN_DM`, `ANNEEV_XX`);
+
+CREATE UNIQUE INDEX `KPPROVAC1` ON `pprovac` (`CODDEN_DM`, `CODCEN_CN`, `ANNEEV_XX`);
 
 CREATE UNIQUE INDEX `KPREFLME1` ON `preflme` (`CODREF_RL`);
 
 CREATE UNIQUE INDEX `KPREGCRU1` ON `pregcru` (`CODRGC_RC`);
 
 CREATE UNIQUE INDEX `KPREGION1` ON `pregion` (`CODREG_RE`);
+
+CREATE UNIQUE INDEX `KPREMDET1` ON `premdet` (`IDTRDE_RD`);
+
+CREATE UNIQUE INDEX `KPREMENT1` ON `prement` (`IDTREM_RE`);
 
 CREATE UNIQUE INDEX `KPRENDTE1` ON `prendte` (`CODRDT_RD`);
 
@@ -3395,9 +3435,13 @@ CREATE UNIQUE INDEX `KPRSPMBC1` ON `prspmbc` (`CODRSP_RP`, `CODETA_EE`);
 
 CREATE UNIQUE INDEX `KPRUBCAT1` ON `prubcat` (`CODCAR_RC`);
 
+CREATE UNIQUE INDEX `KPRUBRIQ1` ON `prubriq` (`CODRUB_RU`, `ANNEEV_XX`);
+
 CREATE UNIQUE INDEX `KPSEQDET1` ON `pseqdet` (`IDTDET_SE`);
 
 CREATE UNIQUE INDEX `KPSEQENT1` ON `pseqent` (`IDENTI_SE`);
+
+CREATE UNIQUE INDEX `KPSOCIET1` ON `psociet` (`CODSOC_SO`);
 
 CREATE UNIQUE INDEX `KPSOCSTK1` ON `psocstk` (`CODSOC_SO`);
 
@@ -3415,7 +3459,11 @@ CREATE UNIQUE INDEX `KPTIERSP1` ON `ptiersp` (`CODTIE_TI`);
 
 CREATE UNIQUE INDEX `KPTRANSP1` ON `ptransp` (`CODTRS_TS`);
 
+CREATE UNIQUE INDEX `KPTRSCOD1` ON `ptrscod` (`TYPDON_TC`, `ANNEEV_XX`, `COD001_TC`);
+
 CREATE UNIQUE INDEX `KPTSLOTE1` ON `ptslote` (`IDTTRS_TE`);
+
+CREATE UNIQUE INDEX `KPTYPCPT1` ON `ptypcpt` (`CODTYP_TC`);
 
 CREATE UNIQUE INDEX `KPTYPCSK1` ON `ptypcsk` (`CODTYP_CS`);
 

@@ -7,7 +7,7 @@ namespace CalreRex.Data.Entities.Model;
 /// table is keyed by its NUMENR_XX record number, and the codes the managers look rows up by are
 /// unique indexes.
 /// </summary>
-public partial class Entities : DbContext
+public partial class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
 {
     public Entities()
     {
@@ -231,7 +231,15 @@ public partial class Entities : DbContext
             entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
         });
         modelBuilder.Entity<panxdet>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
-        modelBuilder.Entity<panxent>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<panxent>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.ANNEEV_XX, e.CODANX_AN }, "KPANXENT1")
+                .IsUnique();
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+            entity.Property(e => e.CODANX_AN).HasMaxLength(64);
+        });
         modelBuilder.Entity<panxrub>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<papient>(entity =>
         {
@@ -328,12 +336,30 @@ public partial class Entities : DbContext
             entity.Property(e => e.IDTTRF_AT).HasMaxLength(64);
         });
         modelBuilder.Entity<pbanque>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
-        modelBuilder.Entity<pbascul>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<pbascul>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.CODCEN_CN, e.CODBSC_BC }, "KPBASCUL1")
+                .IsUnique();
+            entity.Property(e => e.CODCEN_CN).HasMaxLength(64);
+            entity.Property(e => e.CODBSC_BC).HasMaxLength(64);
+        });
         modelBuilder.Entity<pbnqsoc>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pbnqtie>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pbpcrqu>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pbpesee>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
-        modelBuilder.Entity<pbplotd>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<pbplotd>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.ANNEEV_XX, e.CODCEN_CN, e.NUMLOT_LO, e.DESTIN_XX }, "KPBPLOTD1")
+                .IsUnique();
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+            entity.Property(e => e.CODCEN_CN).HasMaxLength(64);
+            entity.Property(e => e.NUMLOT_LO).HasMaxLength(64);
+            entity.Property(e => e.DESTIN_XX).HasMaxLength(64);
+        });
         modelBuilder.Entity<pbplots>(entity =>
         {
             entity.HasKey(e => e.NUMENR_XX)
@@ -345,7 +371,16 @@ public partial class Entities : DbContext
             entity.Property(e => e.NUMLOT_LO).HasMaxLength(64);
         });
         modelBuilder.Entity<pbprapp>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
-        modelBuilder.Entity<pbpsdoc>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<pbpsdoc>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.ANNEEV_XX, e.CNTPES_XX, e.NUMERO_BP }, "KPBPSDOC1")
+                .IsUnique();
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+            entity.Property(e => e.CNTPES_XX).HasMaxLength(64);
+            entity.Property(e => e.NUMERO_BP).HasMaxLength(64);
+        });
         modelBuilder.Entity<pbpvent>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pcaldet>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pcaldoc>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
@@ -520,8 +555,23 @@ public partial class Entities : DbContext
         modelBuilder.Entity<pdrecsu>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pdrrevd>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pdrvdgs>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
-        modelBuilder.Entity<pechent>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
-        modelBuilder.Entity<pechrem>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<pechent>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.CODECH_EC, e.ANNEEV_XX }, "KPECHENT1")
+                .IsUnique();
+            entity.Property(e => e.CODECH_EC).HasMaxLength(64);
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+        });
+        modelBuilder.Entity<pechrem>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => e.IDTECR_ER, "KPECHREM1")
+                .IsUnique();
+            entity.Property(e => e.IDTECR_ER).HasMaxLength(64);
+        });
         modelBuilder.Entity<pengctt>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<penglig>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pengsli>(entity =>
@@ -635,7 +685,14 @@ public partial class Entities : DbContext
                 .IsUnique();
             entity.Property(e => e.CODLOT_LS).HasMaxLength(64);
         });
-        modelBuilder.Entity<plquais>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<plquais>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.CODCEN_CN, e.NUMLIG_LQ }, "KPLQUAIS1")
+                .IsUnique();
+            entity.Property(e => e.CODCEN_CN).HasMaxLength(64);
+        });
         modelBuilder.Entity<pmbacnt>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pmbatie>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pmcsdet>(entity =>
@@ -670,7 +727,14 @@ public partial class Entities : DbContext
                 .IsUnique();
             entity.Property(e => e.IDTAVC_MA).HasMaxLength(64);
         });
-        modelBuilder.Entity<pmcublq>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<pmcublq>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.DATBLQ_MB, e.CODEQU_EQ }, "KPMCUBLQ1")
+                .IsUnique();
+            entity.Property(e => e.CODEQU_EQ).HasMaxLength(64);
+        });
         modelBuilder.Entity<pmcucrq>(entity =>
         {
             entity.HasKey(e => e.NUMENR_XX)
@@ -695,7 +759,15 @@ public partial class Entities : DbContext
                 .IsUnique();
             entity.Property(e => e.IDTETA_ME).HasMaxLength(64);
         });
-        modelBuilder.Entity<pmculot>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<pmculot>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.ANNEEV_XX, e.IDTLOT_ML }, "KPMCULOT1")
+                .IsUnique();
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+            entity.Property(e => e.IDTLOT_ML).HasMaxLength(64);
+        });
         modelBuilder.Entity<pmculpa>(entity =>
         {
             entity.HasKey(e => e.NUMENR_XX)
@@ -800,7 +872,16 @@ public partial class Entities : DbContext
         modelBuilder.Entity<pparacc>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<ppargen>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<ppmarac>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
-        modelBuilder.Entity<ppmarcs>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<ppmarcs>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.ANNEEV_XX, e.CODCEN_CN, e.NOMARC_MA }, "KPPMARCS1")
+                .IsUnique();
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+            entity.Property(e => e.CODCEN_CN).HasMaxLength(64);
+            entity.Property(e => e.NOMARC_MA).HasMaxLength(64);
+        });
         modelBuilder.Entity<pprocso>(entity =>
         {
             entity.HasKey(e => e.NUMENR_XX)
@@ -817,8 +898,25 @@ public partial class Entities : DbContext
                 .IsUnique();
             entity.Property(e => e.CODDEN_DM).HasMaxLength(64);
         });
-        modelBuilder.Entity<pprovaa>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
-        modelBuilder.Entity<pprovac>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<pprovaa>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.CODDEN_DM, e.ANNEEV_XX }, "KPPROVAA1")
+                .IsUnique();
+            entity.Property(e => e.CODDEN_DM).HasMaxLength(64);
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+        });
+        modelBuilder.Entity<pprovac>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.CODDEN_DM, e.CODCEN_CN, e.ANNEEV_XX }, "KPPROVAC1")
+                .IsUnique();
+            entity.Property(e => e.CODDEN_DM).HasMaxLength(64);
+            entity.Property(e => e.CODCEN_CN).HasMaxLength(64);
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+        });
         modelBuilder.Entity<pquotas>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<prdtdoc>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<preflmd>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
@@ -847,8 +945,22 @@ public partial class Entities : DbContext
             entity.Property(e => e.CODREG_RE).HasMaxLength(64);
             entity.HasMany(e => e.pcommun_regions).WithOne().HasForeignKey(e => e.CODREG_RE).HasPrincipalKey(e => e.CODREG_RE);
         });
-        modelBuilder.Entity<premdet>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
-        modelBuilder.Entity<prement>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<premdet>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => e.IDTRDE_RD, "KPREMDET1")
+                .IsUnique();
+            entity.Property(e => e.IDTRDE_RD).HasMaxLength(64);
+        });
+        modelBuilder.Entity<prement>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => e.IDTREM_RE, "KPREMENT1")
+                .IsUnique();
+            entity.Property(e => e.IDTREM_RE).HasMaxLength(64);
+        });
         modelBuilder.Entity<prendtd>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<prendte>(entity =>
         {
@@ -901,7 +1013,15 @@ public partial class Entities : DbContext
                 .IsUnique();
             entity.Property(e => e.CODCAR_RC).HasMaxLength(64);
         });
-        modelBuilder.Entity<prubriq>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<prubriq>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.CODRUB_RU, e.ANNEEV_XX }, "KPRUBRIQ1")
+                .IsUnique();
+            entity.Property(e => e.CODRUB_RU).HasMaxLength(64);
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+        });
         modelBuilder.Entity<psaiatd>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pseqdet>(entity =>
         {
@@ -921,7 +1041,14 @@ public partial class Entities : DbContext
         });
         modelBuilder.Entity<psocend>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<psocene>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
-        modelBuilder.Entity<psociet>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<psociet>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => e.CODSOC_SO, "KPSOCIET1")
+                .IsUnique();
+            entity.Property(e => e.CODSOC_SO).HasMaxLength(64);
+        });
         modelBuilder.Entity<psocstk>(entity =>
         {
             entity.HasKey(e => e.NUMENR_XX)
@@ -1001,7 +1128,16 @@ public partial class Entities : DbContext
                 .IsUnique();
             entity.Property(e => e.CODTRS_TS).HasMaxLength(64);
         });
-        modelBuilder.Entity<ptrscod>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<ptrscod>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.TYPDON_TC, e.ANNEEV_XX, e.COD001_TC }, "KPTRSCOD1")
+                .IsUnique();
+            entity.Property(e => e.TYPDON_TC).HasMaxLength(64);
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+            entity.Property(e => e.COD001_TC).HasMaxLength(64);
+        });
         modelBuilder.Entity<ptslotd>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<ptslote>(entity =>
         {
@@ -1011,7 +1147,14 @@ public partial class Entities : DbContext
                 .IsUnique();
             entity.Property(e => e.IDTTRS_TE).HasMaxLength(64);
         });
-        modelBuilder.Entity<ptypcpt>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<ptypcpt>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => e.CODTYP_TC, "KPTYPCPT1")
+                .IsUnique();
+            entity.Property(e => e.CODTYP_TC).HasMaxLength(64);
+        });
         modelBuilder.Entity<ptypcsk>(entity =>
         {
             entity.HasKey(e => e.NUMENR_XX)

@@ -9,6 +9,7 @@ public static class PbpeseeFields
     public static readonly string ANNEEV_XX = "ANNEEV_XX";
     public static readonly string CNTPES_XX = "CNTPES_XX";
     public static readonly string CODBSC_BC = "CODBSC_BC";
+    public static readonly string CODSOC_SO = "CODSOC_SO";
     public static readonly string CODUTI_UT = "CODUTI_UT";
     public static readonly string CODVEH_VH = "CODVEH_VH";
     public static readonly string CPTLIV_BP = "CPTLIV_BP";

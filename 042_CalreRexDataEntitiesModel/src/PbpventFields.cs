@@ -17,6 +17,7 @@ public static class PbpventFields
     public static readonly string IDTAPP_BP = "IDTAPP_BP";
     public static readonly string LOTPES_BP = "LOTPES_BP";
     public static readonly string NBRCAI_BP = "NBRCAI_BP";
+    public static readonly string NOMARC_MA = "NOMARC_MA";
     public static readonly string NUMERO_BP = "NUMERO_BP";
     public static readonly string NUMLIG_BP = "NUMLIG_BP";
     public static readonly string NUMPAL_BP = "NUMPAL_BP";

@@ -8,6 +8,7 @@ namespace CalreRex.Data.Entities.Model
         public string ANNEEV_XX { get; set; }
         public string CNTPES_XX { get; set; }
         public string CODBSC_BC { get; set; }
+        public string CODSOC_SO { get; set; }
         public string CODUTI_UT { get; set; }
         public string CODVEH_VH { get; set; }
         public uint CPTLIV_BP { get; set; }

@@ -16,6 +16,7 @@ namespace CalreRex.Data.Entities.Model
         public string IDTAPP_BP { get; set; }
         public string LOTPES_BP { get; set; }
         public int NBRCAI_BP { get; set; }
+        public string NOMARC_MA { get; set; }
         public string NUMERO_BP { get; set; }
         public string NUMLIG_BP { get; set; }
         public string NUMPAL_BP { get; set; }

@@ -4,6 +4,7 @@ using BriroDor.EntityFramework.Core.Base;
 using CalreRex.Data.Entities;
 using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Manager.Impl.Base;
+using CalreRex.Data.Entities.Manager.Impl.Harvest.Weighing;
 using CalreRex.Data.Entities.Manager.Impl.Messaging;
 using CalreRex.Data.Entities.Model;
 using Id.Common.Query;
@@ -39,6 +40,10 @@ public class ApportsManagersTests
         context.RemoveRange(context.Set<pregion>().Where(x => x.CODREG_RE.StartsWith(prefix)));
         context.RemoveRange(context.Set<ptabfic>().Where(x => x.CODDON_GT.StartsWith(prefix)));
         context.RemoveRange(context.Set<pmobmsg>().Where(x => x.IDTMSG_MM.StartsWith(prefix)));
+        context.RemoveRange(context.Set<pbpesee>().Where(x => x.CNTPES_XX.StartsWith(prefix)));
+        context.RemoveRange(context.Set<pbprapp>().Where(x => x.CNTPES_XX.StartsWith(prefix)));
+        context.RemoveRange(context.Set<pbpvent>().Where(x => x.CNTPES_XX.StartsWith(prefix)));
+        context.RemoveRange(context.Set<ptiersp>().Where(x => x.CODTIE_TI.StartsWith(prefix)));
         return Task.CompletedTask;
     });
 
@@ -122,5 +127,31 @@ public class ApportsManagersTests
         using var wrapper = NewDal();
         var messages = await new MessageManager().GetMessagesForUser(wrapper.Dal, "U1", now);
         Assert.Equal(["MST1", "MST2"], messages.Where(m => m.IDTMSG_MM.StartsWith("MST")).Select(m => m.IDTMSG_MM).Order());
+    }
+
+    [Fact]
+    public async Task WeighingLinesJoinTheirPaletteBillAndHarvesterAndLeaveOutCorrectionBills()
+    {
+        await Clean("WLT");
+        await Run(dal =>
+        {
+            ((IEfDal)dal).Context.AddRange(
+                new ptiersp { CODTIE_TI = "WLTH", NOMTIE_TI = "Harvester" },
+                new pbpesee { ANNEEV_XX = "2026", CNTPES_XX = "WLTC", NUMERO_BP = "B1", LIVREU_XX = "WLTH" },
+                new pbprapp { ANNEEV_XX = "2026", CNTPES_XX = "WLTC", NUMERO_BP = "B1", IDTAPP_BP = "P1" },
+                new pbpvent { ANNEEV_XX = "2026", CNTPES_XX = "WLTC", NUMERO_BP = "B1", IDTAPP_BP = "P1", PDSNET_BP = 120 },
+                new pbpesee { ANNEEV_XX = "2026", CNTPES_XX = "WLTC", NUMERO_BP = "C1", LIVREU_XX = "WLTH" },
+                new pbprapp { ANNEEV_XX = "2026", CNTPES_XX = "WLTC", NUMERO_BP = "C1", IDTAPP_BP = "P2" },
+                new pbpvent { ANNEEV_XX = "2026", CNTPES_XX = "WLTC", NUMERO_BP = "C1", IDTAPP_BP = "P2", PDSNET_BP = -120 });
+            return Task.CompletedTask;
+        });
+
+        using var wrapper = NewDal();
+        var options = new FindOptions();
+        options.AddCriterion(Criteria.Equals("CNTPES_XX", "WLTC"));
+        var line = Assert.Single(await new WeighingVentilationManager().GetWeighings(wrapper.Dal, ventilationOptions: options).ToListAsync());
+        Assert.Equal(120, line.Ventilation.PDSNET_BP);
+        Assert.Equal("P1", line.Palette.IDTAPP_BP);
+        Assert.Equal("Harvester", line.Harvester.ThirdName);
     }
 }

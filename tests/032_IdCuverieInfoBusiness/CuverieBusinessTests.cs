@@ -9,8 +9,14 @@ using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager.Impl.Tank;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Movement.InputOutput;
+using Id.Cuverie.Info.Business.Movement.Transfer;
+using Id.Cuverie.Info.Business.Movement.Winery;
+using Id.Cuverie.Info.Business.Sample;
 using Id.Cuverie.Info.Mapping.Movement;
 using Id.Cuverie.Model.Movement.InputOutput;
+using Id.Cuverie.Model.Movement.Transfer;
+using Id.Cuverie.Model.Movement.Winery;
+using Id.Cuverie.Model.Sample;
 using Id.Security.Base;
 using Id.Service.Base;
 using Id.Tests.BaseData;
@@ -65,7 +71,7 @@ public class CuverieBusinessTests
     {
         using var dal = new DalCuverie(Tenant);
         await dal.Dal.OpenTransactionAsync();
-        var result = await work(dal);
+        T result; try { result = await work(dal); } catch (DataValidationException e) { throw new Exception("DBG " + e.Result.FormatFailures(FailureLevel.Notice), e); }
         await dal.Dal.CommitTransactionAsync();
         return result;
     }
@@ -84,22 +90,29 @@ public class CuverieBusinessTests
         foreach (var table in new[] { "mvtope", "mvtlig", "mvtcom", "mvtana", "mvtmod", "mvtpre", "mvtlcc" })
             await Sql($"DELETE FROM {table} WHERE NUMMVT_MV IN (SELECT NUMMVT_MV FROM mvtent WHERE CODSIT_SE LIKE 'BS%')");
         await Sql("DELETE FROM mvtent WHERE CODSIT_SE LIKE 'BS%'; DELETE FROM cuvope WHERE CODCUV_CU LIKE 'BT%';" +
-                  "DELETE FROM utilis WHERE CODUTI_UT = 'TESTS'; DELETE FROM site WHERE CODSIT_SE = 'BS1';" +
+                  "DELETE FROM utilis WHERE CODUTI_UT = 'TESTS'; DELETE FROM site WHERE CODSIT_SE LIKE 'BS%';" +
                   "DELETE FROM produit WHERE CODPRO_PR = 'BP1'; DELETE FROM cuve WHERE CODCUV_CU LIKE 'BT%';" +
-                  "DELETE FROM operent WHERE CODOPE_OP = 'BOE'; DELETE FROM situti WHERE CODUTI_UT = 'TESTS'; DELETE FROM lieu WHERE CODLIE_LI = 'BL1'");
-        await Insert(new utilis { CODUTI_UT = "TESTS", NIVEAU_UT = 1 }, new situti { CODUTI_UT = "TESTS", CODSIT_SE = "BS1" },
+                  "DELETE FROM operent WHERE CODOPE_OP LIKE 'BO%'; DELETE FROM situti WHERE CODUTI_UT = 'TESTS'; DELETE FROM lieu WHERE CODLIE_LI LIKE 'BL%';" +
+                  "DELETE FROM anaechd WHERE CODANA_AT = 'BAL'; DELETE FROM anaeche WHERE CODCUV_CU LIKE 'BT%'; DELETE FROM anagrp WHERE CODANA_AG = 'BG1'; DELETE FROM anatyp WHERE CODANA_AT = 'BAL'");
+        await Insert(new utilis { CODUTI_UT = "TESTS", NIVEAU_UT = 1 },
+            new situti { CODUTI_UT = "TESTS", CODSIT_SE = "BS1" }, new situti { CODUTI_UT = "TESTS", CODSIT_SE = "BS2" },
             new site { CODSIT_SE = "BS1", LIBSIT_SE = "Site" }, new lieu { CODLIE_LI = "BL1", CODSIT_SE = "BS1" },
+            new site { CODSIT_SE = "BS2", LIBSIT_SE = "Other" }, new lieu { CODLIE_LI = "BL2", CODSIT_SE = "BS2" },
             new produit { CODPRO_PR = "BP1", LIBPRO_PR = "Product" },
-            new cuve { CODCUV_CU = "BT1", CODSIT_SE = "BS1", CODLIE_LI = "BL1", CODPRO_PR = "BP1", CAPACI_CU = 100, FORMCU_CU = "", FERMOU_CU = "O" },
-            Operation("BOE", 1));
+            Tank("BT1"), Tank("BT2"), Tank("BT3", "BS2", "BL2"),
+            Operation("BOE", 1), Operation("BOT", 3), Operation("BOS", 8),
+            new anagrp { CODANA_AG = "BG1", LIBANA_AG = "Group" }, new anatyp { CODANA_AT = "BAL", LIBANA_AT = "Alcohol", TYPANA_AT = 1, VALMAX_AT = "20", VALBLQ_AT = "O" });
     }
 
+    private static cuve Tank(string code, string site = "BS1", string location = "BL1") =>
+        new() { CODCUV_CU = code, CODSIT_SE = site, CODLIE_LI = location, CAPACI_CU = 100, FORMCU_CU = "", FERMOU_CU = "O" };
+
     private static operent Operation(string code, int type) =>
-        new() { CODOPE_OP = code, LIBOPE_OP = code, TYPOPE_OP = type, TSUIVI_OP = "T", INIVOL_OP = "", TYPOFT_OP = "", ACTIVE_OP = "O" };
+        new() { CODOPE_OP = code, LIBOPE_OP = code, TYPOPE_OP = type, TSUIVI_OP = "T", INIVOL_OP = "", TYPOFT_OP = "", ACTIVE_OP = "O", NBRORI_OP = 1, NBRDES_OP = 9 };
 
     private static IoMovementInfo MustEntry(string product, decimal volume) => new()
     {
-        MovementKind = IoMovementKind.MustEntry, OperationCode = "BOE", Site = "BS1", Year = "2024",
+        MovementKind = IoMovementKind.MustEntry, OperationCode = "BOE", Site = "BS1", Year = "2024", Valid = true,
         MovementInstant = new DateTime(2024, 9, 10, 8, 0, 0), Presses = [],
         CisternCompartments = [new IoMovementCisternCompartmentInfo
         {
@@ -120,5 +133,75 @@ public class CuverieBusinessTests
 
         var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("NOPE", 30))));
         Assert.Contains(refused.Result.Failures, f => f.Message == "[Mouvement de ligne] Le produit n'existe pas.");
+    }
+
+    [Fact]
+    public async Task WineryTransferMovesTheVolumeBetweenTwoTanks()
+    {
+        await Seed();
+        var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+        await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
+
+        var created = await Run(dal => new WineryMovementWorker(dal, mediator).Create(new WineryMovementInfo
+        {
+            Site = "BS1", Label = "Transfer", Valid = true, MovementInstant = new DateTime(2024, 9, 11, 8, 0, 0), PlannedInstant = new DateTime(2024, 9, 11, 8, 0, 0),
+            Operations = [new WineryMovementOperationInfo
+            {
+                Operation = "BOT",
+                Source = new SingleTankEndingInfo { Tank = new TankEndingInfo { Tank = "BT1", TransferedVolume = 10 } },
+                Destination = new MultipleTanksEndingInfo { Tanks = [new TankEndingInfo { Tank = "BT2", Product = "BP1", TransferedVolume = 10 }] }
+            }]
+        }));
+
+        var operation = created.Operations.Single();
+        Assert.StartsWith("M", created.MovementNumber);
+        Assert.Equal(20, ((ITankEndingInfo)operation.Source).TankEndings().Single().FinalVolume);
+        var destination = ((ITankEndingInfo)operation.Destination).TankEndings().Single();
+        Assert.Equal(("BP1", 10m), (destination.Product, destination.FinalVolume));
+    }
+
+    [Fact]
+    public async Task TransferByCisternTakesFromTheExpeditionSiteTankAndFillsTheOtherSiteTank()
+    {
+        await Seed();
+        var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+        await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
+
+        var created = await Run(dal => new TransferMovementWorker(dal).Create(new TransferMovementInfo
+        {
+            ExpeditionSite = "BS1", Site = "BS2", Cistern = "BC1", Driver = "BD1", OperationCode = "BOS", Valid = true,
+            MovementInstant = new DateTime(2024, 9, 12, 8, 0, 0),
+            CisternCompartments = [new TransferMovementCisternCompartmentInfo
+            {
+                CompartmentNumber = 1,
+                Origins = [new OriginTransferEndingInfo { Tank = "BT1", TransferedVolume = 10 }],
+                Destinations = [new TransferEndingInfo { Tank = "BT3", Product = "BP1", TransferedVolume = 10 }]
+            }]
+        }));
+
+        var compartment = created.CisternCompartments.Single();
+        Assert.Equal("BOS", compartment.Operation);
+        Assert.Equal(("BP1", 20m), (compartment.Origins.Single().Product, compartment.Origins.Single().FinalVolume));
+        Assert.Equal(("BP1", 10m), (compartment.Destinations.Single().Product, compartment.Destinations.Single().FinalVolume));
+    }
+
+    [Fact]
+    public async Task SampleIsStoredWithItsAnalysesAndAValueAboveABlockingMaximumIsRefused()
+    {
+        await Seed();
+        SampleInfo Sample(string value) => new()
+        {
+            Site = "BS1", WineTank = "BT1", Product = "BP1", AnalysisGroup = "BG1", Volume = 1,
+            Details = [new SampleDetailInfo { Analysis = "BAL", Value = value }]
+        };
+        var created = await Run(dal => new LaboratorySampleWorker(dal).Create(Sample("12.5")));
+
+        var read = await Run(dal => new LaboratorySampleWorker(dal) { WithDetails = true }.GetByCode(new LaboratorySampleKey { Identifier = created.SampleNumber }));
+        Assert.StartsWith("E", read.SampleNumber);
+        var detail = Assert.Single(read.Details!);
+        Assert.Equal(("BAL", "01", "12.5"), (detail.Analysis, detail.AnalysisNumber, detail.Value));
+
+        var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new LaboratorySampleWorker(dal).Create(Sample("25"))));
+        Assert.Contains(refused.Result.Failures, f => f.Message == "La valeur saisie est supérieure au maximum autorisé 20");
     }
 }

@@ -7,6 +7,9 @@ namespace CalreRex.Data.Entities.Manager.Deliveries
     {
         StockReserve = 0,
         StockCaf = 1,
-        StockCoch = 2
+        StockCoch = 2,
+        Delivery = 3,
+        Exchange = 4,
+        Reimbursement = 5
     }
 }

@@ -15,9 +15,9 @@ namespace CalreRex.Data.Entities.Manager.Entities
         /// chargement des apporteurs
         /// </summary>
         /// <param name="dal">source des données</param>
-        /// <param name="typeSoc">type de société</param>
+        /// <param name="companyTypeFilter">type de société</param>
         /// <param name="context">le contexte utilisateur</param>
         /// <param name="filter">filtre additionel</param>
-        Task<IList<ptiersp>> GetHarvesters(ILanteNiaDal dal, CompanyTypeFilter typeSoc, UserContext context, ThirdFilter filter = null);
+        Task<IList<ptiersp>> GetHarvesters(ILanteNiaDal dal, CompanyTypeFilter companyTypeFilter, UserContext context, ThirdFilter filter = null);
     }
 }

@@ -15,10 +15,10 @@ namespace CalreRex.Data.Entities.Manager.Entities
         /// Charge de tous les destinataires de type "Entreprise", ou TIERSOP est renseigne
         /// </summary>
         /// <param name="dal">source de données</param>
-        /// <param name="companyType">type d'entreprise que l'on veut sélectionner</param>
+        /// <param name="companyTypeFilter">type d'entreprise que l'on veut sélectionner</param>
         /// <param name="context">le contexte utilisateur</param>
         /// <param name="filter">filtre additionel</param>
         /// <returns>les destinataires entreprise</returns>
-        Task<IList<ptiersp>> GetRecipients(ILanteNiaDal dal, CompanyTypeFilter companyType, UserContext context, ThirdFilter filter=null);
+        Task<IList<ptiersp>> GetRecipients(ILanteNiaDal dal, CompanyTypeFilter companyTypeFilter, UserContext context, ThirdFilter filter=null);
     }
 }

@@ -97,7 +97,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Deliveries
         }
 
         /// <summary>
-        /// Delivered quantities summed per year, third, article and ranking.
+        /// Delivered quantities summed per year, third, article and ranking, as delivery stock.
         /// </summary>
         public async Task<IList<DeliveryStock>> GetStockState(ILanteNiaDal dal, FindOptions options = null, bool withNulStock = false)
         {
@@ -121,7 +121,8 @@ namespace CalreRex.Data.Entities.Manager.Impl.Deliveries
                             CodeUnite = g.Key.CODUNI_UF,
                             LibelleUnite = g.Key.LIBUNI_UF,
                             CodeClassement = g.Key.PSAPPL_PP,
-                            Quantite = g.Sum()
+                            Quantite = g.Sum(),
+                            Type = StockType.Delivery
                         };
             var result = await query.ToListAsync();
             return withNulStock ? result : result.Where(x => x.Quantite != 0).ToList();

@@ -335,7 +335,8 @@ namespace CalreRex.Info.Business.Deliveries
                 }
                 else
                 {
-                    rankingFilter.Classement = RankingFilter.TypeClassement.Appellation;
+                    // No grade: the manager then applies no grade filter.
+                    rankingFilter.Classement = null;
                 }
             }
             System.Collections.Generic.IList<pappell> rankings = await manager.GetRankings(dal, rankingFilter);
@@ -365,16 +366,16 @@ namespace CalreRex.Info.Business.Deliveries
             {
                 // The enum is converted by name, so the CAF and buyer values must have the same
                 // member names in ThirdFilter.
-                recipientFilter.CAF = recipient.CafType.ToString().ToEnum<ThirdFilter.TypeCaf>();
+                recipientFilter.CAF = Id.Common.Tools.EnumHelper.ToEnum<ThirdFilter.TypeCaf>(recipient.CafType.ToString());
             }
             // BuyingType is converted with no null check, unlike CafType above.
-            recipientFilter.Buyer = recipient.BuyingType.ToString().ToEnum<ThirdFilter.BuyerType>();
+            recipientFilter.Buyer = Id.Common.Tools.EnumHelper.ToEnum<ThirdFilter.BuyerType>(recipient.BuyingType.ToString());
 
             System.Collections.Generic.IList<ptiersp> recipients = await manager.GetRecipients(
-                dal: dal, 
-                companyTypeFilter: CompanyTypeFilter.ManagementCompany, 
-                userContext: userContext,
-                filter: recipientFilter);
+                dal, 
+                CompanyTypeFilter.ManagementCompany, 
+                userContext,
+                recipientFilter);
             if (recipients != null && recipients.Count > 0)
             {
                 return recipients.First().CODTIE_TI;
@@ -410,10 +411,10 @@ namespace CalreRex.Info.Business.Deliveries
             };
 
             System.Collections.Generic.IList<ptiersp> harvesters = await manager.GetHarvesters(
-                dal: dal,
-                companyTypeFilter: CompanyTypeFilter.ManagementCompany,
-                userContext: userContext,
-                filter: sharingPartnerFilter);
+                dal,
+                CompanyTypeFilter.ManagementCompany,
+                userContext,
+                sharingPartnerFilter);
             if (harvesters != null && harvesters.Count > 0)
             {
                 return harvesters.First().CODTIE_TI;

@@ -3,6 +3,7 @@ using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Manager.Parameters;
 using Id.Common.Tools;
 using BriroDor.Base;
+using ZiggyCreatures.Caching.Fusion;
 
 namespace CalreRex.Info.Business.Parameters
 {
@@ -53,7 +54,7 @@ namespace CalreRex.Info.Business.Parameters
 		{
 			// An absent parameter yields the empty-string default, so the enum conversion receives
 			// an empty string.
-			return (await GetStringParameter("GENE_REVEND_LQTE")).ToEnum<ClaimHandlingType>();
+			return Id.Common.Tools.EnumHelper.ToEnum<ClaimHandlingType>((await GetStringParameter("GENE_REVEND_LQTE")));
 		}
 
 		/// <summary>

@@ -191,14 +191,14 @@ public class GrapeBatchWeighingControlSettings : ILoadableParameters
     var vintageOrigin = await helper.GetStringParameter("CTRL_MELA_TYPCOM", null, "SUD");
     // The string goes through ToEnum, so the stored value has to match a
     // MixingControlVintageOrigin member.
-    VintageOrigin = vintageOrigin.ToEnum<MixingControlVintageOrigin>();
+    VintageOrigin = Id.Common.Tools.EnumHelper.ToEnum<MixingControlVintageOrigin>(vintageOrigin);
 
     // PESE_LOT_MIXTE and PESE_LOT_MIXTYP are also read directly by MixingAuthorizationHelper, so
     // both places have to agree on these codes and fallbacks.
     MixedMarc = new MixedMarcControlSettings
     {
       BatchType = await helper.GetStringParameter("PESE_LOT_MIXTYP", null, ""),
-      Mode = (await helper.GetStringParameter("PESE_LOT_MIXTE", null, "AU")).ToEnum<ControlMode>()
+      Mode = Id.Common.Tools.EnumHelper.ToEnum<ControlMode>((await helper.GetStringParameter("PESE_LOT_MIXTE", null, "AU")))
     };
 
     // The PESE_LOTL_* keys are for standard batches and the PESE_LOTA_* keys below are for waiting
@@ -206,18 +206,18 @@ public class GrapeBatchWeighingControlSettings : ILoadableParameters
     // vintage, MELTLV delivery type).
     StandardBatchMixing = new CharacteristicMixingSettings
     {
-      GrapeVariety = (await helper.GetStringParameter("PESE_LOTL_MELCEP", null, "AU")).ToEnum<ControlMode>(),
-      Product = (await helper.GetStringParameter("PESE_LOTL_MELDEN", null, "AU")).ToEnum<ControlMode>(),
-      Vintage = (await helper.GetStringParameter("PESE_LOTL_MELCOM", null, "AU")).ToEnum<ControlMode>(),
-      DeliveryType = (await helper.GetStringParameter("PESE_LOTL_MELTLV", null, "AU")).ToEnum<ControlMode>()
+      GrapeVariety = Id.Common.Tools.EnumHelper.ToEnum<ControlMode>((await helper.GetStringParameter("PESE_LOTL_MELCEP", null, "AU"))),
+      Product = Id.Common.Tools.EnumHelper.ToEnum<ControlMode>((await helper.GetStringParameter("PESE_LOTL_MELDEN", null, "AU"))),
+      Vintage = Id.Common.Tools.EnumHelper.ToEnum<ControlMode>((await helper.GetStringParameter("PESE_LOTL_MELCOM", null, "AU"))),
+      DeliveryType = Id.Common.Tools.EnumHelper.ToEnum<ControlMode>((await helper.GetStringParameter("PESE_LOTL_MELTLV", null, "AU")))
     };
 
     WaitingBatchMixing = new CharacteristicMixingSettings
     {
-      GrapeVariety = (await helper.GetStringParameter("PESE_LOTA_MELCEP", null, "AU")).ToEnum<ControlMode>(),
-      Product = (await helper.GetStringParameter("PESE_LOTA_MELDEN", null, "AU")).ToEnum<ControlMode>(),
-      Vintage = (await helper.GetStringParameter("PESE_LOTA_MELCOM", null, "AU")).ToEnum<ControlMode>(),
-      DeliveryType = (await helper.GetStringParameter("PESE_LOTA_MELTLV", null, "AU")).ToEnum<ControlMode>()
+      GrapeVariety = Id.Common.Tools.EnumHelper.ToEnum<ControlMode>((await helper.GetStringParameter("PESE_LOTA_MELCEP", null, "AU"))),
+      Product = Id.Common.Tools.EnumHelper.ToEnum<ControlMode>((await helper.GetStringParameter("PESE_LOTA_MELDEN", null, "AU"))),
+      Vintage = Id.Common.Tools.EnumHelper.ToEnum<ControlMode>((await helper.GetStringParameter("PESE_LOTA_MELCOM", null, "AU"))),
+      DeliveryType = Id.Common.Tools.EnumHelper.ToEnum<ControlMode>((await helper.GetStringParameter("PESE_LOTA_MELTLV", null, "AU")))
     };
   }
 }

@@ -51,7 +51,7 @@ internal static class ParametersCacheHelper
   /// </summary>
   /// <param name="options">Les options de cache</param>
   /// <param name="duration">La durée du cache</param>
-  internal static object SetCacheOptions(FusionCacheEntryOptions options, ParametersCacheDuration duration)
+  internal static object SetCacheOptions(this FusionCacheEntryOptions options, ParametersCacheDuration duration)
   {
     // Picks the cache lifetime: ShortTerm 5 min, MidTerm 15, LongTerm 60. Any other value,
     // including one added to the enum later, gets 30 min.

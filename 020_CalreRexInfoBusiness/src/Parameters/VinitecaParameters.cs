@@ -96,7 +96,7 @@ namespace CalreRex.Info.Business.Parameters{
 			// The default is used only when the parameter has no value. A stored empty string is
 			// kept as is.
 			ApiVersion=await helper.GetStringParameter("MCU_APIVTK_APIVER",defaultValue: DefaultApiVersion);
-			AuthMode=(await helper.GetStringParameter("MCU_APIVTK_AUTHMD")).ToEnum<VinitecaAuthenticationMode>();
+			AuthMode=Id.Common.Tools.EnumHelper.ToEnum<VinitecaAuthenticationMode>((await helper.GetStringParameter("MCU_APIVTK_AUTHMD")));
 			RootEntity=await helper.GetStringParameter("MCU_APIVTK_ENTITY");
 			var domains=await helper.GetStringParameter("MCU_APIVTK_SELDOM");
 			// Reset first so that an empty parameter leaves null instead of a list from a previous

@@ -40,7 +40,7 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
         var sharingMode = await PrepareObject(newObject);
         if (!string.IsNullOrEmpty(newObject.OtherPartCode) && sharingMode != null)
         {
-            var rawOtherPart = sharingMode.Map<SharingModeInfo, pmexplo>();
+            var rawOtherPart = MapperFacade.Map<SharingModeInfo, pmexplo>(sharingMode);
             var manager =
                 ManagerFactory.GetManager<ISharingModeManager>();
             await manager.CreateAsync(dal.Dal, rawOtherPart);
@@ -67,7 +67,7 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
                 ManagerFactory.GetManager<ISharingModeManager>();
             var previous = await manager.GetByCode(dal.Dal,
                 new SharingModePk { Code = updateContext.PreviousObject.OtherPartCode }).GetObjectAsync();
-            var other = bailleurInfo.Map<SharingModeInfo, pmexplo>(new UpdateMappingContext<pmexplo>(previous));
+            var other = MapperFacade.Map<SharingModeInfo, pmexplo>(bailleurInfo, new UpdateMappingContext<pmexplo>(previous));
 
             await manager.UpdateAsync(dal.Dal, other);
         }

@@ -260,7 +260,7 @@ namespace CalreRex.Info.Business.Surfaces
 			newObject.Exploitation.PropertyMode = modePartage.CODFVA_FV;
 			newObject.Exploitation.SharingType = typePtg.TYPPTG_FV;
 			newObject.Exploitation.OtherPartSharingMode = modePartage.PTGCOD_MX;
-			newObject.Exploitation.LineType = modePartage.TYPLIG_MX.ToEnum<Info.Model.Surfaces.SurfaceLineType>();
+			newObject.Exploitation.LineType = Id.Common.Tools.EnumHelper.ToEnum<Info.Model.Surfaces.SurfaceLineType>(modePartage.TYPLIG_MX);
 
 			// Computation may arrive empty, so it is created before the duties fields are written.
 			newObject.Computation ??= new SurfaceDutiesComputation();

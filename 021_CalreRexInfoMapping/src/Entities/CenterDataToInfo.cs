@@ -61,7 +61,7 @@ namespace CalreRex.Info.Mapping.Entities
                 MinimumCrateAverageWeight = (int)source.PMCMIN_CN,
                 MaximumCrateAverageWeight = (int)source.PMCMAX_CN,
                 OutOfBoundsBehaviour = (short)source.PMCMOD_CN,
-                PaletteScanMode = source.SCNPAL_CN.ToEnum<PaletteScanMode>(),
+                PaletteScanMode = Id.Common.Tools.EnumHelper.ToEnum<PaletteScanMode>(source.SCNPAL_CN),
                 AutoCriteria = source.CRQAUT_CN,
                 CartageHandling = source.GESCHR_CN,
                 HarvestDateHandling = source.GESDCT_CN,

@@ -41,7 +41,7 @@ namespace CalreRex.Info.Mapping.Facturation
                 Model = source.Header.CODMOD_MF,
                 DocumentType = source.Header.CODCPT_CE,
                 DocumentNumber = source.Header.NUMDOC_CE,
-                BillingDate = MappingTools.ToDateTime(source.Header.DATDOC_CE),
+                BillingDate = source.Header.DATDOC_CE.ToDateTime(TimeOnly.MinValue),
                 Label1 = source.Header.LIBEL1_CE,
                 Label2 = source.Header.LIBEL2_CE,
 
@@ -79,7 +79,7 @@ namespace CalreRex.Info.Mapping.Facturation
                 {
                     var element = new BillingDocumentTimelineInfo
                     {
-                        Date = MappingTools.ToDateTime(timeline.DATECH_CH),
+                        Date = timeline.DATECH_CH.ToDateTime(TimeOnly.MinValue),
                         DutyFreeAmount_Liable = timeline.MHTASJ_CH,
                         DutyFreeAmount_NonLiableRefund = timeline.MHTARF_CH,
                         DutyFreeAmount_NonLiableNonRefund = timeline.MHTNRF_CH,

@@ -18,7 +18,7 @@ namespace CalreRex.Info.Mapping.Facturation
             return new BillingDocumentTimelineInfo
             {
                 DocumentIdentifier = source.IDTCAL_CE,
-                Date = MappingTools.ToDateTime(source.DATECH_CH),
+                Date = source.DATECH_CH.ToDateTime(TimeOnly.MinValue),
                 DutyFreeAmount_Liable = source.MHTASJ_CH,
                 DutyFreeAmount_Suspended = source.MHTSUT_CH,
                 DutyFreeAmount_NonLiableRefund = source.MHTARF_CH,

@@ -13,7 +13,7 @@ namespace CalreRex.Info.Mapping.HarvestFollowUp
         {
             return new HarvestFollowUpLockInfo() 
             {
-                Date = MappingTools.ToDateTime(source.DATBLQ_MB),
+                Date = source.DATBLQ_MB.ToDateTime(TimeOnly.MinValue),
                 HarvestTeam = source.CODEQU_EQ,
                 PalettesDataLocked = source.PALBLQ_MB,
                 WeightInformationsLocked = source.PESBLQ_MB

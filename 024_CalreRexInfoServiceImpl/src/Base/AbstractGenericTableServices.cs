@@ -44,7 +44,7 @@ public abstract class AbstractGenericTableServices<T>
     [SwaggerResponse(501, "Error happened in request treatment", typeof(BusinessError))]
     public async Task<IList<T>> GetAll ()
     {
-        return await GetWorker().GetAll();
+        return await GetWorker().GetAll(null);
     }
 
     [HttpGet]

@@ -42,7 +42,7 @@ namespace CalreRex.Info.Service.Impl.Base
         public async Task<IList<GrapeVarietyInfo>> GetAll()
         {
             // The worker holds no state between requests, so a new one per call is enough.
-            return await new GrapeVarietyWorker(dal,dalBase).GetAll();
+            return await new GrapeVarietyWorker(dal,dalBase).GetAll(null);
         }
 
         [HttpGet]

@@ -49,7 +49,7 @@ namespace CalreRex.Info.Service.Impl.Base
         public async Task<IList<VineyardGroupingInfo>> GetAll()
         {
             // Read-only, so no transaction is opened; the worker's list is returned as is.
-            return await new VineyardGroupingWorker(dal, dalBase).GetAll();
+            return await new VineyardGroupingWorker(dal, dalBase).GetAll(null);
         }
 
         /// <summary>

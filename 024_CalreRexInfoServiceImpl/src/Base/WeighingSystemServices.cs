@@ -48,7 +48,7 @@ namespace CalreRex.Info.Service.Impl.Base
         public async Task<IList<WeighingSystemInfo>> GetAll()
         {
             // Read-only listing, so no transaction.
-            return await new WeighingSystemWorker(dal, dalBase).GetAll();
+            return await new WeighingSystemWorker(dal, dalBase).GetAll(null);
         }
 
         /// <summary>

@@ -56,7 +56,7 @@ namespace CalreRex.Info.Service.Impl.Entities
     {
       // The context route segment defaults to VDG when omitted; a value that ToEnum cannot convert
       // fails before any query runs.
-      var w = new ThirdWorker(dal) { Context = context.ToEnum<ApportsContext>() };
+      var w = new ThirdWorker(dal) { Context = EnumHelper.ToEnum<ApportsContext>(context) };
       var m = new FindOptions();
       
       // Each requested type adds a true-flag test and the tests are OR-ed, so a partner matching
@@ -64,7 +64,7 @@ namespace CalreRex.Info.Service.Impl.Entities
       if (detailOptions?.Types is not null)
       {
         IList<IQueryCriterion> l = new List<IQueryCriterion>();
-        foreach (var t in detailOptions?.Types.ToListEnum<ThirdType>())
+        foreach (var t in EnumHelper.ToListEnum<ThirdType>(detailOptions?.Types))
         {
           l.Add(Criteria.Equals(GetThirdTypeField(t), true));
         }
@@ -125,7 +125,7 @@ namespace CalreRex.Info.Service.Impl.Entities
     public async Task<ThirdInfo> Get(string id, [FromRoute(Name = "contexte")] string context = "VDG", [FromQuery(Name = "options")] ThirdDetailOptions detailOptions = null)
     {
       // Same context and detail handling as GetAll, but the lookup is by partner code.
-      var w = new ThirdWorker(dal) { Context = context.ToEnum<ApportsContext>() };
+      var w = new ThirdWorker(dal) { Context = EnumHelper.ToEnum<ApportsContext>(context) };
       if (detailOptions?.Addresses ?? false) w.Details |= ThirdDetails.Addresses;
       if (detailOptions?.Contacts ?? false) w.Details |= ThirdDetails.Contacts;
       return await w.GetByCode(new ThirdKey { Code = id });

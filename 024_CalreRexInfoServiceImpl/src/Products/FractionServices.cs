@@ -50,7 +50,7 @@ namespace CalreRex.Info.Service.Impl.Products
         {
             // GetDetails is passed to the worker; how details change the returned FractionInfo is
             // decided there.
-            return await new FractionWorker(this.dal, this.dalBase) { GetDetails = details }.GetAll();
+            return await new FractionWorker(this.dal, this.dalBase) { GetDetails = details }.GetAll(null);
         }
 
 

@@ -49,7 +49,7 @@ namespace CalreRex.Info.Service.Impl.Products
         public async Task<IList<FractionTypeInfo>> GetAll()
         {
             // No details flag here, unlike fractions; the worker returns types as it defines them.
-            return await new FractionTypeWorker(this.dal, this.dalBase).GetAll();
+            return await new FractionTypeWorker(this.dal, this.dalBase).GetAll(null);
         }
 
 

@@ -45,7 +45,7 @@ public class ProductFamilyServices : IProductFamilyServices, IService
     public async Task<IList<ProductFamilyInfo>> GetAll()
     {
         // This is a read only, so no transaction is opened.
-        return await new ProductFamilyWorker(dal, dalBase).GetAll();
+        return await new ProductFamilyWorker(dal, dalBase).GetAll(null);
     }
 
     /// <summary>

@@ -71,7 +71,7 @@ namespace CalreRex.Info.Service.Impl.Products
             // this controller instance.
             RankingWorker worker = new RankingWorker(this.dal, this.dalBase);
 
-            IList<RankingInfo> categories = await worker.GetAll();
+            IList<RankingInfo> categories = await worker.GetAll(null);
 
             return categories;
         }

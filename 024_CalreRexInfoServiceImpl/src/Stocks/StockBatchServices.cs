@@ -32,7 +32,7 @@ public class StockBatchServices(
     [SwaggerResponse(StatusCodes.Status501NotImplemented, "Error happened in request treatment", typeof(BusinessError))]
     public async Task<IList<Info.Model.Stocks.StockBatchInfo>> GetAll()
     {
-        return await new StockBatchWorker(this.dal, this.dalBase).GetAll();
+        return await new StockBatchWorker(this.dal, this.dalBase).GetAll(null);
     }
 
     [HttpGet]

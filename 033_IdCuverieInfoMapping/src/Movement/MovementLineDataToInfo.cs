@@ -16,7 +16,7 @@ public class MovementLineDataToInfo : AbstractGenericMapper<mvtlig, MovementLine
 	{
 		// Only the Source side carries the batch, the three parameters and the site, place and
 		// vendor columns for oenological products. Destination has no matching fields.
-		// OpenedClosed is parsed from FERMOU_CU through EnumHelper.ToEnum.
+		// OpenedClosed is parsed from FERMOU_CU through EnumHelper.ToEnum; an unset state reads as "".
 		return new MovementLineInfo
 		       {
 			       MovementNumber = source.NUMMVT_MV,
@@ -52,7 +52,7 @@ public class MovementLineDataToInfo : AbstractGenericMapper<mvtlig, MovementLine
 				                     FinalVolume = (decimal)source.VOFDES_ML
 			                     },
 			       Observations = source.OBSERV_ML,
-			       OpenedClosed = EnumHelper.ToEnum<OpenCloseState>(source.FERMOU_CU),
+			       OpenedClosed = EnumHelper.ToEnum<OpenCloseState>(source.FERMOU_CU.HandleString()),
 			       Valid = MappingTools.StringToBool(source.VALIDE_ML),
 			       Volume = (decimal)source.VOLUME_ML
 		       };

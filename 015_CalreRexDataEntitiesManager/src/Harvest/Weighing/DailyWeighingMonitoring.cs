@@ -12,5 +12,9 @@ namespace CalreRex.Data.Entities.Manager.Harvest.Weighing
         /// Breaks holds the grouping values this row belongs to, one entry per grouping level.
         /// </summary>
         public string[] Breaks { get; set; }
+
+        public DateTime? MinDateTime { get; set; }
+
+        public DateTime? MaxDateTime { get; set; }
     }
 }

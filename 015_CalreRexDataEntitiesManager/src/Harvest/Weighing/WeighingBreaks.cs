@@ -11,5 +11,9 @@ namespace CalreRex.Data.Entities.Manager.Harvest.Weighing
         public uint Crates { get; set; }
 
         public string[] Breaks { get; set; }
+
+        public DateTime? MinDateTime { get; set; }
+
+        public DateTime? MaxDateTime { get; set; }
     }
 }

@@ -15,5 +15,7 @@ public enum WeighingPaletteBreakCriterion
     PaletteIdentifier,
     Client,
     Zipcode,
-    Type
+    Type,
+    PalletteId = PaletteIdentifier,
+    External
 }

@@ -36,7 +36,30 @@ public enum WeighingLineBreakCriterion
     [EnumMember(Value = "TypeLivraison")]
     DeliveryType,
     [EnumMember(Value = "Marc")]
-    Marc
+    Marc,
+    YEAR,
+    RECIPIENT_UNIT,
+    CENTER = Center,
+    TOWN = HarvestTown,
+    TOWN_YIELD = RightTown,
+    GRAPEVARIETY = WeighedGrapeVariety,
+    GrapeVariety = WeighedGrapeVariety,
+    DELIVERY_TYPE = DeliveryType,
+    RECIPIENT = CommitmentRecipient,
+    MarcTown = HarvestTown,
+    DeliveryTown = RightTown,
+    DeliveryMarcNumber = Marc,
+    TransporterPerson = Center,
+    HarvesterPerson = Harvester,
+    Destination = CommitmentRecipient,
+    Recipient = MarcGroupRecipient,
+    Assignment = Ranking,
+    Weighing = GrapeBatch,
+    SurfaceRight = RightTown,
+    SurfaceCommune = HarvestTown,
+    LineCepage = WeighedGrapeVariety,
+    TransporterType = DeliveryType,
+    Vine = Marc
 }
 
 /// <summary>
@@ -70,7 +93,18 @@ public enum DailyMonitoringBreakCriterion
     [EnumMember(Value = "CepagePese")]
     WeighedGrapeVariety,
     [EnumMember(Value = "Equipe")]
-    HarvestTeam
+    HarvestTeam,
+    TransporterPerson = Center,
+    TransporterType = DeliveryType,
+    HarvesterPerson = Harvester,
+    Destination = CommitmentRecipient,
+    PaletteProfile = BatchProduct,
+    PaletteCepage = BatchGrapeVariety,
+    PaletteCommune = BatchTown,
+    Assignment = Ranking,
+    SurfaceCommune = RightTown,
+    LineCepage = WeighedGrapeVariety,
+    Equipment = HarvestTeam
 }
 
 public interface IWeighingVentilationManager : IManager<pbpvent, uint>

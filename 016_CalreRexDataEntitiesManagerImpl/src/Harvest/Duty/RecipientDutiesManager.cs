@@ -1,12 +1,15 @@
 using CalreRex.Data.Base.Model;
 using CalreRex.Data.Entities.Manager.Base;
+using CalreRex.Data.Entities.Manager.Harvest.Common;
 using CalreRex.Data.Entities.Manager.Harvest.Duty;
+using CalreRex.Data.Entities.Manager.Rights;
 using CalreRex.Data.Entities.Manager.Impl.Base;
 using CalreRex.Data.Entities.Model;
 using BriroDor.Base;
 using BriroDor.EntityFramework.Base;
 using System;
 using System.Linq;
+using Microsoft.EntityFrameworkCore;
 
 namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Duty
 {
@@ -103,5 +106,57 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Duty
         /// <param name="obj">Objet duquel on extrait la clé</param>
         /// <returns>Valeur de la clé primaire de l'objet passé en paramètre</returns>
         public override uint GetKey(pdrdest obj) => (obj != null ? obj.NUMENR_XX : 0);
+
+        /// <summary>
+        /// Duties of the recipients for the year, in the companies the user may see, summed per
+        /// rule, recipient, commitment type, product family, product (not at family level) and
+        /// ranking, and per harvester when asked; null when the user sees no company.
+        /// </summary>
+        public async Task<IList<RecipientDuties>> GetDuties(ILanteNiaDal dal, RecipientDutiesFilter filter, bool breakOnHarvester, UserContext context)
+        {
+            IList<string> companies = await new EntityRights(dal, context).GetAuthorizedCompanies();
+            if (companies == null || companies.Count == 0)
+                return null;
+
+            IEfDal efDal = (IEfDal)dal;
+            var rows = await (from droit in GetQueryDroits(efDal, filter)
+                              where droit.CODSOC_SO == "" || companies.Contains(droit.CODSOC_SO)
+                              join produit in GetQueryProduits(efDal, filter) on droit.CODDEN_DM equals produit.CODDEN_DM
+                              join famille in GetQueryFamillesProduits(efDal, filter) on produit.CODFAM_FD equals famille.CODFAM_FD
+                              select new { droit, famille.CODFAM_FD }).ToListAsync();
+
+            return rows
+                .GroupBy(r => new
+                {
+                    Harvester = breakOnHarvester ? r.droit.LIVREU_XX : "",
+                    r.droit.CODRGL_RL,
+                    r.droit.DESTIN_XX,
+                    r.droit.TYPENG_EN,
+                    r.CODFAM_FD,
+                    Product = filter.Level == DutyLevel.Family ? "" : r.droit.CODDEN_DM,
+                    r.droit.CODAPP_AP
+                })
+                .Select(g =>
+                {
+                    var situation = new HarvestSituation();
+                    foreach (var r in g)
+                    {
+                        situation.Accumulate(new HarvestSituation(r.droit.KILDRO_DR, r.droit.KILLIV_DR, r.droit.KILEXT_DR));
+                    }
+                    return new RecipientDuties
+                    {
+                        Harvester = g.Key.Harvester,
+                        CommitmentRule = g.Key.CODRGL_RL,
+                        Recipient = g.Key.DESTIN_XX,
+                        CommitmentType = g.Key.TYPENG_EN,
+                        ProductFamily = g.Key.CODFAM_FD,
+                        Product = g.Key.Product,
+                        Ranking = g.Key.CODAPP_AP,
+                        PartialArea = g.Sum(r => r.droit.SURFCO_SU),
+                        Situation = situation
+                    };
+                })
+                .ToList();
+        }
     }
 }

@@ -10,7 +10,7 @@ using BriroDor.EntityFramework.Base;
 using Microsoft.EntityFrameworkCore;
 
 namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Weighing;
-public class WeighingVentilationManager : AbstractManager<pbpvent, uint>, IWeighingVentilationManager
+public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>, IWeighingVentilationManager
 {
     public override uint GetKey(pbpvent obj)
     {

@@ -6,6 +6,7 @@ using BriroDor.Base;
 using Id.Security.Base;
 using Id.Service.Cache;
 using System.Threading.Tasks;
+using ZiggyCreatures.Caching.Fusion;
 
 namespace CalreRex.Info.Business.External.Process2Wine
 {

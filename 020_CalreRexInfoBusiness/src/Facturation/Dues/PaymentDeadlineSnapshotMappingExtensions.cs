@@ -27,9 +27,9 @@ internal static class PaymentDeadlineSnapshotMappingExtensions
         {
             Identifier = data.Deadline.IDTECR_ER,
             Company = new CompanyOverview { Code = data.Deadline.CODSOC_SO },
-            Type = data.Deadline.TYPECH_ER.ToEnum<PaymentDeadlineType>(),
-            ThirdType = data.Deadline.TYPTIE_ER.ToEnum<ShortThirdType>(),
-            PsType = data.Deadline.TYPEAV_ER.ToEnum<PurchaseSaleType>(),
+            Type = Id.Common.Tools.EnumHelper.ToEnum<PaymentDeadlineType>(data.Deadline.TYPECH_ER),
+            ThirdType = Id.Common.Tools.EnumHelper.ToEnum<ShortThirdType>(data.Deadline.TYPTIE_ER),
+            PsType = Id.Common.Tools.EnumHelper.ToEnum<PurchaseSaleType>(data.Deadline.TYPEAV_ER),
             DueDate = data.Deadline.DATECH_ER,
             CompanyAccount = new CompanyBankAccountOverview
             {

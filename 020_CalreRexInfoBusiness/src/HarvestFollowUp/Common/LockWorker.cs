@@ -57,7 +57,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Common
 
 		private HarvestFollowUpLockInfo GetDefaultLockInformations(DateOnly date, string harvestTeam)
 		{
-			return new HarvestFollowUpLockInfo { Date = date.ToDateTime(), HarvestTeam = harvestTeam, PalettesDataLocked = false, WeightInformationsLocked = false };
+			return new HarvestFollowUpLockInfo { Date = date.ToDateTime(TimeOnly.MinValue), HarvestTeam = harvestTeam, PalettesDataLocked = false, WeightInformationsLocked = false };
 		}
 
 		private async Task<Data.Entities.Model.pmcublq> GetCurrentLock(DateOnly date, string harvestTeam)

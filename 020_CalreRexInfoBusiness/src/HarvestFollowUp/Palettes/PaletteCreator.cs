@@ -56,7 +56,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
         /// </summary>
         private async Task<PaletteInfo?> DoCreate(PaletteHeaderInfo header, ValidationMode validation)
         {
-            var palette = header.Map<PaletteHeaderInfo, PaletteInfo>();
+            var palette = MapperFacade.Map<PaletteHeaderInfo, PaletteInfo>(header);
             // Transcoding runs before the defaults and validation, so the validator sees the
             // transcoded values.
             await this.transcodifier.TranscodePaletteData(palette);
@@ -76,7 +76,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
                 return null;
             }
 
-            var data = palette.Map<PaletteInfo, pmcupal>();
+            var data = MapperFacade.Map<PaletteInfo, pmcupal>(palette);
             var paletteManager = ManagerFactory.GetManager<IPaletteManager>();
             await paletteManager.CreateAsync(this.dal.Dal, data);
 
@@ -85,7 +85,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
             await new PaletteActionCreator(this.dal, this.mediator) { ImpersonatedUser = ImpersonatedUser }.CreateCreationAction(palette);
 
             // The result is mapped back from the saved entity, not from the input header.
-            var result = data.Map<pmcupal, PaletteInfo>();
+            var result = MapperFacade.Map<pmcupal, PaletteInfo>(data);
             // The mediator may be null; in that case no creation notification is sent.
             if (this.mediator != null)
             {

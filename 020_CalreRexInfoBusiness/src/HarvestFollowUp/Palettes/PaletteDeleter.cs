@@ -106,7 +106,7 @@ public class PaletteDeleter
         var manager = ManagerFactory
             .GetManager<IPaletteManager>();
 
-        var info = palette.Map<pmcupal, PaletteInfo>();
+        var info = MapperFacade.Map<pmcupal, PaletteInfo>(palette);
 
         // Validate the deletion
         var helper = new ValidationHelper(dal);

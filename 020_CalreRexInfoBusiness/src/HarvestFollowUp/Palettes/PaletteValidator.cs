@@ -118,7 +118,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes {
 
 			// EqualsNullAsEmpty treats null and "" as equal, so clearing an already empty field is
 			// not counted as a modification.
-			if (!(obj.VinitecaSurfaceIdentifier.Comparer().EqualsNullAsEmpty(current.VinitecaSurfaceIdentifier))) {
+			if (!(NullStringComparer.NullEqualsEmptyComparer.Equals(obj.VinitecaSurfaceIdentifier, current.VinitecaSurfaceIdentifier))) {
 				++modifCount;
 				if (!await handler.IsModificationGranted(profile, DataType.Surface)) {
 					result.AddFailure(new ValidationFailure("IdentSurfaceViniteca", obj.VinitecaSurfaceIdentifier, $"La surface ne peut pas être modifiée que par le profil courant"));
@@ -126,31 +126,31 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes {
 			}
 			// Surface and harvester are compared as one pair, so changing only the harvester also
 			// needs the Surface right.
-			if (!(obj.SurfaceIdentifier.Comparer().EqualsNullAsEmpty(current.SurfaceIdentifier) && obj.Harvester.Comparer().EqualsNullAsEmpty(current.Harvester))) {
+			if (!(NullStringComparer.NullEqualsEmptyComparer.Equals(obj.SurfaceIdentifier, current.SurfaceIdentifier) && NullStringComparer.NullEqualsEmptyComparer.Equals(obj.Harvester, current.Harvester))) {
 				++modifCount;
 				if (!await handler.IsModificationGranted(profile, DataType.Surface)) {
 					result.AddFailure(new ValidationFailure("IdentSurface", obj.SurfaceIdentifier, $"La surface ne peut pas être modifiée par le profil courant"));
 				}
 			}
-			if (!(obj.HarvestTeam.Comparer().EqualsNullAsEmpty(current.HarvestTeam))) {
+			if (!(NullStringComparer.NullEqualsEmptyComparer.Equals(obj.HarvestTeam, current.HarvestTeam))) {
 				++modifCount;
 				if (!await handler.IsModificationGranted(profile, DataType.Equipe)) {
 					result.AddFailure(new ValidationFailure("Equipe", obj.HarvestTeam, $"L'équipe ne peut pas être modifiée par le profil courant"));
 				}
 			}
-			if (!(obj.Town.Comparer().EqualsNullAsEmpty(current.Town))) {
+			if (!(NullStringComparer.NullEqualsEmptyComparer.Equals(obj.Town, current.Town))) {
 				++modifCount;
 				if (!await handler.IsModificationGranted(profile, DataType.Commune)) {
 					result.AddFailure(new ValidationFailure("Commune", obj.Town, $"La commune ne peut pas être modifiée par le profil courant"));
 				}
 			}
-			if (!(obj.GrapeVariety.Comparer().EqualsNullAsEmpty(current.GrapeVariety))) {
+			if (!(NullStringComparer.NullEqualsEmptyComparer.Equals(obj.GrapeVariety, current.GrapeVariety))) {
 				++modifCount;
 				if (!await handler.IsModificationGranted(profile, DataType.Cepage)) {
 					result.AddFailure(new ValidationFailure("Cepage", obj.GrapeVariety, $"Le cépage ne peut pas être modifié par le profil courant"));
 				}
 			}
-			if (!(obj.Product.Comparer().EqualsNullAsEmpty(current.Product))) {
+			if (!(NullStringComparer.NullEqualsEmptyComparer.Equals(obj.Product, current.Product))) {
 				++modifCount;
 				if (!await handler.IsModificationGranted(profile, DataType.Produit)) {
 					result.AddFailure(new ValidationFailure("Produit", obj.Product, $"Le produit ne peut pas être modifié par le profil courant"));
@@ -163,37 +163,37 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes {
 					result.AddFailure(new ValidationFailure("NombreCaisses", obj.CratesCount, $"Le nombre de caisses ne peut pas être modifié par le profil courant"));
 				}
 			}
-			if (!(obj.CustomData1.Comparer().EqualsNullAsEmpty(current.CustomData1))) {
+			if (!(NullStringComparer.NullEqualsEmptyComparer.Equals(obj.CustomData1, current.CustomData1))) {
 				++modifCount;
 				if (!await handler.IsModificationGranted(profile, DataType.Particularite1)) {
 					result.AddFailure(new ValidationFailure("Particularite1", obj.CustomData1, $"La particularité 1 ne peut pas être modifiée par le profil courant"));
 				}
 			}
-			if (!(obj.CustomData2.Comparer().EqualsNullAsEmpty(current.CustomData2))) {
+			if (!(NullStringComparer.NullEqualsEmptyComparer.Equals(obj.CustomData2, current.CustomData2))) {
 				++modifCount;
 				if (!await handler.IsModificationGranted(profile, DataType.Particularite2)) {
 					result.AddFailure(new ValidationFailure("Particularite2", obj.CustomData2, $"La particularité 2 ne peut pas être modifiée par le profil courant"));
 				}
 			}
-			if (!(obj.CustomData3.Comparer().EqualsNullAsEmpty(current.CustomData3))) {
+			if (!(NullStringComparer.NullEqualsEmptyComparer.Equals(obj.CustomData3, current.CustomData3))) {
 				++modifCount;
 				if (!await handler.IsModificationGranted(profile, DataType.Particularite3)) {
 					result.AddFailure(new ValidationFailure("Particularite3", obj.CustomData3, $"La particularité 3 ne peut pas être modifiée par le profil courant"));
 				}
 			}
-			if (!(obj.CustomData4.Comparer().EqualsNullAsEmpty(current.CustomData4))) {
+			if (!(NullStringComparer.NullEqualsEmptyComparer.Equals(obj.CustomData4, current.CustomData4))) {
 				++modifCount;
 				if (!await handler.IsModificationGranted(profile, DataType.Particularite4)) {
 					result.AddFailure(new ValidationFailure("Particularite4", obj.CustomData4, $"La particularité 4 ne peut pas être modifiée par le profil courant"));
 				}
 			}
-			if (!(obj.CustomData5.Comparer().EqualsNullAsEmpty(current.CustomData5))) {
+			if (!(NullStringComparer.NullEqualsEmptyComparer.Equals(obj.CustomData5, current.CustomData5))) {
 				++modifCount;
 				if (!await handler.IsModificationGranted(profile, DataType.Particularite5)) {
 					result.AddFailure(new ValidationFailure("Particularite5", obj.CustomData5, $"La particularité 5 ne peut pas être modifiée par le profil courant"));
 				}
 			}
-			if (!(obj.QualityNote.Comparer().EqualsNullAsEmpty(current.QualityNote))) {
+			if (!(NullStringComparer.NullEqualsEmptyComparer.Equals(obj.QualityNote, current.QualityNote))) {
 				++modifCount;
 				if (!await handler.IsModificationGranted(profile, DataType.QualityNote)) {
 					result.AddFailure(new ValidationFailure("NoteQualite", obj.QualityNote, $"La note qualité ne peut pas être modifiée par le profil courant"));
@@ -260,7 +260,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes {
 					Check(result, Conditions.IsRequired(), newValue, propName, $"La donnée '{prm.Labels.Singular}' est obligatoire");
 				}
 				// modif
-				if (!newValue.Comparer().EqualsNullAsEmpty(oldValue)) {
+				if (!NullStringComparer.NullEqualsEmptyComparer.Equals(newValue, oldValue)) {
 					// existe dans le groupe correspondant
 					if (!string.IsNullOrEmpty(newValue)) {
 						DataExistsCondition<ptabfic, uint, IManager<ptabfic, uint>>.DataManagerCreator f = () => {

@@ -52,7 +52,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
 
             if (string.IsNullOrEmpty(pal.CENARR_MP))
             {
-                result.AddFailure(new ValidationFailure(propertyName: "IdentifiantPalette", attemptedValue: pal.IDTPAL_MP, message: "La palette n'est pas sur un centre"));
+                result.AddFailure(new ValidationFailure("IdentifiantPalette", pal.IDTPAL_MP, "La palette n'est pas sur un centre"));
             }
 
             var weighingPaletteManager = ManagerFactory.GetManager<IWeighingPaletteManager>();
@@ -71,12 +71,12 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
                 // the save.
                 if (obj.GrossWeight > 0 && obj.GrossWeight < weighings.GrossWeight)
                 {
-                    result.AddFailure(new ValidationFailure(propertyName: "PoidsBrut", attemptedValue: obj.GrossWeight, message: $"Le poids brut est de {obj.GrossWeight:N0} kg, il y a {weighings.GrossWeight:N0} kg dans les pesées", failureLevel: FailureLevel.Warning));
+                    result.AddFailure(new ValidationFailure("PoidsBrut", obj.GrossWeight, $"Le poids brut est de {obj.GrossWeight:N0} kg, il y a {weighings.GrossWeight:N0} kg dans les pesées", FailureLevel.Warning));
                 }
 
                 if (obj.NetWeight < weighings.NetWeight)
                 {
-                    result.AddFailure(new ValidationFailure(propertyName: "PoidsNet", attemptedValue: obj.NetWeight, message: $"Le poids net est de {obj.NetWeight:N0} kg, il y a {weighings.NetWeight:N0} kg dans les pesées", failureLevel: FailureLevel.Warning));
+                    result.AddFailure(new ValidationFailure("PoidsNet", obj.NetWeight, $"Le poids net est de {obj.NetWeight:N0} kg, il y a {weighings.NetWeight:N0} kg dans les pesées", FailureLevel.Warning));
                 }
             }
 
@@ -96,7 +96,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
 
                 if (await paletteBatchAssignmentManager.CheckIfExistsAsync(dal.Dal, findOptions1))
                 {
-                    result.AddFailure(new ValidationFailure(propertyName: "PoidsNet", attemptedValue: obj.NetWeight, message: "La palette est associée à des lots, le poids ne peut pas être modifié"));
+                    result.AddFailure(new ValidationFailure("PoidsNet", obj.NetWeight, "La palette est associée à des lots, le poids ne peut pas être modifié"));
                 }
             }
 

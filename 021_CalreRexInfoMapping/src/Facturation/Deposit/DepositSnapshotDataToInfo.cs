@@ -56,7 +56,7 @@ public class DepositSnapshotDataToInfo : AbstractGenericMapper<FullDeposit, Depo
         Buyer = DepositMappingHelper.CreateThirdAbstract(source.Buyer),
         PaymentMethod = PaymentMethodMapper.Transform(source.PaymentMethod),
         CompanyAccount = DepositMappingHelper.CreateCompanyBankAccountOverview(source.CompanyBankAccount),
-        PsType = source.Header.TYPEAV_RE.ToEnum<PurchaseSaleType>(),
+        PsType = Id.Common.Tools.EnumHelper.ToEnum<PurchaseSaleType>(source.Header.TYPEAV_RE),
         Model = source.Header.CODMOD_MF,
 
         // Dates
@@ -66,7 +66,7 @@ public class DepositSnapshotDataToInfo : AbstractGenericMapper<FullDeposit, Depo
         DepositDate = source.Header.DATREM_RE,
 
         // Properties
-        State = source.Header.ETATRM_RE.ToEnum<DepositState>(),
+        State = Id.Common.Tools.EnumHelper.ToEnum<DepositState>(source.Header.ETATRM_RE),
         BankProtocol = source.Header.CODPRB_PB,
         FileExtension = source.Header.EXTFIC_RE,
         FileName = source.Header.NOMFIC_RE,

@@ -43,7 +43,7 @@ public class DueDateNoticeDataToInfo : AbstractGenericMapper<FullDueDateNotice, 
         Identifier = source.Detail.IDTRDE_RD,
         Press = DepositMappingHelper.CreateThirdAbstract(source.Press),
         ThirdBilled = DepositMappingHelper.CreateThirdAbstract(source.ThirdBilled),
-        ThirdType = source.Detail.TYPTRF_RD.ToEnum<ShortThirdType>(),
+        ThirdType = Id.Common.Tools.EnumHelper.ToEnum<ShortThirdType>(source.Detail.TYPTRF_RD),
         DueThird = DepositMappingHelper.CreateThirdAbstract(source.DueThird),
         BankAccount = DepositMappingHelper.CreateThirdBankAccountOverview(source.Account),
         Amount = (decimal)source.Detail.MNTREM_RD,
@@ -53,14 +53,14 @@ public class DueDateNoticeDataToInfo : AbstractGenericMapper<FullDueDateNotice, 
         Buyer = DepositMappingHelper.CreateThirdAbstract(source.Header.Buyer),
         CompanyAccount = DepositMappingHelper.CreateCompanyBankAccountOverview(source.Header.CompanyBankAccount),
         PaymentMethod = PaymentMethodMapper.Transform(source.Header.PaymentMethod),
-        PsType = source.Header.Header.TYPEAV_RE.ToEnum<PurchaseSaleType>(),
+        PsType = Id.Common.Tools.EnumHelper.ToEnum<PurchaseSaleType>(source.Header.Header.TYPEAV_RE),
 
         // Dates
         ValueDate = source.Header.Header.DATVAL_RE,
         DepositDate = source.Header.Header.DATREM_RE,
 
         // Properties
-        State = source.Header.Header.ETATRM_RE.ToEnum<DepositState>(),
+        State = Id.Common.Tools.EnumHelper.ToEnum<DepositState>(source.Header.Header.ETATRM_RE),
         SepaReason = source.Header.Header.MTSEPA_RE,
 
         // Documents

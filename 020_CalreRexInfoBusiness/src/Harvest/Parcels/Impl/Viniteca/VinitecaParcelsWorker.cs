@@ -213,7 +213,7 @@ namespace CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca
                     // A single Entity takes priority over the Entities list when both are set.
                     request.ContextEntities = await GetTranscodedEntityCodes([criteria.Entity]);
                 }
-                else if (criteria?.Entities.IsNullOrEmpty() == false)
+                else if (Id.Common.Collections.CollectionsUtil.IsNullOrEmpty(criteria?.Entities) == false)
                 {
                     request.ContextEntities = await GetTranscodedEntityCodes(criteria.Entities);
                 }
@@ -250,7 +250,7 @@ namespace CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca
             {
                 return new List<string>() { criteria.Entity };
             }
-            else if (criteria?.Entities.IsNullOrEmpty() == false)
+            else if (Id.Common.Collections.CollectionsUtil.IsNullOrEmpty(criteria?.Entities) == false)
             {
                 return criteria.Entities;
             }
