@@ -7,7 +7,7 @@ namespace Id.Service.Base;
 public abstract class AbstractCodeBusinessKey<DataTp> : BusinessKey<DataTp>, IEquatable<AbstractCodeBusinessKey<DataTp>>
 	where DataTp : class
 {
-	public required string Code { get; set; }
+	public string Code { get; set; }
 
 	public override bool Equals(object? obj)
 	{
@@ -29,7 +29,7 @@ public abstract class AbstractCodeBusinessKey<DataTp> : BusinessKey<DataTp>, IEq
 
 	public override int GetHashCode()
 	{
-		// Code is required, so it is expected non-null here; a null Code throws.
+		// Code is expected non-null here; a null Code throws.
 		return 17 * 23 + Code.GetHashCode();
 	}
 }

@@ -118,7 +118,7 @@ public abstract class BasicDataReader<Tp, DataTp, KeyType>(IDalWrapper dal)
 			.ConfigureAwait(false);
 	}
 
-	public async Task<IList<Tp>> GetAll(FindOptions options, CancellationToken cancellationToken = default)
+	public async Task<IList<Tp>> GetAll(FindOptions options = null, CancellationToken cancellationToken = default)
 	{
 		await CheckOptionAccess(cancellationToken).ConfigureAwait(false);
 		try

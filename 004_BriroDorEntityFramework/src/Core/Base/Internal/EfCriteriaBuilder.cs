@@ -209,6 +209,11 @@ class EfCriteriaBuilder : IQueryCriterionVisitor
             or = " || ";
             parameters.Add(CreateObjectParameter(nexParam, val));
         }
+        // No value matches no row.
+        if (or == "")
+        {
+            orBuilder.Append("false");
+        }
         orBuilder.Append(")");
         Add(orBuilder.ToString());
     }
