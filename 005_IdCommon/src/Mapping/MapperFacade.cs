@@ -11,7 +11,7 @@ namespace Id.Common.Mapping
     /// </summary>
     public static class MapperFacade
     {
-        public static TResult Map<TSource, TResult>(TSource source)
+        public static TResult Map<TSource, TResult>(this TSource source)
         {
             return Map<TSource, TResult>(source, null);
         }

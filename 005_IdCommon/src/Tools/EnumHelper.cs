@@ -30,7 +30,7 @@ namespace Id.Common.Tools
         /// A null sequence gives an empty list. Any unknown text throws, so no partial list is
         /// returned.
         /// </summary>
-        public static IList<T> ToListEnum<T>(IEnumerable<string> str) where T : struct
+        public static IList<T> ToListEnum<T>(this IEnumerable<string> str) where T : struct
         {
             var result = new List<T>();
             if (str != null)
@@ -44,12 +44,12 @@ namespace Id.Common.Tools
             return result;
         }
 
-        public static T ToEnum<T>(string str) where T : struct
+        public static T ToEnum<T>(this string str) where T : struct
         {
             return EnumHandler.GetEnumHandler(typeof(T)).ToEnum<T>(str);
         }
 
-        public static T ToEnum<T>(string str, T defaultValue) where T : struct
+        public static T ToEnum<T>(this string str, T defaultValue) where T : struct
         {
             return EnumHandler.GetEnumHandler(typeof(T)).ToEnum<T>(str, defaultValue);
         }

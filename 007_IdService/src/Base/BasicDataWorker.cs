@@ -110,9 +110,9 @@ public abstract class BasicDataWorker<Tp, DataTp, KeyType> : BasicDataReader<Tp,
     protected virtual async Task<(IManager<DataTp, KeyType>, KeyType)> DoCreateData(DataTp raw, System.Threading.CancellationToken cancellationToken)
     {
         var manager = GetDataManager();
-        // FlushMode.None leaves the write pending in the unit of work, so committing is up to the
-        // caller of the worker.
-        var key = await manager.CreateAsync(dal.Dal, raw, FlushMode.None, cancellationToken).ConfigureAwait(false);
+        // FlushMode.Flush writes the row inside the open unit of work, so the store-assigned key can
+        // be read back; committing is up to the caller of the worker.
+        var key = await manager.CreateAsync(dal.Dal, raw, FlushMode.Flush, cancellationToken).ConfigureAwait(false);
 
         return (manager, key);
     }

@@ -23,4 +23,22 @@ public class HarvestSurfaceDuties
     public double TotalArea { get; set; }
     public double WorkedArea { get; set; }
     public double PartialArea { get; set; }
+    public ushort Year { get; set; }
+    public string Company { get; set; }
+    public string CEP { get; set; }
+    public uint InternalNumber { get; set; }
+    public double? SharingMile { get; set; }
+    public string Reason { get; set; }
+    public string Situation { get; set; }
+    public double Quantity { get; set; }
+    public string RH { get; set; }
+    public string RQS { get; set; }
+    public double DRY_MATTER_AVG { get; set; }
+    public double SpecificWeight { get; set; }
+    public double WeightTons { get; set; }
+    public IList<HarvestSurfaceDuties> Duties { get; set; }
+
+    public void AddBreak(string value) => Breaks = [.. Breaks ?? [], value];
+
+    public void AddDuty(HarvestSurfaceDuties duty) => (Duties ??= new List<HarvestSurfaceDuties>()).Add(duty);
 }

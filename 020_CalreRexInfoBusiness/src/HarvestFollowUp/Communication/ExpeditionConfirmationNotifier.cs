@@ -70,7 +70,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Communication
         {
             // Disposes only what this class created. The application data access is passed in and
             // is left to the caller.
-            communicationClientHelper?.Dispose();
+            (communicationClientHelper as IDisposable)?.Dispose();
             baseDal?.Dispose();
         }
 

@@ -87,7 +87,7 @@ namespace Id.Cuverie.Services.Impl.Commitment
             var handler = new CommitmentHandler(dal.Dal);
             foreach (var attr in requestAttributes)
             {
-                await handler.UpdateCommitment(attr);
+                await handler.UpdateCommitment(attr, Id.Cuverie.Info.Business.Base.InputOutputKind.Input);
             }
 
             // If any update throws, this commit is skipped and nothing is committed.

@@ -1,0 +1,145 @@
+using Autofac;
+using BriroDor.Base;
+using BriroDor.EntityFramework.Base;
+using BriroDor.EntityFramework.Core.Base;
+using CalreRex.Data.Base;
+using CalreRex.Data.Base.Manager.Impl;
+using CalreRex.Data.Base.Model;
+using CalreRex.Data.Entities;
+using CalreRex.Data.Entities.Manager.Impl.Base;
+using CalreRex.Data.Entities.Model;
+using CalreRex.Info.Business.Harvest.Batch;
+using CalreRex.Info.Business.Harvest.Weighing;
+using CalreRex.Info.Mapping.Harvest;
+using CalreRex.Info.Model.Harvest;
+using CalreRex.Info.Model.HarvestFollowUp;
+using Id.Common.Tools;
+using Id.Common.Validation;
+using Id.Security.Base;
+using Id.Service.Base;
+using Id.Tests.BaseData;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace Id.Tests.CalreRexBusiness;
+
+/// <summary>
+/// Business rules of the harvest program against the apports and base databases, with the
+/// managers, mappers and named DAL wrappers registered as the host registers them, and user H8T
+/// (level 0: every option granted).
+/// </summary>
+[Collection(ManagersContainer.Name)]
+public class CalreRexBusinessTests
+{
+    private static readonly TenantInfo Tenant = new() { Name = "tests" };
+
+    public CalreRexBusinessTests()
+    {
+        AbstractEfMySqlDalWrapper<CalreRex.Data.Entities.Model.Entities>.ConnectionStringProvider = new TestConnections("calrerex_apports");
+        AbstractEfMySqlDalWrapper<CalreRex.Data.Base.Entities>.ConnectionStringProvider = new TestConnections("calrerex_base");
+        var builder = new ContainerBuilder();
+        builder.RegisterAssemblyTypes(typeof(TownManager).Assembly, typeof(UserManager).Assembly, typeof(WeighingBillDataToInfo).Assembly)
+            .Where(t => !t.IsAbstract && t.GetConstructors().Length > 0).AsImplementedInterfaces();
+        builder.RegisterType<DalApports>().Keyed<IDalApports>("DalApportsWrapper");
+        builder.RegisterType<DalBase>().Keyed<IDalBase>("DalBaseWrapper");
+        GlobalAutofacContainer.Container = builder.Build();
+        var services = new ServiceCollection();
+        services.AddFusionCache("tests");
+        Id.Service.Base.ServiceProvider.ServiceAccessor = new ServiceAccessor(services.BuildServiceProvider());
+        if (!LoginValidation.Keepers.OfType<Keeper>().Any()) LoginValidation.Keepers.Add(new Keeper());
+        LoginValidation.SetCurrent(new UserLogin { UserId = "H8T", Tenant = Tenant });
+    }
+
+    private sealed class Keeper : IUserLoginKeeper
+    {
+        public UserLogin CurrentLogin { get; set; } = null!;
+        public bool IsUsable => true;
+    }
+
+    private static async Task<T> Run<T>(Func<DalApports, Task<T>> work)
+    {
+        using var dal = new DalApports(Tenant);
+        await dal.Dal.OpenTransactionAsync();
+        var result = await work(dal);
+        await dal.Dal.CommitTransactionAsync();
+        return result;
+    }
+
+    private static Task Sql(string sql) => Run(dal => ((IEfDal)dal.Dal).Context.Database.ExecuteSqlRawAsync(sql));
+
+    private static Task Insert(params object[] rows) => Run(dal =>
+    {
+        ((IEfDal)dal.Dal).Context.AddRange(rows);
+        return Task.FromResult(0);
+    });
+
+    /// <summary>Year 2091, center H8: a bill B1 with palette P1 (one line shared lessor/sharecropper)
+    /// and palette P2 deleted, on batch L1; an empty batch L2 and the center's transfer scale.</summary>
+    private static async Task Seed()
+    {
+        foreach (var table in new[] { "pbpesee", "pbprapp", "pbpvent", "pbplots", "pbplotd" })
+            await Sql($"DELETE FROM {table} WHERE ANNEEV_XX = '2091'");
+        await Sql("DELETE FROM pbascul WHERE CODCEN_CN = 'H8'; DELETE FROM ptslotd WHERE IDTTRS_TE IN (SELECT IDTTRS_TE FROM ptslote WHERE ANNEEV_XX = '2091'); DELETE FROM ptslote WHERE ANNEEV_XX = '2091'");
+        await Insert(
+            new pbpesee { ANNEEV_XX = "2091", CNTPES_XX = "H8", NUMERO_BP = "B1", LIVREU_XX = "T1", DATBON_BP = "20910915", HEUBON_BP = "0800", PDSNET_BP = 1000 },
+            Palette("P1", 0), Palette("P2", 1),
+            Line("P1", "001", "B", 600, 0), Line("P1", "001", "M", 400, 0), Line("P2", "001", "B", 500, 1),
+            Batch("L1", 2000), Batch("L2", 2000),
+            new pbascul { CODBSC_BC = "H8B", CODCEN_CN = "H8", TRANSF_BC = true, ACTIVE_XX = true });
+    }
+
+    private static pbprapp Palette(string id, ushort deleted) => new()
+    {
+        ANNEEV_XX = "2091", CNTPES_XX = "H8", NUMERO_BP = "B1", IDTAPP_BP = id, NUMLIG_BP = id, TRCNSU_BP = deleted, PDSNET_BP = 1000, CODCEP_CE = "CH"
+    };
+
+    private static pbpvent Line(string palette, string line, string part, double weight, double deleted) => new()
+    {
+        ANNEEV_XX = "2091", CNTPES_XX = "H8", NUMERO_BP = "B1", IDTAPP_BP = palette, NUMLIG_BP = line, TYPVTL_BP = part, TYPLIV_BP = "C",
+        PDSNET_BP = weight, TRCNSU_BP = deleted, LOTPES_BP = "L1", CODTIE_TI = "T1"
+    };
+
+    private static pbplots Batch(string number, double capacity) => new()
+    {
+        ANNEEV_XX = "2091", CODCEN_CN = "H8", NUMLOT_LO = number, CAPACI_LO = capacity, CODCEP_CE = "CH", TYPLOT_LO = "", TYPLIV_LO = ""
+    };
+
+    [Fact]
+    public async Task WeighingBillComesWithItsPalettesAndOneVentilationPerLineWithoutTheDeletedOnes()
+    {
+        await Seed();
+        var bill = await Run(dal => new WeighingBillWorker(dal) { WithDetails = true }.GetByCode(new WeighingBillKey("2091", "H8", "B1")));
+
+        var palette = Assert.Single(bill.Palettes);
+        var ventilation = Assert.Single(palette.Ventilations);
+        Assert.Equal((600m, 400m), (ventilation.LessorPart.Destination.NetWeight, ventilation.SharecropperPart.Destination.NetWeight));
+        Assert.Equal(new DateTime(2091, 9, 15, 8, 0, 0), bill.BillDateTime);
+
+        var history = await Run(dal => new WeighingBillWorker(dal) { WithDetails = true, WithDeletedLines = true }.GetByCode(new WeighingBillKey("2091", "H8", "B1")));
+        Assert.Equal(2, history.Palettes.Count);
+        await Assert.ThrowsAsync<Id.Common.Exceptions.Data.DataNotFoundException>(() => Run(dal => new WeighingBillWorker(dal).GetByCode(new WeighingBillKey("2091", "H8", "NONE"))));
+    }
+
+    [Fact]
+    public async Task PartOfALineTransferredToAnotherBatchIsSplitAndTraced()
+    {
+        await Seed();
+        var transfer = await Run(async dal =>
+        {
+            using var dalBase = new DalBase(Tenant);
+            return await new BatchTransferWorker(dalBase, dal, null!).Transfer(new BatchTransferModel
+            {
+                Source = new GrapeBatchIdentifier { Year = "2091", Center = "H8", Number = "L1" },
+                Destination = new GrapeBatchIdentifier { Year = "2091", Center = "H8", Number = "L2" },
+                Lines = [new WeighingLineTransfer { BillNumber = "B1", WeighingPaletteIdentifier = "P1", LineNumber = 1, LineType = "B", Quantity = 200 }]
+            });
+        });
+
+        var detail = Assert.Single(transfer.Details);
+        Assert.Equal(("1", "L1"), (transfer.TransferNumber, transfer.OriginBatch));
+        var lines = await Run(dal => ((IEfDal)dal.Dal).Context.Set<pbpvent>().Where(x => x.ANNEEV_XX == "2091" && x.IDTAPP_BP == "P1" && x.TYPVTL_BP == "B").OrderBy(x => x.NUMLIG_BP).ToListAsync());
+        Assert.Equal([("001", "L1", 400.0), ("002", "L2", 200.0)], lines.Select(x => (x.NUMLIG_BP, x.LOTPES_BP, x.PDSNET_BP)));
+        Assert.Equal(("L1", 2), (lines[1].ORGLOT_BP, detail.Destination.LineNumber));
+    }
+}
