@@ -862,7 +862,8 @@ CREATE TABLE `pcepage` (
 
 CREATE TABLE `pcmvcso` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
-    `TAUCHG_CH` int NOT NULL,
+    `TAUCHG_CH` decimal(65,30) NOT NULL,
+    `IDTMCS_ME` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -1266,6 +1267,9 @@ CREATE TABLE `pdrdest` (
 
 CREATE TABLE `pdrdoit` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `SURAIRE_X` double NOT NULL,
+    `CODPAYS_X` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DEPT_XXX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -1289,6 +1293,24 @@ CREATE TABLE `pdrrevd` (
     `LIVREU_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PROLOT_DR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PROSRF_DR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `NUMREC_X1` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `ETABDU_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `NUMDOIT_XX` int unsigned NOT NULL,
+    `DROITXX_1_XX` decimal(65,30) NOT NULL,
+    `NBDROISX_1` int NOT NULL,
+    `EXEM1_D1` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DROITXX_2_XX` decimal(65,30) NOT NULL,
+    `NBDROISX_2` int NOT NULL,
+    `EXEM1_D2` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DROITXX_3_XX` decimal(65,30) NOT NULL,
+    `NBDROISX_3` int NOT NULL,
+    `EXEM1_D3` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DROITXX_4_XX` decimal(65,30) NOT NULL,
+    `NBDROISX_4` int NOT NULL,
+    `EXEM1_D4` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DROITXX_5_XX` decimal(65,30) NOT NULL,
+    `NBDROISX_5` int NOT NULL,
+    `EXEM1_D5` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -1296,17 +1318,32 @@ CREATE TABLE `pdrvdgs` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODAPP_AP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODCEP_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODFAM_FD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `PTGMEX_MX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `LIVREU_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `DRTIER_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODCOM_CO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `CODNOT_DG` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODCEP_CE` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODDEN_DM` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODSYS_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `PSUEXB_SU` double NOT NULL,
-    `PSUR02_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `QTEEXB_SU` double NOT NULL,
     `RECFPR_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `RECDEN_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CNTPES_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODRGL_RL` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `IDENTP_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `IDENTR_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `PSUR01_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `PSUR02_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `PSUR03_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `PSUR04_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `PSUR05_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `TIEEXB_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `PSUEXB_SU` double NOT NULL,
+    `PSUEXD_SU` double NOT NULL,
+    `QTEEXB_SU` double NOT NULL,
+    `CODNOT_DG` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `RH_MOY` double NOT NULL,
     `SRHQTS_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `TIEEXB_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -1719,7 +1756,8 @@ CREATE TABLE `pmcsdet` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `CODTIE_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `IDTMCD_MD` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `MOUMVT_MV` int NOT NULL,
+    `MOUMVT_MV` decimal(65,30) NOT NULL,
+    `IDTMCS_ME` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -1727,6 +1765,8 @@ CREATE TABLE `pmcsent` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `CODPCS_PC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODMOD_MC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODTYP_TM` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DATMCS_ME` date NOT NULL,
     `IDTMCS_ME` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `SIGBIL_ME` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -2747,6 +2787,7 @@ CREATE TABLE `psurfac` (
     `CODMEX_MX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODRGL_RL` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODSYS_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTIE_TI` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `DATARR_SU` date NULL,
     `DATPLA_SU` date NULL,
@@ -2766,6 +2807,7 @@ CREATE TABLE `psurfac` (
     `PSUR03_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PSUR04_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `PSUR05_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `PSUEXD_SU` double NOT NULL,
     `PTGMEX_MX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `QCREAT_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `QMODIF_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
@@ -2779,6 +2821,7 @@ CREATE TABLE `psurfac` (
     `RECFPR_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `REFEX2_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `REFEXT_SU` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `SRHQTS_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `SUREXT_SU` double NOT NULL,
     `SURFCO_SU` double NOT NULL,
     `SURFEX_SU` double NOT NULL,
@@ -3165,6 +3208,7 @@ CREATE TABLE `ptypliv` (
 
 CREATE TABLE `ptypmcs` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `CODTYP_TM` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -3479,3 +3523,7 @@ CREATE UNIQUE INDEX `KPUTIMCU1` ON `putimcu` (`CODUTI_UT`);
 
 CREATE UNIQUE INDEX `KPVEHICU1` ON `pvehicu` (`CODVEH_VH`);
 
+-- Average weight of a quantity (weight over quantity, 0 for no quantity), called by the surface
+-- duty queries (HarvestSurfaceDutiesManager) as UDFAvgWeight.
+CREATE FUNCTION `UDFAvgWeight`(weight DOUBLE, quantity DOUBLE) RETURNS DOUBLE DETERMINISTIC
+    RETURN IF(quantity = 0, 0, weight / quantity);

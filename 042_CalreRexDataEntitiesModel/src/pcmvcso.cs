@@ -5,6 +5,7 @@ namespace CalreRex.Data.Entities.Model
     public partial class pcmvcso
     {
         public uint NUMENR_XX { get; set; }
-        public int TAUCHG_CH { get; set; }
+        public decimal TAUCHG_CH { get; set; }
+        public string IDTMCS_ME { get; set; }
     }
 }

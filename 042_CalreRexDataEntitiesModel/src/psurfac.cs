@@ -17,6 +17,7 @@ namespace CalreRex.Data.Entities.Model
         public string CODMEX_MX { get; set; }
         public string CODRGL_RL { get; set; }
         public string CODSOC_SO { get; set; }
+        public string CODSYS_XX { get; set; }
         public string CODTIE_TI { get; set; }
         public DateOnly? DATARR_SU { get; set; }
         public DateOnly? DATPLA_SU { get; set; }
@@ -36,6 +37,7 @@ namespace CalreRex.Data.Entities.Model
         public string PSUR03_SU { get; set; }
         public string PSUR04_SU { get; set; }
         public string PSUR05_SU { get; set; }
+        public double PSUEXD_SU { get; set; }
         public string PTGMEX_MX { get; set; }
         public string QCREAT_XX { get; set; }
         public string QMODIF_XX { get; set; }
@@ -49,6 +51,7 @@ namespace CalreRex.Data.Entities.Model
         public string RECFPR_SU { get; set; }
         public string REFEX2_SU { get; set; }
         public string REFEXT_SU { get; set; }
+        public string SRHQTS_XX { get; set; }
         public double SUREXT_SU { get; set; }
         public double SURFCO_SU { get; set; }
         public double SURFEX_SU { get; set; }

@@ -2,8 +2,13 @@ using BriroDor.Base;
 using BriroDor.EntityFramework.Base;
 using BriroDor.EntityFramework.Core.Base;
 using CalreRex.Data.Entities;
+using CalreRex.Data.Entities.Manager.CapitalShare;
+using CalreRex.Data.Entities.Manager.Harvest.Duty;
+using CalreRex.Data.Entities.Manager.Harvest.Weighing;
 using CalreRex.Data.Entities.Manager.Base;
 using CalreRex.Data.Entities.Manager.Impl.Base;
+using CalreRex.Data.Entities.Manager.Impl.Harvest;
+using CalreRex.Data.Entities.Manager.Impl.Harvest.Duty;
 using CalreRex.Data.Entities.Manager.Impl.Harvest.Weighing;
 using CalreRex.Data.Entities.Manager.Impl.Messaging;
 using CalreRex.Data.Entities.Model;
@@ -44,6 +49,14 @@ public class ApportsManagersTests
         context.RemoveRange(context.Set<pbprapp>().Where(x => x.CNTPES_XX.StartsWith(prefix)));
         context.RemoveRange(context.Set<pbpvent>().Where(x => x.CNTPES_XX.StartsWith(prefix)));
         context.RemoveRange(context.Set<ptiersp>().Where(x => x.CODTIE_TI.StartsWith(prefix)));
+        context.RemoveRange(context.Set<pdrvdgs>().Where(x => x.TIEEXB_SU.StartsWith(prefix)));
+        context.RemoveRange(context.Set<psurfac>().Where(x => x.TIEEXB_SU.StartsWith(prefix)));
+        context.RemoveRange(context.Set<pdrrevd>().Where(x => x.NUMREC_X1.StartsWith(prefix)));
+        context.RemoveRange(context.Set<pdrdoit>().Where(x => x.CODPAYS_X.StartsWith(prefix)));
+        context.RemoveRange(context.Set<pmcsent>().Where(x => x.IDTMCS_ME.StartsWith(prefix)));
+        context.RemoveRange(context.Set<pmcsdet>().Where(x => x.IDTMCD_MD.StartsWith(prefix)));
+        context.RemoveRange(context.Set<pcmvcso>().Where(x => x.IDTMCS_ME.StartsWith(prefix)));
+        context.RemoveRange(context.Set<pprocso>().Where(x => x.CODPCS_PC.StartsWith(prefix)));
         return Task.CompletedTask;
     });
 
@@ -153,5 +166,92 @@ public class ApportsManagersTests
         Assert.Equal(120, line.Ventilation.PDSNET_BP);
         Assert.Equal("P1", line.Palette.IDTAPP_BP);
         Assert.Equal("Harvester", line.Harvester.ThirdName);
+    }
+
+    private static readonly CalreRex.Data.Base.Model.UserContext Admin = new(new CalreRex.Data.Base.Model.butilis { CODUTI_UT = "ADMIN", NIVEAU_UT = 1 });
+
+    private static Task AddSurfaceDuties(string harvester) => Run(dal =>
+    {
+        ((IEfDal)dal).Context.AddRange(
+            new pdrvdgs { ANNEEV_XX = "2026", TIEEXB_SU = harvester, CODCOM_CO = "T1", PSUR01_SU = "M1", QTEEXB_SU = 10, PSUEXB_SU = 0.8, RH_MOY = 0.8 },
+            new psurfac { ANNEEV_XX = "2026", TIEEXB_SU = harvester, CODCOM_CO = "T2", PSUR01_SU = "M1", QTEEXB_SU = 5, PSUEXB_SU = 1.2 });
+        return Task.CompletedTask;
+    });
+
+    [Fact]
+    public async Task SurfaceDutiesUniteDutiesWithSurfacesAndAddTheSharedSurfaces()
+    {
+        await Clean("SDT");
+        await AddSurfaceDuties("SDTH");
+
+        using var wrapper = NewDal();
+        var duties = await new HarvestSurfaceDutiesManager().GetDutiesWithBreaks(wrapper.Dal, [BreakCriterion.Town],
+            new HarvestSurfaceDutiesFilter("2026") { Harvesters = ["SDTH"] }, Admin);
+
+        var duty = Assert.Single(duties, d => d.Breaks.SequenceEqual(["T1"]));
+        Assert.Equal(15, duty.Quantity);
+        Assert.Equal(0.4, duty.SpecificWeight, 6);
+        var surface = Assert.Single(duties, d => d.Breaks.SequenceEqual(["T2"]));
+        Assert.Equal(0.24, surface.DRY_MATTER_AVG, 6);
+        Assert.Equal(10, surface.Quantity);
+    }
+
+    [Fact]
+    public async Task SurfaceDutiesBySharingModeSumRowsWithoutSharingModeOrRanking()
+    {
+        await Clean("SMT");
+        await AddSurfaceDuties("SMTH");
+
+        using var wrapper = NewDal();
+        var duties = await new HarvestSurfaceDutiesManager().GetDutiesBySharingMode(wrapper.Dal,
+            new HarvestSurfaceDutiesFilter("2026") { Harvesters = ["SMTH"] }, Admin);
+
+        Assert.Equal(2, duties.Count);
+        Assert.All(duties, d => Assert.Equal((15.0, 14.0), (d.Quantity, Math.Round(d.WeightTons, 6))));
+    }
+
+    [Fact]
+    public async Task ClaimDutiesReadTheAskedColumnSetAndTheirSurface()
+    {
+        await Clean("CDT");
+        await Run(async dal =>
+        {
+            var context = ((IEfDal)dal).Context;
+            var surface = new pdrdoit { CODPAYS_X = "CDTFR", DEPT_XXX = "51", SURAIRE_X = 2.5 };
+            context.Add(surface);
+            await context.SaveChangesAsync();
+            context.Add(new pdrrevd { NUMREC_X1 = "CDT1", ETABDU_XX = "E", NUMDOIT_XX = surface.NUMENR_XX, DROITXX_3_XX = 12.5m, NBDROISX_3 = 4, EXEM1_D3 = "S3" });
+        });
+
+        using var wrapper = NewDal();
+        var options = new FindOptions();
+        options.AddCriterion(Criteria.Equals("NUMREC_X1", "CDT1"));
+        var claim = Assert.Single(await new ClaimDutiesManager().GetDuties(wrapper.Dal, ClaimTrackingMode.Mode3, options));
+        Assert.Equal((12.5m, 4, "S3"), (claim.Duties.PostureDuty, claim.Duties.NumberOfDuties, claim.Duties.SelectedSerials));
+        Assert.Equal(("CDTFR", 2.5), (claim.Surface.Country, claim.Surface.Surface));
+    }
+
+    [Fact]
+    public async Task CapitalStateSumsSignedConvertedMovementsPerProductAndThird()
+    {
+        await Clean("CST");
+        await Run(dal =>
+        {
+            ((IEfDal)dal).Context.AddRange(
+                new pprocso { CODPCS_PC = "CSTP", LIBPCS_PC = "Parts", TYPGST_PC = "SUR" },
+                new pmcsent { IDTMCS_ME = "CSTB1", CODSOC_SO = "CSTS", CODPCS_PC = "CSTP", SIGBIL_ME = "", SIGCAT_ME = "<", VALIDE_ME = true, DATMCS_ME = new DateOnly(2026, 1, 5) },
+                new pmcsdet { IDTMCD_MD = "CSTD1", IDTMCS_ME = "CSTB1", CODTIE_TI = "CSTT", MOUMVT_MV = 100 },
+                new pmcsent { IDTMCS_ME = "CSTB2", CODSOC_SO = "CSTS", CODPCS_PC = "CSTP", SIGBIL_ME = "S", SIGCAT_ME = ">", VALIDE_ME = true, DATMCS_ME = new DateOnly(2026, 2, 5) },
+                new pmcsdet { IDTMCD_MD = "CSTD2", IDTMCS_ME = "CSTB2", CODTIE_TI = "CSTT", MOUMVT_MV = 20 },
+                new pcmvcso { IDTMCS_ME = "CSTB2", TAUCHG_CH = 1.5m });
+            return Task.CompletedTask;
+        });
+
+        using var wrapper = NewDal();
+        var state = Assert.Single(await new CalreRex.Data.Entities.Manager.Impl.CapitalShare.MovementManager().ComputeState(wrapper.Dal,
+            new CapitalStateOptions { Filters = new CapitalStateFilters { Company = "CSTS", Type = CapitalShareType.Share, StartDate = new DateTime(2026, 1, 1) } }));
+        Assert.Equal(("CSTP", "CSTT", CapitalShareType.Share), (state.Product.CODPCS_PC, state.Third, state.Type));
+        Assert.Equal((100m, -30m), (state.RealAmount.Input, state.RealAmount.Output));
+        Assert.Equal(["CSTD1", "CSTD2"], state.IdtsMovements);
     }
 }

@@ -37,7 +37,7 @@ public class CalreRexBusinessTests
     public CalreRexBusinessTests()
     {
         AbstractEfMySqlDalWrapper<CalreRex.Data.Entities.Model.Entities>.ConnectionStringProvider = new TestConnections("calrerex_apports");
-        AbstractEfMySqlDalWrapper<CalreRex.Data.Base.Entities>.ConnectionStringProvider = new TestConnections("calrerex_base");
+        AbstractEfMySqlDalWrapper<CalreRex.Data.Base.Model.Entities>.ConnectionStringProvider = new TestConnections("calrerex_base");
         var builder = new ContainerBuilder();
         builder.RegisterAssemblyTypes(typeof(TownManager).Assembly, typeof(UserManager).Assembly, typeof(WeighingBillDataToInfo).Assembly)
             .Where(t => !t.IsAbstract && t.GetConstructors().Length > 0).AsImplementedInterfaces();
@@ -94,7 +94,7 @@ public class CalreRexBusinessTests
         ANNEEV_XX = "2091", CNTPES_XX = "H8", NUMERO_BP = "B1", IDTAPP_BP = id, NUMLIG_BP = id, TRCNSU_BP = deleted, PDSNET_BP = 1000, CODCEP_CE = "CH"
     };
 
-    private static pbpvent Line(string palette, string line, string part, double weight, double deleted) => new()
+    private static pbpvent Line(string palette, string line, string part, double weight, ushort deleted) => new()
     {
         ANNEEV_XX = "2091", CNTPES_XX = "H8", NUMERO_BP = "B1", IDTAPP_BP = palette, NUMLIG_BP = line, TYPVTL_BP = part, TYPLIV_BP = "C",
         PDSNET_BP = weight, TRCNSU_BP = deleted, LOTPES_BP = "L1", CODTIE_TI = "T1"
@@ -102,7 +102,7 @@ public class CalreRexBusinessTests
 
     private static pbplots Batch(string number, double capacity) => new()
     {
-        ANNEEV_XX = "2091", CODCEN_CN = "H8", NUMLOT_LO = number, CAPACI_LO = capacity, CODCEP_CE = "CH", TYPLOT_LO = "", TYPLIV_LO = ""
+        ANNEEV_XX = "2091", CODCEN_CN = "H8", NUMLOT_LO = number, CAPACI_LO = capacity, CODCEP_CE = "CH", TYPLOT_LO = "L", TYPLIV_LO = ""
     };
 
     [Fact]

@@ -188,7 +188,7 @@ public class CuverieBusinessTests
         Assert.Equal(("BP1", 10m), (compartment.Destinations.Single().Product, compartment.Destinations.Single().FinalVolume));
     }
 
-    [Fact(Skip = "anagrp lacks its numbered columns CODANA_01.. (041) and BasicDataWorker reads a new row back before it is flushed (007)")]
+    [Fact]
     public async Task SampleIsStoredWithItsAnalysesAndAValueAboveABlockingMaximumIsRefused()
     {
         await Seed();

@@ -12,19 +12,20 @@ public class CapitalShareState
     public string Third { get; set; }
     public CapitalShareType Type { get; set; }
     public decimal InitialAmount { get; set; }
-    public CapitalShareQuantity RealAmount { get; set; }
-    public CapitalShareQuantity PlannedAmount { get; set; }
+    public CapitalShareQuantity RealAmount { get; set; } = new();
+    public CapitalShareQuantity PlannedAmount { get; set; } = new();
     public decimal InitialQuantity { get; set; }
-    public CapitalShareQuantity RealQuantity { get; set; }
-    public CapitalShareQuantity PlannedQuantity { get; set; }
+    public CapitalShareQuantity RealQuantity { get; set; } = new();
+    public CapitalShareQuantity PlannedQuantity { get; set; } = new();
     public decimal InitialBenefit { get; set; }
-    public CapitalShareQuantity RealBenefit { get; set; }
-    public CapitalShareQuantity PlannedBenefit { get; set; }
+    public CapitalShareQuantity RealBenefit { get; set; } = new();
+    public CapitalShareQuantity PlannedBenefit { get; set; } = new();
     public decimal InitialSurface { get; set; }
-    public CapitalShareQuantity RealSurface { get; set; }
-    public CapitalShareQuantity PlannedSurface { get; set; }
+    public CapitalShareQuantity RealSurface { get; set; } = new();
+    public CapitalShareQuantity PlannedSurface { get; set; } = new();
     /// <summary>
     /// Identifiers of the movements that were gathered into this state.
     /// </summary>
-    public IList<string> IdtsMovements { get; set; }
+    public IList<string> IdtsMovements { get; set; } = [];
+    public string Company { get; set; }
 }

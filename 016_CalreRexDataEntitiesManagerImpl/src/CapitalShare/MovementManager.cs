@@ -27,7 +27,7 @@ public partial class MovementManager : AbstractManager<pmcsdet, uint>, IMovement
         foreach (var row in list)
         {
             // Linear lookup per row, so cost grows with rows times distinct pairs.
-            CapitalShareState? state = StatesList.FirstOrDefault(x => x.Product.Equals(row.Bill.CODPCS_PC) && x.Third.Equals(row.Movement.CODTIE_TI));
+            CapitalShareState? state = StatesList.FirstOrDefault(x => x.Product.CODPCS_PC.Equals(row.Bill.CODPCS_PC) && x.Third.Equals(row.Movement.CODTIE_TI));
 
             if (state is null)
             {
@@ -38,9 +38,9 @@ public partial class MovementManager : AbstractManager<pmcsdet, uint>, IMovement
                 state = new CapitalShareState
                 {
                     Company = row.Bill.CODSOC_SO,
-                    Product = row.Bill.CODPCS_PC,
+                    Product = row.Product,
                     Third = row.Movement.CODTIE_TI,
-                    UnityType = uniteType ?? ".",
+                    Type = uniteType == "MNT" ? CapitalShareType.Amount : CapitalShareType.Share,
                 };
 
                 StatesList.Add(state);
@@ -55,15 +55,15 @@ public partial class MovementManager : AbstractManager<pmcsdet, uint>, IMovement
                 row.Movement.MOUMVT_MV *= -1;
             }
 
-            // ">" adds to the decrease total and "<" to the increase total; any other category
-            // sign is skipped and adds to neither.
+            // ">" adds to the real output (decrease) and "<" to the real input (increase); any
+            // other category sign is skipped and adds to neither.
             if (row.Bill.SIGCAT_ME.Equals(">"))
             {
-                state.DecreaseAmount += row.Movement.MOUMVT_MV;
+                state.RealAmount.Output += row.Movement.MOUMVT_MV;
             }
             else if (row.Bill.SIGCAT_ME.Equals("<"))
             {
-                state.IncreaseAmount += row.Movement.MOUMVT_MV;
+                state.RealAmount.Input += row.Movement.MOUMVT_MV;
             }
         }
 
@@ -119,15 +119,15 @@ public partial class MovementManager : AbstractManager<pmcsdet, uint>, IMovement
     {
         IQueryable<pprocso> q = ((IEfDal)dal).Context.Set<pprocso>();
 
-        // Organism keeps every product not managed in "MNT", Unit keeps only "MNT"; any other type
+        // Share keeps every product not managed in "MNT", Amount keeps only "MNT"; any other type
         // leaves products unfiltered.
         switch (options.Filters.Type)
         {
-            case CapitalShareType.Organism:
+            case CapitalShareType.Share:
                 q = q.Where(p => !p.TYPGST_PC.Equals("MNT"));
                 break;
 
-            case CapitalShareType.Unit:
+            case CapitalShareType.Amount:
                 q = q.Where(p => p.TYPGST_PC.Equals("MNT"));
                 break;
 

@@ -25,7 +25,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
     /// <summary>
     /// Implémentation du gestionnaire de décomptes produit
     /// </summary>
-    public class HarvestSurfaceDutiesManager : AbstractManager<pdrvdgs, uint>, IHarvestSurfaceDutiesManager
+    public partial class HarvestSurfaceDutiesManager : AbstractManager<pdrvdgs, uint>, IHarvestSurfaceDutiesManager
     {
         /// <summary>
         /// Obtention des décomptes produit par rupture
@@ -125,17 +125,16 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
             #endregion
 
             #region As
-            // The break columns are appended after SRHQTS_XX, so their position in the union
-            // select list follows the order of breaks.
-            string strAddOn = (string)GetSelectBreaks(breaks);
+            // The break values are read below from their own columns: the "it.Key" add-on of
+            // GetSelectBreaks is no SQL and would change the column count, so it stays out.
 
             // The column list is positional; its count and order must match the pdrvdgs projection
             // it is united with. Untyped NULLs and the CONVERT fill the columns that surface rows
             // lack, so each column keeps one type across the union.
-            query = (IQueryable<pdrvdgs>)query.Union("NULL, NULL, NULL, NULL, NULL, NULL, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(CHAR(20), NULL COLLATE DATABASE_DEFAULT), surface.CODSYS_XX, surface.RECFPR_SU, surface.RECDEN_SU," +
+            query = (IQueryable<pdrvdgs>)query.Union(SurfacesAsDuties(efDal, "NULL, NULL, NULL, NULL, NULL, NULL, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(NULL, CHAR(20)), surface.CODSYS_XX, surface.RECFPR_SU, surface.RECDEN_SU," +
                 "surface.CNTPES_XX, surface.CODRGL_RL, surface.IDENTP_SU, surface.IDENTR_SU, surface.PSUR01_SU, surface.PSUR02_SU, surface.PSUR03_SU, surface.PSUR04_SU, surface.PSUR05_SU," +
-                "surface.TIEEXB_SU, surface.PSUEXB_SU, surface.PSUEXD_SU, surface.QTEEXB_SU, surface.CODNOT_DG, dbo.UDFAvgWeight(surface.PSUEXB_SU, surface.QTEEXB_SU) as RH_MOY, surface.SRHQTS_XX " + strAddOn
-                );
+                "surface.TIEEXB_SU, surface.PSUEXB_SU, surface.PSUEXD_SU, surface.QTEEXB_SU, surface.CODNOT_DG, UDFAvgWeight(surface.PSUEXB_SU, surface.QTEEXB_SU) as RH_MOY, surface.SRHQTS_XX"
+                ));
             #endregion
 
             #region Libellés
@@ -144,10 +143,8 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
             query = AddFilterByContext(query, context, filtre);
 
 
-            // Rows come back as dynamic objects, so every member read below is resolved at run
-            // time by column name. Renaming a column in the union text breaks these reads with no
-            // compile-time error.
-            var lstChq = await query.ToListAsDynamicAsync();
+            // Rows come back as pdrvdgs objects: the union text fills their columns by position.
+            var lstChq = await query.ToListAsync();
             // Transformation en droits de produits
             if (lstChq != null && lstChq.Count > 0)
             {
@@ -156,9 +153,8 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                 foreach (var droit in lstChq)
                 {
 
-                    // A null CODSYS_XX gives a null situation. Any other value has to parse as a
-                    // HarvestSituation.
-                    HarvestSituation? situation = (droit.CODSYS_XX == null ? null : EnumHelper.Parse<HarvestSituation>(droit.CODSYS_XX.ToString()));
+                    // The situation is the CODSYS_XX code; null when the row has none.
+                    string situation = droit.CODSYS_XX;
 
                     // Recherche du produit producteur associé au droit produit
                     pprorec product = await efDal.Context.Set<pprorec>().FirstOrDefaultAsync(x => x.CODDEN_DM.Equals(droit.CODSYS_XX));
@@ -171,7 +167,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                     // GetDutiesWithBreaks supplies all the weight.
                     var result_item = new HarvestSurfaceDuties()
                     {
-                        Year = (ushort)filtre.Year,
+                        Year = ushort.Parse(filtre.Year),
                         Harvester = droit.TIEEXB_SU,
                         Company = droit.CODCOM_CO,
                         CEP = droit.CODCEP_CE,
@@ -203,43 +199,43 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                             // criteria in the same order.
                             switch (breaks[i])
                             {
-                                case BreakCriterion.COMMUNE:
+                                case BreakCriterion.Town:
                                     result_item.AddBreak(droit.CODCOM_CO);
                                     break;
-                                case BreakCriterion.CEP:
+                                case BreakCriterion.GrapeVariety:
                                     result_item.AddBreak(droit.CODCEP_CE);
                                     break;
-                                case BreakCriterion.RECFPR:
+                                case BreakCriterion.ProductFamily:
                                     result_item.AddBreak(droit.RECFPR_SU);
                                     break;
-                                case BreakCriterion.RECDEN:
+                                case BreakCriterion.Product:
                                     result_item.AddBreak(droit.RECDEN_SU);
                                     break;
-                                case BreakCriterion.LEVEL:
+                                case BreakCriterion.WeighingCenter:
                                     result_item.AddBreak(droit.CNTPES_XX);
                                     break;
-                                case BreakCriterion.SENS:
+                                case BreakCriterion.CommitmentRule:
                                     result_item.AddBreak(droit.CODRGL_RL);
                                     break;
-                                case BreakCriterion.MACHINE:
+                                case BreakCriterion.SurfaceIdentifier:
                                     result_item.AddBreak(droit.IDENTP_SU);
                                     break;
-                                case BreakCriterion.LIVREUR:
+                                case BreakCriterion.ParcelNumber:
                                     result_item.AddBreak(droit.IDENTR_SU);
                                     break;
-                                case BreakCriterion.PSUR01:
+                                case BreakCriterion.CustomData1:
                                     result_item.AddBreak(droit.PSUR01_SU);
                                     break;
-                                case BreakCriterion.PSUR02:
+                                case BreakCriterion.CustomData2:
                                     result_item.AddBreak(droit.PSUR02_SU);
                                     break;
-                                case BreakCriterion.PSUR03:
+                                case BreakCriterion.CustomData3:
                                     result_item.AddBreak(droit.PSUR03_SU);
                                     break;
-                                case BreakCriterion.PSUR04:
+                                case BreakCriterion.CustomData4:
                                     result_item.AddBreak(droit.PSUR04_SU);
                                     break;
-                                case BreakCriterion.PSUR05:
+                                case BreakCriterion.CustomData5:
                                     result_item.AddBreak(droit.PSUR05_SU);
                                     break;
                             }
@@ -316,45 +312,45 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                     // Selon le type de rupture
                     switch (ruptures[i])
                     {
-                        case BreakCriterion.COMMUNE:
+                        case BreakCriterion.Town:
                             // The select is written against it.Key, so each column picked here
                             // must also be part of the grouping key.
                             selectBreak += ", it.Key.CODCOM_CO";
                             break;
-                        case BreakCriterion.CEP:
+                        case BreakCriterion.GrapeVariety:
                             selectBreak += ", it.Key.CODCEP_CE";
                             break;
-                        case BreakCriterion.RECFPR:
+                        case BreakCriterion.ProductFamily:
                             selectBreak += ", it.Key.RECFPR_SU";
                             break;
-                        case BreakCriterion.RECDEN:
+                        case BreakCriterion.Product:
                             selectBreak += ", it.Key.RECDEN_SU";
                             break;
-                        case BreakCriterion.LEVEL:
+                        case BreakCriterion.WeighingCenter:
                             selectBreak += ", it.Key.CNTPES_XX";
                             break;
-                        case BreakCriterion.SENS:
+                        case BreakCriterion.CommitmentRule:
                             selectBreak += ", it.Key.CODRGL_RL";
                             break;
-                        case BreakCriterion.MACHINE:
+                        case BreakCriterion.SurfaceIdentifier:
                             selectBreak += ", it.Key.IDENTP_SU";
                             break;
-                        case BreakCriterion.LIVREUR:
+                        case BreakCriterion.ParcelNumber:
                             selectBreak += ", it.Key.IDENTR_SU";
                             break;
-                        case BreakCriterion.PSUR01:
+                        case BreakCriterion.CustomData1:
                             selectBreak += ", it.Key.PSUR01_SU";
                             break;
-                        case BreakCriterion.PSUR02:
+                        case BreakCriterion.CustomData2:
                             selectBreak += ", it.Key.PSUR02_SU";
                             break;
-                        case BreakCriterion.PSUR03:
+                        case BreakCriterion.CustomData3:
                             selectBreak += ", it.Key.PSUR03_SU";
                             break;
-                        case BreakCriterion.PSUR04:
+                        case BreakCriterion.CustomData4:
                             selectBreak += ", it.Key.PSUR04_SU";
                             break;
-                        case BreakCriterion.PSUR05:
+                        case BreakCriterion.CustomData5:
                             selectBreak += ", it.Key.PSUR05_SU";
                             break;
                     }
@@ -391,43 +387,43 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
             {
                 switch (ruptures[i])
                 {
-                    case BreakCriterion.COMMUNE:
+                    case BreakCriterion.Town:
                         groupBreak.Append(", surface.CODCOM_CO");
                         break;
-                    case BreakCriterion.CEP:
+                    case BreakCriterion.GrapeVariety:
                         groupBreak.Append(", surface.CODCEP_CE");
                         break;
-                    case BreakCriterion.RECFPR:
+                    case BreakCriterion.ProductFamily:
                         groupBreak.Append(", surface.RECFPR_SU");
                         break;
-                    case BreakCriterion.RECDEN:
+                    case BreakCriterion.Product:
                         groupBreak.Append(", surface.RECDEN_SU");
                         break;
-                    case BreakCriterion.LEVEL:
+                    case BreakCriterion.WeighingCenter:
                         groupBreak.Append(", surface.CNTPES_XX");
                         break;
-                    case BreakCriterion.SENS:
+                    case BreakCriterion.CommitmentRule:
                         groupBreak.Append(", surface.CODRGL_RL");
                         break;
-                    case BreakCriterion.MACHINE:
+                    case BreakCriterion.SurfaceIdentifier:
                         groupBreak.Append(", surface.IDENTP_SU");
                         break;
-                    case BreakCriterion.LIVREUR:
+                    case BreakCriterion.ParcelNumber:
                         groupBreak.Append(", surface.IDENTR_SU");
                         break;
-                    case BreakCriterion.PSUR01:
+                    case BreakCriterion.CustomData1:
                         groupBreak.Append(", surface.PSUR01_SU");
                         break;
-                    case BreakCriterion.PSUR02:
+                    case BreakCriterion.CustomData2:
                         groupBreak.Append(", surface.PSUR02_SU");
                         break;
-                    case BreakCriterion.PSUR03:
+                    case BreakCriterion.CustomData3:
                         groupBreak.Append(", surface.PSUR03_SU");
                         break;
-                    case BreakCriterion.PSUR04:
+                    case BreakCriterion.CustomData4:
                         groupBreak.Append(", surface.PSUR04_SU");
                         break;
-                    case BreakCriterion.PSUR05:
+                    case BreakCriterion.CustomData5:
                         groupBreak.Append(", surface.PSUR05_SU");
                         break;
                 }
@@ -600,7 +596,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                         Harvester = x.Key,
                         Breaks = new string[1] { x.Key },
                         InternalNumber = 0,
-                        Year = (ushort)filter.Year,
+                        Year = ushort.Parse(filter.Year),
                         Company = x.FirstOrDefault().Company,
                         Quantity = x.Sum(x => x.Quantity),
                         WeightTons = x.Sum(x => x.WeightTons)
@@ -615,7 +611,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                 foreach (HarvestSurfaceDuties duty in duties)
                 {
                     // SImiliare au précédent mais avec rupture société
-                    dutiesbreaks = await GetDutiesWithBreaks(dal, null, new HarvestSurfaceDutiesFilter()
+                    dutiesbreaks = await GetDutiesWithBreaks(dal, null, new HarvestSurfaceDutiesFilter(filter.Year)
                     {
                         Level = DutyLevel.Company,
                         Harvesters = new string[1] { duty.Harvester },
@@ -683,11 +679,11 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
 
             #region SELECT
             // Select
-            query = query.Union(@"NULL, NULL, NULL, NULL, NULL, surface.TIEEXB_SU, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(CHAR(20), NULL COLLATE DATABASE_DEFAULT) as CODSYS_XX, 
+            query = query.Union(SurfacesAsDuties(efDal, @"NULL, NULL, NULL, NULL, NULL, surface.TIEEXB_SU, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(NULL, CHAR(20)) as CODSYS_XX, 
                     surface.CODSYS_XX, surface.RECFPR_SU, surface.RECDEN_SU, surface.CNTPES_XX, surface.CODRGL_RL, surface.IDENTP_SU, surface.IDENTR_SU, surface.PSUR01_SU, surface.PSUR02_SU, surface.PSUR03_SU,
-                    surface.PSUR04_SU, surface.PSUR05_SU, surface.TIEEXB_SU , surface.PSUEXB_SU AS PSUEXB_SU, surface.PSUEXD_SU as PSUEXD_SU, surface.QTEEXB_SU, surface.CODNOT_DG, dbo.UDFAvgWeight(surface.PSUEXB_SU,
+                    surface.PSUR04_SU, surface.PSUR05_SU, surface.TIEEXB_SU , surface.PSUEXB_SU AS PSUEXB_SU, surface.PSUEXD_SU as PSUEXD_SU, surface.QTEEXB_SU, surface.CODNOT_DG, UDFAvgWeight(surface.PSUEXB_SU,
                     surface.QTEEXB_SU) as RH_MOY, 
-                    surface.SRHQTS_XX");
+                    surface.SRHQTS_XX"));
             #endregion
 
             #region LIBELLES
@@ -695,7 +691,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
             query = AddFilterByContext(query, context, filtre);
 
             // Récupération liste des droits
-            var lstChq = await query.ToListAsyncSafe();
+            var lstChq = await query.ToListAsync();
 
             // One breaks buffer is reused for every row. Take(len).ToArray() copies out the used
             // part, so results never share the buffer.
@@ -707,7 +703,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                 int len = 0;
                 // situation is declared outside the loop but is reassigned for every kept row
                 // before it is used.
-                HarvestSituation? situation = null;
+                string situation = null;
 
                 // When ruptureLivreur is false, only rows with no first sharing mode are kept, and
                 // PSUR01_SU is then null, so no break is added for those rows.
@@ -720,9 +716,8 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                     //
                     if (ruptureLivreur || (droit.PSUR01_SU) == null)
                     {
-                        // A null CODSYS_XX leaves situation null; any other value has to parse as
-                        // a HarvestSituation.
-                        situation = (droit.CODSYS_XX == null ? null : EnumHelper.Parse<HarvestSituation>(droit.CODSYS_XX.ToString()));
+                        // The situation is the CODSYS_XX code; null when the row has none.
+                        situation = droit.CODSYS_XX;
 
                         // Recherche du produit producteur associé au droit produit
                         pprorec product = await efDal.Context.Set<pprorec>().FirstOrDefaultAsync(x => x.CODDEN_DM.Equals(droit.CODSYS_XX));
@@ -743,7 +738,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                         // method builds.
                         var resu = new HarvestSurfaceDuties()
                         {
-                            Year = (ushort)filtre.Year,
+                            Year = ushort.Parse(filtre.Year),
                             Harvester = droit.TIEEXB_SU,
                             Company = droit.CODCOM_CO,
                             CEP = droit.CODCEP_CE,
@@ -792,8 +787,8 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
             List<HarvestSurfaceDuties> result = new List<HarvestSurfaceDuties>();
 
             #region SHARED
-            // This fills result with SharingMode always null, so the SharingMode.Equals call in
-            // the sums below is made on a null reference.
+            // This fills result with SharingMode always null (and Ranking null on surface rows),
+            // so the sums below compare the keys with ==, which accepts nulls.
             await GetSharedDutiesForSharingMode(dal, filter, context, result);
             #endregion
             // Each row's sums rescan the whole list, so the work grows with the square of the row
@@ -810,19 +805,19 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                     Product = x.Product,
                     ProductFamily = x.ProductFamily,
                     Quantity = result.Where(y =>
-                        y.Harvester.Equals(x.Harvester) &&
-                        y.SharingMode.Equals(x.SharingMode) &&
-                        y.SharingThird.Equals(x.SharingThird) &&
-                        y.Ranking.Equals(x.Ranking) &&
-                        y.Product.Equals(x.Product) &&
-                        y.ProductFamily.Equals(x.ProductFamily)).Sum(y => y.Quantity),
+                        y.Harvester == x.Harvester &&
+                        y.SharingMode == x.SharingMode &&
+                        y.SharingThird == x.SharingThird &&
+                        y.Ranking == x.Ranking &&
+                        y.Product == x.Product &&
+                        y.ProductFamily == x.ProductFamily).Sum(y => y.Quantity),
                     WeightTons = result.Where(y =>
-                        y.Harvester.Equals(x.Harvester) &&
-                        y.SharingMode.Equals(x.SharingMode) &&
-                        y.SharingThird.Equals(x.SharingThird) &&
-                        y.Ranking.Equals(x.Ranking) &&
-                        y.Product.Equals(x.Product) &&
-                        y.ProductFamily.Equals(x.ProductFamily)).Sum(y => y.WeightTons),
+                        y.Harvester == x.Harvester &&
+                        y.SharingMode == x.SharingMode &&
+                        y.SharingThird == x.SharingThird &&
+                        y.Ranking == x.Ranking &&
+                        y.Product == x.Product &&
+                        y.ProductFamily == x.ProductFamily).Sum(y => y.WeightTons),
                 }).Distinct().ToList();
         }
 
@@ -844,11 +839,11 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
             #region SELECT
             // Select
 
-            query = query.Union("NULL, NULL, NULL, NULL, NULL, surface.TIEEXB_SU, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(CHAR(20), NULL COLLATE DATABASE_DEFAULT) as CODSYS_XX, " +
+            query = query.Union(SurfacesAsDuties(efDal, "NULL, NULL, NULL, NULL, NULL, surface.TIEEXB_SU, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(NULL, CHAR(20)) as CODSYS_XX, " +
                     "surface.CODSYS_XX, surface.RECFPR_SU, surface.RECDEN_SU, surface.CNTPES_XX, surface.CODRGL_RL, surface.IDENTP_SU, surface.IDENTR_SU, surface.PSUR01_SU, surface.PSUR02_SU, surface.PSUR03_SU," +
-                    "surface.PSUR04_SU, surface.PSUR05_SU, surface.TIEEXB_SU , surface.PSUEXB_SU, surface.PSUEXD_SU, surface.QTEEXB_SU, surface.CODNOT_DG, dbo.UDFAvgWeight(surface.PSUEXB_SU,surface.QTEEXB_SU) as RH_MOY, " +
+                    "surface.PSUR04_SU, surface.PSUR05_SU, surface.TIEEXB_SU , surface.PSUEXB_SU, surface.PSUEXD_SU, surface.QTEEXB_SU, surface.CODNOT_DG, UDFAvgWeight(surface.PSUEXB_SU,surface.QTEEXB_SU) as RH_MOY, " +
                     "surface.SRHQTS_XX"
-                    );
+                    ));
             #endregion
 
             #region CONDITION
@@ -867,14 +862,12 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                 // len goes back to zero for every row, so at most one break is recorded.
                 int len = 0;
                 // situation is reassigned for each row before it is used.
-                HarvestSituation? situation = null;
+                string situation = null;
 
-                // Here CODSYS_XX is passed to the parser as is, without ToString, unlike the other
-                // loops.
                 foreach (var droit in lstChq)
                 {
                     // Récupération nécessaire en cas de requête sur enregistrement vierge
-                    situation = (droit.CODSYS_XX == null ? null : EnumHelper.Parse<HarvestSituation>(droit.CODSYS_XX));
+                    situation = droit.CODSYS_XX;
 
                     // Recherche du produit producteur associé au droit produit
                     pprorec product = await efDal.Context.Set<pprorec>().FirstOrDefaultAsync(x => x.CODDEN_DM.Equals(droit.CODSYS_XX));
@@ -894,7 +887,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                     // quantity.
                     var resu = new HarvestSurfaceDuties()
                     {
-                        Year = (ushort)filtre.Year,
+                        Year = ushort.Parse(filtre.Year),
                         Harvester = droit.TIEEXB_SU,
                         Company = droit.CODCOM_CO,
                         CEP = droit.CODCEP_CE,
@@ -918,7 +911,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
 
                     // The Debug.WriteLine call is compiled only in builds that define DEBUG, so
                     // release builds write nothing here.
-                    System.Diagnostics.Debug.WriteLine(resu.Json());
+                    System.Diagnostics.Debug.WriteLine(System.Text.Json.JsonSerializer.Serialize(resu));
                     // Rows go into the caller's list; GetDutiesBySharingMode then aggregates them.
                     result.Add(resu);
                 }

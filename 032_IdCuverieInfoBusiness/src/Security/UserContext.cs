@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Parameters;
 using BriroDor.Base;
+using Id.Security.Base;
 
 #nullable enable
 namespace Id.Cuverie.Info.Business.Security
@@ -45,6 +46,17 @@ namespace Id.Cuverie.Info.Business.Security
 
 			Context = new Dictionary<string, object?>();
 			Parameters = new UserParametersHandler(tenant, User);
+		}
+
+		/// <summary>
+		/// A login made with an API key (token "#APIKEY#...") gets the ApiKeyAuthorized level.
+		/// </summary>
+		public UserContext(UserLogin login, utilis user) : this(login.Tenant, user)
+		{
+			if (login.UserToken != null && login.UserToken.StartsWith("#APIKEY#"))
+			{
+				Level = UserLevel.ApiKeyAuthorized;
+			}
 		}
 	}
 

@@ -176,12 +176,12 @@ namespace Id.Cuverie.Info.Business.Security
 		{
 			UserLogin login = LoginValidation.GetCurrentUser();
 
-			return new UserContext(login.Tenant, UserAccessRightsHelper.GetInstance(login.Tenant).GetUser(login.UserId));
+			return new UserContext(login, UserAccessRightsHelper.GetInstance(login.Tenant).GetUser(login.UserId));
 		}
 
         public static UserContext CreateUserContext(UserLogin login)
         {
-            return new UserContext(login.Tenant, UserAccessRightsHelper.GetInstance(login.Tenant).GetUser(login.UserId));
+            return new UserContext(login, UserAccessRightsHelper.GetInstance(login.Tenant).GetUser(login.UserId));
         }
         public static void ClearCaches(TenantInfo tenant)
         {

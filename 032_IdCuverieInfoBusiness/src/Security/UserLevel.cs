@@ -6,5 +6,9 @@ namespace Id.Cuverie.Info.Business.Security;
 public enum UserLevel {
 	Supervisor = 0,
 	Administrator = 1,
-	User = 2
+	User = 2,
+	/// <summary>Caller signed in through an API key (see UserContext).</summary>
+	ApiKeyAuthorized = 99,
+	FULL = Supervisor,
+	ADMINISTRATOR = Administrator
 }

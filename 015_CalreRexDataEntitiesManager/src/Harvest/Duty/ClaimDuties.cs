@@ -48,5 +48,36 @@ namespace CalreRex.Data.Entities.Manager.Harvest.Duty
         public string GrapeVariety { get; set; }
             
         public string SurfaceIdentifier { get; set; }
+
+        public uint DutyNumber { get; set; }
+
+        public string Receipt { get; set; }
+
+        public string DurableUniversity { get; set; }
+
+        public ImmutableDutyData Duties { get; set; }
+
+        public ImmutableSurfaceData Surface { get; set; }
+    }
+
+    /// <summary>
+    /// The duty figures of one numbered column set of a claim duty.
+    /// </summary>
+    public class ImmutableDutyData
+    {
+        public decimal PostureDuty { get; set; }
+
+        public int NumberOfDuties { get; set; }
+
+        public string SelectedSerials { get; set; }
+    }
+
+    public class ImmutableSurfaceData
+    {
+        public double Surface { get; set; }
+
+        public string Country { get; set; }
+
+        public string Department { get; set; }
     }
 }

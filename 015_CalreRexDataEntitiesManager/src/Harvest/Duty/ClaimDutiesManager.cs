@@ -19,7 +19,15 @@ public enum ClaimTrackingMode
     Harvester = 1,
     SurfaceId = 2,
     Vintage = 4,
-    GrapeVariety = 8
+    GrapeVariety = 8,
+    /// <summary>
+    /// The five column sets of a claim duty (DROITXX_n_XX, NBDROISX_n, EXEM1_Dn).
+    /// </summary>
+    Mode1 = 16,
+    Mode2 = 32,
+    Mode3 = 64,
+    Mode4 = 128,
+    Mode5 = 256
 }
 
 public interface IClaimDutiesManager : IManager<pdrrevd, uint>

@@ -29,13 +29,12 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Duty
         {
             var output = new List<ClaimDuties>();
 
-            // The predicate keeps every row, so dutiesOptions is the only thing that narrows or
-            // orders the duties read.
-            var duties = await this.FindToListAsync(c => true, dutiesOptions);
+            // dutiesOptions is the only thing that narrows or orders the duties read.
+            var duties = await GetAllAsync(dal, dutiesOptions);
 
             // All surfaces matching surfaceOptions are loaded once, so each duty is matched in
             // memory without a query per duty.
-            var surfaces = await dal.FindToListAsync<pdrdoit>(c => true, surfaceOptions);
+            var surfaces = await new SurfaceDutiesReader().GetAllAsync(dal, surfaceOptions);
 
             foreach (var duty in duties)
             {
@@ -114,6 +113,14 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Duty
             }
 
             return output;
+        }
+
+        /// <summary>
+        /// Reads the <see cref="pdrdoit"/> surfaces with find options, as the managers do.
+        /// </summary>
+        private class SurfaceDutiesReader : AbstractManager<pdrdoit, uint>
+        {
+            public override uint GetKey(pdrdoit? obj) => obj?.NUMENR_XX ?? 0;
         }
     }
 }
