@@ -2785,6 +2785,7 @@ CREATE TABLE `psurfac` (
     `CODFAM_FD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODFVA_FV` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODMEX_MX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
+    `CODNOT_DG` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODRGL_RL` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODSOC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODSYS_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,

@@ -15,6 +15,7 @@ namespace CalreRex.Data.Entities.Model
         public string CODFAM_FD { get; set; }
         public string CODFVA_FV { get; set; }
         public string CODMEX_MX { get; set; }
+        public string CODNOT_DG { get; set; }
         public string CODRGL_RL { get; set; }
         public string CODSOC_SO { get; set; }
         public string CODSYS_XX { get; set; }

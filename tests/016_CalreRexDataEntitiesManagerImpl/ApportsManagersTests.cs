@@ -174,7 +174,7 @@ public class ApportsManagersTests
     {
         ((IEfDal)dal).Context.AddRange(
             new pdrvdgs { ANNEEV_XX = "2026", TIEEXB_SU = harvester, CODCOM_CO = "T1", PSUR01_SU = "M1", QTEEXB_SU = 10, PSUEXB_SU = 0.8, RH_MOY = 0.8 },
-            new psurfac { ANNEEV_XX = "2026", TIEEXB_SU = harvester, CODCOM_CO = "T2", PSUR01_SU = "M1", QTEEXB_SU = 5, PSUEXB_SU = 1.2 });
+            new psurfac { ANNEEV_XX = "2026", CODTIE_TI = harvester, IDENTP_SU = harvester, TIEEXB_SU = harvester, CODCOM_CO = "T2", PSUR01_SU = "M1", QTEEXB_SU = 5, PSUEXB_SU = 1.2 });
         return Task.CompletedTask;
     });
 

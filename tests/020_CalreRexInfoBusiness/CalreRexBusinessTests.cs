@@ -10,6 +10,7 @@ using CalreRex.Data.Entities.Manager.Impl.Base;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Business.Harvest.Batch;
 using CalreRex.Info.Business.Harvest.Weighing;
+using CalreRex.Info.Business.HarvestFollowUp.Palettes;
 using CalreRex.Info.Mapping.Harvest;
 using CalreRex.Info.Model.Harvest;
 using CalreRex.Info.Model.HarvestFollowUp;
@@ -74,30 +75,46 @@ public class CalreRexBusinessTests
         return Task.FromResult(0);
     });
 
+    private static async Task SeedUser()
+    {
+        using var dal = new DalBase(Tenant);
+        var context = ((IEfDal)dal.Dal).Context;
+        await context.Database.ExecuteSqlRawAsync("DELETE FROM butilis WHERE CODUTI_UT = 'H8T'");
+        context.Add(new butilis { CODUTI_UT = "H8T", NOMUTI_UT = "H8T", OBSERV_UT = "", NIVEAU_UT = 0 });
+        await context.SaveChangesAsync();
+    }
+
     /// <summary>Year 2091, center H8: a bill B1 with palette P1 (one line shared lessor/sharecropper)
     /// and palette P2 deleted, on batch L1; an empty batch L2 and the center's transfer scale.</summary>
     private static async Task Seed()
     {
-        foreach (var table in new[] { "pbpesee", "pbprapp", "pbpvent", "pbplots", "pbplotd" })
+        await SeedUser();
+        await Sql("DELETE FROM pmcuact WHERE IDTPAL_MP IN (SELECT IDTPAL_MP FROM pmcupal WHERE ANNEEV_XX = '2091')");
+        foreach (var table in new[] { "pbpesee", "pbprapp", "pbpvent", "pbplots", "pbplotd", "pmcupal", "pannees" })
             await Sql($"DELETE FROM {table} WHERE ANNEEV_XX = '2091'");
-        await Sql("DELETE FROM pbascul WHERE CODCEN_CN = 'H8'; DELETE FROM ptslotd WHERE IDTTRS_TE IN (SELECT IDTTRS_TE FROM ptslote WHERE ANNEEV_XX = '2091'); DELETE FROM ptslote WHERE ANNEEV_XX = '2091'");
+        await Sql("DELETE FROM pbascul WHERE CODCEN_CN = 'H8'; DELETE FROM ptiersp WHERE CODTIE_TI = 'H8T1'; DELETE FROM psurfac WHERE ANNEEV_XX = '2091';" +
+                  "DELETE FROM pcepage WHERE CODCEP_CE = 'H8V'; DELETE FROM pequipe WHERE CODEQU_EQ = 'H8E'; DELETE FROM pcentre WHERE CODCEN_CN = 'H8'; DELETE FROM putimcu WHERE CODUTI_UT = 'H8T'; DELETE FROM ptslotd WHERE IDTTRS_TE IN (SELECT IDTTRS_TE FROM ptslote WHERE ANNEEV_XX = '2091'); DELETE FROM ptslote WHERE ANNEEV_XX = '2091'");
         await Insert(
-            new pbpesee { ANNEEV_XX = "2091", CNTPES_XX = "H8", NUMERO_BP = "B1", LIVREU_XX = "T1", DATBON_BP = "20910915", HEUBON_BP = "0800", PDSNET_BP = 1000 },
+            new pbpesee { ANNEEV_XX = "2091", CNTPES_XX = "H8", NUMERO_BP = "B1", LIVREU_XX = "H8T1", DATBON_BP = "20910915", HEUBON_BP = "0800", PDSNET_BP = 1000 },
             Palette("P1", 0), Palette("P2", 1),
             Line("P1", "001", "B", 600, 0), Line("P1", "001", "M", 400, 0), Line("P2", "001", "B", 500, 1),
             Batch("L1", 2000), Batch("L2", 2000),
-            new pbascul { CODBSC_BC = "H8B", CODCEN_CN = "H8", TRANSF_BC = true, ACTIVE_XX = true });
+            new pbascul { CODBSC_BC = "H8B", CODCEN_CN = "H8", TRANSF_BC = true, ACTIVE_XX = true },
+            new ptiersp { CODTIE_TI = "H8T1", NOMTIE_TI = "Harvester" },
+            new pannees { ANNEEV_XX = "2091" }, new pcepage { CODCEP_CE = "H8V", ACTIVE_XX = true }, new pequipe { CODEQU_EQ = "H8E", ACTIVE_XX = true },
+            new pcentre { CODCEN_CN = "H8", ACTIVE_XX = true }, new putimcu { CODUTI_UT = "H8T", PROFIL_CU = "SUP" },
+            new psurfac { ANNEEV_XX = "2091", CODTIE_TI = "H8T1", IDENTP_SU = "H8S1", CODCOM_CO = "H8C", CODCEP_CE = "CH" });
     }
 
     private static pbprapp Palette(string id, ushort deleted) => new()
     {
-        ANNEEV_XX = "2091", CNTPES_XX = "H8", NUMERO_BP = "B1", IDTAPP_BP = id, NUMLIG_BP = id, TRCNSU_BP = deleted, PDSNET_BP = 1000, CODCEP_CE = "CH"
+        ANNEEV_XX = "2091", CNTPES_XX = "H8", NUMERO_BP = "B1", IDTAPP_BP = id, NUMLIG_BP = id, TRCNSU_BP = deleted, PDSNET_BP = 1000, CODCEP_CE = "CH", SRFCTI_BP = "H8T1", SRFCID_BP = "H8S1"
     };
 
     private static pbpvent Line(string palette, string line, string part, double weight, ushort deleted) => new()
     {
         ANNEEV_XX = "2091", CNTPES_XX = "H8", NUMERO_BP = "B1", IDTAPP_BP = palette, NUMLIG_BP = line, TYPVTL_BP = part, TYPLIV_BP = "C",
-        PDSNET_BP = weight, TRCNSU_BP = deleted, LOTPES_BP = "L1", CODTIE_TI = "T1"
+        PDSNET_BP = weight, TRCNSU_BP = deleted, LOTPES_BP = "L1", CODTIE_TI = "H8T1", IDENTP_SU = "H8S1"
     };
 
     private static pbplots Batch(string number, double capacity) => new()
@@ -141,5 +158,25 @@ public class CalreRexBusinessTests
         var lines = await Run(dal => ((IEfDal)dal.Dal).Context.Set<pbpvent>().Where(x => x.ANNEEV_XX == "2091" && x.IDTAPP_BP == "P1" && x.TYPVTL_BP == "B").OrderBy(x => x.NUMLIG_BP).ToListAsync());
         Assert.Equal([("001", "L1", 400.0), ("002", "L2", 200.0)], lines.Select(x => (x.NUMLIG_BP, x.LOTPES_BP, x.PDSNET_BP)));
         Assert.Equal(("L1", 2), (lines[1].ORGLOT_BP, detail.Destination.LineNumber));
+    }
+
+    [Fact]
+    public async Task PaletteIsCreatedThenPreparedForACenterAndAnUnknownActionIsRefused()
+    {
+        await Seed();
+        var palette = await Run(dal => new PaletteCreator(dal, null!).Create(new PaletteHeaderInfo
+        {
+            Year = "2091", ExternalCode = "H8P1", GrapeVariety = "H8V", HarvestTeam = "H8E", CratesCount = 10
+        }));
+        Assert.Equal("CRE", palette.CurrentState);
+
+        PaletteActionInfo Action(string type) => new() { ActionType = type, ActionDateTime = new DateTime(2091, 9, 15, 9, 0, 0), ArrivalCenter = "H8" };
+        await Run(dal => new PaletteActionCreator(dal, null!).CreateAction("2091", palette.Identifier!, Action("PRE")));
+        var stored = await Run(dal => ((IEfDal)dal.Dal).Context.Set<pmcupal>().SingleAsync(x => x.IDTPAL_MP == palette.Identifier));
+        Assert.Equal(("PRE", "H8"), (stored.ETACRT_MP, stored.CENARR_MP));
+        Assert.Equal(2, await Run(dal => ((IEfDal)dal.Dal).Context.Set<pmcuact>().CountAsync(x => x.IDTPAL_MP == palette.Identifier)));
+
+        var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new PaletteActionCreator(dal, null!).CreateAction("2091", palette.Identifier!, Action("XXX"))));
+        Assert.Contains(refused.Result.Failures, f => f.FieldName == "TypeAction");
     }
 }

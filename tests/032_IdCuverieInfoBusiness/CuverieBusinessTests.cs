@@ -104,7 +104,15 @@ public class CuverieBusinessTests
             new produit { CODPRO_PR = "BP1", LIBPRO_PR = "Product" },
             Tank("BT1"), Tank("BT2"), Tank("BT3", "BS2", "BL2"),
             Operation("BOE", 1), Operation("BOT", 3), Operation("BOS", 8),
-            new anagrp { CODANA_AG = "BG1", LIBANA_AG = "Group" }, new anatyp { CODANA_AT = "BAL", LIBANA_AT = "Alcohol", TYPANA_AT = 1, VALMAX_AT = "20", VALBLQ_AT = "O" });
+            Blank(new anagrp { CODANA_AG = "BG1", LIBANA_AG = "Group", CODANA_01 = "BAL" }), new anatyp { CODANA_AT = "BAL", LIBANA_AT = "Alcohol", TYPANA_AT = 1, VALMAX_AT = "20", VALBLQ_AT = "O" });
+    }
+
+    /// <summary>Unused numbered slots hold "", never NULL (the mappers read them as text).</summary>
+    private static T Blank<T>(T row)
+    {
+        foreach (var p in typeof(T).GetProperties().Where(p => p.PropertyType == typeof(string) && p.GetValue(row) == null))
+            p.SetValue(row, "");
+        return row;
     }
 
     private static cuve Tank(string code, string site = "BS1", string location = "BL1") =>

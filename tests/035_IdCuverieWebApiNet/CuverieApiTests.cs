@@ -153,6 +153,22 @@ public class CuverieApiTests(CuverieApiFixture api) : IClassFixture<CuverieApiFi
     }
 
     [Fact]
+    public async Task CisternDayChangeWithAWrongDriverPasswordIsForbidden()
+    {
+        using (var cn = new MySqlConnection(Db.ConnectionString("cuverie")))
+        {
+            cn.Open();
+            using var cmd = new MySqlCommand("DELETE FROM paramcat WHERE TYPCAT_PC = 'MOC_POICHA'; INSERT INTO paramcat (TYPCAT_PC, NUMERO_PC, VAMONE_PC, VATEXT_PC) VALUES ('MOC_POICHA', '01', 1, 'pw')", cn);
+            cmd.ExecuteNonQuery();
+        }
+
+        var response = await api.Signed.PutAsJsonAsync("/CisternActivityServices/cisterndayWithPassword/", new { password = "bad" });
+
+        Assert.Equal(HttpStatusCode.Forbidden, response.StatusCode);
+        Assert.Contains("Mot de passe incorrect", await response.Content.ReadAsStringAsync());
+    }
+
+    [Fact]
     public async Task SignOutEndsTheSession()
     {
         var client = api.CreateClient();

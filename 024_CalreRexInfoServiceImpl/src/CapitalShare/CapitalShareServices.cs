@@ -78,10 +78,10 @@ namespace CalreRex.Info.Service.Impl.CapitalShare
             await (new AuthorizationEvaluator(this.dalBase)).CheckAccessGranted(LoginValidation.GetCurrentUserCode(), "VITPRE", "PT_VCSSEL");
 
             // The GET route converts its path values into the same search model used by the POST
-            // route, always sorted by phase.
+            // route, always sorted by third then product.
             FindCapitalStateModel model = new FindCapitalStateModel()
             {
-                Order = CapitalStateOrderInfo.Phase,
+                Order = CapitalStateOrderInfo.ThirdProduct,
                 Filters = new CapitalStateFiltersInfo() { Company = societe, Type = Id.Common.Tools.EnumHelper.ToEnum<CapitalShareTypeInfo>(type), Thirds = (tiers == null) ? new List<string>() : new List<string>() { tiers }, Products = (produit == null) ? new List<string>() : new List<string>() { produit } }
             };
 

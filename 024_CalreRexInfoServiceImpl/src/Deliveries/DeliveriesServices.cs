@@ -80,13 +80,13 @@ namespace CalreRex.Info.Service.Impl.Deliveries
                 switch (r.Type)
                 {
                     case Data.Entities.Manager.Deliveries.StockType.Delivery:
-                        s.Type = Info.Model.Deliveries.StockType.Delivery;
+                        s.Type = Info.Model.Deliveries.StockType.StockReserve;
                         break;
                     case Data.Entities.Manager.Deliveries.StockType.Exchange:
-                        s.Type = Info.Model.Deliveries.StockType.Exchange;
+                        s.Type = Info.Model.Deliveries.StockType.StockCaf;
                         break;
                     case Data.Entities.Manager.Deliveries.StockType.Reimbursement:
-                        s.Type = Info.Model.Deliveries.StockType.Reimbursement;
+                        s.Type = Info.Model.Deliveries.StockType.StockCoch;
                         break;
                 }
                 infos.Add(s);

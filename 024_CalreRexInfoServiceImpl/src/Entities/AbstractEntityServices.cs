@@ -182,10 +182,10 @@ namespace CalreRex.Info.Service.Impl.Entities
             // both kinds.
             switch (model.Context.Context)
             {
-                case ApportsContext.Apporteur:
+                case ApportsContext.Harvest:
                     filtreSoc = CompanyTypeFilter.Provider;
                     break;
-                case ApportsContext.Commercant:
+                case ApportsContext.Billing:
                     filtreSoc = CompanyTypeFilter.Both;
                     break;
                 default:
@@ -281,13 +281,13 @@ namespace CalreRex.Info.Service.Impl.Entities
             switch (contexte)
             {
                 case "0":
-                    context = ApportsContext.Commercant;
+                    context = ApportsContext.Billing;
                     break;
                 case "1":
-                    context = ApportsContext.Apporteur;
+                    context = ApportsContext.Harvest;
                     break;
                 default:
-                    context = ApportsContext.Commercant;
+                    context = ApportsContext.Billing;
                     break;
             }
 

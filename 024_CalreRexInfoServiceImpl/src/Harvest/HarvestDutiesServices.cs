@@ -141,8 +141,8 @@ public class HarvestDutiesServices : ControllerBase, IHarvestDutiesServices
             Harvesters = filtre.Harvesters,
             Level = filtre.TrackLevel switch
             {
-                TrackLevelType.Batch => Data.Entities.Manager.Harvest.Common.DutyLevel.Harvester,
-                _ => Data.Entities.Manager.Harvest.Common.DutyLevel.Batch
+                TrackLevelType.Product => Data.Entities.Manager.Harvest.Common.DutyLevel.Product,
+                _ => Data.Entities.Manager.Harvest.Common.DutyLevel.Family
             }
         };
         return filtreManager;

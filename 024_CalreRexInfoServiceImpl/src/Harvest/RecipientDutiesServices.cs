@@ -53,7 +53,7 @@ namespace CalreRex.Info.Service.Impl.Harvest
             {
                 Recipients = filtre.Recipients,
                 Harvesters = filtre.Harvesters,
-                Level = filtre.TrackLevel == TrackLevelType.Harvester ? DutyLevel.Recipient : DutyLevel.Harvester,
+                Level = filtre.TrackLevel == TrackLevelType.Product ? DutyLevel.Product : DutyLevel.Family,
                 Company = filtre.Company
             };
             return lRecipientsDutiesFilter;

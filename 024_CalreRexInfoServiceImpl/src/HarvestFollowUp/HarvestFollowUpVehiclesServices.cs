@@ -83,7 +83,7 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
                         // A preparation started from this centre makes the vehicle unavailable for
                         // a timeframe; one started elsewhere drops the vehicle from the result.
                         if (action.CENDEP_MP.Equals(centre))
-                            SetStatus(statuses, action.VEHCRT_MP, VehicleAvailabilityStatus.UnavailableTimeframe);
+                            SetStatus(statuses, action.VEHCRT_MP, VehicleAvailabilityStatus.Incoming);
                         else
                             RemoveStatus(statuses, action.VEHCRT_MP);
                         break;
@@ -91,11 +91,11 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
                     case "ENC":   // En charge
                     case "END":   // Enlèvement en dock
                         // The arrival centre is tested before the departure centre, so an action
-                        // with both equal to this centre gives UnavailableStep, not Busy.
+                        // with both equal to this centre gives Incoming, not Loading.
                         if (action.CENARR_MP.Equals(centre))
-                            SetStatus(statuses, action.VEHCRT_MP, VehicleAvailabilityStatus.UnavailableStep);
+                            SetStatus(statuses, action.VEHCRT_MP, VehicleAvailabilityStatus.Incoming);
                         else if (action.CENDEP_MP.Equals(centre))
-                            SetStatus(statuses, action.VEHCRT_MP, VehicleAvailabilityStatus.Busy);
+                            SetStatus(statuses, action.VEHCRT_MP, VehicleAvailabilityStatus.Loading);
                         else
                             RemoveStatus(statuses, action.VEHCRT_MP);
                         break;
@@ -106,9 +106,9 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
                         // Same rule as ENC/END: arrival at this centre wins over departure from
                         // it, and any other centre removes the vehicle.
                         if (action.CENARR_MP.Equals(centre))
-                            SetStatus(statuses, action.VEHCRT_MP, VehicleAvailabilityStatus.UnavailableStep);
+                            SetStatus(statuses, action.VEHCRT_MP, VehicleAvailabilityStatus.Incoming);
                         else if (action.CENDEP_MP.Equals(centre))
-                            SetStatus(statuses, action.VEHCRT_MP, VehicleAvailabilityStatus.Busy);
+                            SetStatus(statuses, action.VEHCRT_MP, VehicleAvailabilityStatus.Shipped);
                         else
                             RemoveStatus(statuses, action.VEHCRT_MP);
                         break;

@@ -207,9 +207,9 @@ namespace CalreRex.Info.Service.Impl.Stocks
         {
             HarvesterStockOptions options = new HarvesterStockOptions()
             {
-                UnitType = StockUnitType.Default,
+                UnitType = StockUnitType.ArticleQuantity,
                 WithZeroStock = true,
-                Order = StockOrder.Default
+                Order = StockOrder.DepotLivreurArticleAnneeLot
             };
             if (breaks != null && breaks.Count > 0)
             {

@@ -1,0 +1,228 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Http.Json;
+using System.Net.Sockets;
+using Id.Tests.Infrastructure;
+using MySqlConnector;
+using Xunit;
+
+namespace Id.Tests.CalreRexApi;
+
+/// <summary>
+/// Starts the CalreRex host as its own process (so it reads CalreRex.WebApi.Net.dll.config) on a free
+/// port, with a level 0 user signed in through a connection-list session and a level 1 user with a
+/// password.
+/// </summary>
+public sealed class CalreRexHost : IAsyncLifetime
+{
+    public const string Admin = "H16ADM";
+    public const string User = "H16USR";
+    public const string Password = "h16pass";
+    public const string Signature = "h16signature";
+
+    private Process? process;
+
+    public HttpClient Client { get; } = new();
+
+    public string Token { get; private set; } = "";
+
+    public async Task InitializeAsync()
+    {
+        await using (var cn = new MySqlConnection(Db.ConnectionString("calrerex_base")))
+        {
+            await cn.OpenAsync();
+            var cmd = new MySqlCommand(
+                "DELETE FROM butilis WHERE CODUTI_UT IN (@a, @u); DELETE FROM blstcon WHERE SIGNAT_LS = @s;" +
+                "INSERT INTO butilis (ACTIVE_XX, CODUTI_UT, MOTPAS_UT, METHOD_XX, NIVEAU_UT, NOMUTI_UT, OBSERV_UT, ORDRES_XX) VALUES ('O', @a, '', '', 0, @a, '', 0), ('O', @u, @p, '', 1, @u, '', 0);" +
+                "INSERT INTO blstcon (CODUTI_UT, DATCNX_LS, HEUCNX_LS, INSTAN_XX, SIGNAT_LS) VALUES (@a, '20240901', '0800', 7, @s)", cn);
+            cmd.Parameters.AddWithValue("@a", Admin);
+            cmd.Parameters.AddWithValue("@u", User);
+            cmd.Parameters.AddWithValue("@p", Password);
+            cmd.Parameters.AddWithValue("@s", Signature);
+            await cmd.ExecuteNonQueryAsync();
+        }
+
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        Client.BaseAddress = new Uri($"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/");
+        listener.Stop();
+        process = Process.Start(new ProcessStartInfo("dotnet", $"CalreRex.WebApi.Net.dll --urls {Client.BaseAddress}")
+        {
+            WorkingDirectory = AppContext.BaseDirectory,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true
+        })!;
+        process.BeginOutputReadLine();
+        process.BeginErrorReadLine();
+        for (var i = 0; i < 120 && !process.HasExited; i++)
+        {
+            try
+            {
+                await Client.GetAsync("health");
+                break;
+            }
+            catch (HttpRequestException)
+            {
+                await Task.Delay(500);
+            }
+        }
+
+        var signin = await Client.PostAsJsonAsync("UserConnectionServices/internalsignin/", new { user = Admin, signature = Signature, instant = 7 });
+        signin.EnsureSuccessStatusCode();
+        Token = (await signin.Content.ReadFromJsonAsync<Login>())!.UserToken;
+    }
+
+    public Task DisposeAsync()
+    {
+        process?.Kill(true);
+        Client.Dispose();
+        return Task.CompletedTask;
+    }
+
+    public Task<HttpResponseMessage> Get(string route, bool signedIn = true)
+    {
+        var request = new HttpRequestMessage(HttpMethod.Get, route);
+        if (signedIn)
+        {
+            request.Headers.Add("UserId", Token);
+        }
+        return Client.SendAsync(request);
+    }
+
+    public record Login(string UserToken);
+}
+
+public class CalreRexApiTests(CalreRexHost host) : IClassFixture<CalreRexHost>
+{
+    [Theory]
+    [InlineData("AnnexePrixServices/2024/")]
+    [InlineData("AnneeServices/annees/")]
+    [InlineData("ApportsServices/stock/X1")]
+    [InlineData("ArticleServices")]
+    [InlineData("CategorieRubriqueServices")]
+    [InlineData("CepageServices")]
+    [InlineData("CiviliteServices")]
+    [InlineData("CommandeStockServices?societe=X1")]
+    [InlineData("CommuneServices")]
+    [InlineData("ContratServices/contrat/tiers/X1/X1/2024/")]
+    [InlineData("DestinataireServices/destinataires/2024/")]
+    [InlineData("DocumentFacturationServices/factures/2024/X1")]
+    [InlineData("DroitDonneeCueilletteServices")]
+    [InlineData("DroitsDestinataireServices/buyer/2024/X1/")]
+    [InlineData("DroitsVendangeServices/mex/2024/X1")]
+    [InlineData("EquipeServices")]
+    [InlineData("FamilleProduitServices")]
+    [InlineData("FavorisServices/favoris/donnees/X1/")]
+    [InlineData("FractionServices")]
+    [InlineData("HistoriqueActionQuaiServices")]
+    [InlineData("IdentifiantComptableTiersServices")]
+    [InlineData("LotPaletteCueilletteServices/2024")]
+    [InlineData("LotRaisinServices/2024/X1/")]
+    [InlineData("LotStockServices")]
+    [InlineData("MarcServices/2024/X1/")]
+    [InlineData("MessageServices")]
+    [InlineData("NoteQualiteServices")]
+    [InlineData("ParametreServices/modules/")]
+    [InlineData("ParticulariteArticleServices/1")]
+    [InlineData("ParticulariteCentreServices/1")]
+    [InlineData("ParticulariteCueilletteServices/1")]
+    [InlineData("ParticulariteLotServices/1")]
+    [InlineData("ParticulariteSocieteServices/1")]
+    [InlineData("ParticulariteTiersServices/1")]
+    [InlineData("PressoirServices/pressoirs/2024/")]
+    [InlineData("ProduitServices")]
+    [InlineData("ProspectServices/prospects/")]
+    [InlineData("QualityCriterionServices")]
+    [InlineData("RegionServices")]
+    [InlineData("RegleEngagementServices")]
+    [InlineData("RegroupementCruServices")]
+    [InlineData("RepriseLaissezPasserServices")]
+    [InlineData("ResponsableServices")]
+    [InlineData("RubriqueServices/2024")]
+    [InlineData("SolrinexSocieteServices")]
+    [InlineData("SolrinexTiersServices")]
+    [InlineData("StockServices/physique/X1")]
+    [InlineData("SystemePeseeServices")]
+    [InlineData("TenantServices")]
+    [InlineData("TransfertLotServices/2024/X1/")]
+    [InlineData("TypeFractionServices")]
+    [InlineData("UniteServices")]
+    [InlineData("UniteTareServices")]
+    [InlineData("UtilisateurServices")]
+    [InlineData("VehiculeServices")]
+    [InlineData("VerrouCueilletteServices/2024-09-01/X1/")]
+    [InlineData("UserConnectionServices/isconnected/")]
+    public async Task RouteAnswersSignedInUser(string route)
+    {
+        var response = await host.Get(route);
+
+        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+    }
+
+    [Fact]
+    public async Task UnknownPieceIsNotFound()
+    {
+        var response = await host.Get("StockPieceServices/bon/X1");
+
+        Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
+    }
+
+    [Fact]
+    public async Task ServiceRefusesCallerWithoutLogin()
+    {
+        var response = await host.Get("ArticleServices", signedIn: false);
+
+        Assert.Equal(HttpStatusCode.MethodNotAllowed, response.StatusCode);
+    }
+
+    [Fact]
+    public async Task SignInGivesTokenForRightPassword()
+    {
+        var response = await host.Client.PostAsJsonAsync("UserConnectionServices/signin/", new { user = CalreRexHost.User, pass = CalreRexHost.Password });
+
+        response.EnsureSuccessStatusCode();
+        Assert.NotEmpty((await response.Content.ReadFromJsonAsync<CalreRexHost.Login>())!.UserToken);
+    }
+
+    [Fact]
+    public async Task SignInRefusesWrongPassword()
+    {
+        var response = await host.Client.PostAsJsonAsync("UserConnectionServices/signin/", new { user = CalreRexHost.User, pass = "wrong" });
+
+        Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+    }
+
+    [Fact]
+    public async Task SignInRefusesLevelZeroUser()
+    {
+        var response = await host.Client.PostAsJsonAsync("UserConnectionServices/signin/", new { user = CalreRexHost.Admin, pass = "" });
+
+        Assert.Contains("UnauthorizedAccessException", await response.Content.ReadAsStringAsync());
+    }
+
+    [Fact]
+    public async Task InternalSignInRefusesOtherInstant()
+    {
+        var response = await host.Client.PostAsJsonAsync("UserConnectionServices/internalsignin/", new { user = CalreRexHost.Admin, signature = CalreRexHost.Signature, instant = 8 });
+
+        Assert.Equal(HttpStatusCode.Unauthorized, response.StatusCode);
+    }
+
+    [Fact]
+    public async Task HealthReportsTheDatabases()
+    {
+        var response = await host.Get("health", signedIn: false);
+
+        Assert.Contains("Healthy", await response.Content.ReadAsStringAsync());
+    }
+
+    [Theory]
+    [InlineData("OpticalSortNotificationHub")]
+    [InlineData("BatchAnnouncementNotificationHub")]
+    public async Task NotificationHubNegotiates(string hub)
+    {
+        var response = await host.Client.PostAsync($"{hub}/negotiate?negotiateVersion=1", null);
+
+        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+    }
+}
