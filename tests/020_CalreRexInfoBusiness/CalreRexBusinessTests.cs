@@ -11,6 +11,8 @@ using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Business.Harvest.Batch;
 using CalreRex.Info.Business.Harvest.Weighing;
 using CalreRex.Info.Business.HarvestFollowUp.Palettes;
+using CalreRex.Info.Business.Stocks;
+using CalreRex.Info.Model.Stocks.Command;
 using CalreRex.Info.Mapping.Harvest;
 using CalreRex.Info.Model.Harvest;
 using CalreRex.Info.Model.HarvestFollowUp;
@@ -93,7 +95,8 @@ public class CalreRexBusinessTests
         foreach (var table in new[] { "pbpesee", "pbprapp", "pbpvent", "pbplots", "pbplotd", "pmcupal", "pannees" })
             await Sql($"DELETE FROM {table} WHERE ANNEEV_XX = '2091'");
         await Sql("DELETE FROM pbascul WHERE CODCEN_CN = 'H8'; DELETE FROM ptiersp WHERE CODTIE_TI = 'H8T1'; DELETE FROM psurfac WHERE ANNEEV_XX = '2091';" +
-                  "DELETE FROM pcepage WHERE CODCEP_CE = 'H8V'; DELETE FROM pequipe WHERE CODEQU_EQ = 'H8E'; DELETE FROM pcentre WHERE CODCEN_CN = 'H8'; DELETE FROM putimcu WHERE CODUTI_UT = 'H8T'; DELETE FROM ptslotd WHERE IDTTRS_TE IN (SELECT IDTTRS_TE FROM ptslote WHERE ANNEEV_XX = '2091'); DELETE FROM ptslote WHERE ANNEEV_XX = '2091'");
+                  "DELETE FROM pcepage WHERE CODCEP_CE = 'H8V'; DELETE FROM pequipe WHERE CODEQU_EQ = 'H8E'; DELETE FROM pcentre WHERE CODCEN_CN = 'H8'; DELETE FROM putimcu WHERE CODUTI_UT = 'H8T';" +
+                  "DELETE FROM ptypcsk WHERE CODTYP_CS = 'H8K'; DELETE FROM pcptstk WHERE CODTYP_CS = 'H8K'; DELETE FROM ptslotd WHERE IDTTRS_TE IN (SELECT IDTTRS_TE FROM ptslote WHERE ANNEEV_XX = '2091'); DELETE FROM ptslote WHERE ANNEEV_XX = '2091'");
         await Insert(
             new pbpesee { ANNEEV_XX = "2091", CNTPES_XX = "H8", NUMERO_BP = "B1", LIVREU_XX = "H8T1", DATBON_BP = "20910915", HEUBON_BP = "0800", PDSNET_BP = 1000 },
             Palette("P1", 0), Palette("P2", 1),
@@ -103,6 +106,7 @@ public class CalreRexBusinessTests
             new ptiersp { CODTIE_TI = "H8T1", NOMTIE_TI = "Harvester" },
             new pannees { ANNEEV_XX = "2091" }, new pcepage { CODCEP_CE = "H8V", ACTIVE_XX = true }, new pequipe { CODEQU_EQ = "H8E", ACTIVE_XX = true },
             new pcentre { CODCEN_CN = "H8", ACTIVE_XX = true }, new putimcu { CODUTI_UT = "H8T", PROFIL_CU = "SUP" },
+            new ptypcsk { CODTYP_CS = "H8K", CODTYP_TM = "H8M", TAINUM_CS = 6 },
             new psurfac { ANNEEV_XX = "2091", CODTIE_TI = "H8T1", IDENTP_SU = "H8S1", CODCOM_CO = "H8C", CODCEP_CE = "CH" });
     }
 
@@ -178,5 +182,22 @@ public class CalreRexBusinessTests
 
         var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new PaletteActionCreator(dal, null!).CreateAction("2091", palette.Identifier!, Action("XXX"))));
         Assert.Contains(refused.Result.Failures, f => f.FieldName == "TypeAction");
+    }
+
+    [Fact]
+    public async Task StockCommandOnAnUnknownCompanyAndModelIsRefusedByItsValidator()
+    {
+        await Seed();
+        var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(async dal =>
+        {
+            using var dalBase = new DalBase(Tenant);
+            return await new StockCommandWorker(dal, dalBase).Create(new StockCommandInfo
+            {
+                Company = "H8S", Model = "H8M", Label = "Command", CommandDate = new DateOnly(2091, 9, 15), MovementDate = new DateOnly(2091, 9, 16), Articles = []
+            });
+        }));
+        Assert.Fail(string.Join("|", refused.Result.Failures.Select(f => f.Message)) + refused.StackTrace);
+        Assert.Equal(["La société est obligatoire", "Le modèle est obligatoire"],
+            refused.Result.Failures.Select(f => f.Message).Where(m => m.StartsWith("La société") || m.StartsWith("Le modèle")));
     }
 }

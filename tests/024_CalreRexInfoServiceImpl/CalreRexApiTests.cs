@@ -28,19 +28,9 @@ public sealed class CalreRexHost : IAsyncLifetime
 
     public async Task InitializeAsync()
     {
-        await using (var cn = new MySqlConnection(Db.ConnectionString("calrerex_base")))
-        {
-            await cn.OpenAsync();
-            var cmd = new MySqlCommand(
-                "DELETE FROM butilis WHERE CODUTI_UT IN (@a, @u); DELETE FROM blstcon WHERE SIGNAT_LS = @s;" +
-                "INSERT INTO butilis (ACTIVE_XX, CODUTI_UT, MOTPAS_UT, METHOD_XX, NIVEAU_UT, NOMUTI_UT, OBSERV_UT, ORDRES_XX) VALUES ('O', @a, '', '', 0, @a, '', 0), ('O', @u, @p, '', 1, @u, '', 0);" +
-                "INSERT INTO blstcon (CODUTI_UT, DATCNX_LS, HEUCNX_LS, INSTAN_XX, SIGNAT_LS) VALUES (@a, '20240901', '0800', 7, @s)", cn);
-            cmd.Parameters.AddWithValue("@a", Admin);
-            cmd.Parameters.AddWithValue("@u", User);
-            cmd.Parameters.AddWithValue("@p", Password);
-            cmd.Parameters.AddWithValue("@s", Signature);
-            await cmd.ExecuteNonQueryAsync();
-        }
+        await Execute(
+            "INSERT INTO butilis (ACTIVE_XX, CODUTI_UT, MOTPAS_UT, METHOD_XX, NIVEAU_UT, NOMUTI_UT, OBSERV_UT, ORDRES_XX) VALUES ('O', @a, '', '', 0, @a, '', 0), ('O', @u, @p, '', 1, @u, '', 0);" +
+            "INSERT INTO blstcon (CODUTI_UT, DATCNX_LS, HEUCNX_LS, INSTAN_XX, SIGNAT_LS) VALUES (@a, '20240901', '0800', 7, @s)");
 
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
@@ -72,11 +62,24 @@ public sealed class CalreRexHost : IAsyncLifetime
         Token = (await signin.Content.ReadFromJsonAsync<Login>())!.UserToken;
     }
 
-    public Task DisposeAsync()
+    public async Task DisposeAsync()
     {
         process?.Kill(true);
         Client.Dispose();
-        return Task.CompletedTask;
+        await Execute("");
+    }
+
+    /// <summary>Removes the test user rows, then runs sql with the same parameters.</summary>
+    private static async Task Execute(string sql)
+    {
+        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_base"));
+        await cn.OpenAsync();
+        var cmd = new MySqlCommand("DELETE FROM butilis WHERE CODUTI_UT IN (@a, @u); DELETE FROM blstcon WHERE SIGNAT_LS = @s;" + sql, cn);
+        cmd.Parameters.AddWithValue("@a", Admin);
+        cmd.Parameters.AddWithValue("@u", User);
+        cmd.Parameters.AddWithValue("@p", Password);
+        cmd.Parameters.AddWithValue("@s", Signature);
+        await cmd.ExecuteNonQueryAsync();
     }
 
     public Task<HttpResponseMessage> Get(string route, bool signedIn = true)
