@@ -4,7 +4,7 @@ namespace CalreRex.Common.Tools.Common
 {
     public static class StringSecurizer
     {
-        private static string Key = "ENCRYPTION_KEY_PLACEHOLDER";
+        private static string Key = "ENCRYPTION_KEY_PLACEHOLDER______";
 
         public static string StoreSecured(this string str)
         {

@@ -26,7 +26,7 @@ namespace CalreRex.Info.Business.Stocks.Validators
 
         internal async Task Validate(ValidationResult result)
         {
-            if (!context.Model.Model.BLEVOL_MS)
+            if (!(context.Model?.Model.BLEVOL_MS ?? false))
             {
                 return;
             }

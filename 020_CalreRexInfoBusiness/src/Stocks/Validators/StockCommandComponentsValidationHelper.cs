@@ -202,6 +202,7 @@ internal class StockCommandComponentsValidationHelper
 
     private bool CanHaveComponents()
     {
-        return context.Model.ModelType.FCTSTK_TM.IsOneOf("CFA", "CFD");
+        // Without a model (already reported by the header check) no components are allowed.
+        return context.Model?.ModelType.FCTSTK_TM.IsOneOf("CFA", "CFD") ?? false;
     }
 }
