@@ -196,8 +196,7 @@ public class CalreRexBusinessTests
                 Company = "H8S", Model = "H8M", Label = "Command", CommandDate = new DateOnly(2091, 9, 15), MovementDate = new DateOnly(2091, 9, 16), Articles = []
             });
         }));
-        Assert.Fail(string.Join("|", refused.Result.Failures.Select(f => f.Message)) + refused.StackTrace);
-        Assert.Equal(["La société est obligatoire", "Le modèle est obligatoire"],
-            refused.Result.Failures.Select(f => f.Message).Where(m => m.StartsWith("La société") || m.StartsWith("Le modèle")));
+        Assert.Equal(["La société est obligatoire", "Le modèle est obligatoire", "Le bon doit comporter au moins une ligne d'article"],
+            refused.Result.Failures.Select(f => f.Message));
     }
 }
