@@ -1,0 +1,131 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Http.Json;
+using System.Net.Sockets;
+using System.Text;
+using System.Text.Json;
+using BriroDor.Base;
+using CalreRex.Info.Business.Harvest.BatchAnnouncement;
+using CalreRex.Info.Model.Harvest;
+using Id.Service.RabbitMq.Base;
+using Id.Tests.Infrastructure;
+using Microsoft.AspNetCore.SignalR.Client;
+using MySqlConnector;
+using RabbitMQ.Client;
+using Xunit;
+
+namespace Id.Tests.CalreRexApi;
+
+/// <summary>
+/// Starts a copy of the CalreRex host whose .dll.config has SignalR.Intermediate.RabbitMq on, with a
+/// level 0 user signed in through a connection-list session. Needs RabbitMQ (scripts/start-services.sh).
+/// </summary>
+public sealed class CalreRexRabbitMqHost : IAsyncLifetime
+{
+    public const string Admin = "H17ADM";
+    private const string Signature = "h17signature";
+
+    private readonly string folder = Directory.CreateTempSubdirectory("calrerex-rabbitmq").FullName;
+    private Process? process;
+
+    public HttpClient Client { get; } = new();
+
+    public string Token { get; private set; } = "";
+
+    public async Task InitializeAsync()
+    {
+        await Execute(
+            "INSERT INTO butilis (ACTIVE_XX, CODUTI_UT, MOTPAS_UT, METHOD_XX, NIVEAU_UT, NOMUTI_UT, OBSERV_UT, ORDRES_XX) VALUES ('O', @a, '', '', 0, @a, '', 0);" +
+            "INSERT INTO blstcon (CODUTI_UT, DATCNX_LS, HEUCNX_LS, INSTAN_XX, SIGNAT_LS) VALUES (@a, '20240901', '0800', 7, @s)");
+
+        foreach (var file in Directory.GetFiles(AppContext.BaseDirectory, "*", SearchOption.AllDirectories))
+        {
+            var target = Path.Combine(folder, Path.GetRelativePath(AppContext.BaseDirectory, file));
+            Directory.CreateDirectory(Path.GetDirectoryName(target)!);
+            File.Copy(file, target);
+        }
+        var config = Path.Combine(folder, "CalreRex.WebApi.Net.dll.config");
+        File.WriteAllText(config, File.ReadAllText(config).Replace(
+            "key=\"SignalR.Intermediate.RabbitMq\" value=\"false\"", "key=\"SignalR.Intermediate.RabbitMq\" value=\"true\""));
+
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        Client.BaseAddress = new Uri($"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/");
+        listener.Stop();
+        process = Process.Start(new ProcessStartInfo("dotnet", $"CalreRex.WebApi.Net.dll --urls {Client.BaseAddress}")
+        {
+            WorkingDirectory = folder,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true
+        })!;
+        process.BeginOutputReadLine();
+        process.BeginErrorReadLine();
+        for (var i = 0; i < 120 && !process.HasExited; i++)
+        {
+            try
+            {
+                await Client.GetAsync("health");
+                break;
+            }
+            catch (HttpRequestException)
+            {
+                await Task.Delay(500);
+            }
+        }
+
+        var signin = await Client.PostAsJsonAsync("UserConnectionServices/internalsignin/", new { user = Admin, signature = Signature, instant = 7 });
+        signin.EnsureSuccessStatusCode();
+        Token = (await signin.Content.ReadFromJsonAsync<CalreRexHost.Login>())!.UserToken;
+    }
+
+    public async Task DisposeAsync()
+    {
+        process?.Kill(true);
+        Client.Dispose();
+        Directory.Delete(folder, true);
+        await Execute("");
+    }
+
+    /// <summary>Removes the test user rows, then runs sql with the same parameters.</summary>
+    private static async Task Execute(string sql)
+    {
+        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_base"));
+        await cn.OpenAsync();
+        var cmd = new MySqlCommand("DELETE FROM butilis WHERE CODUTI_UT = @a; DELETE FROM blstcon WHERE SIGNAT_LS = @s;" + sql, cn);
+        cmd.Parameters.AddWithValue("@a", Admin);
+        cmd.Parameters.AddWithValue("@s", Signature);
+        await cmd.ExecuteNonQueryAsync();
+    }
+}
+
+public class CalreRexRabbitMqTests(CalreRexRabbitMqHost host) : IClassFixture<CalreRexRabbitMqHost>
+{
+    [Fact]
+    public async Task BatchAnnouncementFromRabbitMqReachesHubClient()
+    {
+        await using var hub = new HubConnectionBuilder()
+            .WithUrl(new Uri(host.Client.BaseAddress!, "BatchAnnouncementNotificationHub"), o => o.Headers.Add("UserId", host.Token))
+            .Build();
+        var received = new TaskCompletionSource<string>();
+        hub.On<string>("DisplayBatchAnnouncement", json => received.TrySetResult(json));
+        await hub.StartAsync();
+        await hub.InvokeAsync("Activate", CalreRexRabbitMqHost.Admin, "B17", "C17");
+
+        var message = new RabbitMqMessage<BatchAnnouncementNotification>
+        {
+            Tenant = new TenantInfo(),
+            Message = new BatchAnnouncementNotification { WeighingMachine = "B17", Center = "C17", User = CalreRexRabbitMqHost.Admin, BatchAnnouncement = new BatchAnnouncementNotificationModel { PaletteId = "PAL17" } }
+        };
+        await using var connection = await new ConnectionFactory { Uri = new Uri("amqp://guest:guest@localhost:5672/") }.CreateConnectionAsync();
+        await using var channel = await connection.CreateChannelAsync();
+        await channel.ExchangeDeclareAsync("BatchAnnouncementNotificationQueue", "direct");
+        // The host's consumer binds its queue in the background; publish until it has relayed one.
+        for (var i = 0; i < 30 && !received.Task.IsCompleted; i++)
+        {
+            await channel.BasicPublishAsync("BatchAnnouncementNotificationQueue", "", Encoding.UTF8.GetBytes(JsonSerializer.Serialize(message)));
+            await Task.WhenAny(received.Task, Task.Delay(1000));
+        }
+
+        Assert.Contains("PAL17", await received.Task.WaitAsync(TimeSpan.FromSeconds(1)));
+    }
+}
