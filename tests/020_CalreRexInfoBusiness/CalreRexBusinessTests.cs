@@ -60,7 +60,7 @@ public class CalreRexBusinessTests
         public bool IsUsable => true;
     }
 
-    private static async Task<T> Run<T>(Func<DalApports, Task<T>> work)
+    internal static async Task<T> Run<T>(Func<DalApports, Task<T>> work)
     {
         using var dal = new DalApports(Tenant);
         await dal.Dal.OpenTransactionAsync();
@@ -69,9 +69,9 @@ public class CalreRexBusinessTests
         return result;
     }
 
-    private static Task Sql(string sql) => Run(dal => ((IEfDal)dal.Dal).Context.Database.ExecuteSqlRawAsync(sql));
+    internal static Task Sql(string sql) => Run(dal => ((IEfDal)dal.Dal).Context.Database.ExecuteSqlRawAsync(sql));
 
-    private static Task Insert(params object[] rows) => Run(dal =>
+    internal static Task Insert(params object[] rows) => Run(dal =>
     {
         ((IEfDal)dal.Dal).Context.AddRange(rows);
         return Task.FromResult(0);

@@ -75,6 +75,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Contracts
             var ret1 = contracts.Select(h =>
 				new Contract
 				{
+					Header = h.Item1,
 					Year = h.Item1.ANNEEV_XX,
 					Document = h.Item1.TYPDOC_TT,
 					Company = h.Item1.CODSOC_SO,
