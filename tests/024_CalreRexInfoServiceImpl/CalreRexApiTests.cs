@@ -32,13 +32,22 @@ public sealed class CalreRexHost : IAsyncLifetime
             "INSERT INTO butilis (ACTIVE_XX, CODUTI_UT, MOTPAS_UT, METHOD_XX, NIVEAU_UT, NOMUTI_UT, OBSERV_UT, ORDRES_XX) VALUES ('O', @a, '', '', 0, @a, '', 0), ('O', @u, @p, '', 1, @u, '', 0);" +
             "INSERT INTO blstcon (CODUTI_UT, DATCNX_LS, HEUCNX_LS, INSTAN_XX, SIGNAT_LS) VALUES (@a, '20240901', '0800', 7, @s)");
 
+        (process, Token) = await Start(Client, AppContext.BaseDirectory, Admin, Signature);
+    }
+
+    /// <summary>
+    /// Starts the host from the folder on a free port, waits for it to answer and signs the level-0
+    /// user in through its session row (instant 7).
+    /// </summary>
+    internal static async Task<(Process, string)> Start(HttpClient client, string folder, string user, string signature)
+    {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        Client.BaseAddress = new Uri($"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/");
+        client.BaseAddress = new Uri($"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/");
         listener.Stop();
-        process = Process.Start(new ProcessStartInfo("dotnet", $"CalreRex.WebApi.Net.dll --urls {Client.BaseAddress}")
+        var process = Process.Start(new ProcessStartInfo("dotnet", $"CalreRex.WebApi.Net.dll --urls {client.BaseAddress}")
         {
-            WorkingDirectory = AppContext.BaseDirectory,
+            WorkingDirectory = folder,
             RedirectStandardOutput = true,
             RedirectStandardError = true
         })!;
@@ -48,7 +57,7 @@ public sealed class CalreRexHost : IAsyncLifetime
         {
             try
             {
-                await Client.GetAsync("health");
+                await client.GetAsync("health");
                 break;
             }
             catch (HttpRequestException)
@@ -57,9 +66,9 @@ public sealed class CalreRexHost : IAsyncLifetime
             }
         }
 
-        var signin = await Client.PostAsJsonAsync("UserConnectionServices/internalsignin/", new { user = Admin, signature = Signature, instant = 7 });
+        var signin = await client.PostAsJsonAsync("UserConnectionServices/internalsignin/", new { user, signature, instant = 7 });
         signin.EnsureSuccessStatusCode();
-        Token = (await signin.Content.ReadFromJsonAsync<Login>())!.UserToken;
+        return (process, (await signin.Content.ReadFromJsonAsync<Login>())!.UserToken);
     }
 
     public async Task DisposeAsync()

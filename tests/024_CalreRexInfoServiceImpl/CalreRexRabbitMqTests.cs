@@ -48,34 +48,7 @@ public sealed class CalreRexRabbitMqHost : IAsyncLifetime
         File.WriteAllText(config, File.ReadAllText(config).Replace(
             "key=\"SignalR.Intermediate.RabbitMq\" value=\"false\"", "key=\"SignalR.Intermediate.RabbitMq\" value=\"true\""));
 
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        Client.BaseAddress = new Uri($"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/");
-        listener.Stop();
-        process = Process.Start(new ProcessStartInfo("dotnet", $"CalreRex.WebApi.Net.dll --urls {Client.BaseAddress}")
-        {
-            WorkingDirectory = folder,
-            RedirectStandardOutput = true,
-            RedirectStandardError = true
-        })!;
-        process.BeginOutputReadLine();
-        process.BeginErrorReadLine();
-        for (var i = 0; i < 120 && !process.HasExited; i++)
-        {
-            try
-            {
-                await Client.GetAsync("health");
-                break;
-            }
-            catch (HttpRequestException)
-            {
-                await Task.Delay(500);
-            }
-        }
-
-        var signin = await Client.PostAsJsonAsync("UserConnectionServices/internalsignin/", new { user = Admin, signature = Signature, instant = 7 });
-        signin.EnsureSuccessStatusCode();
-        Token = (await signin.Content.ReadFromJsonAsync<CalreRexHost.Login>())!.UserToken;
+        (process, Token) = await CalreRexHost.Start(Client, folder, Admin, Signature);
     }
 
     public async Task DisposeAsync()
