@@ -69,6 +69,9 @@ public class Startup
             {
                 options.ModelBinderProviders.Insert(0, new DecodePathStringBinderProvider());
                 options.ModelBinderProviders.Insert(0, new JsonStringEnumBinderProvider());
+                // The models are compiled with nullable annotations on: their non-nullable reference
+                // properties stay optional in requests, as they were written.
+                options.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true;
             })
             .ConfigureApplicationPartManager(pm =>
             {

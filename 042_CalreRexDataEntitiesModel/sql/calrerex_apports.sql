@@ -930,7 +930,7 @@ CREATE TABLE `pcptfac` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
     `CODTYP_TC` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NULL,
-    `VALCPT_CF` decimal(65,30) NOT NULL,
+    `VALCPT_CF` decimal(18,0) NOT NULL,
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 

@@ -30,7 +30,7 @@ public sealed class CalreRexHost : IAsyncLifetime
     {
         await Execute(
             "INSERT INTO butilis (ACTIVE_XX, CODUTI_UT, MOTPAS_UT, METHOD_XX, NIVEAU_UT, NOMUTI_UT, OBSERV_UT, ORDRES_XX) VALUES ('O', @a, '', '', 0, @a, '', 0), ('O', @u, @p, '', 1, @u, '', 0);" +
-            "INSERT INTO blstcon (CODUTI_UT, DATCNX_LS, HEUCNX_LS, INSTAN_XX, SIGNAT_LS) VALUES (@a, '20240901', '0800', 7, @s)");
+            "INSERT INTO blstcon (CODUTI_UT, DATCNX_LS, HEUCNX_LS, IDTRES_LS, INSTAN_XX, SIGNAT_LS) VALUES (@a, '20240901', '0800', @a, 7, @s)");
 
         (process, Token) = await Start(Client, AppContext.BaseDirectory, Admin, Signature);
     }
@@ -91,9 +91,16 @@ public sealed class CalreRexHost : IAsyncLifetime
         await cmd.ExecuteNonQueryAsync();
     }
 
-    public Task<HttpResponseMessage> Get(string route, bool signedIn = true)
+    public Task<HttpResponseMessage> Get(string route, bool signedIn = true) => Send("GET", route, null, signedIn);
+
+    /// <summary>Sends the JSON body (when given) to the route with the given method.</summary>
+    public Task<HttpResponseMessage> Send(string method, string route, string? json, bool signedIn = true)
     {
-        var request = new HttpRequestMessage(HttpMethod.Get, route);
+        var request = new HttpRequestMessage(new HttpMethod(method), route);
+        if (json != null)
+        {
+            request.Content = new StringContent(json, System.Text.Encoding.UTF8, "application/json");
+        }
         if (signedIn)
         {
             request.Headers.Add("UserId", Token);
@@ -104,7 +111,15 @@ public sealed class CalreRexHost : IAsyncLifetime
     public record Login(string UserToken);
 }
 
-public class CalreRexApiTests(CalreRexHost host) : IClassFixture<CalreRexHost>
+/// <summary>The test classes that share one running CalreRex host.</summary>
+[CollectionDefinition(Name)]
+public class CalreRexHostCollection : ICollectionFixture<CalreRexHost>
+{
+    public const string Name = "CalreRex host";
+}
+
+[Collection(CalreRexHostCollection.Name)]
+public class CalreRexApiTests(CalreRexHost host)
 {
     [Theory]
     [InlineData("AnnexePrixServices/2024/")]

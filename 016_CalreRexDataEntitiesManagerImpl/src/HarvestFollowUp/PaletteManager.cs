@@ -86,7 +86,8 @@ public partial class PaletteManager : AbstractManager<pmcupal, uint>, IPaletteMa
                 {
                     it.Key,
                     Weight = it.Sum(t => (double)t.POIDSNE_MP),
-                    Crates = it.Sum(t => (int?)t.NBCAGE_MP)
+                    Crates = it.Sum(t => (int?)t.NBCAGE_MP),
+                    Count = it.Count()
                 }
             ).ToListAsync();
 
@@ -98,6 +99,8 @@ public partial class PaletteManager : AbstractManager<pmcupal, uint>, IPaletteMa
                 Details = new Dictionary<PaletteBreakCriterion, object>(),
                 Weight = l.Weight,
                 Crates = l.Crates ?? 0,
+                Count = l.Count,
+                Breaks = breaks.Select(b => typeof(PaletteInformations).GetProperty(GetBreakColumn(b))!.GetValue(l.Key) switch { DateOnly d => d.ToString("yyyy-MM-dd"), var v => v?.ToString() }).ToArray(),
                 HarvestTeam = l.Key.HarvestTeam,
                 CreationDate = l.Key.CreationDate,
                 Harvester = l.Key.Harvester,
@@ -184,7 +187,7 @@ public partial class PaletteManager : AbstractManager<pmcupal, uint>, IPaletteMa
             PaletteBreakCriterion.CustomData3 => "CustomData3",
             PaletteBreakCriterion.CustomData4 => "CustomData4",
             PaletteBreakCriterion.CustomData5 => "CustomData5",
-            PaletteBreakCriterion.QualityNotation => "QualityNotation ",
+            PaletteBreakCriterion.QualityNotation => "QualityNotation",
             _ => throw new ArgumentException("Unknown break value"),
         };
 

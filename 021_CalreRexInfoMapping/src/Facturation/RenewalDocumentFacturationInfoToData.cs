@@ -35,7 +35,10 @@ namespace CalreRex.Info.Mapping.Facturation
                     NUMDOC_CE = source.DocumentNumber,
                     DATDOC_CE = DateOnly.FromDateTime(source.BillingDate),
                     LIBEL1_CE = source.Label1,
-                    LIBEL2_CE = source.Label2
+                    LIBEL2_CE = source.Label2,
+                    TIEFAC_CE = source.InvoicedThird?.Code,
+                    TIEACH_CE = source.Buyer?.Code,
+                    TIEPRS_CE = source.Press?.Code
                 }
             };
 

@@ -93,18 +93,7 @@ public enum DailyMonitoringBreakCriterion
     [EnumMember(Value = "CepagePese")]
     WeighedGrapeVariety,
     [EnumMember(Value = "Equipe")]
-    HarvestTeam,
-    TransporterPerson = Center,
-    TransporterType = DeliveryType,
-    HarvesterPerson = Harvester,
-    Destination = CommitmentRecipient,
-    PaletteProfile = BatchProduct,
-    PaletteCepage = BatchGrapeVariety,
-    PaletteCommune = BatchTown,
-    Assignment = Ranking,
-    SurfaceCommune = RightTown,
-    LineCepage = WeighedGrapeVariety,
-    Equipment = HarvestTeam
+    HarvestTeam
 }
 
 public interface IWeighingVentilationManager : IManager<pbpvent, uint>

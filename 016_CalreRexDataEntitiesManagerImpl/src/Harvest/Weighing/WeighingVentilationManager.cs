@@ -90,7 +90,7 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
 
     /// <summary>
     /// This builds the list of projected key members for GetDailyWeighing, one entry per criterion
-    /// in list order. Each entry starts with ", " and is followed by an alias that carries its
+    /// in list order, separated by ", ". Each entry is followed by an alias that carries its
     /// position.
     /// </summary>
     private object GetSelectBreaks(IList<DailyMonitoringBreakCriterion>? breaks)
@@ -104,54 +104,54 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
             {
                 switch (breaks[r])
                 {
-                    case DailyMonitoringBreakCriterion.TransporterPerson:
+                    case DailyMonitoringBreakCriterion.Center:
                         select = select + ", " + "it.Key.CNTPES_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.TransporterType:
+                    case DailyMonitoringBreakCriterion.DeliveryType:
                         select = select + ", " + "it.Key.TYPLIV_TI";
                         break;
 
-                    case DailyMonitoringBreakCriterion.HarvesterPerson:
+                    case DailyMonitoringBreakCriterion.Harvester:
                         select = select + ", " + "it.Key.CODTIE_TI";
                         break;
 
-                    case DailyMonitoringBreakCriterion.Destination:
+                    case DailyMonitoringBreakCriterion.CommitmentRecipient:
                         select = select + ", " + "it.Key.DESTIN_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.PaletteProfile:
+                    case DailyMonitoringBreakCriterion.BatchProduct:
                         select = select + ", " + "it.Key.PROLOT_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.PaletteCepage:
+                    case DailyMonitoringBreakCriterion.BatchGrapeVariety:
                         select = select + ", " + "it.Key.CEPLOT_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.PaletteCommune:
+                    case DailyMonitoringBreakCriterion.BatchTown:
                         select = select + ", " + "it.Key.COMLOT_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.Assignment:
+                    case DailyMonitoringBreakCriterion.Ranking:
                         select = select + ", " + "it.Key.CODAPP_AP";
                         break;
 
-                    case DailyMonitoringBreakCriterion.SurfaceCommune:
+                    case DailyMonitoringBreakCriterion.RightTown:
                         select = select + ", " + "it.Key.COMDRO_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.LineCepage:
+                    case DailyMonitoringBreakCriterion.WeighedGrapeVariety:
                         select = select + ", " + "it.Key.CEPPES_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.Equipment:
+                    case DailyMonitoringBreakCriterion.HarvestTeam:
                         select = select + ", " + "it.Key.CODEQU_EQ";
                         break;
                 }
-                select = select + " as CritRupt" + r;
+                select = select + " as Break" + r;
             }
         }
-        return select;
+        return select.TrimStart(',', ' ');
     }
 
     /// <summary>
@@ -169,53 +169,53 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
             {
                 switch (breaks[r])
                 {
-                    case DailyMonitoringBreakCriterion.TransporterPerson:
-                        groupBy = groupBy + ", " + "bon.CNTPES_XX";
+                    case DailyMonitoringBreakCriterion.Center:
+                        groupBy = groupBy + ", " + "bill.CNTPES_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.TransporterType:
+                    case DailyMonitoringBreakCriterion.DeliveryType:
                         groupBy = groupBy + ", " + "livreur.TYPLIV_TI";
                         break;
 
-                    case DailyMonitoringBreakCriterion.HarvesterPerson:
-                        groupBy = groupBy + ", " + "livreur.CODTIE_TI";
+                    case DailyMonitoringBreakCriterion.Harvester:
+                        groupBy = groupBy + ", " + "vent.CODTIE_TI";
                         break;
 
-                    case DailyMonitoringBreakCriterion.Destination:
+                    case DailyMonitoringBreakCriterion.CommitmentRecipient:
                         groupBy = groupBy + ", " + "vent.DESTIN_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.PaletteProfile:
+                    case DailyMonitoringBreakCriterion.BatchProduct:
                         groupBy = groupBy + ", " + "lot.CODDEN_DM as PROLOT_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.PaletteCepage:
+                    case DailyMonitoringBreakCriterion.BatchGrapeVariety:
                         groupBy = groupBy + ", " + "lot.CODCEP_CE as CEPLOT_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.PaletteCommune:
+                    case DailyMonitoringBreakCriterion.BatchTown:
                         groupBy = groupBy + ", " + "lot.CODCOM_CO as COMLOT_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.Assignment:
+                    case DailyMonitoringBreakCriterion.Ranking:
                         groupBy = groupBy + ", " + "vent.CODAPP_AP";
                         break;
 
-                    case DailyMonitoringBreakCriterion.SurfaceCommune:
+                    case DailyMonitoringBreakCriterion.RightTown:
                         groupBy = groupBy + ", " + "surface.CODCOM_CO as COMDRO_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.LineCepage:
-                        groupBy = groupBy + ", " + "ligne.CODCEP_CE as CEPPES_XX";
+                    case DailyMonitoringBreakCriterion.WeighedGrapeVariety:
+                        groupBy = groupBy + ", " + "line.CODCEP_CE as CEPPES_XX";
                         break;
 
-                    case DailyMonitoringBreakCriterion.Equipment:
-                        groupBy = groupBy + ", " + "ligne.CODEQU_EQ";
+                    case DailyMonitoringBreakCriterion.HarvestTeam:
+                        groupBy = groupBy + ", " + "line.CODEQU_EQ";
                         break;
                 }
             }
         }
-        return groupBy;
+        return groupBy.TrimStart(',', ' ');
     }
 
     /// <summary>
