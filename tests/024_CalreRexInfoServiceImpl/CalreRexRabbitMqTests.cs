@@ -101,4 +101,42 @@ public class CalreRexRabbitMqTests(CalreRexRabbitMqHost host) : IClassFixture<Ca
 
         Assert.Contains("PAL17", await received.Task.WaitAsync(TimeSpan.FromSeconds(1)));
     }
+
+    [Fact]
+    public async Task OpticalSortResultsGoThroughRabbitMqToTheUsersScreen()
+    {
+        await Apports("SET SESSION sql_mode = ''; INSERT INTO putimcu (CODUTI_UT, IDTOPT_CU, ECROPT_CU) VALUES (@a, 'R17', '1')");
+        try
+        {
+            await using var hub = new HubConnectionBuilder()
+                .WithUrl(new Uri(host.Client.BaseAddress!, "OpticalSortNotificationHub"), o => o.Headers.Add("UserId", host.Token))
+                .Build();
+            var received = new TaskCompletionSource<string>();
+            hub.On<string>("ResultsNotification", json => received.TrySetResult(json));
+            await hub.StartAsync();
+            await hub.InvokeAsync("Activate");
+            var request = new HttpRequestMessage(HttpMethod.Post, "TriOptiqueServices/resultats")
+            {
+                Content = JsonContent.Create(new { utilisateur = CalreRexRabbitMqHost.Admin, criteres = new[] { new { critere = "R17", valeur = "17" } } })
+            };
+            request.Headers.Add("UserId", host.Token);
+
+            Assert.Equal(HttpStatusCode.OK, (await host.Client.SendAsync(request)).StatusCode);
+            Assert.Contains("\"valeur\":\"17\"", await received.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+        }
+        finally
+        {
+            await Apports("");
+        }
+    }
+
+    /// <summary>Removes the user's harvest follow-up row, then runs sql.</summary>
+    private static async Task Apports(string sql)
+    {
+        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
+        await cn.OpenAsync();
+        var cmd = new MySqlCommand("DELETE FROM putimcu WHERE CODUTI_UT = @a;" + sql, cn);
+        cmd.Parameters.AddWithValue("@a", CalreRexRabbitMqHost.Admin);
+        await cmd.ExecuteNonQueryAsync();
+    }
 }
