@@ -105,7 +105,7 @@ public class CalreRexBusinessTests
             new pbascul { CODBSC_BC = "H8B", CODCEN_CN = "H8", TRANSF_BC = true, ACTIVE_XX = true },
             new ptiersp { CODTIE_TI = "H8T1", NOMTIE_TI = "Harvester" },
             new pannees { ANNEEV_XX = "2091" }, new pcepage { CODCEP_CE = "H8V", ACTIVE_XX = true }, new pequipe { CODEQU_EQ = "H8E", ACTIVE_XX = true },
-            new pcentre { CODCEN_CN = "H8", ACTIVE_XX = true }, new putimcu { CODUTI_UT = "H8T", PROFIL_CU = "SUP" },
+            new pcentre { CODCEN_CN = "H8", ACTIVE_XX = true, SCNPAL_CN = "" }, new putimcu { CODUTI_UT = "H8T", PROFIL_CU = "SUP" },
             new ptypcsk { CODTYP_CS = "H8K", CODTYP_TM = "H8M", TAINUM_CS = 6 },
             new psurfac { ANNEEV_XX = "2091", CODTIE_TI = "H8T1", IDENTP_SU = "H8S1", CODCOM_CO = "H8C", CODCEP_CE = "CH" });
     }

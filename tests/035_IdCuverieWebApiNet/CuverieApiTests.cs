@@ -101,6 +101,12 @@ public class CuverieApiTests(CuverieApiFixture api) : IClassFixture<CuverieApiFi
     [InlineData("GET", "/SiteServices/site/", null)]
     [InlineData("GET", "/ThirdServices/tiers/", null)]
     [InlineData("POST", "/WineTankServices/winetank/find/", "{\"filter\":{\"site\":\"NOSITE\"}}")]
+    [InlineData("GET", "/QualityCriterionServices", null)]
+    [InlineData("GET", "/VineyardFamilyServices/vineyardfamily/", null)]
+    [InlineData("GET", "/VineyardServices/vineyard/", null)]
+    [InlineData("POST", "/CommitmentServices/total/compute/", "{}")]
+    [InlineData("POST", "/MemoServices/send_memo/", "{\"memo\":{\"memoType\":\"C\",\"memoComment\":\"api test\",\"dateDone\":\"20240901\",\"timeDone\":\"1000\"}}")]
+    [InlineData("GET", "/ParameterServices/general/", null)]
     public async Task EachControllerAnswersASignedInUser(string method, string url, string? body)
     {
         var request = new HttpRequestMessage(new HttpMethod(method), url);
@@ -110,6 +116,16 @@ public class CuverieApiTests(CuverieApiFixture api) : IClassFixture<CuverieApiFi
         var response = await api.Signed.SendAsync(request);
 
         Assert.True(response.IsSuccessStatusCode, $"{method} {url}: {(int)response.StatusCode} {await response.Content.ReadAsStringAsync()}");
+    }
+
+    [Fact]
+    public async Task ChaptalizationRefusesUnknownLiquorTank()
+    {
+        var response = await api.Signed.PatchAsync("/ChaptalizationServices/mouvement/X1/", new StringContent(
+            "{\"numeroMouvement\":\"X1\",\"cuveLiqueur\":\"NOTANK\",\"volume\":1,\"dateHeureValidation\":\"2024-09-01T10:00:00\"}", Encoding.UTF8, "application/json"));
+
+        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+        Assert.Contains("La cuve de liqueur n", await response.Content.ReadAsStringAsync());
     }
 
     [Fact]
