@@ -56,7 +56,7 @@ public class ValidationTests
         var validator = new FuncAsyncValidator<Tank>((tank, result) =>
         {
             result.Check(Conditions.IsRequired<string>(), tank.Code, nameof(tank.Code), "code");
-            result.AddFailure(new ValidationFailure("patch", FailureLevel.Critical));
+            result.AddFailure(new ValidationFailure("patch", FailureLevel.Error));
             return Task.CompletedTask;
         });
         var result = new ValidationResult();

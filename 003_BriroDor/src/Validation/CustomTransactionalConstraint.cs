@@ -23,21 +23,21 @@ namespace BriroDor.Validation
         /// </summary>
         /// <param name="field">The field linked to the constraint</param>
         /// <param name="msg">The message set in ValidationFailure when the constraint fails</param>
-        public CustomTransactionalConstraint(ConstraintDelegate ctr) : this(ctr, "", "", FailureLevel.ERROR) { }
+        public CustomTransactionalConstraint(ConstraintDelegate ctr) : this(ctr, "", "", FailureLevel.Error) { }
 
         /// <summary>
         /// Create a new transactionel constraint with custom method
         /// </summary>
         /// <param name="field">The field linked to the constraint</param>
         /// <param name="msg">The message set in ValidationFailure when the constraint fails</param>
-        public CustomTransactionalConstraint(ConstraintDelegate ctr, String field, String msg) : this(ctr, field, msg, FailureLevel.ERROR) { }
+        public CustomTransactionalConstraint(ConstraintDelegate ctr, String field, String msg) : this(ctr, field, msg, FailureLevel.Error) { }
 
         /// <summary>
         /// Create a new transactionel constraint with custom method
         /// </summary>
         /// <param name="field">The field linked to the constraint</param>
         /// <param name="msg">The message set in ValidationFailure when the constraint fails</param>
-        public CustomTransactionalConstraint(ConstraintDelegate ctr, Field field, String msg) : this(ctr, field, msg, FailureLevel.ERROR) { }
+        public CustomTransactionalConstraint(ConstraintDelegate ctr, Field field, String msg) : this(ctr, field, msg, FailureLevel.Error) { }
 
         /// <summary>
         /// Create a new transactionel constraint with custom method

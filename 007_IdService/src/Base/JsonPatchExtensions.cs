@@ -29,7 +29,7 @@ public static class JsonPatchExtensions
 		}
 
 		// Errors raised while applying are recorded as critical failures instead of being thrown.
-		patch.ApplyTo(obj, error => validation.AddFailure(new ValidationFailure(error.ErrorMessage, FailureLevel.Critical)));
+		patch.ApplyTo(obj, error => validation.AddFailure(new ValidationFailure(error.ErrorMessage, FailureLevel.Error)));
 	}
 
 	private static void Check(Type type, string attribute, Span<string> next, ValidationResult validation)

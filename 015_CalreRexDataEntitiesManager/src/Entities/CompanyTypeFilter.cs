@@ -14,7 +14,6 @@ namespace CalreRex.Data.Entities.Manager.Entities
         /// </summary>
         BillingCompany = 1,
         Both = 2,
-        BOTH = Both,
         All = 3,
         Harvester = 4,
         Provider = 5,

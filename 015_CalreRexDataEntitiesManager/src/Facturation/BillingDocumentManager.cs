@@ -14,10 +14,7 @@ public enum DocumentKind
 {
     Calcul,
     Commande,
-    Facture,
-    Invoice = Calcul,
-    Order = Commande,
-    Sales = Facture
+    Facture
 }
 
 public interface IBillingDocumentManager : IManager<pcalent, uint>

@@ -17,7 +17,6 @@ public enum PaletteBreakCriterion
     GrapeVariety,
     Town,
     Surface,
-    SurfaceIdentifier = Surface,
     Center,
     Vehicle,
     CustomData1,

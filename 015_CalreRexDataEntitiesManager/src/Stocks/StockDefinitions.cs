@@ -8,8 +8,7 @@ namespace CalreRex.Data.Entities.Manager.Stocks;
 public enum StockType
 {
     Physical,
-    Duty,
-    Harvester = Duty
+    Duty
 }
 
 /// <summary>

@@ -102,9 +102,9 @@ namespace CalreRex.Data.Entities.Manager.Impl.Facturation
         {
             return kind switch
             {
-                DocumentKind.Invoice => new List<string> { "CAL" },
-                DocumentKind.Order => new List<string> { "CMD", "PRF" },
-                DocumentKind.Sales => new List<string> { "FAC", "ACO" },
+                DocumentKind.Calcul => new List<string> { "CAL" },
+                DocumentKind.Commande => new List<string> { "CMD", "PRF" },
+                DocumentKind.Facture => new List<string> { "FAC", "ACO" },
                 _ => throw new ArgumentException("Unhandled document kind " + kind)
             };
         }

@@ -179,7 +179,7 @@ public partial class PaletteManager : AbstractManager<pmcupal, uint>, IPaletteMa
             PaletteBreakCriterion.Harvester => "Harvester",
             PaletteBreakCriterion.GrapeVariety => "GrapeVariety",
             PaletteBreakCriterion.Town => "Town",
-            PaletteBreakCriterion.SurfaceIdentifier => "SurfaceIdentifier",
+            PaletteBreakCriterion.Surface => "SurfaceIdentifier",
             PaletteBreakCriterion.Center => "Center",
             PaletteBreakCriterion.Vehicle => "Vehicle",
             PaletteBreakCriterion.CustomData1 => "CustomData1",

@@ -254,7 +254,7 @@ public class MovementManager : AbstractManager<pmvtdet, uint>, IMovementManager
         {
             q = q.Where(x => options.Filters.Locations.Contains(x.CODEMP_EM));
         }
-        if (options.Filters.Type == StockType.Harvester)
+        if (options.Filters.Type == StockType.Duty)
         {
             if(options.Filters.Harvesters != null && options.Filters.Harvesters.Count > 0)
             {

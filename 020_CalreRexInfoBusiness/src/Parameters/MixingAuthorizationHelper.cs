@@ -130,7 +130,7 @@ public class MixingAuthorizationHelper
     optionsLine.AddCriterion(Criteria.Equals(PbpventFields.TRCNSU_BP, 0));
     IList<WeighingLineBreakCriterion> criteria = new List<WeighingLineBreakCriterion>()
     {
-      WeighingLineBreakCriterion.Destination
+      WeighingLineBreakCriterion.CommitmentRecipient
     };
     IList<WeighingBreaks> wb = await weighingVentilationManager.GetWeighingBreaks(dal.Dal, null, optionsLine, criteria);
     // The first break of each group is the destination, because it is the only criterion asked

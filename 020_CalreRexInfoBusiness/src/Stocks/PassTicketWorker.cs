@@ -70,7 +70,7 @@ public class PassTicketWorker {
             if (type == null) {
                 // Without a counter type, no document number can be allocated, so creation stops
                 // here.
-                throw new DataValidationException(ValidationResult.Make("CODTYP_CS", "Pas de type de compteur pour les reprises", FailureLevel.Fatal));
+                throw new DataValidationException(ValidationResult.Make("CODTYP_CS", "Pas de type de compteur pour les reprises", FailureLevel.Error));
             }
 
             pieceType = type.CODTYP_CS;

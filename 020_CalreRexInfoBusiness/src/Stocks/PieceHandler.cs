@@ -286,7 +286,7 @@ public class PieceHandler
         if (typeCompteur == null)
         {
             throw new Id.Common.Validation.DataValidationException(ValidationResult.Make("CODTYP_CS",
-                "Pas de type de compteur pour les données du bon", FailureLevel.Exception));
+                "Pas de type de compteur pour les données du bon", FailureLevel.Error));
         }
 
         return typeCompteur.CODTYP_CS;

@@ -42,7 +42,7 @@ namespace CalreRex.Info.Service.Impl.Entities
         {
             UserContext uc = UserHelper.CreateUserContext();
 
-            IList<ptiersp> lstPressoir = await ManagerFactory.GetManager<IPressManager>().GetPresses(dal.Dal, CompanyTypeFilter.BOTH, uc, null);
+            IList<ptiersp> lstPressoir = await ManagerFactory.GetManager<IPressManager>().GetPresses(dal.Dal, CompanyTypeFilter.Both, uc, null);
             IList<PressInfo> lstPressoirInfo = new List<PressInfo>();
             foreach(ptiersp pressoir in lstPressoir)
             {

@@ -41,7 +41,7 @@ namespace CalreRex.Info.Service.Impl.Entities
         {
             UserContext uc = UserHelper.CreateUserContext();
 
-            IList<ptiersp> lstDestinataire = await ManagerFactory.GetManager<IRecipientManager>().GetRecipients(dal.Dal, CompanyTypeFilter.BOTH, uc, null);
+            IList<ptiersp> lstDestinataire = await ManagerFactory.GetManager<IRecipientManager>().GetRecipients(dal.Dal, CompanyTypeFilter.Both, uc, null);
             IList<RecipientInfo> lstDestinataireInfo = new List<RecipientInfo>();
             foreach (ptiersp destinataire in lstDestinataire)
             {

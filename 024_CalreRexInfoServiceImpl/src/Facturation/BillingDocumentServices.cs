@@ -72,7 +72,7 @@ namespace CalreRex.Info.Service.Impl.Facturation
 
             var pHelper = new PaginationHelper(typeof(BillingDocumentInfo).Name, HttpContext);
             findOptions.Paging = pHelper.Options;
-            var entities = await manager.GetDocuments(dal.Dal, DocumentKind.Invoice, userContext, findOptions, false, false, false);
+            var entities = await manager.GetDocuments(dal.Dal, DocumentKind.Calcul, userContext, findOptions, false, false, false);
 
 
             IList<BillingDocumentInfo> documentInfos = new List<BillingDocumentInfo>();
@@ -114,7 +114,7 @@ namespace CalreRex.Info.Service.Impl.Facturation
 
             var pHelper = new PaginationHelper(typeof(BillingDocumentInfo).Name, HttpContext);
             findOptions.Paging = pHelper.Options;
-            var entities = await manager.GetDocuments(dal.Dal, DocumentKind.Invoice, userContext, findOptions, showDetails, showAppendices, false );
+            var entities = await manager.GetDocuments(dal.Dal, DocumentKind.Calcul, userContext, findOptions, showDetails, showAppendices, false );
 
 
             IList<BillingDocumentInfo> documentInfos = new List<BillingDocumentInfo>();
@@ -217,7 +217,7 @@ namespace CalreRex.Info.Service.Impl.Facturation
             findOptions.AddCriterion(
                 Criteria.Equals("IDTCAL_CE", idt)
             );
-            var entities = await manager.GetDocuments(dal.Dal, DocumentKind.Invoice, userContext, findOptions, true, true, true);
+            var entities = await manager.GetDocuments(dal.Dal, DocumentKind.Calcul, userContext, findOptions, true, true, true);
 
             if (entities is null || entities.Count == 0)
             {

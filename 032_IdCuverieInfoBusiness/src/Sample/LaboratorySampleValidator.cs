@@ -60,7 +60,7 @@ internal class LaboratorySampleValidator(IDalWrapper dal, SampleInfo previousObj
         // check.
         if (obj.Details.All(x => string.IsNullOrEmpty(x.Value) || string.IsNullOrWhiteSpace(x.Value)))
         {
-            result.AddFailure(new ValidationFailure(nameof(obj.Details), null, "Les valeurs des analyses sont obligatoires", FailureLevel.NOTICE));
+            result.AddFailure(new ValidationFailure(nameof(obj.Details), null, "Les valeurs des analyses sont obligatoires", FailureLevel.Notice));
             return;
         }
 

@@ -8,7 +8,5 @@ public enum UserLevel {
 	Administrator = 1,
 	User = 2,
 	/// <summary>Caller signed in through an API key (see UserContext).</summary>
-	ApiKeyAuthorized = 99,
-	FULL = Supervisor,
-	ADMINISTRATOR = Administrator
+	ApiKeyAuthorized = 99
 }

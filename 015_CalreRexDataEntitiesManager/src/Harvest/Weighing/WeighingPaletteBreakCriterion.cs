@@ -16,6 +16,5 @@ public enum WeighingPaletteBreakCriterion
     Client,
     Zipcode,
     Type,
-    PalletteId = PaletteIdentifier,
     External
 }

@@ -38,28 +38,7 @@ public enum WeighingLineBreakCriterion
     [EnumMember(Value = "Marc")]
     Marc,
     YEAR,
-    RECIPIENT_UNIT,
-    CENTER = Center,
-    TOWN = HarvestTown,
-    TOWN_YIELD = RightTown,
-    GRAPEVARIETY = WeighedGrapeVariety,
-    GrapeVariety = WeighedGrapeVariety,
-    DELIVERY_TYPE = DeliveryType,
-    RECIPIENT = CommitmentRecipient,
-    MarcTown = HarvestTown,
-    DeliveryTown = RightTown,
-    DeliveryMarcNumber = Marc,
-    TransporterPerson = Center,
-    HarvesterPerson = Harvester,
-    Destination = CommitmentRecipient,
-    Recipient = MarcGroupRecipient,
-    Assignment = Ranking,
-    Weighing = GrapeBatch,
-    SurfaceRight = RightTown,
-    SurfaceCommune = HarvestTown,
-    LineCepage = WeighedGrapeVariety,
-    TransporterType = DeliveryType,
-    Vine = Marc
+    RECIPIENT_UNIT
 }
 
 /// <summary>

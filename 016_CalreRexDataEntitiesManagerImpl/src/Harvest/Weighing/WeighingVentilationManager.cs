@@ -295,47 +295,47 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
             {
                 switch (breaks[r])
                 {
-                    case WeighingLineBreakCriterion.TransporterPerson:
+                    case WeighingLineBreakCriterion.Center:
                         selectBuilder.Append(breakSeparator).Append("it.Key.CNTPES_XX");
                         break;
 
-                    case WeighingLineBreakCriterion.HarvesterPerson:
+                    case WeighingLineBreakCriterion.Harvester:
                         selectBuilder.Append(breakSeparator).Append("it.Key.CODTIE_TI");
                         break;
 
-                    case WeighingLineBreakCriterion.Destination:
+                    case WeighingLineBreakCriterion.CommitmentRecipient:
                         selectBuilder.Append(breakSeparator).Append("it.Key.DESTIN_XX");
                         break;
 
-                    case WeighingLineBreakCriterion.Recipient:
+                    case WeighingLineBreakCriterion.MarcGroupRecipient:
                         selectBuilder.Append(breakSeparator).Append("it.Key.DSTRGL_TI");
                         break;
 
-                    case WeighingLineBreakCriterion.Assignment:
+                    case WeighingLineBreakCriterion.Ranking:
                         selectBuilder.Append(breakSeparator).Append("it.Key.CODAPP_AP");
                         break;
 
-                    case WeighingLineBreakCriterion.Weighing:
+                    case WeighingLineBreakCriterion.GrapeBatch:
                         selectBuilder.Append(breakSeparator).Append("it.Key.LOTPES_BP");
                         break;
 
-                    case WeighingLineBreakCriterion.SurfaceRight:
+                    case WeighingLineBreakCriterion.RightTown:
                         selectBuilder.Append(breakSeparator).Append("it.Key.COMDRO_XX");
                         break;
 
-                    case WeighingLineBreakCriterion.SurfaceCommune:
+                    case WeighingLineBreakCriterion.HarvestTown:
                         selectBuilder.Append(breakSeparator).Append("it.Key.COMCUE_XX");
                         break;
 
-                    case WeighingLineBreakCriterion.LineCepage:
+                    case WeighingLineBreakCriterion.WeighedGrapeVariety:
                         selectBuilder.Append(breakSeparator).Append("it.Key.CEPPES_XX");
                         break;
 
-                    case WeighingLineBreakCriterion.TransporterType:
+                    case WeighingLineBreakCriterion.DeliveryType:
                         selectBuilder.Append(breakSeparator).Append("it.Key.TYPLIV_TI");
                         break;
 
-                    case WeighingLineBreakCriterion.Vine:
+                    case WeighingLineBreakCriterion.Marc:
                         selectBuilder.Append(breakSeparator).Append("it.Key.NOMARC_MA");
                         break;
                 }
@@ -365,49 +365,49 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
             {
                 switch (breaks[r])
                 {
-                    case WeighingLineBreakCriterion.TransporterPerson:
+                    case WeighingLineBreakCriterion.Center:
                         groupByBuilder.Append(breakSeparator).Append("vent.CNTPES_XX");
                         break;
 
-                    case WeighingLineBreakCriterion.HarvesterPerson:
+                    case WeighingLineBreakCriterion.Harvester:
                         groupByBuilder.Append(breakSeparator).Append("vent.CODTIE_TI");
                         break;
 
-                    case WeighingLineBreakCriterion.Destination:
+                    case WeighingLineBreakCriterion.CommitmentRecipient:
                         groupByBuilder.Append(breakSeparator).Append("vent.DESTIN_XX");
                         break;
 
-                    case WeighingLineBreakCriterion.Recipient:
+                    case WeighingLineBreakCriterion.MarcGroupRecipient:
                         groupByBuilder.Append(breakSeparator).Append("recipient.DSTRGL_TI");
                         break;
 
-                    case WeighingLineBreakCriterion.Assignment:
+                    case WeighingLineBreakCriterion.Ranking:
                         groupByBuilder.Append(breakSeparator).Append("vent.CODAPP_AP");
                         break;
 
-                    case WeighingLineBreakCriterion.Weighing:
+                    case WeighingLineBreakCriterion.GrapeBatch:
                         groupByBuilder.Append(breakSeparator).Append("vent.LOTPES_BP");
                         break;
 
-                    case WeighingLineBreakCriterion.SurfaceRight:
+                    case WeighingLineBreakCriterion.RightTown:
                         // Two criteria read CODCOM_CO from different sources. The distinct aliases
                         // keep both of them in one key without a name collision.
                         groupByBuilder.Append(breakSeparator).Append("surfRight.CODCOM_CO as COMDRO_XX");
                         break;
 
-                    case WeighingLineBreakCriterion.SurfaceCommune:
+                    case WeighingLineBreakCriterion.HarvestTown:
                         groupByBuilder.Append(breakSeparator).Append("surfHarvest.CODCOM_CO as COMCUE_XX");
                         break;
 
-                    case WeighingLineBreakCriterion.LineCepage:
+                    case WeighingLineBreakCriterion.WeighedGrapeVariety:
                         groupByBuilder.Append(breakSeparator).Append("line.CODCEP_CE as CEPPES_XX");
                         break;
 
-                    case WeighingLineBreakCriterion.TransporterType:
+                    case WeighingLineBreakCriterion.DeliveryType:
                         groupByBuilder.Append(breakSeparator).Append("harvester.TYPLIV_TI");
                         break;
 
-                    case WeighingLineBreakCriterion.Vine:
+                    case WeighingLineBreakCriterion.Marc:
                         groupByBuilder.Append(breakSeparator).Append("batch.NOMARC_MA");
                         break;
                 }

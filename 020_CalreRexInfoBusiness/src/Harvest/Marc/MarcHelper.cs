@@ -144,9 +144,9 @@ namespace CalreRex.Info.Business.Harvest.Marc
             // The break order fixes the indexes used below: Breaks[0] is the lot number, Breaks[1]
             // the town and Breaks[2] the grape variety.
             IList<WeighingLineBreakCriterion> criteria = new List<WeighingLineBreakCriterion>(3) {
-                WeighingLineBreakCriterion.DeliveryMarcNumber,
-                (settings.TownOrigin.Equals("DRT") ? WeighingLineBreakCriterion.DeliveryTown : WeighingLineBreakCriterion.MarcTown),
-                WeighingLineBreakCriterion.GrapeVariety};
+                WeighingLineBreakCriterion.Marc,
+                (settings.TownOrigin.Equals("DRT") ? WeighingLineBreakCriterion.RightTown : WeighingLineBreakCriterion.HarvestTown),
+                WeighingLineBreakCriterion.WeighedGrapeVariety};
             var breaks = await managerWVentilation.GetWeighingBreaks(dal.Dal, null, options, criteria);
 
             IDictionary<string, MarcQuantities> quantities = new Dictionary<string, MarcQuantities>();

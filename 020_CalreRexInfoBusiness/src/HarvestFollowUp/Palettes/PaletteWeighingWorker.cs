@@ -235,7 +235,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
 
 		var br = await weighingManager.GetWeighingBreaks(dal.Dal, opt, new List<WeighingPaletteBreakCriterion>
 		{
-		    WeighingPaletteBreakCriterion.PalletteId
+		    WeighingPaletteBreakCriterion.PaletteIdentifier
 		});
 
 		foreach (var bundle in br)

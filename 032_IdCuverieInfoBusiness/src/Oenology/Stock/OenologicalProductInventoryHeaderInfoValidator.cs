@@ -51,7 +51,7 @@ namespace Id.Cuverie.Info.Business.Oenology.Stock
                     nameof(obj.InventoryInstant),
                     obj.InventoryInstant,
                     "La date de l'inventaire " + obj.InventoryInstant.ToString() + " est supérieure à la date du jour ",
-                    FailureLevel.WARNING
+                    FailureLevel.Warning
                 ));
             }
             if (obj.InventoryInstant < DateTime.Now)
@@ -60,7 +60,7 @@ namespace Id.Cuverie.Info.Business.Oenology.Stock
                     nameof(obj.InventoryInstant),
                     obj.InventoryInstant,
                     "La date de l'inventaire " + obj.InventoryInstant.ToString() + " est inférieure à la date du jour ",
-                    FailureLevel.WARNING
+                    FailureLevel.Warning
                 ));
             }
 

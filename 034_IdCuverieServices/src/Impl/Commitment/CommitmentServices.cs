@@ -49,7 +49,7 @@ namespace Id.Cuverie.Services.Impl.Commitment
             LoginValidation.GetCurrentUser();
             // Only administrator and full-level users may rebuild totals; others get a
             // SecurityException.
-            if (!UserHelper.CreateUserContext(LoginValidation.GetCurrentUser()).Level.IsOneOf(UserLevel.ADMINISTRATOR, UserLevel.FULL))
+            if (!UserHelper.CreateUserContext(LoginValidation.GetCurrentUser()).Level.IsOneOf(UserLevel.Administrator, UserLevel.Supervisor))
             {
                 throw new SecurityException("Vous n'êtes pas autorisé à appeler cette API");
             }

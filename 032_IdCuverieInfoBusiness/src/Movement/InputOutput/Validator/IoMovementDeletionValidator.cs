@@ -54,7 +54,7 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput.Validator
                 // it passes.
                 if (context.Level > UserLevel.Administrator)
                 {
-                    result.AddFailure(new ValidationFailure("Contexte centre de pressurage", null, "Vous n'êtes pas autorisé(e) à supprimer des mouvements.", FailureLevel.ERROR));
+                    result.AddFailure(new ValidationFailure("Contexte centre de pressurage", null, "Vous n'êtes pas autorisé(e) à supprimer des mouvements.", FailureLevel.Error));
                 }
 
                 //
@@ -68,7 +68,7 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput.Validator
                     IList<string> tanks = await IoMovementHelper.GetNonUpdatableTanks(this.dal,obj);
                     if (tanks.Count()>0)
                     {
-                        result.AddFailure(new ValidationFailure("", null, "Il existe des plans de chargement et/ou des sorties de moûts pour les cuves du document.", FailureLevel.ERROR));
+                        result.AddFailure(new ValidationFailure("", null, "Il existe des plans de chargement et/ou des sorties de moûts pour les cuves du document.", FailureLevel.Error));
                     }
                 }
             }
