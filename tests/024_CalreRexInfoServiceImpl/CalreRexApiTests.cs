@@ -41,10 +41,7 @@ public sealed class CalreRexHost : IAsyncLifetime
     /// </summary>
     internal static async Task<(Process, string)> Start(HttpClient client, string folder, string user, string signature)
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        client.BaseAddress = new Uri($"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}/");
-        listener.Stop();
+        client.BaseAddress = new Uri($"http://127.0.0.1:{FreePort()}/");
         var process = Process.Start(new ProcessStartInfo("dotnet", $"CalreRex.WebApi.Net.dll --urls {client.BaseAddress}")
         {
             WorkingDirectory = folder,
@@ -69,6 +66,16 @@ public sealed class CalreRexHost : IAsyncLifetime
         var signin = await client.PostAsJsonAsync("UserConnectionServices/internalsignin/", new { user, signature, instant = 7 });
         signin.EnsureSuccessStatusCode();
         return (process, (await signin.Content.ReadFromJsonAsync<Login>())!.UserToken);
+    }
+
+    /// <summary>A port no listener holds right now, for a process the test starts.</summary>
+    internal static int FreePort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
     }
 
     public async Task DisposeAsync()

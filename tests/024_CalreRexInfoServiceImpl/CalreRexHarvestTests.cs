@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Net;
-using System.Net.Sockets;
 using Id.Tests.Infrastructure;
 using MySqlConnector;
 using Xunit;
@@ -15,7 +14,7 @@ namespace Id.Tests.CalreRexApi;
 public class CalreRexHarvestTests(CalreRexHost host) : IAsyncLifetime
 {
     /// <summary>One stand-in for the whole run: the host caches the Viniteca url and callers.</summary>
-    private static readonly string VinitecaUrl = StartViniteca();
+    internal static readonly string VinitecaUrl = StartViniteca();
 
     public Task InitializeAsync() => Execute(
         "SET SESSION sql_mode = ''; INSERT INTO psociet (CODSOC_SO) VALUES ('WX1');" +
@@ -70,10 +69,7 @@ public class CalreRexHarvestTests(CalreRexHost host) : IAsyncLifetime
     /// <summary>Starts the OutsideServices stand-in on a free port; it stops with the test run.</summary>
     private static string StartViniteca()
     {
-        var port = new TcpListener(IPAddress.Loopback, 0);
-        port.Start();
-        var url = $"http://127.0.0.1:{((IPEndPoint)port.LocalEndpoint).Port}";
-        port.Stop();
+        var url = $"http://127.0.0.1:{CalreRexHost.FreePort()}";
         var process = Process.Start(new ProcessStartInfo("dotnet", $"OutsideServices.dll --urls {url}") { WorkingDirectory = AppContext.BaseDirectory })!;
         AppDomain.CurrentDomain.ProcessExit += (_, _) => process.Kill(true);
         using var client = new HttpClient();

@@ -1,6 +1,5 @@
 using System.Diagnostics;
 using System.Net;
-using System.Net.Sockets;
 using Id.Tests.Infrastructure;
 using MySqlConnector;
 using Xunit;
@@ -20,10 +19,7 @@ public class CalreRexMailTests(CalreRexHost host) : IAsyncLifetime
 
     public async Task InitializeAsync()
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
+        var port = CalreRexHost.FreePort();
         smtp = Process.Start(new ProcessStartInfo("dotnet", $"SmtpServer.dll {folder} {port}") { WorkingDirectory = AppContext.BaseDirectory });
         await Execute("""
             SET SESSION sql_mode = '';

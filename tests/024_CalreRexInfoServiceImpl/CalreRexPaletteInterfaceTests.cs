@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.Net;
 using System.Net.Http.Json;
-using System.Net.Sockets;
 using System.Text.Json.Nodes;
 using Id.Tests.Infrastructure;
 using MySqlConnector;
@@ -12,7 +11,7 @@ namespace Id.Tests.CalreRexApi;
 /// <summary>
 /// A created pallet goes to Viniteca as a transport ticket through the host's pallet interface
 /// queue. Seeds year 2097, variety PV, team PE, the "Quai" profile of the signed-in user, the
-/// interface switch and a Viniteca profile PVTK pointing at an OutsideServices stand-in of its own.
+/// interface switch and a Viniteca profile PVTK pointing at the OutsideServices stand-in of the harvest tests.
 /// </summary>
 [Collection(CalreRexHostCollection.Name)]
 public class CalreRexPaletteInterfaceTests
@@ -21,28 +20,18 @@ public class CalreRexPaletteInterfaceTests
     [Fact]
     public async Task CreatedPaletteReachesVinitecaAsTransportTicket()
     {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var root = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}";
-        listener.Stop();
-        var viniteca = Process.Start(new ProcessStartInfo("dotnet", $"OutsideServices.dll --urls {root}") { WorkingDirectory = AppContext.BaseDirectory })!;
-        using var outside = new HttpClient { BaseAddress = new Uri(root + "/viniteca/") };
+        using var outside = new HttpClient { BaseAddress = new Uri(CalreRexHarvestTests.VinitecaUrl + "/") };
         using var client = new HttpClient();
         Process? host = null;
         try
         {
-            string? token = null;
-            for (var i = 0; i < 60 && token == null; i++)
-            {
-                try { token = (await outside.GetFromJsonAsync<JsonObject>("LoginViniteca/p"))!["jwtToken"]!.ToString(); }
-                catch (HttpRequestException) { await Task.Delay(250); }
-            }
+            var token = (await outside.GetFromJsonAsync<JsonObject>("LoginViniteca/p"))!["jwtToken"]!.ToString();
             outside.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
             await outside.PostAsJsonAsync("HarvestTeam", new { id = "7", caption = "PE", entityCode = "PENT" });
             await Sql("SET SESSION sql_mode = ''; INSERT INTO pannees (ANNEEV_XX) VALUES ('2097'); INSERT INTO pcepage (CODCEP_CE, ACTIVE_XX) VALUES ('PV', 1);" +
                 "INSERT INTO pequipe (CODEQU_EQ, ACTIVE_XX) VALUES ('PE', 1); INSERT INTO putimcu (CODUTI_UT, PROFIL_CU) VALUES (@a, 'QUA');" +
                 "INSERT INTO ppargen (ANNEEV_XX, CODPAR_PG, VALEUR_PG) VALUES ('', 'MVU_APIVTK_TIKTRP', '1'), ('', 'MCU_APIVTK_PROFIL', 'PVTK');" +
-                "INSERT INTO papient (CODAPI_AP, URLAPI_AP, USERNM_AP) VALUES ('PVTK', @u, 'p')", root + "/viniteca");
+                "INSERT INTO papient (CODAPI_AP, URLAPI_AP, USERNM_AP) VALUES ('PVTK', @u, 'p')", CalreRexHarvestTests.VinitecaUrl);
             (host, var userToken) = await CalreRexHost.Start(client, AppContext.BaseDirectory, CalreRexHost.Admin, CalreRexHost.Signature);
             client.DefaultRequestHeaders.Add("UserId", userToken);
 
@@ -61,7 +50,6 @@ public class CalreRexPaletteInterfaceTests
         finally
         {
             host?.Kill(true);
-            viniteca.Kill(true);
             await Sql("", "");
         }
     }

@@ -94,13 +94,14 @@ public partial class PaletteManager : AbstractManager<pmcupal, uint>, IPaletteMa
         List<PaletteReport> report = new();
         foreach (var l in paletteReport)
         {
+            var values = breaks.Select((b, i) => KeyValuePair.Create("Break" + i, typeof(PaletteInformations).GetProperty(GetBreakColumn(b))!.GetValue(l.Key))).ToDictionary();
             var sub = new PaletteReport
             {
                 Details = new Dictionary<PaletteBreakCriterion, object>(),
                 Weight = l.Weight,
                 Crates = l.Crates ?? 0,
                 Count = l.Count,
-                Breaks = breaks.Select(b => typeof(PaletteInformations).GetProperty(GetBreakColumn(b))!.GetValue(l.Key) switch { DateOnly d => d.ToString("yyyy-MM-dd"), var v => v?.ToString() }).ToArray(),
+                Breaks = breaks.Select((_, i) => GetBreakValue(values, i, breaks)).ToArray(),
                 HarvestTeam = l.Key.HarvestTeam,
                 CreationDate = l.Key.CreationDate,
                 Harvester = l.Key.Harvester,
