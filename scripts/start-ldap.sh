@@ -4,16 +4,17 @@
 set -e
 SUFFIX=dc=cuverie,dc=test
 if ! command -v slapd >/dev/null || ! slapcat -b "$SUFFIX" >/dev/null 2>&1; then
-  debconf-set-selections <<SEL
-slapd slapd/no_configuration boolean false
+  SELECTIONS="slapd slapd/no_configuration boolean false
 slapd slapd/domain string cuverie.test
 slapd shared/organization string Cuverie
 slapd slapd/password1 password admin
 slapd slapd/password2 password admin
 slapd slapd/purge_database boolean true
-slapd slapd/move_old_database boolean true
-SEL
+slapd slapd/move_old_database boolean true"
+  echo "$SELECTIONS" | debconf-set-selections
   DEBIAN_FRONTEND=noninteractive apt-get install -y --no-install-recommends slapd ldap-utils
+  # slapd's install uses and clears the password answers: give them again for the reconfigure.
+  echo "$SELECTIONS" | debconf-set-selections
   DEBIAN_FRONTEND=noninteractive dpkg-reconfigure -f noninteractive slapd
 fi
 if ! ldapsearch -x -H ldap://127.0.0.1:389 -b "$SUFFIX" -s base >/dev/null 2>&1; then
