@@ -42,8 +42,11 @@ public class FavoriteDataServices
     [SwaggerResponse(501, "Error happened in request treatment", typeof(BusinessError))]
     public async Task AddFavoritesData(string type, IList<string> data)
     {
-        // Runs without an explicit transaction, unlike SetFavoritesData.
+        await this.dal.Dal.OpenTransactionAsync();
+
         await new DataFavoritesHandler(this.dal.Dal).AddToFavorites(type, data);
+
+        await this.dal.Dal.CommitTransactionAsync();
     }
 
     [HttpPost]
@@ -53,8 +56,7 @@ public class FavoriteDataServices
     [SwaggerResponse(501, "Error happened in request treatment", typeof(BusinessError))]
     public async Task SetFavoritesData(string type, IList<string> data)
     {
-        // Only the replace action opens a transaction, so the handler's removal and insertion are
-        // committed together.
+        // The handler's removal and insertion are committed together.
         await this.dal.Dal.OpenTransactionAsync();
 
         await new DataFavoritesHandler(this.dal.Dal).SetFavorites(type, data);
@@ -74,6 +76,10 @@ public class FavoriteDataServices
     [SwaggerResponse(501, "Error happened in request treatment", typeof(BusinessError))]
     public async Task DeleteFavoritesData(string type, string? data = null)
     {
+        await this.dal.Dal.OpenTransactionAsync();
+
         await new DataFavoritesHandler(this.dal.Dal).DeleteFavorites(type, data);
+
+        await this.dal.Dal.CommitTransactionAsync();
     }
 }

@@ -54,8 +54,8 @@ namespace CalreRex.Data.Entities.Manager.Impl.Contracts
 					   where c0.ACTIVE_XX && c1.TYPTIE_TT != "" && c2.TYPTIE_TT == "" && c1.ANNEEV_XX == year && c0.CODSOC_SO == company && thirds.Contains(c1.CODTIE_TI)
 					   select new { ContractData = c0, Third = c1, c2.TYPTIE_TT };
                 // Materialised before building tuples, since the query provider cannot translate
-                // value tuples.
-                contracts = (await q0.ToListAsync()).Select(x => (x.ContractData, x.Third, x.TYPTIE_TT)).ToList();
+                // value tuples; each contract is kept once, whatever its number of third rows.
+                contracts = (await q0.ToListAsync()).DistinctBy(x => x.ContractData.NUMENR_XX).Select(x => (x.ContractData, x.Third, x.TYPTIE_TT)).ToList();
             }
             else
             {
@@ -68,7 +68,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Contracts
 																  new { c2.ANNEEV_XX, c2.CODSOC_SO, c2.NUMCTT_TT, c2.INDCTT_TT }
 						 where c0.ACTIVE_XX && c1.TYPTIE_TT != "" && c2.TYPTIE_TT == "" && c1.ANNEEV_XX == year  && thirds.Contains(c1.CODTIE_TI)
 						 select new { ContractData = c0, Third = c1, c2.TYPTIE_TT };
-				contracts = (await q0.ToListAsync()).Select(x => (x.ContractData, x.Third, x.TYPTIE_TT)).ToList();
+				contracts = (await q0.ToListAsync()).DistinctBy(x => x.ContractData.NUMENR_XX).Select(x => (x.ContractData, x.Third, x.TYPTIE_TT)).ToList();
 				
 			}
             // Label and designation are trimmed, so a null label or designation throws here.
@@ -141,16 +141,17 @@ namespace CalreRex.Data.Entities.Manager.Impl.Contracts
 			IQueryable<pcttent> query = from s in ((IEfDal)dal).Context.Set<pcttent>()
 										where s.ACTIVE_XX
 										select s;
-			// Each pass adds a further where clause, so the filters are combined with AND: with
-			// two base contracts of different numbers no row can match, and an empty list returns
-			// every active contract.
+			// Each base contract gives its own query and the queries are united, so a contract
+			// matching any of them is kept; an empty list returns every active contract.
+			IQueryable<pcttent> union = null;
 			foreach (var c in contracts)
 			{ 
-				query = from s in query
+				var byContract = from s in query
 						where s.ACTIVE_XX && s.ANNEEV_XX == c.Year && s.CODSOC_SO == c.Company && s.NUMCTT_TT == c.ContractNumber && s.INDCTT_TT != "" && s.CODTIE_TI != "" && societes.Contains(s.CODSOC_SO)
 						select s;
+				union = union == null ? byContract : union.Union(byContract);
             }
-            var list = await query.ToListAsync();
+            var list = await (union ?? query).ToListAsync();
 			return list;
 		}
   
@@ -237,13 +238,14 @@ namespace CalreRex.Data.Entities.Manager.Impl.Contracts
 		public async Task<IList<pctttie>> GetThirdWorkWith(ILanteNiaDal dal, IList<string> thirds, string type, string year)
 		{
 			var set = ((IEfDal)dal).Context.Set<pctttie>();
-			// The self join also matches on CODTIE_TI, so only rows for the same third code but
-			// another type are returned.
+			// The given thirds are the invoiced thirds (CODTIE_TT) of the given type; the self join
+			// finds the rows of other types on the same contract, returned with the given third in
+			// CODTIE_TI and the other third in CODTIE_TT.
 			var query = from tie in set
 						join auttie in set on new { tie.ANNEEV_XX, tie.CODSOC_SO, tie.CODTIE_TI, tie.NUMCTT_TT, tie.INDCTT_TT } equals
 											  new { auttie.ANNEEV_XX, auttie.CODSOC_SO, auttie.CODTIE_TI, auttie.NUMCTT_TT, auttie.INDCTT_TT }
-						where tie.ANNEEV_XX == year && tie.TYPTIE_TT == type && thirds.Contains(tie.CODTIE_TI) && auttie.TYPTIE_TT != type
-						select auttie;
+						where tie.ANNEEV_XX == year && tie.TYPTIE_TT == type && thirds.Contains(tie.CODTIE_TT) && auttie.TYPTIE_TT != type
+						select new pctttie { ANNEEV_XX = auttie.ANNEEV_XX, CODSOC_SO = auttie.CODSOC_SO, CODTIE_TI = tie.CODTIE_TT, NUMCTT_TT = auttie.NUMCTT_TT, INDCTT_TT = auttie.INDCTT_TT, TYPTIE_TT = auttie.TYPTIE_TT, CODTIE_TT = auttie.CODTIE_TT };
 			var q =  await query.Distinct().ToListAsync();  
 			return q ;
 		}

@@ -224,11 +224,11 @@ namespace CalreRex.Info.Business.Facturation
         /// </summary>
         private bool IsEqualTo<T>(T nouveauDocument, T documentExistant) where T : class
         {
-            if (nouveauDocument is BillingDocumentInfo nouveauDocInfo)
+            if (nouveauDocument is RenewalDocumentFacturationInfo nouveauDocInfo)
             {
                 // Document keys are compared with Equals on each side, so a null Label2, Buyer or
                 // other key on the existing document throws.
-                var documentInfoExistant = (BillingDocumentInfo)Convert.ChangeType(documentExistant, typeof(BillingDocumentInfo));
+                var documentInfoExistant = (RenewalDocumentFacturationInfo)Convert.ChangeType(documentExistant, typeof(RenewalDocumentFacturationInfo));
 
                 return ((documentInfoExistant.Year.Equals(nouveauDocInfo.Year))
                        && (documentInfoExistant.BillingDate.Equals(nouveauDocInfo.BillingDate))
@@ -251,7 +251,8 @@ namespace CalreRex.Info.Business.Facturation
                 return ((echeanceExistante.Date.Equals(nouvelleEcheance.Date))
                        && (echeanceExistante.Ventilation.Third.Equals(nouvelleEcheance.Ventilation.Third))
                        && (echeanceExistante.Ventilation.PaymentChoice.Equals(nouvelleEcheance.Ventilation.PaymentChoice))
-                       && (echeanceExistante.Ventilation.Account.Equals(nouvelleEcheance.Ventilation.Account)));
+                       && (echeanceExistante.Ventilation.Account.Number.Equals(nouvelleEcheance.Ventilation.Account.Number))
+                       && (echeanceExistante.Ventilation.Account.Iban == nouvelleEcheance.Ventilation.Account.Iban));
             }
 
             return true;

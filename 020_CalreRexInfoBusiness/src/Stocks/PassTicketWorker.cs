@@ -180,7 +180,7 @@ public class PassTicketWorker {
 
         var options = new FindOptions();
         if (!string.IsNullOrEmpty(bon.Identifier)) {
-            options.AddCriterion(Criteria.Equals("IDTRLE_RL", bon.Identifier));
+            options.AddCriterion(Criteria.Equals("IDTGRP_RL", bon.Identifier));
         } else if (!string.IsNullOrEmpty(bon.ExternalIdentifier)) {
             options.AddCriterion(Criteria.Equals("REFEXT_RL", bon.ExternalIdentifier));
         } else {

@@ -31,12 +31,13 @@ public class QualityCriterionInfoToData : AbstractGenericMapper<QualityCriterion
         data.LIBCRQ_CQ = MappingTools.HandleString(source.Label);
         data.LIBRED_CQ = MappingTools.HandleString(source.ShortLabel);
         data.TYPDON_CQ = EnumHelper.Description(source.DataType);
-        // With no constraints object, lengths default to 0, bounds to empty text and the follow-up
-        // flag to false.
+        // With no constraints object, lengths default to 0, bounds to empty text and the blocking
+        // and follow-up flags to false.
         data.LONENT_CQ = source.Constraints?.NumericPartLength ?? 0;
         data.LONDEC_CQ = source.Constraints?.DecimalPartLength ?? 0;
         data.VALMIN_CQ = source.Constraints?.MinimumValue ?? string.Empty;
         data.VALMAX_CQ = source.Constraints?.MaximumValue ?? string.Empty;
+        data.VALBLQ_CQ = source.Constraints?.BlockingControl ?? false;
         data.MCUOBL_CQ = source.Constraints?.MandatoryHarvestFollowUp ?? false;
         data.MCUSAI_CQ = source.IsInMobility;
         data.INICHG_CQ = source.InitWithFirstLoad;

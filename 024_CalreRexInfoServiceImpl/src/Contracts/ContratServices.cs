@@ -483,7 +483,8 @@ namespace CalreRex.Info.Service.Impl.Contracts
                     c.ContractNumber.Equals(t.NUMCTT_TT) &&
                     c.ContractIndex.Equals(t.INDCTT_TT) &&
                     c.Third.Equals(t.CODTIE_TI));
-                if (ci != null)
+                // The blank-type row is the contract's own row, not an invoiced third.
+                if (ci != null && t.TYPTIE_TT != "")
                 {
                     AddThirdToContract(ci, t);
                 }
@@ -498,7 +499,7 @@ namespace CalreRex.Info.Service.Impl.Contracts
                     c.ContractNumber.Equals(r.NUMCTT_TT) &&
                     c.ContractIndex.Equals(r.INDCTT_TT) &&
                     c.Third.Equals(r.CODTIE_TI));
-                if (ci != null)
+                if (ci != null && r.TYPTIE_TT != "")
                 {
                     AddVentilation(ci, r);
                 }

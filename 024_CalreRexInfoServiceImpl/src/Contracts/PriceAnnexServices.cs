@@ -58,7 +58,7 @@ namespace CalreRex.Info.Service.Impl.Contracts
                 FindOptions options = new FindOptions();
                 // Year and code together select one annex; the details query is filtered by both
                 // so that at most one row should come back.
-                options.AddCriterion(Criteria.And(Criteria.Equals("ANNEEV_XX", annee), Criteria.Equals("CODANX_AX", id)));
+                options.AddCriterion(Criteria.And(Criteria.Equals("ANNEEV_XX", annee), Criteria.Equals("CODANX_AN", id)));
                 IList<CalreRex.Data.Entities.Manager.Contracts.PriceAnnex> annexes = await manager.GetAppendices(dal.Dal, annee, options);
                 // Exactly one match is required; a null list, an empty list or more than one row
                 // all leave the result null.

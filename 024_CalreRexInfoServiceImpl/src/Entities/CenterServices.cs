@@ -166,7 +166,7 @@ namespace CalreRex.Info.Service.Impl.Entities
 				if( filtres.WeighingCenter.HasValue )
 					options.AddCriterion( Id.Common.Query.Criteria.Criteria.Equals( "CENPES_CN", filtres.WeighingCenter.Value ) );
 				if( filtres.PressingCenter.HasValue )
-					options.AddCriterion( Id.Common.Query.Criteria.Criteria.Equals( "CENPRS_CN", filtres.PressingCenter.Value ) );
+					options.AddCriterion( Id.Common.Query.Criteria.Criteria.Equals( "CENPRE_CN", filtres.PressingCenter.Value ) );
 				if( filtres.Deposit.HasValue )
 					options.AddCriterion( Id.Common.Query.Criteria.Criteria.Equals( "CENDEP_CN", filtres.Deposit.Value ) );
 				if( filtres.Storage.HasValue )

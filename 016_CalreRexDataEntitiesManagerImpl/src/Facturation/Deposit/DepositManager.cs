@@ -27,6 +27,7 @@ public class DepositManager : AbstractManager<prement, uint>, IDepositManager
       ICompanyBankAccountManager  accountMgr = new CompanyBankAccountManager();
       IBankManager                bankMgr   = new BankManager();
       IPaymentMethodManager       methodMgr = new PaymentMethodManager();
+      IThirdManager               thirdMgr  = new ThirdManager();
 
       // Inner joins drop any remittance without a matching company, company bank account, bank or
       // payment method, so the result can hold fewer rows than the filter matches.
@@ -55,6 +56,13 @@ public class DepositManager : AbstractManager<prement, uint>, IDepositManager
               p => p.CODMRG_MR,
               (d, p) => new { d.Company, d.Deposit, d.BankAccount, d.Bank, Method = p }
           )
+          // The buyer is optional, so a remittance without one is kept with a null buyer.
+          .LeftJoin(
+              thirdMgr.GetQuery(dal, null),
+              d => d.Deposit.TIEACH_RE,
+              t => t.CODTIE_TI,
+              (d, t) => new { d.Company, d.Deposit, d.BankAccount, d.Bank, d.Method, Buyer = t }
+          )
           .Select(x => new FullDeposit
           {
               Header         = x.Deposit,
@@ -64,7 +72,8 @@ public class DepositManager : AbstractManager<prement, uint>, IDepositManager
                    Account = x.BankAccount,
                    Bank    = x.Bank
               },
-              PaymentMethod  = x.Method
+              PaymentMethod  = x.Method,
+              Buyer          = x.Buyer
           })
          .ReadOnly()
          .ToListAsync();
