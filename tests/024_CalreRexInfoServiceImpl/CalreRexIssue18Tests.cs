@@ -70,6 +70,7 @@ public class CalreRexIssue18Tests(CalreRexHost host) : IAsyncLifetime
 
         Assert.Equal("[\"I8T1\"]", broker.GetProperty("Livreurs").GetRawText());
         Assert.Equal("[\"I8T2\"]", broker.GetProperty("Pressoirs").GetRawText());
+        Assert.Equal("[\"I8T2\"]", (await Json("CourtierServices/courtier/I8B1/2024/")).GetProperty("Pressoirs").GetRawText());
     }
 
     [Fact]

@@ -175,7 +175,9 @@ namespace CalreRex.Info.Service.Impl.Entities
 		[SwaggerResponse( statusCode: 501, description: "Error happened in request treatment", type: typeof( BusinessError ) )]
 		public override async Task<BrokerInfo> GetSingle(string id, string annee)
 		{
-			return await base.GetSingle(id, annee);
+			// The year's presses, harvesters and recipients are filled as for the list.
+			var courtier = await base.GetSingle(id, annee);
+			return courtier == null ? null : (await FillListTiers(new List<BrokerInfo> { courtier }, annee))[0];
 		}
 
 		/// <summary>
