@@ -40,7 +40,7 @@ public class PaletteCriteriaHeaderManager : AbstractManager<pmcuecq, uint>,
         // Récupérer toutes les en-têtes de critères pour l'année donnée
         var context = ((IEfDal)dal).Context;
         var headers = await context.Set<pmcuecq>()
-            .Where(x => x.ANNEEV_XX.Equals(year) && identifiers.Contains(x.IDTMCE_ME)).ToListAsync();
+            .Where(x => x.ANNEEV_XX.Equals(year) && x.ACTIVE_XX && identifiers.Contains(x.IDTPAL_MP)).ToListAsync();
         var headerIds = headers.ConvertAll(t => t.IDTMCE_ME);
 
         // Récupérer tous les critères associés à ces en-têtes
@@ -51,16 +51,13 @@ public class PaletteCriteriaHeaderManager : AbstractManager<pmcuecq, uint>,
         foreach (var header in headers.ConvertAll(x => new PaletteCriteria
                      { Header = x, Criteria = new List<pmcucrq>() }))
         {
-            // Later headers with the same IDTMCE_ME overwrite earlier ones, so only one header per
-            // identifier is kept.
-            result[header.Header.IDTMCE_ME] = header;
+            // Only the active header of each pallet is read, so the result is keyed by pallet.
+            result[header.Header.IDTPAL_MP] = header;
         }
 
         foreach (var crit in criteria)
         {
-            // Throws KeyNotFoundException if a criterion's IDTMCE_ME matches no header key in the
-            // result.
-            result[crit.IDTMCE_ME].Criteria.Add(crit);
+            result[crit.IDTPAL_MP].Criteria.Add(crit);
         }
 
         return result;

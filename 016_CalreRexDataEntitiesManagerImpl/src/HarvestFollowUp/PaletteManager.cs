@@ -10,6 +10,7 @@ using Id.Common.Query;
 using System.Linq;
 using System;
 using Microsoft.EntityFrameworkCore;
+using System.Linq.Dynamic.Core;
 
 namespace CalreRex.Data.Entities.Manager.Impl.HarvestFollowUp;
 
@@ -54,68 +55,49 @@ public partial class PaletteManager : AbstractManager<pmcupal, uint>, IPaletteMa
     }
 
     /// <summary>
-    /// Groups the filtered pallets by every descriptive field and sums net weight and crate count
-    /// per group. The breaks list is not used to choose the grouping.
+    /// Groups the filtered pallets by the requested breaks and, per group, counts the pallets and
+    /// sums their crates and the net weight of their active weighing.
     /// </summary>
     public async Task<IList<PaletteReport>>
         GetReports(ILanteNiaDal dal, FindOptions options, IList<PaletteBreakCriterion> breaks,
             PalettesAdditionalFilter? filter = null)
     {
         var q = CreateFindQuery(dal, options, filter);
-        // The grouping key is a struct, so it is compared by value. Weight and Crates in the key
-        // stay at their defaults, so they do not split the groups.
-        var paletteReport = await q.GroupBy(p => new PaletteInformations
+        var context = ((IEfDal)dal).Context;
+        var paletteReport = await q.Select(p => new PaletteInformations
             {
-                HarvestTeam = p.LOTRECO_XX,
+                HarvestTeam = p.CODEQU_EQ,
                 CreationDate = p.DATCRPL_MP,
-                Harvester = p.CODCUEI_MP,
-                GrapeVariety = p.LIBCEPA_MP,
-                Town = p.LIBCOMM_MP,
-                SurfaceIdentifier = p.IDTSUP_MP,
-                Center = p.LIBCENT_MP,
-                Vehicle = p.LIBVEHI_MP,
-                CustomData1 = p.DT_QLIB1_XX,
-                CustomData2 = p.DT_QLIB2_XX,
-                CustomData3 = p.DT_QLIB3_XX,
-                CustomData4 = p.DT_QLIB4_XX,
-                CustomData5 = p.DT_QLIB5_XX,
-                QualityNotation = p.QUALITE_XX
+                Harvester = p.CODTIE_TI,
+                GrapeVariety = p.CODCEP_CE,
+                Town = p.CODCOM_CO,
+                SurfaceIdentifier = p.IDENTP_SU,
+                Center = p.CENARR_MP,
+                Vehicle = p.VEHCRT_MP,
+                CustomData1 = p.PART01_MP,
+                CustomData2 = p.PART02_MP,
+                CustomData3 = p.PART03_MP,
+                CustomData4 = p.PART04_MP,
+                CustomData5 = p.PART05_MP,
+                QualityNotation = p.CODNOT_NQ,
+                Weight = context.Set<pmcupes>().Where(w => w.ACTIVE_XX && context.Set<pmcuact>()
+                    .Any(a => a.IDTACT_MA == w.IDTACT_MA && a.IDTPAL_MP == p.IDTPAL_MP)).Sum(w => w.PDSNET_PP),
+                Crates = p.NBRCAI_MP
             })
-            .Select(it =>
-                new
-                {
-                    it.Key,
-                    Weight = it.Sum(t => (double)t.POIDSNE_MP),
-                    Crates = it.Sum(t => (int?)t.NBCAGE_MP),
-                    Count = it.Count()
-                }
-            ).ToListAsync();
+            .GroupBy($"new({GetBreaksString(breaks, (b, _) => GetBreakColumn(b))})")
+            .Select($"new({GetBreaksString(breaks, GetSelectColumn)}, sum(Weight) as Weight, sum(Crates) as Crates, count() as Count)")
+            .ToDynamicListAsync();
 
         List<PaletteReport> report = new();
         foreach (var l in paletteReport)
         {
-            var values = breaks.Select((b, i) => KeyValuePair.Create("Break" + i, typeof(PaletteInformations).GetProperty(GetBreakColumn(b))!.GetValue(l.Key))).ToDictionary();
             var sub = new PaletteReport
             {
                 Details = new Dictionary<PaletteBreakCriterion, object>(),
                 Weight = l.Weight,
-                Crates = l.Crates ?? 0,
+                Crates = l.Crates,
                 Count = l.Count,
-                Breaks = breaks.Select((_, i) => GetBreakValue(values, i, breaks)).ToArray(),
-                HarvestTeam = l.Key.HarvestTeam,
-                CreationDate = l.Key.CreationDate,
-                Harvester = l.Key.Harvester,
-                GrapeVariety = l.Key.GrapeVariety,
-                Town = l.Key.Town,
-                SurfaceIdentifier = l.Key.SurfaceIdentifier,
-                Center = l.Key.Center,
-                Vehicle = l.Key.Vehicle,
-                CustomData1 = l.Key.CustomData1,
-                CustomData2 = l.Key.CustomData2,
-                CustomData3 = l.Key.CustomData3,
-                CustomData4 = l.Key.CustomData4,
-                CustomData5 = l.Key.CustomData5,
-                QualityNotation = l.Key.QualityNotation,
+                Breaks = breaks.Select((_, i) => (string)GetBreakValue(l, i, breaks)).ToArray(),
                 Id = GetBreaksString(breaks, (_, _) => "")
             };
             report.Add(sub);
@@ -210,7 +192,7 @@ public partial class PaletteManager : AbstractManager<pmcupal, uint>, IPaletteMa
     #endregion
 
     /// <summary>
-    /// Used as the GroupBy key. Every property added here becomes part of the grouping.
+    /// One pallet's break values, crates and weight; the report groups them by the requested breaks.
     /// </summary>
     private struct PaletteInformations
     {

@@ -622,7 +622,7 @@ namespace CalreRex.Info.Business.Products
 				return;
 			}
 
-			if (this.IsUsed(obj))
+			if (await this.IsUsed(obj))
 			{
 				if (obj.Color != this.previousObject.Color)
 				{
@@ -749,13 +749,13 @@ namespace CalreRex.Info.Business.Products
 		/// A product counts as used when the deletion validator would refuse to delete it. Any
 		/// failure it reports is enough.
 		/// </summary>
-		private bool IsUsed(ProductInfo obj)
+		private async Task<bool> IsUsed(ProductInfo obj)
 		{
 			ProductDeletionValidator validator = new ProductDeletionValidator(this.dal);
 
 			ValidationResult message = new ValidationResult();
 
-			validator.Validate(obj, message);
+			await validator.Validate(obj, message);
 
 			return !message.IsValid;
 		}

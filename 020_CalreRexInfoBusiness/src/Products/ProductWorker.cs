@@ -135,6 +135,13 @@ public class ProductWorker : BasicApportsDataWorker<ProductInfo, pprorec>
         CompleteYearlyInformations(providedObject);
     }
 
+    protected override async Task BeforeValidation(ProductInfo newObject, UpdateContext updateContext, ProductInfo providedObject, CancellationToken cancellationToken = default)
+    {
+        // The yearly settings are copied before validation so the validator sees those that AfterUpdate writes.
+        newObject.YearlySettings = providedObject?.YearlySettings ?? newObject.YearlySettings;
+        newObject.YearlyCenterSettings = providedObject?.YearlyCenterSettings ?? newObject.YearlyCenterSettings;
+    }
+
     /// <summary>
     /// Copies the product code and each dictionary key onto the nested records, so the stored rows
     /// always match their owner and year whatever the caller set.

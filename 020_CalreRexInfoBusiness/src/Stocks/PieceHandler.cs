@@ -76,13 +76,11 @@ public class PieceHandler
     }
 
     /// <summary>
-    /// Deletes lines, then header, then lines again by IDTMVT_ME. The first call already removes
-    /// both lines and header in bulk, so the later calls act on rows that may already be gone.
+    /// Deletes lines and header in bulk, then lines again by IDTMVT_ME, which then finds none.
     /// </summary>
     private async Task DoDelete(Piece piece)
     {
         await Delete(new[] { piece.Bill.IDTMVT_ME });
-        await ManagerFactory.GetManager<IMovementPieceManager>().DeleteAsync(dal.Dal, piece.Bill);
         var mm = ManagerFactory.GetManager<IMovementManager>();
         FindOptions opts = new FindOptions();
         opts.AddCriterion(Criteria.Equals("IDTMVT_ME", piece.Bill.IDTMVT_ME));

@@ -92,7 +92,9 @@ public class HarvestFollowUpDataRightServices : ControllerBase, IHarvestFollowUp
         // With no profile this filter is empty, so the call removes every data-access right; a
         // data code without a profile is ignored.
         var options = CreateOptions(profil, data);
+        await dal.Dal.OpenTransactionAsync();
         await manager.DeleteAllAsync(dal.Dal, options);
+        await dal.Dal.CommitTransactionAsync();
     }
 
     ///<summary>Creates or updates all <see cref="DataAccessRightInfo" /> and encsures previous data were deleted</summary>

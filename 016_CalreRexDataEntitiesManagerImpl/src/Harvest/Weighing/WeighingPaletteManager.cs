@@ -106,6 +106,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Weighing
                             // reads it back as it.Key.CEPPES_XX; the two names must stay in step.
                             builder.Append(maybeComma).Append("line.CODCEP_CE as CEPPES_XX");
                             break;
+                        case WeighingPaletteBreakCriterion.PaletteIdentifier:
                         case WeighingPaletteBreakCriterion.Type:
                             builder.Append(maybeComma).Append("line.IDTPAL_MP");
                             break;
@@ -134,6 +135,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Weighing
                         case WeighingPaletteBreakCriterion.Zipcode:
                             builder.Append(maybeComma).Append("it.Key.CEPPES_XX");
                             break;
+                        case WeighingPaletteBreakCriterion.PaletteIdentifier:
                         case WeighingPaletteBreakCriterion.Type:
                             builder.Append(maybeComma).Append("it.Key.IDTPAL_MP");
                             break;

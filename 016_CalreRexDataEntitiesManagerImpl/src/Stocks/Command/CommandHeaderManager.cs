@@ -62,9 +62,7 @@ public class CommandHeaderManager : AbstractManager<pcstent, uint>, ICommandHead
 		// and the duty rows are left behind.
 		await ManagerFactory.GetManager<ICommandDutyArticleManager>()
 			.GetQuery(dal)
-			.Join(articleManager, d => d.IDTCSA_SA, a => a.IDTCSA_SA, (d, a) => new { Article = a, Duty = d })
-            .Where(a => a.Article.IDTCSE_SE == identifier)
-            .Select(a => a.Duty)
+			.Where(d => ((IEfDal)dal).Context.Set<pcstart>().Any(a => a.IDTCSA_SA == d.IDTCSA_SA && a.IDTCSE_SE == identifier))
 			.DeleteAsync();
 		await articleManager.GetQuery(dal)
 			.Where(a => a.IDTCSE_SE == identifier)

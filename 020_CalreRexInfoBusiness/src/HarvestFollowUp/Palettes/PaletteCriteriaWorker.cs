@@ -110,6 +110,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
             var header = new pmcuecq
             {
                 IDTMCE_ME = IdGen.GetId(),
+                ANNEEV_XX = year,
                 IDTPAL_MP = pal.IDTPAL_MP,
                 CODUTI_UT = LoginValidation.GetCurrentUserCode(),
                 DATHEU_ME = DateTime.Now,
@@ -181,6 +182,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
             var header = new pmcuecq()
             {
                 IDTMCE_ME = IdGen.GetId(),
+                ANNEEV_XX = year,
                 IDTPAL_MP = pal.IDTPAL_MP,
                 CODUTI_UT = LoginValidation.GetCurrentUserCode(),
                 DATHEU_ME = timestamp,

@@ -251,6 +251,7 @@ public class HarvestTeamCompositionWorker
 
         // Dossier de composition
         Data.Entities.Model.pseqdet suppressionDetail = (rawCurrent.LastDetail.Clone() as Data.Entities.Model.pseqdet)!;
+        suppressionDetail.NUMENR_XX = 0;
         suppressionDetail.IDTDET_SE = IdGen.GetId();
         suppressionDetail.TYPACT_SE = EnumHelper.Description(TeamActionType.Deletion);
         suppressionDetail.INSTAN_XX = DateTime.Now;
