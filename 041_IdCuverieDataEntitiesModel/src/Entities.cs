@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore;
 namespace Id.Cuverie.Data.Entities.Model
 {
     /// <summary>
-    /// The context configures keys and the unique business keys only. Every table is keyed by its
+    /// The context configures keys, the unique business keys and the text columns' default only. Every table is keyed by its
     /// NUMENR_XX counter; the columns the managers look a row up by (the XxxPk classes) form a unique
     /// index. No relationships are declared.
     /// </summary>
@@ -208,7 +208,8 @@ namespace Id.Cuverie.Data.Entities.Model
                 entity.HasKey(e => e.NUMENR_XX)
                     .HasName("PRIMARY");
 
-                entity.HasIndex(e => e.CODPRO_PR, "KANAPROD1")
+                // One summary row per product and analysis, like anacuve's per tank.
+                entity.HasIndex(e => new { e.CODPRO_PR, e.CODANA_AT }, "KANAPROD1")
                     .IsUnique();
             });
 
@@ -1093,6 +1094,14 @@ namespace Id.Cuverie.Data.Entities.Model
                 {
                     property.SetMaxLength(50);
                 }
+            }
+
+            // As in the CalreRex base model, text columns are NOT NULL with '' as default: a row
+            // written without a text value holds ''.
+            foreach (var property in modelBuilder.Model.GetEntityTypes().SelectMany(t => t.GetProperties()).Where(p => p.ClrType == typeof(string)))
+            {
+                property.IsNullable = false;
+                property.SetDefaultValueSql("''");
             }
         }
     }

@@ -5,6 +5,7 @@ namespace Id.Cuverie.Data.Entities.Model
     public partial class cru
     {
         public uint NUMENR_XX { get; set; }
+        public string ACTIVE_XX { get; set; }
         public string CODCRU_CR { get; set; }
         public string CODDEP_RE { get; set; }
         public string CODFCR_FC { get; set; }

@@ -5,6 +5,7 @@ namespace Id.Cuverie.Data.Entities.Model
     public partial class famcru
     {
         public uint NUMENR_XX { get; set; }
+        public string ACTIVE_XX { get; set; }
         public string CODFCR_FC { get; set; }
         public string CODGFC_GF { get; set; }
         public string CODSIT_SE { get; set; }

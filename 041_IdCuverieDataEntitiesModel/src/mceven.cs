@@ -5,6 +5,7 @@ namespace Id.Cuverie.Data.Entities.Model
     public partial class mceven
     {
         public uint NUMENR_XX { get; set; }
+        public string ACTIVE_XX { get; set; }
         public string CBLEVE_EV { get; set; }
         public string CODEVE_EV { get; set; }
         public string DEPARR_EV { get; set; }
