@@ -3,7 +3,7 @@ using Microsoft.EntityFrameworkCore;
 namespace CalreRex.Data.Entities.Model;
 
 /// <summary>
-/// Context of the apports database. Like the base context, it declares keys and indexes only: every
+/// Context of the apports database. Like the base context, it declares keys, indexes and text defaults: every
 /// table is keyed by its NUMENR_XX record number, and the codes the managers look rows up by are
 /// unique indexes.
 /// </summary>
@@ -943,7 +943,7 @@ public partial class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
             entity.HasIndex(e => e.CODREG_RE, "KPREGION1")
                 .IsUnique();
             entity.Property(e => e.CODREG_RE).HasMaxLength(64);
-            entity.HasMany(e => e.pcommun_regions).WithOne().HasForeignKey(e => e.CODREG_RE).HasPrincipalKey(e => e.CODREG_RE);
+            entity.HasMany(e => e.pcommun_regions).WithOne().HasForeignKey(e => e.CODREG_RE).HasPrincipalKey(e => e.CODREG_RE).OnDelete(DeleteBehavior.ClientSetNull);
         });
         modelBuilder.Entity<premdet>(entity =>
         {
@@ -1114,9 +1114,13 @@ public partial class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
         {
             entity.HasKey(e => e.NUMENR_XX)
                 .HasName("PRIMARY");
-            entity.HasIndex(e => e.CODTIE_TI, "KPTIERSP1")
+            entity.HasIndex(e => new { e.CODTIE_TI, e.ANNEEV_XX, e.NUMCTT_TT, e.INDCTT_TT, e.TYPTIE_VC }, "KPTIERSP1")
                 .IsUnique();
             entity.Property(e => e.CODTIE_TI).HasMaxLength(64);
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+            entity.Property(e => e.NUMCTT_TT).HasMaxLength(64);
+            entity.Property(e => e.INDCTT_TT).HasMaxLength(64);
+            entity.Property(e => e.TYPTIE_VC).HasMaxLength(64);
         });
         modelBuilder.Entity<ptiesop>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<ptlicrq>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
@@ -1215,5 +1219,13 @@ public partial class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
                 .IsUnique();
             entity.Property(e => e.CODVEH_VH).HasMaxLength(64);
         });
+
+        // Text columns follow the base model: required, with '' as their default (a value rather than
+        // SQL, so the provider writes the default for longtext columns too).
+        foreach (var property in modelBuilder.Model.GetEntityTypes().SelectMany(e => e.GetProperties()).Where(p => p.ClrType == typeof(string)))
+        {
+            property.IsNullable = false;
+            property.SetDefaultValue(string.Empty);
+        }
     }
 }

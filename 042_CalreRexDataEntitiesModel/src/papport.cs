@@ -11,6 +11,7 @@ namespace CalreRex.Data.Entities.Model
         public string CODTIE_TI { get; set; }
         public string IDENTI_PP { get; set; }
         public string INDCTT_TT { get; set; }
+        public string LIESTK_PP { get; set; }
         public string LLCEPA_PP { get; set; }
         public string LLDENO_PP { get; set; }
         public string NUMCTT_TT { get; set; }

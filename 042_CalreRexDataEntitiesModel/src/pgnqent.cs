@@ -6,6 +6,14 @@ namespace CalreRex.Data.Entities.Model
     {
         public uint NUMENR_XX { get; set; }
         public bool ACTIVE_XX { get; set; }
+        public string C01TYP_GN { get; set; }
+        public string C02TYP_GN { get; set; }
+        public string C03TYP_GN { get; set; }
+        public string C04TYP_GN { get; set; }
+        public string C05TYP_GN { get; set; }
+        public string C06TYP_GN { get; set; }
+        public string C07TYP_GN { get; set; }
+        public string C08TYP_GN { get; set; }
         public string CODGNQ_GN { get; set; }
         public string LIBGNQ_GN { get; set; }
         public string LIBRED_GN { get; set; }
