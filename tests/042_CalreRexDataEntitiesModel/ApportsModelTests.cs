@@ -61,7 +61,7 @@ public class ApportsModelTests(CalreRexHost host) : IAsyncLifetime
     {
         await Sql("INSERT INTO psociet (CODSOC_SO) VALUES ('MS4'); INSERT INTO pbnqsoc (CODSOC_SO, CPTSOC_BQ, CODBNQ_BQ) VALUES ('MS4', 1, 'MB4'); INSERT INTO pbanque (CODBNQ_BQ) VALUES ('MB4');" +
             "INSERT INTO pmodreg (CODMRG_MR, TYPMRG_MR) VALUES ('MM4', 'CHQ'); INSERT INTO psocene (CODSOC_SO, CODESO_ES, DEFAUT_ES) VALUES ('MS4', 'ME4', 1);" +
-            "INSERT INTO prement (CODSOC_SO, IDTREM_RE, CPTSOC_BQ, CODMRG_MR, DATBUT_RE, DATDEB_RE, DATREM_RE, DATVAL_RE) VALUES ('MS4', 'MR4', 1, 'MM4', '2091-09-01', '2091-09-01', '2091-09-01', '2091-09-01');" +
+            "INSERT INTO prement (CODSOC_SO, IDTREM_RE, CPTSOC_BQ, CODMRG_MR, TYPEAV_RE, ETATRM_RE, DATBUT_RE, DATDEB_RE, DATREM_RE, DATVAL_RE) VALUES ('MS4', 'MR4', 1, 'MM4', '', '', '2091-09-01', '2091-09-01', '2091-09-01', '2091-09-01');" +
             "INSERT INTO psocend (CODSOC_SO, CODESO_ES, DATDEB_ES, NOMSOC_ES) VALUES ('MS4', 'ME4', '2091-01-01', 'MName')");
 
         var response = await host.Get("RemiseServices/MS4/remises/MR4");
