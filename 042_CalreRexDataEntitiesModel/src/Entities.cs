@@ -1221,8 +1221,9 @@ public partial class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
         });
 
         // Text columns follow the base model: required, with '' as their default (a value rather than
-        // SQL, so the provider writes the default for longtext columns too).
-        foreach (var property in modelBuilder.Model.GetEntityTypes().SelectMany(e => e.GetProperties()).Where(p => p.ClrType == typeof(string)))
+        // SQL, so the provider writes the default for longtext columns too). pdrvdgs keeps nullable
+        // text: the surface duty queries read it united with surface rows that fill columns with NULL.
+        foreach (var property in modelBuilder.Model.GetEntityTypes().Where(e => e.ClrType != typeof(pdrvdgs)).SelectMany(e => e.GetProperties()).Where(p => p.ClrType == typeof(string)))
         {
             property.IsNullable = false;
             property.SetDefaultValue(string.Empty);
