@@ -3,9 +3,9 @@ using Microsoft.EntityFrameworkCore;
 namespace CalreRex.Data.Entities.Model;
 
 /// <summary>
-/// Context of the apports database. Like the base context, it declares keys, indexes and text defaults: every
-/// table is keyed by its NUMENR_XX record number, and the codes the managers look rows up by are
-/// unique indexes.
+/// Context of the apports database. Like the base context, it declares keys, indexes and text
+/// defaults: every table is keyed by its NUMENR_XX record number, and the codes the managers look
+/// rows up by are unique indexes.
 /// </summary>
 public partial class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
 {
