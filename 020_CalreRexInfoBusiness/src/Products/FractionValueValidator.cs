@@ -26,14 +26,20 @@ namespace CalreRex.Info.Business.Products
         private IDalApports dal;
 
         /// <summary>
+        /// False when the values are validated with their split, which is not stored yet.
+        /// </summary>
+        private bool withFraction;
+
+        /// <summary>
         /// Constructeur.
         /// </summary>
         /// <param name="dal">Dal utilisé pour la validation.</param>
-        public FractionValueValidator(IDalApports dal, FractionValueInfo previousObj)
+        public FractionValueValidator(IDalApports dal, FractionValueInfo previousObj, bool withFraction = true)
         {
             // previousObj is accepted but not kept, so validation is the same for creation and
             // update.
             this.dal = dal;
+            this.withFraction = withFraction;
         }
 
         /// <summary>
@@ -45,7 +51,7 @@ namespace CalreRex.Info.Business.Products
             result.Check(Conditions.IsRequired<string>(), () => obj.FractionCode, "Le code de fractionnement est obligatoire");
             // The existence check runs even when the code is missing, so one empty field can add
             // two failures.
-            await result.CheckAsync(new DataExistsCondition<pfracti>(dal.Dal), new FractionPk { Code = obj.FractionCode }, "FractionCode", "Le code de fractionnement n'existe pas");
+            if (withFraction) await result.CheckAsync(new DataExistsCondition<pfracti>(dal.Dal), new FractionPk { Code = obj.FractionCode }, "FractionCode", "Le code de fractionnement n'existe pas");
             result.Check(Conditions.IsRequired<string>(), () => obj.FractionTypeCode, "Le code du type de fractionnement est obligatoire");
             await result.CheckAsync(new DataExistsCondition<pfratyp>(dal.Dal), new FractionTypePk { Code = obj.FractionTypeCode }, "FractionTypeCode", "Le code du type de fractionnement n'existe pas");
             // A double always has a value, so this check depends on how IsRequired treats a zero.

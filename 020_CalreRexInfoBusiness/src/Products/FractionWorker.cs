@@ -44,8 +44,9 @@ namespace CalreRex.Info.Business.Products
          CancellationToken cancellationToken = default(CancellationToken))
         {
             // Each value is stamped with the parent code so a value cannot be saved under another
-            // split; a null list stays null.
-            newObject.FractionValues = newObject.FractionValues?.Select(c =>
+            // split; a null list stays null. An update rebuilds newObject from the stored row, so the
+            // values are taken from what the caller sent (a patch sends no object).
+            newObject.FractionValues = (providedObject ?? newObject).FractionValues?.Select(c =>
             {
                 c.FractionCode = newObject.Code;
                 return c;
@@ -77,9 +78,10 @@ namespace CalreRex.Info.Business.Products
         protected override async Task AfterCreation(FractionInfo newObject, pfracti raw, FractionInfo providedObject,
             CancellationToken cancellationToken = default(CancellationToken))
         {
-            if (newObject.FractionValues != null)
+            // newObject is read back from the stored row, so the values come from the sent object.
+            if (providedObject.FractionValues != null)
             {
-                await CreateValues(newObject.FractionValues.ToList());
+                await CreateValues(providedObject.FractionValues.ToList());
             }
         }
 
@@ -222,7 +224,8 @@ namespace CalreRex.Info.Business.Products
                     }
 
                     // Each value is also checked on its own, and failures go into the same result.
-                    var valueValidator = new FractionValueValidator(dal as IDalApports, null);
+                    // The split itself is validated above and is not stored yet on creation.
+                    var valueValidator = new FractionValueValidator(dal as IDalApports, null, false);
                     foreach (var value in obj.FractionValues)
                     {
                         await valueValidator.Validate(value, result);

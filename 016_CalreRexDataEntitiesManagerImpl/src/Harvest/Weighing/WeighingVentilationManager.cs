@@ -41,11 +41,12 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
         // The break expressions are inserted into "new(...)" and grouped with
         // System.Linq.Dynamic.Core. Each key property must keep a name that the select expression
         // can reach as it.Key.<name>.
-        string onClauseBreakLine = String.Format("new({0})", this.GetGroupByBreaks(breaks));
+        // The bill date closes the key, so each break gets one row a day with its net weight.
+        string onClauseBreakLine = String.Format("new({0}, bill.DATPES_BP)", this.GetGroupByBreaks(breaks));
         // MinDateTime and MaxDateTime are the Min and Max of the date text joined to the time
         // text, so they are compared as strings and not as dates. This matches time order only
         // while both parts have a fixed width. For example, "9" sorts after "10" as text.
-        string selectBreak = "new({0}, Min(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MinDateTime, Max(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MaxDateTime)";
+        string selectBreak = "new({0}, it.Key.DATPES_BP as Day, Sum(vent.PDSNET_BP) as Weight, Min(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MinDateTime, Max(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MaxDateTime)";
         selectBreak = String.Format(selectBreak, this.GetSelectBreaks(breaks));
 
         // The anonymous key types on both sides of each Join must have the same property names,
@@ -73,6 +74,8 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
         {
             var breakElt = new DailyWeighingMonitoring()
             {
+                Day = MappingTools.StringToDate(item.Day) ?? DateTime.MinValue,
+                Weight = (int)item.Weight,
                 MinDateTime = MappingTools.MakeDateTime(item.MinDateTime),
                 MaxDateTime = MappingTools.MakeDateTime(item.MaxDateTime),
                 Breaks = new string[nbBreaks]
@@ -219,13 +222,13 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
     }
 
     /// <summary>
-    /// This works like GetDailyWeighing, but the breaks are chosen from WeighingLineBreakCriterion
-    /// and the weighing rows are filtered by paletteOptions.
+    /// This works like GetDailyWeighing, but the breaks are chosen from WeighingLineBreakCriterion,
+    /// the weighing rows are filtered by lineOptions and their palette lines by paletteOptions.
     /// </summary>
     public async Task<IList<WeighingBreaks>> GetWeighingBreaks(ILanteNiaDal dal, FindOptions paletteOptions, FindOptions lineOptions, IList<WeighingLineBreakCriterion> breaks)
     {
         IEfDal efDal = (IEfDal)dal;
-        var qVent = this.CreateQueryable(dal, paletteOptions, false).Where(x => x.TRCNSU_BP == 0 && (x.NUMERO_BP.StartsWith("C") == false));
+        var qVent = this.CreateQueryable(dal, lineOptions, false).Where(x => x.TRCNSU_BP == 0 && (x.NUMERO_BP.StartsWith("C") == false));
         // Validation runs after qVent is built. This is harmless because the queryable is deferred
         // and nothing has been sent to the database yet.
         if (breaks == null || breaks.Count == 0)
@@ -233,11 +236,11 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
             throw new ArgumentException("There must be at least one break");
         }
 
-        IQueryable<pbprapp> qline = efDal.Context.Set<pbprapp>();
+        IQueryable<pbprapp> qline = new WeighingPaletteManager().CreateQueryable(dal, paletteOptions, false);
         IQueryable<pbpesee> qBills = efDal.Context.Set<pbpesee>();
 
         string onClauseBreakLine = String.Format("new({0})", this.GetWeighingGroupByBreaks(breaks));
-        string selectBreak = "new({0}, Min(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MinDateTime, Max(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MaxDateTime)";
+        string selectBreak = "new({0}, Sum(vent.PDSNET_BP) as Weight, Sum(vent.NBRCAI_BP) as Crates, Min(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MinDateTime, Max(As(bill.DATPES_BP, \"string\") + As(bill.HEUPES_BP, \"string\")) as MaxDateTime)";
         selectBreak = string.Format(selectBreak, this.GetWeighingSelectBreaks(breaks));
 
         var query = qVent.Join(qline,
@@ -247,10 +250,22 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
                                 )
                         .Join(qBills, x => new { x.line.ANNEEV_XX, x.line.CNTPES_XX, x.line.NUMERO_BP },
                                       bill => new { bill.ANNEEV_XX, bill.CNTPES_XX, bill.NUMERO_BP },
-                                      (ventLine, bill) => new { vent = ventLine.vent, line = ventLine.line, bill })
-                        .GroupBy(onClauseBreakLine, "it").Select(selectBreak);
+                                      (ventLine, bill) => new { vent = ventLine.vent, line = ventLine.line, bill });
+        // The harvester, recipient, surfaces and batch that the group-by breaks read, when they exist.
+        var joined = from x in query
+                     join harvester in efDal.Context.Set<ptiersp>() on x.vent.CODTIE_TI equals harvester.CODTIE_TI into harvesters
+                     from harvester in harvesters.DefaultIfEmpty()
+                     join recipient in efDal.Context.Set<ptiersp>() on x.vent.DESTIN_XX equals recipient.CODTIE_TI into recipients
+                     from recipient in recipients.DefaultIfEmpty()
+                     join surfRight in efDal.Context.Set<psurfac>() on new { x.vent.ANNEEV_XX, x.vent.CODTIE_TI, x.vent.IDENTP_SU } equals new { surfRight.ANNEEV_XX, surfRight.CODTIE_TI, surfRight.IDENTP_SU } into rightSurfaces
+                     from surfRight in rightSurfaces.DefaultIfEmpty()
+                     join surfHarvest in efDal.Context.Set<psurfac>() on new { x.line.ANNEEV_XX, CODTIE_TI = x.line.SRFCTI_BP, IDENTP_SU = x.line.SRFCID_BP } equals new { surfHarvest.ANNEEV_XX, surfHarvest.CODTIE_TI, surfHarvest.IDENTP_SU } into harvestSurfaces
+                     from surfHarvest in harvestSurfaces.DefaultIfEmpty()
+                     join batch in efDal.Context.Set<pbplots>() on new { x.vent.ANNEEV_XX, CODCEN_CN = x.vent.CNTPES_XX, NUMLOT_LO = x.vent.LOTPES_BP } equals new { batch.ANNEEV_XX, batch.CODCEN_CN, batch.NUMLOT_LO } into batches
+                     from batch in batches.DefaultIfEmpty()
+                     select new { x.vent, x.line, x.bill, harvester, recipient, surfRight, surfHarvest, batch };
 
-        var result = await query.ToDynamicListAsync();
+        var result = await joined.GroupBy(onClauseBreakLine, "it").Select(selectBreak).ToDynamicListAsync();
 
         List<WeighingBreaks> breaksList = new List<WeighingBreaks>();
         int nbBreaks = breaks.Count;
@@ -259,6 +274,8 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
         {
             var breakElt = new WeighingBreaks()
             {
+                Weight = item.Weight,
+                Crates = (uint)item.Crates,
                 MinDateTime = MappingTools.MakeDateTime(item.MinDateTime),
                 MaxDateTime = MappingTools.MakeDateTime(item.MaxDateTime),
                 Breaks = new string[nbBreaks]

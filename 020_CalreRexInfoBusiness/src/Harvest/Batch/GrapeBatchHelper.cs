@@ -138,7 +138,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
             options.AddCriterion(Criteria.In(PbpventFields.TYPVTL_BP, ["M", "B"]));
 
             IWeighingVentilationManager manager = ManagerFactory.GetManager<IWeighingVentilationManager>();
-            IList<WeighingLineBreakCriterion> wantedData = [WeighingLineBreakCriterion.YEAR, WeighingLineBreakCriterion.Center];
+            IList<WeighingLineBreakCriterion> wantedData = [WeighingLineBreakCriterion.Center, WeighingLineBreakCriterion.GrapeBatch];
             IList<WeighingBreaks> deliveryQuantities = await manager.GetWeighingBreaks(dal.Dal, null, options, wantedData);
 
             foreach (WeighingBreaks deliveryQuantity in deliveryQuantities)
@@ -164,7 +164,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
             options.AddCriterion(Criteria.Equals(PbpventFields.TRCNSU_BP, 0));
 
             IWeighingVentilationManager manager = ManagerFactory.GetManager<IWeighingVentilationManager>();
-            IList<WeighingLineBreakCriterion> wantedData = [WeighingLineBreakCriterion.YEAR, WeighingLineBreakCriterion.Center];
+            IList<WeighingLineBreakCriterion> wantedData = [WeighingLineBreakCriterion.Center, WeighingLineBreakCriterion.GrapeBatch];
             IList<WeighingDateTime> deliveryDatestimes = await manager.GetMinMaxDatetimes(dal.Dal, options, wantedData);
 
             foreach (WeighingDateTime deliveryDateTime in deliveryDatestimes)
@@ -207,7 +207,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
             // The order of this list fixes the Breaks indices used below: 0 and 1 form the key, 2
             // is the town, 3 the variety, 4 the delivery type, 5 the recipient and 6 the recipient
             // unit. When TownOrigin is "DRT", the town is taken from TOWN_YIELD.
-            IList<WeighingLineBreakCriterion> wantedData = [WeighingLineBreakCriterion.YEAR, WeighingLineBreakCriterion.Center, (settings.TownOrigin.Equals("DRT") ? WeighingLineBreakCriterion.RightTown : WeighingLineBreakCriterion.HarvestTown), WeighingLineBreakCriterion.WeighedGrapeVariety, WeighingLineBreakCriterion.DeliveryType, WeighingLineBreakCriterion.CommitmentRecipient, WeighingLineBreakCriterion.RECIPIENT_UNIT];
+            IList<WeighingLineBreakCriterion> wantedData = [WeighingLineBreakCriterion.Center, WeighingLineBreakCriterion.GrapeBatch, (settings.TownOrigin.Equals("DRT") ? WeighingLineBreakCriterion.RightTown : WeighingLineBreakCriterion.HarvestTown), WeighingLineBreakCriterion.WeighedGrapeVariety, WeighingLineBreakCriterion.DeliveryType, WeighingLineBreakCriterion.CommitmentRecipient, WeighingLineBreakCriterion.MarcGroupRecipient];
             IList<WeighingBreaks> deliveryQuantities = await manager.GetWeighingBreaks(dal.Dal, null, options, wantedData);
 
             // Weights are accumulated for each batch, one weighted list per attribute. The
