@@ -11,10 +11,10 @@ internal class PlantingHelper {
 
     public int GetLeavesCount(DateTime plantingDate, string harvestProduct) {
         DateTime reference = GetReferenceDate(harvestProduct);
-        TimeSpan span = plantingDate.Subtract(reference);
-        // The span is added to year 1, so whole years since the reference date are counted.
-        // Planted 2025-03-01 against 2022-08-31 gives 2 and planted on the reference date gives 0.
-        // A planting before the reference date makes Add throw.
+        TimeSpan span = reference.Subtract(plantingDate);
+        // The span is added to year 1, so whole years from the planting to the reference date are
+        // counted. Planted 2022-03-01 against 2025-08-31 gives 3 and planted on the reference date
+        // gives 0. A planting after the reference date makes Add throw.
         return new DateTime(1, 1, 1).Add(span).Year - 1;
     }
 

@@ -235,6 +235,12 @@ namespace CalreRex.Info.Business.Surfaces
 				Code = newObject.Exploitation.SharingMode
 			});
 
+			// A missing or unknown sharing mode is refused by the validator, which runs next.
+			if (modePartage == null)
+			{
+				return;
+			}
+
 			SharingModeInfo sharingMode = MapperFacade.Map<pmexplo, SharingModeInfo>(modePartage);
 
 			var propertyTypeManager = ManagerFactory.GetManager<IPropertyTypeManager>();
