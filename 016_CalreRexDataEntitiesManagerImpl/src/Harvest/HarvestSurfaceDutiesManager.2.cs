@@ -17,14 +17,15 @@ public partial class HarvestSurfaceDutiesManager
         "PSUR03_SU, PSUR04_SU, PSUR05_SU, TIEEXB_SU, PSUEXB_SU, PSUEXD_SU, QTEEXB_SU, CODNOT_DG, RH_MOY, SRHQTS_XX";
 
     /// <summary>
-    /// The surfaces read through the given select list, whose columns fill the pdrvdgs columns by
-    /// position: the empty first branch of the union names them. Surface rows carry surface record
-    /// numbers, so the rows are not tracked, lest one fold into a duty with the same number.
+    /// The surfaces of the year read through the given select list, whose columns fill the pdrvdgs
+    /// columns by position: the empty first branch of the union names them. Surface rows carry
+    /// surface record numbers, so the rows are not tracked, lest one fold into a duty with the same
+    /// number.
     /// </summary>
-    private static IQueryable<pdrvdgs> SurfacesAsDuties(IEfDal efDal, string surfaceColumns)
+    private static IQueryable<pdrvdgs> SurfacesAsDuties(IEfDal efDal, string year, string surfaceColumns)
     {
         return efDal.Context.Set<pdrvdgs>()
-            .FromSqlRaw("SELECT " + DutyColumns + " FROM pdrvdgs WHERE 1 = 0 UNION ALL SELECT " + surfaceColumns + " FROM psurfac surface")
+            .FromSqlRaw("SELECT " + DutyColumns + " FROM pdrvdgs WHERE 1 = 0 UNION ALL SELECT " + surfaceColumns + " FROM psurfac surface WHERE surface.ANNEEV_XX = {0}", year)
             .AsNoTracking();
     }
 

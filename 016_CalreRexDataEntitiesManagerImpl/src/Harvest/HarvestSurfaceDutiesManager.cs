@@ -103,6 +103,10 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                 // Obtention du poids spécifique moyen
                 if (sumShare > 0)
                     droit.SpecificWeight = droit.WeightTons / droit.Quantity;
+
+                // The harvester and its sharing third are due the computed weight.
+                droit.HarvesterSituation = new HarvestSituation(droit.WeightTons, 0);
+                droit.SharingThirdSituation = new HarvestSituation(droit.WeightTons, 0);
             }
             #endregion
             // When sumShare is zero or negative, SpecificWeight keeps the PSUEXB_SU value copied
@@ -131,7 +135,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
             // The column list is positional; its count and order must match the pdrvdgs projection
             // it is united with. Untyped NULLs and the CONVERT fill the columns that surface rows
             // lack, so each column keeps one type across the union.
-            query = (IQueryable<pdrvdgs>)query.Union(SurfacesAsDuties(efDal, "NULL, NULL, NULL, NULL, NULL, NULL, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(NULL, CHAR(20)), surface.CODSYS_XX, surface.RECFPR_SU, surface.RECDEN_SU," +
+            query = (IQueryable<pdrvdgs>)query.Union(SurfacesAsDuties(efDal, filtre.Year, "NULL, NULL, NULL, NULL, NULL, NULL, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(NULL, CHAR(20)), surface.CODSYS_XX, surface.RECFPR_SU, surface.RECDEN_SU," +
                 "surface.CNTPES_XX, surface.CODRGL_RL, surface.IDENTP_SU, surface.IDENTR_SU, surface.PSUR01_SU, surface.PSUR02_SU, surface.PSUR03_SU, surface.PSUR04_SU, surface.PSUR05_SU," +
                 "surface.TIEEXB_SU, surface.PSUEXB_SU, surface.PSUEXD_SU, surface.QTEEXB_SU, surface.CODNOT_DG, UDFAvgWeight(surface.PSUEXB_SU, surface.QTEEXB_SU) as RH_MOY, surface.SRHQTS_XX"
                 ));
@@ -162,6 +166,9 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                     // Création d'un nouveau produit si aucun trouvé
                     product = product ?? new pprorec() { CODDEN_DM = "", RECFPR_PR = "", RECDEN_DM = "", CODPRO_SY = "", SKIPPED = false };
 
+                    // Surface rows (the union gives them no year) bring the areas of their surface.
+                    psurfac surface = droit.ANNEEV_XX == null ? await efDal.Context.Set<psurfac>().FirstOrDefaultAsync(x => x.NUMENR_XX == droit.NUMENR_XX) : null;
+
                     // SharingMode comes from PSUR01_SU only. Harvester and SharingThird both come
                     // from TIEEXB_SU. WeightTons starts at zero, so the loop in
                     // GetDutiesWithBreaks supplies all the weight.
@@ -185,7 +192,10 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                         RQS = droit.SRHQTS_XX,
                         DRY_MATTER_AVG = (double)droit.RH_MOY,
                         SpecificWeight = (double)droit.PSUEXB_SU,
-                        WeightTons = 0
+                        WeightTons = 0,
+                        TotalArea = surface?.SURFTT_SU ?? 0,
+                        WorkedArea = surface?.SURFEX_SU ?? 0,
+                        PartialArea = surface?.SURFCO_SU ?? 0
                     };
 
                     // Remplissage des critères de rupture
@@ -679,7 +689,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
 
             #region SELECT
             // Select
-            query = query.Union(SurfacesAsDuties(efDal, @"NULL, NULL, NULL, NULL, NULL, surface.TIEEXB_SU, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(NULL, CHAR(20)) as CODSYS_XX, 
+            query = query.Union(SurfacesAsDuties(efDal, filtre.Year, @"NULL, NULL, NULL, NULL, NULL, surface.TIEEXB_SU, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(NULL, CHAR(20)) as CODSYS_XX, 
                     surface.CODSYS_XX, surface.RECFPR_SU, surface.RECDEN_SU, surface.CNTPES_XX, surface.CODRGL_RL, surface.IDENTP_SU, surface.IDENTR_SU, surface.PSUR01_SU, surface.PSUR02_SU, surface.PSUR03_SU,
                     surface.PSUR04_SU, surface.PSUR05_SU, surface.TIEEXB_SU , surface.PSUEXB_SU AS PSUEXB_SU, surface.PSUEXD_SU as PSUEXD_SU, surface.QTEEXB_SU, surface.CODNOT_DG, UDFAvgWeight(surface.PSUEXB_SU,
                     surface.QTEEXB_SU) as RH_MOY, 
@@ -839,7 +849,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
             #region SELECT
             // Select
 
-            query = query.Union(SurfacesAsDuties(efDal, "NULL, NULL, NULL, NULL, NULL, surface.TIEEXB_SU, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(NULL, CHAR(20)) as CODSYS_XX, " +
+            query = query.Union(SurfacesAsDuties(efDal, filtre.Year, "NULL, NULL, NULL, NULL, NULL, surface.TIEEXB_SU, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(NULL, CHAR(20)) as CODSYS_XX, " +
                     "surface.CODSYS_XX, surface.RECFPR_SU, surface.RECDEN_SU, surface.CNTPES_XX, surface.CODRGL_RL, surface.IDENTP_SU, surface.IDENTR_SU, surface.PSUR01_SU, surface.PSUR02_SU, surface.PSUR03_SU," +
                     "surface.PSUR04_SU, surface.PSUR05_SU, surface.TIEEXB_SU , surface.PSUEXB_SU, surface.PSUEXD_SU, surface.QTEEXB_SU, surface.CODNOT_DG, UDFAvgWeight(surface.PSUEXB_SU,surface.QTEEXB_SU) as RH_MOY, " +
                     "surface.SRHQTS_XX"
