@@ -5,8 +5,9 @@ using Xunit;
 namespace Id.Tests.CalreRexApi;
 
 /// <summary>
-/// Surfaces, harvest duties, splittings, daily weighing and grape batches (issue 19), on company
-/// QS1, harvesters QL1 (surfaces) and QD1 (duties), splittings Q2/Q3 and centre QC1 of 2026.
+/// Surfaces, harvest duties, splittings, daily weighing, grape batches and palette-batch association
+/// (issue 19), on company QS1, harvesters QL1 (surfaces) and QD1 (duties), splittings Q2/Q3, centre
+/// QC1 of 2026 and palette QP1.
 /// </summary>
 [Collection(CalreRexHostCollection.Name)]
 public class CalreRexIssue19Tests(CalreRexHost host) : IAsyncLifetime
@@ -30,7 +31,11 @@ public class CalreRexIssue19Tests(CalreRexHost host) : IAsyncLifetime
         "INSERT INTO pbprapp (ANNEEV_XX, CNTPES_XX, NUMERO_BP, IDTAPP_BP, TRCNSU_BP, IDTPAL_MP, CODCEP_CE) VALUES ('2026', 'QC1', 'Q1', 'QA1', 0, '', 'QPN'), ('2026', 'QC1', 'Q2', 'QA2', 0, '', 'QPN');" +
         "INSERT INTO pbpvent (ANNEEV_XX, CNTPES_XX, NUMERO_BP, IDTAPP_BP, TRCNSU_BP, CODTIE_TI, PDSNET_BP, NBRCAI_BP, LOTPES_BP, TYPLIV_BP, TYPVTL_BP, DESTIN_XX, IDENTP_SU, NOMARC_MA) VALUES " +
         "('2026', 'QC1', 'Q1', 'QA1', 0, 'QL1', 1500, 10, 'QL0002', 'C', 'M', '', '', ''), ('2026', 'QC1', 'Q2', 'QA2', 0, 'QL2', 1200, 8, 'QL0002', 'C', 'M', '', '', '');" +
-        "INSERT INTO pbplots (ANNEEV_XX, CODCEN_CN, NUMLOT_LO, CAPACI_LO, TYPLOT_LO, TYPLIV_LO, CODCOM_CO, CODCEP_CE, NOMARC_MA, MAJDST_LO, CODRGC_RC) VALUES ('2026', 'QC1', 'QL0002', 5000, 'L', 'R', '', 'QPN', '', '', '')");
+        "INSERT INTO pbplots (ANNEEV_XX, CODCEN_CN, NUMLOT_LO, CAPACI_LO, TYPLOT_LO, TYPLIV_LO, CODCOM_CO, CODCEP_CE, NOMARC_MA, MAJDST_LO, CODRGC_RC) VALUES ('2026', 'QC1', 'QL0002', 5000, 'L', 'R', '', 'QPN', '', '', ''), " +
+        "('2026', 'QC1', 'QL1', 1000, 'L', 'R', '', 'QPN', '', '', ''), ('2026', 'QC1', 'QL2', 1000, 'L', 'R', '', 'QPN', '', '', '');" +
+        "INSERT INTO pmcupal (ANNEEV_XX, IDTPAL_MP, ETACRT_MP, CENDEP_MP, CENARR_MP, DATCRPL_MP, DATCUE_MP, DTHARR_MP, DTHDEP_MP) VALUES ('2026', 'QP1', 'ENC', 'QC1', 'QC1', '2026-09-15', '2026-09-15', '2026-09-15', '2026-09-15');" +
+        "INSERT INTO pmcuact (IDTPAL_MP, IDTACT_MA, CENDEP_MA, CENARR_MA, DATHEU_MA, HORODA_MA) VALUES ('QP1', 'QA1', 'QC1', 'QC1', NOW(), NOW());" +
+        "INSERT INTO pmcupes (IDTACT_MA, IDTPES_PP, ACTIVE_XX, PDSNET_PP) VALUES ('QA1', 'QW1', 1, 500)");
 
     public Task DisposeAsync() => Execute("");
 
@@ -84,6 +89,15 @@ public class CalreRexIssue19Tests(CalreRexHost host) : IAsyncLifetime
         Assert.Equal("2700 18", await Scalar("SELECT CONCAT_WS(' ', QTELIV_LO, QTECAI_LO) FROM pbplots WHERE CODCEN_CN = 'QC1'"));
     }
 
+    [Fact]
+    public async Task PaletteIsSpreadOverTwoBatches()
+    {
+        var response = await host.Send("POST", "AssociationPaletteLotsServices/association/2026/QC1", "{\"identifiantPalette\":\"QP1\",\"lots\":{\"QL1\":300,\"QL2\":200}}");
+
+        Assert.True(response.IsSuccessStatusCode, await response.Content.ReadAsStringAsync());
+        Assert.Equal("QL1 300,QL2 200", await Scalar("SELECT GROUP_CONCAT(CONCAT_WS(' ', NUMLOT_LO, QTEPAL_PL) ORDER BY NUMLOT_LO) FROM ppallot WHERE IDTPAL_MP = 'QP1'"));
+    }
+
     private static async Task<object?> Scalar(string sql)
     {
         await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
@@ -97,5 +111,6 @@ public class CalreRexIssue19Tests(CalreRexHost host) : IAsyncLifetime
         "DELETE FROM pcommun WHERE CODCOM_CO = 'QT1'; DELETE FROM pcepage WHERE CODCEP_CE = 'QPN'; DELETE FROM pprorec WHERE CODDEN_DM = 'QP1'; DELETE FROM prglene WHERE CODRGL_RL = 'QR1';" +
         "DELETE FROM psurfac WHERE CODTIE_TI IN ('QL1', 'QD1'); DELETE FROM psurfcu WHERE CODTIE_TI = 'QL1'; DELETE FROM pfratyp WHERE CODTFR_TF IN ('QCU', 'QTA');" +
         "DELETE FROM pfracti WHERE CODFRA_FR IN ('Q2', 'Q3'); DELETE FROM pfraval WHERE CODFRA_FR IN ('Q2', 'Q3'); DELETE FROM pbpesee WHERE CNTPES_XX = 'QC1';" +
-        "DELETE FROM pbprapp WHERE CNTPES_XX = 'QC1'; DELETE FROM pbpvent WHERE CNTPES_XX = 'QC1'; DELETE FROM pbplots WHERE CODCEN_CN = 'QC1';" + sql);
+        "DELETE FROM pbprapp WHERE CNTPES_XX = 'QC1'; DELETE FROM pbpvent WHERE CNTPES_XX = 'QC1'; DELETE FROM pbplots WHERE CODCEN_CN = 'QC1';" +
+        "DELETE FROM ppallot WHERE IDTPAL_MP = 'QP1'; DELETE FROM phislot WHERE IDTPAL_MP = 'QP1'; DELETE FROM pmcupal WHERE IDTPAL_MP = 'QP1'; DELETE FROM pmcuact WHERE IDTPAL_MP = 'QP1'; DELETE FROM pmcupes WHERE IDTACT_MA = 'QA1';" + sql);
 }
