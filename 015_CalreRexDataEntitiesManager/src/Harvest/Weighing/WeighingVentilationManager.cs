@@ -36,9 +36,7 @@ public enum WeighingLineBreakCriterion
     [EnumMember(Value = "TypeLivraison")]
     DeliveryType,
     [EnumMember(Value = "Marc")]
-    Marc,
-    YEAR,
-    RECIPIENT_UNIT
+    Marc
 }
 
 /// <summary>
