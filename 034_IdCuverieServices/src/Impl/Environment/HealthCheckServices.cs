@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Threading.Tasks;
 using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager.Cistern;
@@ -72,8 +73,10 @@ namespace Id.Cuverie.Services.Impl.Environment
             {
                 // Credentials are fixed test values, so success means only that the membership
                 // manager could be resolved and answered without throwing, not that a login
-                // succeeded.
-                await new AutofacFactory<IMembershipManager>().Create().ValidateUser(null ,  "#TESTUSER#" , "@PASSWORD@");
+                // succeeded. The manager is keyed by the (first) LoginType, as UserConnectionServices
+                // resolves it.
+                string loginType = ConfigurationManager.AppSettings["LoginType"];
+                await new AutofacFactory<IMembershipManager>().Create((string.IsNullOrEmpty(loginType) ? "Internal" : loginType.Split(',')[0].Trim()) + "MembershipManager").ValidateUser(dal ,  "#TESTUSER#" , "@PASSWORD@");
                 report.Add(new HealthStatus("Connection subsystem"));
             }
             catch (Exception et)
