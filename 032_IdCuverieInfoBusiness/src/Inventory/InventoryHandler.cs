@@ -12,10 +12,12 @@ namespace Id.Cuverie.Info.Business.Inventory;
 public class InventoryHandler
 {
     public IDalCuverie dal;
+    private Id.Common.Mediator.IMediator mediator;
 
-    public InventoryHandler(IDalCuverie dal)
+    public InventoryHandler(IDalCuverie dal, Id.Common.Mediator.IMediator mediator)
     {
         this.dal = dal;
+        this.mediator = mediator;
     }
 
     /// <summary>
@@ -23,8 +25,8 @@ public class InventoryHandler
     /// </summary>
     public async Task ChangeStatus(string numero, InventoryHeaderInfo.InventoryStatus status)
     {
-        // The worker is built with null as its second argument.
-        var worker = new InventoryHeaderWorker(dal, null);
+        // The header is read with its lines, which the validation requires.
+        var worker = new InventoryHeaderWorker(dal, mediator) { GetDetails = true };
         var header = await worker.GetByCode(new InventoryHeaderKey { Number = numero });
         
         // No null check: a number with no header throws here rather than failing validation.

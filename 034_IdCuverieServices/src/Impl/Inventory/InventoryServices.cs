@@ -93,7 +93,7 @@ namespace Id.Cuverie.Services.Impl.Inventory
         {
             // The handler is built before the transaction opens, so creating it does not depend on
             // an open transaction.
-            InventoryHandler inventoryHandler = new InventoryHandler(dal);
+            InventoryHandler inventoryHandler = new InventoryHandler(dal, mediator);
             await dal.Dal.OpenTransactionAsync();
             // The status change goes through InventoryHandler rather than the header worker, so it
             // keeps to the handler's rules and not to a plain field update.
