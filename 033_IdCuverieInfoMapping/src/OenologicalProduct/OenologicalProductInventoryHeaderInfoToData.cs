@@ -13,13 +13,16 @@ namespace Id.Cuverie.Info.Mapping.OenologicalProduct
     {
         protected override invstkpe DoTransformation ( OenologicalProductInventoryHeaderInfo source, IMappingContext context )
         {
-            // The inventory number is set only on a new row; on update the key of the existing row
-            // is kept.
+            // The inventory number, creator and creation instant (read-only in JSON) are set only
+            // on a new row; on update those of the existing row are kept.
             var result = context is UpdateMappingContext<invstkpe> oipUpdateCtx
                                  ? oipUpdateCtx.Data
                                  : new invstkpe
                                    {
                                            NUMINV_PE = MappingTools.HandleString ( source.InventoryNumber ),
+                                           CODUTC_PE = MappingTools.HandleString ( source.Creator ),
+                                           DATINC_PE = MappingTools.ToDateString ( source.CreationInstant ),
+                                           HEUINC_PE = MappingTools.ToTimeString ( source.CreationInstant ),
                                    };
 
             result.NOMINV_PE = MappingTools.HandleString ( source.Label );
@@ -28,11 +31,8 @@ namespace Id.Cuverie.Info.Mapping.OenologicalProduct
             // Type and status are stored as Description() text so that DataToInfo can parse them
             // back with ToEnum.
             result.TYPINV_PE = source.Type.Description ();
-            result.CODUTC_PE = MappingTools.HandleString ( source.Creator );
             result.CODUTR_PE = MappingTools.HandleString ( source.Operator );
             result.STAINV_PE = source.Status.Description ();
-            result.DATINC_PE = MappingTools.ToDateString ( source.CreationInstant );
-            result.HEUINC_PE = MappingTools.ToTimeString ( source.CreationInstant );
             // Sending and validation instants may be null; ToDateString and ToTimeString receive
             // them as they are.
             result.DATINE_PE = MappingTools.ToDateString ( source.SendingInstant );

@@ -57,8 +57,14 @@ namespace Id.Cuverie.Info.Business.Oenology.Stock
             OenologicalProductInventoryHeaderInfo providedObject, CancellationToken cancellationToken = new())
         {
             // When the mapped object has no detail lines, it takes them from the provided object,
-            // so validation still sees the lines that were sent.
-            if (newObject.InventoryDetails is not { Count: not 0 } && providedObject.InventoryDetails is { Count: >0 } )
+            // so validation still sees the lines that were sent; a patch (no provided object)
+            // takes the stored lines.
+            if (providedObject == null)
+            {
+                WithDetails = true;
+                await CompleteObjects([newObject], cancellationToken);
+            }
+            else if (newObject.InventoryDetails is not { Count: not 0 } && providedObject.InventoryDetails is { Count: >0 } )
             {
                 newObject.InventoryDetails = providedObject.InventoryDetails;
             }
