@@ -107,22 +107,22 @@ namespace Id.Cuverie.Info.Business.Sample
         protected override async Task AfterCreation(SampleInfo newObject, anaeche raw, SampleInfo providedObject, CancellationToken cancellationToken = default)
         {
             // Creation has no previous sample, so only the new sample's tank and product are
-            // refreshed.
-            await UpdateDependentValues(newObject);
+            // refreshed, once the lines are saved.
             await SaveDetails(newObject, providedObject);
+            await UpdateDependentValues(newObject);
         }
 
         protected override async Task AfterUpdate(SampleInfo newObject, anaeche newData, UpdateContext updateContext, SampleInfo providedObject, CancellationToken cancellationToken = default)
         {
-            // Both the new and previous sample are passed, so a change of tank or product
-            // refreshes the analysis values of the old target as well as the new one.
-            await UpdateDependentValues(newObject, (SampleInfo)updateContext.PreviousObject);
             // A null Details list means the caller sent no lines, so the stored lines are kept; an
             // empty list is not null and deletes them all.
             if (providedObject.Details != null)
             {
                 await SaveDetails(newObject, providedObject);
             }
+            // Both the new and previous sample are passed, so a change of tank or product
+            // refreshes the analysis values of the old target as well as the new one.
+            await UpdateDependentValues(newObject, (SampleInfo)updateContext.PreviousObject);
         }
 
         private async Task SaveDetails(SampleInfo newObject, SampleInfo providedObject)
