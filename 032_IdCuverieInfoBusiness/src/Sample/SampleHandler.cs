@@ -75,8 +75,8 @@ public class SampleHandler
 
     /// <summary>
     /// Builds the detailed sample view. The result is a one-item list for a plain sample, one item
-    /// per matching operation for a movement, or an empty list. The sample number must not be
-    /// empty, because its first character is read.
+    /// per matching operation for a movement, an empty list, or null for an unknown plain sample.
+    /// The sample number must not be empty, because its first character is read.
     /// </summary>
     public async Task<IList<AdvancedSampleInfo>> GetAdvancedSample(string sampleNumber, string? operationNumber = null, bool withAssociatedSamples = false)
     {
@@ -87,7 +87,7 @@ public class SampleHandler
             // up directly.
             var sampleManager = ManagerFactory.GetManager<ISampleHeaderManager>();
             var sample = (anaeche)sampleManager.GetByCode(dal.Dal, new SampleHeaderPk() { Identifier = sampleNumber });
-            return [await CreateAdvancedSampleFromSample(sample)];
+            return sample == null ? null : [await CreateAdvancedSampleFromSample(sample)];
         }
 
         // On récupère les infos du mouvement associé au numéro d'échantillon
