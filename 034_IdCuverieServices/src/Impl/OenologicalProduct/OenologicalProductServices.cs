@@ -95,7 +95,7 @@ public class OenologicalProductServices : ControllerBase, IOenologicalProductSer
 
         if (filter.Vendor != null)
         {
-            findOptions.AddCriterion(Criteria.Equals(Data.Entities.Model.ProlotFields.CODUTI_UT, filter.Vendor));
+            findOptions.AddCriterion(Criteria.Equals(Data.Entities.Model.ProlotFields.CODTIE_TI, filter.Vendor));
         }
 
         if (filter.Product != null)
