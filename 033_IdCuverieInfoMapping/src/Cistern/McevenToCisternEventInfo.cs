@@ -7,7 +7,7 @@ namespace Id.Cuverie.Info.Mapping.Cistern
     public class McevenToCisternEventInfo : AbstractGenericMapper<mceven, CisternEventInfo>
     {
         /// <summary>
-        /// DelaiNotifArriveeCiterne is filled from the same column as Temps.
+        /// DelaiNotifArriveeCiterne is the cistern arrival delay the notifier uses (TPSCIT_EV).
         /// </summary>
         protected override CisternEventInfo DoTransformation(mceven source, IMappingContext? context)
         {
@@ -22,7 +22,7 @@ namespace Id.Cuverie.Info.Mapping.Cistern
                 Cible = source.CBLEVE_EV,
                 Ordre = (int)source.NUMORD_EV,
                 NotifArriveeCiterne = MappingTools.StringToBool(source.NOTCIT_EV),
-                DelaiNotifArriveeCiterne = source.TPSDEF_EV
+                DelaiNotifArriveeCiterne = (int)source.TPSCIT_EV
             };
         }
     }
