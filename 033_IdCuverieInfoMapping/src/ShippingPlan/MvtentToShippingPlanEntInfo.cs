@@ -16,7 +16,7 @@ namespace Id.Cuverie.Info.Mapping.ShippingPlan
             return new ShippingPlanEntInfo
             {
                 Code = source.NUMMVT_MV,
-                DateDebut = source.DATMVT_MV,
+                DateDebut = source.DATENL_PL,
                 DateFin = source.DATARR_MV,
                 HeureDebut = source.HEUENL_PL,
                 HeureFin = source.HEUARR_MV,
