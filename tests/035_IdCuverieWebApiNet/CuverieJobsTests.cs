@@ -212,7 +212,8 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
         Row("devcit", ("DEVICE_XX", "Q16D"), ("CODCIT_CI", "Q16K"));
         Row("mceven", ("CODEVE_EV", "Q16E"), ("LIBELL_EV", "Arrival"), ("TPSCIT_EV", 15), ("NOTCIT_EV", "O"), ("DEPARR_EV", "A"));
         Row("tiers", ("CODTIE_TI", "Q16F"), ("NOMTIE_TI", "Press"));
-        Row("mvtent", ("NUMMVT_MV", "CQ16P"), ("TYPMVT_MV", "P"), ("CODCIT_CI", "Q16K"), ("DATENL_PL", "20240910"), ("HEUENL_PL", "080000"));
+        Site();
+        Row("mvtent", ("NUMMVT_MV", "CQ16P"), ("TYPMVT_MV", "P"), ("CODCIT_CI", "Q16K"), ("CODSIT_SE", "Q16S"), ("DATENL_PL", "20240910"), ("HEUENL_PL", "080000"));
         Row("mvtpre", ("NUMMVT_MV", "CQ16P"), ("NUMGRP_MP", 1), ("CODTIE_TI", "Q16F"), ("DATENL_PL", "20240910"), ("HEUENL_PL", "090000"));
         Row("mobcit", ("CODCIT_CI", "Q16K"), ("CODEVE_EV", "Q16E"), ("NUMMVT_MV", "CQ16P"), ("CODTIE_TI", "Q16X"), ("DATEVE_MC", "20240910"), ("HEUEVE_MC", "080000"),
             ("DHRNOT_MC", new DateTime(1, 1, 1)));

@@ -86,6 +86,10 @@ namespace Id.Cuverie.Info.Business.Cistern.Communication
             // Only the first row of the date-then-hour ordering is used as the cistern's current
             // activity.
             mobcit cisternActivity = await query.FirstOrDefaultAsync();
+            if (cisternActivity == null)
+            {
+                return;
+            }
             cisternActivityInfo = MapperFacade.Map<mobcit, CisternActivityInfo>(cisternActivity, new DalMappingContext(dal.Dal));
 
             var cisternEventManager = ManagerFactory.GetManager<ICisternEventManager>();
@@ -189,10 +193,11 @@ namespace Id.Cuverie.Info.Business.Cistern.Communication
                             // activity stays unstamped and the next position report tries again.
                             cisternActivity.DHRNOT_MC = DateTime.Now;
                             // The stamp update runs in its own transaction, separate from the
-                            // notification send.
-                            await dal.Dal.OpenTransactionAsync();
+                            // notification send, unless the caller's transaction is open.
+                            bool ownTransaction = !dal.Dal.IsOpened();
+                            if (ownTransaction) await dal.Dal.OpenTransactionAsync();
                             cisternActivityManager.Update(dal.Dal, cisternActivity);
-                            await dal.Dal.CommitTransactionAsync();
+                            if (ownTransaction) await dal.Dal.CommitTransactionAsync();
                         }
                     }
                 }
