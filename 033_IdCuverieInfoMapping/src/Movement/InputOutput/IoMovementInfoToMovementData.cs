@@ -349,8 +349,6 @@ namespace Id.Cuverie.Info.Mapping.Movement.InputOutput
                     l_Line.PRODES_ML = l_EndingInfo.Product;
                     l_Line.VOLDES_ML = (double)l_EndingInfo.TransferedVolume;
                     l_Line.VOFDES_ML = (double)l_EndingInfo.FinalVolume;
-                    // Tank state is only written on input lines.
-                    l_Line.FERMOU_CU = l_EndingInfo.WineTankState.Description();
                 }
                 else
                 {
@@ -366,6 +364,8 @@ namespace Id.Cuverie.Info.Mapping.Movement.InputOutput
                     l_Line.VOLDES_ML = (double)l_EndingInfo.TransferedVolume;
                     
                 }
+                // Tank state is written on input and output lines alike.
+                l_Line.FERMOU_CU = l_EndingInfo.WineTankState.Description();
 
                 l_Lines.Add(l_Line);
 
