@@ -285,7 +285,7 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
 
         await Ok(await api.Signed.DeleteAsync($"/MovementServices/inputoutput/{entry.MovementNumber}/"));
 
-        Assert.Equal(0, TankVolume("Q16T1"));
+        Assert.Equal(0.1, TankVolume("Q16T1"), 6); // the handler's floor for an empty tank
     }
 
     [Fact]

@@ -656,11 +656,12 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
     }
 
     /// <summary>
-    /// Average samples and press center volumes are recomputed after the rows are gone. With the MC
-    /// specific, the movement's S memos are marked TRA.
+    /// Average samples, tank volumes and press center volumes are recomputed after the rows are
+    /// gone. With the MC specific, the movement's S memos are marked TRA.
     /// </summary>
     private async Task FinalizeDelete(IoMovementInfo movement) {
       await DeleteAverageSample(movement);
+      await UpdateTanksInformations(movement);
       await PressingCenterSaveEnd(movement);
       var module = await ModulesManager.GetInstance(dal.Tenant);
       var historyHdl = new MovementHistoryHandler(dal);

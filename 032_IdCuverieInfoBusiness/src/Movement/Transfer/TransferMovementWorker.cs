@@ -787,6 +787,8 @@ public class TransferMovementWorker
     {
         // SUppression de l'échantillon issu des opérations
         await DeleteAverageSample(movement);
+        // Mise à jour des volumes des cuves
+        await UpdateTanksInformations(movement, null);
         // Ajout de l'historique du mouvement
         var historyHandler = new MovementHistoryHandler(dal);
         await historyHandler.AddHistory(movement.MovementNumber, DateTime.Now, MovementAction.Deletion);
