@@ -289,7 +289,7 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
     }
 
     [Fact]
-    public async Task TransferMovesTheTankVolumes()
+    public async Task TransferMovesTheTankVolumesAndItsDeletionGivesThemBack()
     {
         Operations();
         await InputOutput(IoMovementKind.MustEntry, "Q16OE", 25);
@@ -307,6 +307,9 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
         })))!;
 
         Assert.Equal((10m, 15d, 10d), (transfer.Volume, TankVolume("Q16T1"), TankVolume("Q16T3")));
+
+        await Ok(await api.Signed.DeleteAsync($"/MovementServices/transfer/{transfer.MovementNumber}/"));
+        Assert.Equal((25d, 0.1d), (TankVolume("Q16T1"), Math.Round(TankVolume("Q16T3"), 6)));
     }
 
     [Fact]

@@ -258,13 +258,13 @@ public class TransferMovementWorker
 
     /// <summary>
     /// Derived fields are reset on every save so that client values never survive. Volume starts at
-    /// 0.1 and each compartment's volume is added to it in CompleteTanksInformations. For example,
-    /// compartments of 50 and 30 give 80.1.
+    /// 0 and each compartment's volume is added to it in CompleteTanksInformations. For example,
+    /// compartments of 50 and 30 give 80.
     /// </summary>
     private async Task CompleteMovement(TransferMovementInfo movement, TransferMovementInfo previous = null)
     {
         MergeMovement(movement, previous);
-        movement.Volume = 0.1m;
+        movement.Volume = 0m;
         movement.NoComposition = false;
         movement.WithDestination = false;
         movement.WithAnalysis = false;

@@ -235,6 +235,7 @@ namespace Id.Cuverie.Info.Mapping.Movement.Transfer
                         clone.PRODES_ML = destination.Product;
                         clone.VOFDES_ML = (double)destination.FinalVolume;
                         clone.VOLDES_ML = (double)destination.Volume;
+                        clone.VOLUME_ML = (double)destination.Volume;
                         result.Add(clone);
                         lineIndex++;
                     }
