@@ -252,6 +252,8 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Internal
                 ITankManager tankManager = ManagerFactory.GetManager<ITankManager>();
                 cuve entity = await tankManager.GetByCode(dal.Dal,
                     new TankPk { Code = tank })!.GetObjectAsync();
+                // An unknown tank holds nothing; the validation then refuses it.
+                if (entity == null) return decimal.Zero;
                 infos = await context.InformationsProvider.GetInformationsAtDate(entity, context.MaxDateTime, context.ExcludedMovements);
                 // Stored information is cached per tank code, so each tank is read from the
                 // database at most once per computation.
