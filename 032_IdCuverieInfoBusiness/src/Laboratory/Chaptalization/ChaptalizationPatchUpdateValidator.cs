@@ -92,9 +92,8 @@ namespace Id.Cuverie.Info.Business.Laboratory.Chaptalization
                 //assert entity exists :0
                 if (chaptalizationDetail != null)
                 {
-                    // The tanks and locations below are dereferenced without null checks, so an
-                    // unknown liquor tank throws here even though its existence failure was
-                    // already recorded above.
+                    // An unknown liquor tank has its existence failure recorded above and is not
+                    // checked further.
                     var tankManager = ManagerFactory.GetManager<ITankManager>();
                     var locManager = ManagerFactory.GetManager<ILocationManager>();
                     var fromTank =
@@ -108,6 +107,7 @@ namespace Id.Cuverie.Info.Business.Laboratory.Chaptalization
                     var towTank =
                         await tankManager.GetByCode(dal.Dal, new TankPk { Code = obj?.LiquorWineTank })
                             .GetObjectAsync();
+                    if (towTank == null) return;
                     var toTankLocation = await locManager.GetByCode(dal.Dal, new LocationPk { Code = towTank.CODLIE_LI })
                         .GetObjectAsync();
                     // The liquor tank must sit on the same site as the tank being enriched,
