@@ -110,6 +110,32 @@ public class CuverieModelTests(CuverieApiFixture api) : IClassFixture<CuverieApi
     }
 
     [Fact]
+    public async Task FermentationSubmitFillsTheTankSummary()
+    {
+        try
+        {
+            // The tank's volume comes from its archive balance; PAR_GSTADE 1 means no winemaking stages.
+            await Sql("INSERT INTO produit (CODPRO_PR) VALUES ('H15M'); INSERT INTO cuve (CODCUV_CU, CODPRO_PR, ACTIVE_CU, VOLUME_CU, ARCVOL_CU, ARCPRO_CU) VALUES ('H15U', 'H15M', 'O', 100, 100, 'H15M');" +
+                      "INSERT INTO anagrp (CODANA_AG, CODANA_01) VALUES ('H15H', 'H15L'); INSERT INTO anatyp (CODANA_AT, TYPANA_AT) VALUES ('H15L', 1);" +
+                      "INSERT INTO paramcat (TYPCAT_PC, NUMERO_PC, VATEXT_PC, VAMONE_PC) VALUES ('FER_CODANG', '01', 'H15H', 0), ('PAR_GSTADE', '01', '', 1)");
+            await api.Signed.PostAsync("/ServerMaintenanceServices/clearcaches/", null);
+
+            var response = await api.Signed.PostAsync("/FermentationMonitoringServices/submit/",
+                Json("{\"typeSuivi\":\"FA\",\"dateSuivi\":\"2015-01-15\",\"cuves\":[{\"code\":\"H15U\",\"heure\":\"10:00\",\"analyses\":[{\"code\":\"H15L\",\"valeur\":\"12.5\"}]}]}"));
+
+            Assert.True(response.IsSuccessStatusCode, await response.Content.ReadAsStringAsync());
+            Assert.Equal("12.5", await Sql("SELECT GROUP_CONCAT(VALANA_AD) FROM anacuve WHERE CODCUV_CU = 'H15U' AND CODANA_AT = 'H15L'"));
+        }
+        finally
+        {
+            await Sql("DELETE FROM anaechd WHERE NUMECH_AE IN (SELECT NUMECH_AE FROM anaeche WHERE CODCUV_CU = 'H15U'); DELETE FROM anaeche WHERE CODCUV_CU = 'H15U'; DELETE FROM anaelot WHERE NUMLOT_AL = 'FA20150115';" +
+                      "DELETE FROM anacuve WHERE CODCUV_CU = 'H15U'; DELETE FROM anaprod WHERE CODPRO_PR = 'H15M'; DELETE FROM cuve WHERE CODCUV_CU = 'H15U'; DELETE FROM produit WHERE CODPRO_PR = 'H15M';" +
+                      "DELETE FROM anagrp WHERE CODANA_AG = 'H15H'; DELETE FROM anatyp WHERE CODANA_AT = 'H15L'; DELETE FROM paramcat WHERE TYPCAT_PC IN ('FER_CODANG', 'PAR_GSTADE')");
+            await api.Signed.PostAsync("/ServerMaintenanceServices/clearcaches/", null);
+        }
+    }
+
+    [Fact]
     public async Task ActivityUpdateWithoutPlanReplacesTheRow()
     {
         try
