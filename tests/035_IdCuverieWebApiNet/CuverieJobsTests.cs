@@ -13,7 +13,7 @@ using Xunit;
 namespace Id.Tests.CuverieApi;
 
 /// <summary>
-/// IdCuverie jobs run through the real host on good input (issue 16). Rows the API cannot make are
+/// IdCuverie jobs run through the real host on good input. Rows the API cannot make are
 /// seeded with SQL under codes starting with "Q16" and removed after each test.
 /// </summary>
 [Collection(nameof(CuverieApiTests))]

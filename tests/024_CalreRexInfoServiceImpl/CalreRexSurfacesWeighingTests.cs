@@ -5,12 +5,12 @@ using Xunit;
 namespace Id.Tests.CalreRexApi;
 
 /// <summary>
-/// Surfaces, harvest duties, splittings, daily weighing, grape batches and palette-batch association
-/// (issue 19), on company QS1, harvesters QL1 (surfaces) and QD1 (duties), splittings Q2/Q3, centre
+/// Surfaces, harvest duties, splittings, daily weighing, grape batches and palette-batch association,
+/// on company QS1, harvesters QL1 (surfaces) and QD1 (duties), splittings Q2/Q3, centre
 /// QC1 of 2026 and palette QP1.
 /// </summary>
 [Collection(CalreRexHostCollection.Name)]
-public class CalreRexIssue19Tests(CalreRexHost host) : IAsyncLifetime
+public class CalreRexSurfacesWeighingTests(CalreRexHost host) : IAsyncLifetime
 {
     private const string Surface = "{\"annee\":\"2025\",\"livreur\":\"QL1\",\"societe\":\"QS1\",\"libelle\":\"q\",\"surfaceTotale\":1,\"surfaceCorrigee\":1,\"surfaceExploitee\":1," +
         "\"exploitation\":{\"modeExploitation\":\"@m\"},\"plantation\":{\"datePlantation\":\"2010-04-01\",\"type\":\"P\",\"nombreFeuilles\":15}," +

@@ -11,7 +11,7 @@ namespace Id.Tests.CalreRexApi;
 /// Q20B and stock command Q20C.
 /// </summary>
 [Collection(CalreRexHostCollection.Name)]
-public class CalreRexIssue20Tests(CalreRexHost host) : IAsyncLifetime
+public class CalreRexPalettesStocksTests(CalreRexHost host) : IAsyncLifetime
 {
     public Task InitializeAsync() => Sql(
         "SET SESSION sql_mode = ''; INSERT INTO pdrdcue (CODDON_DC, CODPRF_DC, IDTDRD_DC) VALUES ('Q20', 'Q20Q', 'Q20R');" +

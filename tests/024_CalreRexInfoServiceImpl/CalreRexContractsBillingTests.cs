@@ -12,7 +12,7 @@ namespace Id.Tests.CalreRexApi;
 /// I8K2/01, pressing centre I8C, annex I8AX, remittance I8R bought by I8PR, harvesters I8L1/I8L2.
 /// </summary>
 [Collection(CalreRexHostCollection.Name)]
-public class CalreRexIssue18Tests(CalreRexHost host) : IAsyncLifetime
+public class CalreRexContractsBillingTests(CalreRexHost host) : IAsyncLifetime
 {
     private const string Dates = "'2000-01-01','2000-01-01','2000-01-01','2000-01-01','2000-01-01','2000-01-01','2000-01-01','2000-01-01'";
 
