@@ -11,7 +11,6 @@ public static class PmcupalFields
     public static readonly string CENDEP_MP = "CENDEP_MP";
     public static readonly string CODCEP_CE = "CODCEP_CE";
     public static readonly string CODCOM_CO = "CODCOM_CO";
-    public static readonly string CODCUEI_MP = "CODCUEI_MP";
     public static readonly string CODDEN_DM = "CODDEN_DM";
     public static readonly string CODEQU_EQ = "CODEQU_EQ";
     public static readonly string CODEXT_MP = "CODEXT_MP";
@@ -22,23 +21,11 @@ public static class PmcupalFields
     public static readonly string DERVEH_MP = "DERVEH_MP";
     public static readonly string DTHARR_MP = "DTHARR_MP";
     public static readonly string DTHDEP_MP = "DTHDEP_MP";
-    public static readonly string DT_QLIB1_XX = "DT_QLIB1_XX";
-    public static readonly string DT_QLIB2_XX = "DT_QLIB2_XX";
-    public static readonly string DT_QLIB3_XX = "DT_QLIB3_XX";
-    public static readonly string DT_QLIB4_XX = "DT_QLIB4_XX";
-    public static readonly string DT_QLIB5_XX = "DT_QLIB5_XX";
     public static readonly string ETACRT_MP = "ETACRT_MP";
     public static readonly string EXPVTK_MP = "EXPVTK_MP";
     public static readonly string IDENTP_SU = "IDENTP_SU";
     public static readonly string IDTPAL_MP = "IDTPAL_MP";
-    public static readonly string IDTSUP_MP = "IDTSUP_MP";
     public static readonly string IDTVTK_MP = "IDTVTK_MP";
-    public static readonly string LIBCENT_MP = "LIBCENT_MP";
-    public static readonly string LIBCEPA_MP = "LIBCEPA_MP";
-    public static readonly string LIBCOMM_MP = "LIBCOMM_MP";
-    public static readonly string LIBVEHI_MP = "LIBVEHI_MP";
-    public static readonly string LOTRECO_XX = "LOTRECO_XX";
-    public static readonly string NBCAGE_MP = "NBCAGE_MP";
     public static readonly string NBRCAI_MP = "NBRCAI_MP";
     public static readonly string NPARCL_MP = "NPARCL_MP";
     public static readonly string PART01_MP = "PART01_MP";
@@ -46,7 +33,5 @@ public static class PmcupalFields
     public static readonly string PART03_MP = "PART03_MP";
     public static readonly string PART04_MP = "PART04_MP";
     public static readonly string PART05_MP = "PART05_MP";
-    public static readonly string POIDSNE_MP = "POIDSNE_MP";
-    public static readonly string QUALITE_XX = "QUALITE_XX";
     public static readonly string VEHCRT_MP = "VEHCRT_MP";
 }

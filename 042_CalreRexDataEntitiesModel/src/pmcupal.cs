@@ -10,7 +10,6 @@ namespace CalreRex.Data.Entities.Model
         public string CENDEP_MP { get; set; }
         public string CODCEP_CE { get; set; }
         public string CODCOM_CO { get; set; }
-        public string CODCUEI_MP { get; set; }
         public string CODDEN_DM { get; set; }
         public string CODEQU_EQ { get; set; }
         public string CODEXT_MP { get; set; }
@@ -21,23 +20,11 @@ namespace CalreRex.Data.Entities.Model
         public string DERVEH_MP { get; set; }
         public DateTime DTHARR_MP { get; set; }
         public DateTime DTHDEP_MP { get; set; }
-        public string DT_QLIB1_XX { get; set; }
-        public string DT_QLIB2_XX { get; set; }
-        public string DT_QLIB3_XX { get; set; }
-        public string DT_QLIB4_XX { get; set; }
-        public string DT_QLIB5_XX { get; set; }
         public string ETACRT_MP { get; set; }
         public string EXPVTK_MP { get; set; }
         public string IDENTP_SU { get; set; }
         public string IDTPAL_MP { get; set; }
-        public string IDTSUP_MP { get; set; }
         public string IDTVTK_MP { get; set; }
-        public string LIBCENT_MP { get; set; }
-        public string LIBCEPA_MP { get; set; }
-        public string LIBCOMM_MP { get; set; }
-        public string LIBVEHI_MP { get; set; }
-        public string LOTRECO_XX { get; set; }
-        public int NBCAGE_MP { get; set; }
         public ushort NBRCAI_MP { get; set; }
         public string NPARCL_MP { get; set; }
         public string PART01_MP { get; set; }
@@ -45,8 +32,6 @@ namespace CalreRex.Data.Entities.Model
         public string PART03_MP { get; set; }
         public string PART04_MP { get; set; }
         public string PART05_MP { get; set; }
-        public double POIDSNE_MP { get; set; }
-        public string QUALITE_XX { get; set; }
         public string VEHCRT_MP { get; set; }
     }
 }
