@@ -3,7 +3,6 @@ using System.Net;
 using System.Net.Http.Json;
 using System.Net.Sockets;
 using Id.Tests.Infrastructure;
-using MySqlConnector;
 using Xunit;
 
 namespace Id.Tests.CalreRexApi;
@@ -86,17 +85,8 @@ public sealed class CalreRexHost : IAsyncLifetime
     }
 
     /// <summary>Removes the test user rows, then runs sql with the same parameters.</summary>
-    private static async Task Execute(string sql)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_base"));
-        await cn.OpenAsync();
-        var cmd = new MySqlCommand("DELETE FROM butilis WHERE CODUTI_UT IN (@a, @u); DELETE FROM blstcon WHERE SIGNAT_LS = @s;" + sql, cn);
-        cmd.Parameters.AddWithValue("@a", Admin);
-        cmd.Parameters.AddWithValue("@u", User);
-        cmd.Parameters.AddWithValue("@p", Password);
-        cmd.Parameters.AddWithValue("@s", Signature);
-        await cmd.ExecuteNonQueryAsync();
-    }
+    private static Task Execute(string sql) => Db.Scalar("calrerex_base", "DELETE FROM butilis WHERE CODUTI_UT IN (@a, @u); DELETE FROM blstcon WHERE SIGNAT_LS = @s;" + sql,
+        ("@a", Admin), ("@u", User), ("@p", Password), ("@s", Signature));
 
     public Task<HttpResponseMessage> Get(string route, bool signedIn = true) => Send("GET", route, null, signedIn);
 

@@ -1,6 +1,5 @@
 using System.Net;
 using Id.Tests.Infrastructure;
-using MySqlConnector;
 using Xunit;
 
 namespace Id.Tests.CalreRexApi;
@@ -45,9 +44,7 @@ public class CalreRexBillingTests(CalreRexHost host) : IAsyncLifetime
         var response = await host.Send("POST", "EcheancesDocumentFacturationServices/payments/renewals/", Renewal.Replace("@c", "BX1"));
 
         Assert.True(response.IsSuccessStatusCode, await response.Content.ReadAsStringAsync());
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        Assert.Equal("BT1", await new MySqlCommand("SELECT TIEFAC_CE FROM pcalent WHERE CODSOC_SO = 'BX1'", cn).ExecuteScalarAsync());
+        Assert.Equal("BT1", await Db.Scalar("calrerex_apports", "SELECT TIEFAC_CE FROM pcalent WHERE CODSOC_SO = 'BX1'"));
     }
 
     [Fact]
@@ -67,17 +64,9 @@ public class CalreRexBillingTests(CalreRexHost host) : IAsyncLifetime
     }
 
     /// <summary>Removes the test rows, then runs sql with the same parameters.</summary>
-    private static async Task Execute(string sql)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        var cmd = new MySqlCommand(
+    private static Task Execute(string sql) => Db.Scalar("calrerex_apports",
             "DELETE FROM pcalech WHERE IDTCAL_CE IN (SELECT IDTCAL_CE FROM pcalent WHERE CODSOC_SO = @c); DELETE FROM pcalent WHERE CODSOC_SO = @c;" +
             "DELETE FROM psociet WHERE CODSOC_SO = @c; DELETE FROM ptypcpt WHERE CODTYP_TC = @k; DELETE FROM pcptfac WHERE CODTYP_TC = @k; DELETE FROM pechrem WHERE CODSOC_SO = @c;" +
-            "DELETE FROM patsdoc WHERE CODSOC_SO = @c; DELETE FROM pmbatie WHERE CODTIE_TI = @t; DELETE FROM pmbacnt WHERE CODTIE_TI = @t;" + sql, cn);
-        cmd.Parameters.AddWithValue("@c", "BX1");
-        cmd.Parameters.AddWithValue("@k", "bRH");
-        cmd.Parameters.AddWithValue("@t", "BT1");
-        await cmd.ExecuteNonQueryAsync();
-    }
+            "DELETE FROM patsdoc WHERE CODSOC_SO = @c; DELETE FROM pmbatie WHERE CODTIE_TI = @t; DELETE FROM pmbacnt WHERE CODTIE_TI = @t;" + sql,
+        ("@c", "BX1"), ("@k", "bRH"), ("@t", "BT1"));
 }

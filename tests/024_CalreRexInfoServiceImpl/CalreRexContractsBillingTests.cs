@@ -1,7 +1,6 @@
 using System.Net.Http.Json;
 using System.Text.Json;
 using Id.Tests.Infrastructure;
-using MySqlConnector;
 using Xunit;
 
 namespace Id.Tests.CalreRexApi;
@@ -135,28 +134,14 @@ public class CalreRexContractsBillingTests(CalreRexHost host) : IAsyncLifetime
         return await response.Content.ReadFromJsonAsync<JsonElement>();
     }
 
-    private static async Task<object?> Scalar(string sql)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        var cmd = new MySqlCommand(sql, cn);
-        cmd.Parameters.AddWithValue("@s", "I8S");
-        return await cmd.ExecuteScalarAsync();
-    }
+    private static Task<object?> Scalar(string sql) => Db.Scalar("calrerex_apports", sql, ("@s", "I8S"));
 
     /// <summary>Removes the test rows, then runs sql with the same parameter.</summary>
-    private static async Task Execute(string sql)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        var cmd = new MySqlCommand(
+    private static Task Execute(string sql) => Scalar(
             "DELETE FROM pfavdon WHERE TYPDON_FD = 'I8F'; DELETE FROM pcritqu WHERE CODCRQ_CQ = 'I8Q'; DELETE FROM pcentre WHERE CODCEN_CN = 'I8C'; DELETE FROM panxent WHERE CODANX_AN = 'I8AX';" +
             "DELETE FROM ptiersp WHERE CODTIE_TI LIKE 'I8%'; DELETE FROM pcttent WHERE CODSOC_SO = @s; DELETE FROM pctttie WHERE CODSOC_SO = @s; DELETE FROM psociet WHERE CODSOC_SO = @s;" +
             "DELETE FROM pcalech WHERE IDTCAL_CE IN (SELECT IDTCAL_CE FROM pcalent WHERE CODSOC_SO = @s); DELETE FROM pcalent WHERE CODSOC_SO = @s;" +
             "DELETE FROM ptypcpt WHERE CODTYP_TC = 'I8H'; DELETE FROM pcptfac WHERE CODTYP_TC = 'I8H'; DELETE FROM psocene WHERE CODSOC_SO = @s; DELETE FROM psocend WHERE CODSOC_SO = @s;" +
             "DELETE FROM pbnqsoc WHERE CODSOC_SO = @s; DELETE FROM pbanque WHERE CODBNQ_BQ = 'I8Q'; DELETE FROM pmodreg WHERE CODMRG_MR = 'I8G'; DELETE FROM prement WHERE CODSOC_SO = @s;" +
-            "DELETE FROM preplps WHERE CODSOC_SO = @s; DELETE FROM pcptstk WHERE CODSOC_SO = @s; DELETE FROM particl WHERE CODART_AR = 'I8A'; DELETE FROM ptypcsk WHERE CODTYP_CS = 'RLP';" + sql, cn);
-        cmd.Parameters.AddWithValue("@s", "I8S");
-        await cmd.ExecuteNonQueryAsync();
-    }
+            "DELETE FROM preplps WHERE CODSOC_SO = @s; DELETE FROM pcptstk WHERE CODSOC_SO = @s; DELETE FROM particl WHERE CODART_AR = 'I8A'; DELETE FROM ptypcsk WHERE CODTYP_CS = 'RLP';" + sql);
 }

@@ -1,7 +1,6 @@
 using System.Net;
 using Id.Tests.Infrastructure;
 using Microsoft.AspNetCore.SignalR.Client;
-using MySqlConnector;
 using Xunit;
 
 namespace Id.Tests.CalreRexApi;
@@ -81,13 +80,8 @@ public class CalreRexFollowUpTests(CalreRexHost host) : IAsyncLifetime
     public Task DisposeAsync() => Sql("");
 
     /// <summary>Removes the test rows, then runs sql.</summary>
-    private static async Task Sql(string sql)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        await new MySqlCommand(
+    private static Task Sql(string sql) => Db.Scalar("calrerex_apports",
             "DELETE FROM pmcuavc WHERE ANNEEV_XX = '2092'; DELETE FROM pmcuact WHERE IDTPAL_MP = 'FP1'; DELETE FROM pmcupal WHERE IDTPAL_MP = 'FP1';" +
             "DELETE FROM pannees WHERE ANNEEV_XX = '2092'; DELETE FROM pequipe WHERE CODEQU_EQ = 'FE'; DELETE FROM pcentre WHERE CODCEN_CN = 'F1';" +
-            "DELETE FROM putimcu WHERE CODUTI_UT = 'H16ADM'; DELETE FROM ppargen WHERE CODPAR_PG = 'MODULE_SUIVIEQU' AND CODUTI_UT = 'F';" + sql, cn).ExecuteNonQueryAsync();
-    }
+            "DELETE FROM putimcu WHERE CODUTI_UT = 'H16ADM'; DELETE FROM ppargen WHERE CODPAR_PG = 'MODULE_SUIVIEQU' AND CODUTI_UT = 'F';" + sql);
 }

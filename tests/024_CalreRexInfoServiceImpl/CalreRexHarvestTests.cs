@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.Net;
 using Id.Tests.Infrastructure;
-using MySqlConnector;
 using Xunit;
 
 namespace Id.Tests.CalreRexApi;
@@ -81,14 +80,7 @@ public class CalreRexHarvestTests(CalreRexHost host) : IAsyncLifetime
     }
 
     /// <summary>Removes the test rows, then runs sql with the Viniteca url as @u.</summary>
-    private static async Task Execute(string sql)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        var cmd = new MySqlCommand(
+    private static Task Execute(string sql) => Db.Scalar("calrerex_apports",
             "DELETE FROM psociet WHERE CODSOC_SO = 'WX1'; DELETE FROM pbpvent WHERE CNTPES_XX = 'WC1'; DELETE FROM pbprapp WHERE CNTPES_XX = 'WC1';" +
-            "DELETE FROM pbpesee WHERE CNTPES_XX = 'WC1'; DELETE FROM ppargen WHERE VALEUR_PG IN ('WVTK', 'WROOT'); DELETE FROM papient WHERE CODAPI_AP = 'WVTK';" + sql, cn);
-        cmd.Parameters.AddWithValue("@u", VinitecaUrl);
-        await cmd.ExecuteNonQueryAsync();
-    }
+            "DELETE FROM pbpesee WHERE CNTPES_XX = 'WC1'; DELETE FROM ppargen WHERE VALEUR_PG IN ('WVTK', 'WROOT'); DELETE FROM papient WHERE CODAPI_AP = 'WVTK';" + sql, ("@u", VinitecaUrl));
 }

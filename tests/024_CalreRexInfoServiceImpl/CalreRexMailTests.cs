@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.Net;
 using Id.Tests.Infrastructure;
-using MySqlConnector;
 using Xunit;
 
 namespace Id.Tests.CalreRexApi;
@@ -42,11 +41,7 @@ public class CalreRexMailTests(CalreRexHost host) : IAsyncLifetime
     }
 
     /// <summary>Removes the seeded rows and the year's pallets, then runs sql.</summary>
-    private static async Task Execute(string sql, string detail)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        var cmd = new MySqlCommand("""
+    private static Task Execute(string sql, string detail) => Db.Scalar("calrerex_apports", """
             DELETE FROM pmcuact WHERE IDTPAL_MP IN (SELECT IDTPAL_MP FROM pmcupal WHERE ANNEEV_XX = '2095');
             DELETE FROM pmcuecq WHERE IDTPAL_MP IN (SELECT IDTPAL_MP FROM pmcupal WHERE ANNEEV_XX = '2095');
             DELETE FROM pmcupal WHERE ANNEEV_XX = '2095';
@@ -58,11 +53,7 @@ public class CalreRexMailTests(CalreRexHost host) : IAsyncLifetime
             DELETE FROM petadet WHERE CODETA_EE = 'M1BCU';
             DELETE FROM ppargen WHERE CODPAR_PG = 'MCU_PROFIL_EMAIL' AND VALEUR_PG = 'M1MAIL';
             DELETE FROM calrerex_base.bprofil WHERE PRFTYP_PF = 'CEMAIL' AND PRFNUM_PF = 'M1MAIL';
-            """ + sql, cn);
-        cmd.Parameters.AddWithValue("@u", CalreRexHost.Admin);
-        cmd.Parameters.AddWithValue("@detail", detail);
-        await cmd.ExecuteNonQueryAsync();
-    }
+            """ + sql, ("@u", CalreRexHost.Admin), ("@detail", detail));
 
     [Fact]
     public async Task SentPaletteMailReachesThePressCenter()

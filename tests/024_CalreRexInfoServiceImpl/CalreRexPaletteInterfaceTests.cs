@@ -3,7 +3,6 @@ using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json.Nodes;
 using Id.Tests.Infrastructure;
-using MySqlConnector;
 using Xunit;
 
 namespace Id.Tests.CalreRexApi;
@@ -55,18 +54,10 @@ public class CalreRexPaletteInterfaceTests
     }
 
     /// <summary>Removes the test rows and the year's pallets, then runs sql with the Viniteca url as @u.</summary>
-    private static async Task Sql(string sql, string url)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        var cmd = new MySqlCommand(
+    private static Task Sql(string sql, string url) => Db.Scalar("calrerex_apports",
             "DELETE FROM pmcutrf WHERE IDTPAL_MP IN (SELECT IDTPAL_MP FROM pmcupal WHERE ANNEEV_XX = '2097');" +
             "DELETE FROM pmcuact WHERE IDTPAL_MP IN (SELECT IDTPAL_MP FROM pmcupal WHERE ANNEEV_XX = '2097'); DELETE FROM pmcupal WHERE ANNEEV_XX = '2097';" +
             "DELETE FROM pannees WHERE ANNEEV_XX = '2097'; DELETE FROM pcepage WHERE CODCEP_CE = 'PV'; DELETE FROM pequipe WHERE CODEQU_EQ = 'PE';" +
             "DELETE FROM putimcu WHERE CODUTI_UT = @a; DELETE FROM ppargen WHERE CODPAR_PG = 'MVU_APIVTK_TIKTRP' OR VALEUR_PG = 'PVTK';" +
-            "DELETE FROM papient WHERE CODAPI_AP = 'PVTK';" + sql, cn);
-        cmd.Parameters.AddWithValue("@a", CalreRexHost.Admin);
-        cmd.Parameters.AddWithValue("@u", url);
-        await cmd.ExecuteNonQueryAsync();
-    }
+            "DELETE FROM papient WHERE CODAPI_AP = 'PVTK';" + sql, ("@a", CalreRexHost.Admin), ("@u", url));
 }

@@ -1,6 +1,5 @@
 using System.Net;
 using Id.Tests.Infrastructure;
-using MySqlConnector;
 using Xunit;
 
 namespace Id.Tests.CalreRexApi;
@@ -125,19 +124,10 @@ public class CalreRexPalettesStocksTests(CalreRexHost host) : IAsyncLifetime
         Assert.Equal(0L, await Count("pcstent WHERE IDTCSE_SE = 'Q20C'") + await Count("pcstdrt WHERE IDTCSA_SA = 'Q20A'"));
     }
 
-    private static async Task<long> Count(string from)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        return (long)(await new MySqlCommand("SELECT COUNT(*) FROM " + from, cn).ExecuteScalarAsync())!;
-    }
+    private static async Task<long> Count(string from) => (long)(await Db.Scalar("calrerex_apports", "SELECT COUNT(*) FROM " + from))!;
 
     /// <summary>Removes the test rows (unless told not to), then runs sql.</summary>
-    private static async Task Sql(string sql, bool clean = true)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        await new MySqlCommand((clean ?
+    private static Task Sql(string sql, bool clean = true) => Db.Scalar("calrerex_apports", (clean ?
             "DELETE FROM pdrdcue WHERE CODPRF_DC = 'Q20Q'; DELETE FROM putimcu WHERE CODUTI_UT = 'H16ADM'; DELETE FROM pcritqu WHERE CODCRQ_CQ = 'Q20D';" +
             "DELETE FROM pmcucrq WHERE IDTPAL_MP = 'Q20P1'; DELETE FROM pmcuecq WHERE IDTPAL_MP = 'Q20P1'; DELETE FROM pmcupal WHERE ANNEEV_XX = '2095';" +
             "DELETE FROM pmcupes WHERE IDTPES_PP LIKE 'Q20W_'; DELETE FROM pmcuact WHERE IDTPAL_MP LIKE 'Q20P_'; DELETE FROM pbprapp WHERE CNTPES_XX = 'Q20C'; DELETE FROM pbpesee WHERE CNTPES_XX = 'Q20C';" +
@@ -146,6 +136,5 @@ public class CalreRexPalettesStocksTests(CalreRexHost host) : IAsyncLifetime
             "DELETE FROM pmodstk WHERE CODMOD_MS = 'Q20M'; DELETE FROM ptypcsk WHERE CODTYP_CS = 'Q20T'; DELETE FROM pcodmvt WHERE CODCMV_CM = 'Q20V';" +
             "DELETE FROM pmvtent WHERE IDTMVT_ME = 'Q20B'; DELETE FROM pmvtdet WHERE IDTMVT_ME = 'Q20B';" +
             "DELETE FROM phiscsa WHERE IDTCSE_HE IN (SELECT IDTCSE_HE FROM phiscse WHERE CODSOC_SO = 'Q20S'); DELETE FROM phiscse WHERE CODSOC_SO = 'Q20S'; DELETE FROM phiscsd WHERE CODMOD_MS = 'Q20M';" +
-            "DELETE FROM pcstent WHERE IDTCSE_SE = 'Q20C'; DELETE FROM pcstart WHERE IDTCSE_SE = 'Q20C'; DELETE FROM pcstdrt WHERE IDTCSA_SA = 'Q20A';" : "") + sql, cn).ExecuteNonQueryAsync();
-    }
+            "DELETE FROM pcstent WHERE IDTCSE_SE = 'Q20C'; DELETE FROM pcstart WHERE IDTCSE_SE = 'Q20C'; DELETE FROM pcstdrt WHERE IDTCSA_SA = 'Q20A';" : "") + sql);
 }

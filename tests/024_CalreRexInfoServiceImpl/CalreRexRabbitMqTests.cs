@@ -10,7 +10,6 @@ using CalreRex.Info.Model.Harvest;
 using Id.Service.RabbitMq.Base;
 using Id.Tests.Infrastructure;
 using Microsoft.AspNetCore.SignalR.Client;
-using MySqlConnector;
 using RabbitMQ.Client;
 using Xunit;
 
@@ -62,12 +61,7 @@ public sealed class CalreRexRabbitMqHost : IAsyncLifetime
     /// <summary>Removes the test user rows, then runs sql with the same parameters.</summary>
     private static async Task Execute(string sql)
     {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_base"));
-        await cn.OpenAsync();
-        var cmd = new MySqlCommand("DELETE FROM butilis WHERE CODUTI_UT = @a; DELETE FROM blstcon WHERE SIGNAT_LS = @s;" + sql, cn);
-        cmd.Parameters.AddWithValue("@a", Admin);
-        cmd.Parameters.AddWithValue("@s", Signature);
-        await cmd.ExecuteNonQueryAsync();
+        await Db.Scalar("calrerex_base", "DELETE FROM butilis WHERE CODUTI_UT = @a; DELETE FROM blstcon WHERE SIGNAT_LS = @s;" + sql, ("@a", Admin), ("@s", Signature));
     }
 }
 
@@ -133,10 +127,6 @@ public class CalreRexRabbitMqTests(CalreRexRabbitMqHost host) : IClassFixture<Ca
     /// <summary>Removes the user's harvest follow-up row, then runs sql.</summary>
     private static async Task Apports(string sql)
     {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        var cmd = new MySqlCommand("DELETE FROM putimcu WHERE CODUTI_UT = @a;" + sql, cn);
-        cmd.Parameters.AddWithValue("@a", CalreRexRabbitMqHost.Admin);
-        await cmd.ExecuteNonQueryAsync();
+        await Db.Scalar("calrerex_apports", "DELETE FROM putimcu WHERE CODUTI_UT = @a;" + sql, ("@a", CalreRexRabbitMqHost.Admin));
     }
 }

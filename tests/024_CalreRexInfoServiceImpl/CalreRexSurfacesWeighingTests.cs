@@ -1,5 +1,4 @@
 using Id.Tests.Infrastructure;
-using MySqlConnector;
 using Xunit;
 
 namespace Id.Tests.CalreRexApi;
@@ -98,12 +97,7 @@ public class CalreRexSurfacesWeighingTests(CalreRexHost host) : IAsyncLifetime
         Assert.Equal("QL1 300,QL2 200", await Scalar("SELECT GROUP_CONCAT(CONCAT_WS(' ', NUMLOT_LO, QTEPAL_PL) ORDER BY NUMLOT_LO) FROM ppallot WHERE IDTPAL_MP = 'QP1'"));
     }
 
-    private static async Task<object?> Scalar(string sql)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        return await new MySqlCommand(sql, cn).ExecuteScalarAsync();
-    }
+    private static Task<object?> Scalar(string sql) => Db.Scalar("calrerex_apports", sql);
 
     /// <summary>Removes the test rows, then runs sql.</summary>
     private static Task Execute(string sql) => Scalar(

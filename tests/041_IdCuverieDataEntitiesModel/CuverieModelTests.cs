@@ -2,7 +2,6 @@ using System.Net.Http.Json;
 using System.Text;
 using System.Text.Json;
 using Id.Tests.Infrastructure;
-using MySqlConnector;
 using Xunit;
 
 namespace Id.Tests.CuverieApi;
@@ -14,13 +13,7 @@ namespace Id.Tests.CuverieApi;
 [Collection(nameof(CuverieApiTests))]
 public class CuverieModelTests(CuverieApiFixture api) : IClassFixture<CuverieApiFixture>
 {
-    private static async Task<object?> Sql(string sql)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("cuverie"));
-        await cn.OpenAsync();
-        await using var cmd = new MySqlCommand("SET SESSION sql_mode = ''; " + sql, cn);
-        return await cmd.ExecuteScalarAsync();
-    }
+    private static Task<object?> Sql(string sql) => Db.Scalar("cuverie", "SET SESSION sql_mode = ''; " + sql);
 
     private static StringContent Json(string body) => new(body, Encoding.UTF8, "application/json");
 

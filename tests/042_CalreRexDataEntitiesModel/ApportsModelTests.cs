@@ -1,6 +1,5 @@
 using System.Net.Http.Json;
 using Id.Tests.Infrastructure;
-using MySqlConnector;
 using Xunit;
 
 namespace Id.Tests.CalreRexApi;
@@ -111,20 +110,12 @@ public class ApportsModelTests(CalreRexHost host) : IAsyncLifetime
     }
 
     /// <summary>Removes the test rows, then runs sql (non-strict, as the other seeds) with the user as @a and the stand-in url as @u.</summary>
-    private static async Task Sql(string sql)
-    {
-        await using var cn = new MySqlConnection(Db.ConnectionString("calrerex_apports"));
-        await cn.OpenAsync();
-        var cmd = new MySqlCommand(
+    private static Task Sql(string sql) => Db.Scalar("calrerex_apports",
             "SET SESSION sql_mode = ''; DELETE FROM pcentre WHERE CODCEN_CN IN ('MC1', 'MC3'); DELETE FROM pgnqent WHERE CODGNQ_GN = 'MG1'; DELETE FROM pgnqdet WHERE CODGNQ_GN = 'MG1';" +
             "DELETE FROM pcritqu WHERE CODCRQ_CQ IN ('MQ1', 'MQ2'); DELETE FROM pntqual WHERE CODNOT_NQ IN ('MN1', 'MN2'); DELETE FROM papport WHERE CODTIE_TI = 'ML1';" +
             "DELETE FROM psociet WHERE CODSOC_SO IN ('MS1', 'MS4'); DELETE FROM pcttent WHERE CODSOC_SO = 'MS1'; DELETE FROM pctttie WHERE CODSOC_SO = 'MS1'; DELETE FROM ptiersp WHERE CODTIE_TI = 'MT1';" +
             "DELETE FROM pbnqsoc WHERE CODSOC_SO = 'MS4'; DELETE FROM pbanque WHERE CODBNQ_BQ = 'MB4'; DELETE FROM pmodreg WHERE CODMRG_MR = 'MM4'; DELETE FROM prement WHERE CODSOC_SO = 'MS4';" +
             "DELETE FROM psocene WHERE CODSOC_SO = 'MS4'; DELETE FROM psocend WHERE CODSOC_SO = 'MS4'; DELETE FROM putimcu WHERE CODUTI_UT = @a; DELETE FROM putiprf WHERE CODUTI_UT = @a;" +
             "DELETE FROM pmcupes WHERE IDTACT_MA IN (SELECT IDTACT_MA FROM pmcuact WHERE IDTPAL_MP IN ('MP1', 'MP2')); DELETE FROM pmcuact WHERE IDTPAL_MP IN ('MP1', 'MP2'); DELETE FROM pmcupal WHERE ANNEEV_XX = '2091';" +
-            "DELETE FROM ppargen WHERE VALEUR_PG IN ('MVTK', 'MROOT'); DELETE FROM papient WHERE CODAPI_AP = 'MVTK';" + sql, cn);
-        cmd.Parameters.AddWithValue("@a", CalreRexHost.Admin);
-        cmd.Parameters.AddWithValue("@u", CalreRexHarvestTests.VinitecaUrl);
-        await cmd.ExecuteNonQueryAsync();
-    }
+            "DELETE FROM ppargen WHERE VALEUR_PG IN ('MVTK', 'MROOT'); DELETE FROM papient WHERE CODAPI_AP = 'MVTK';" + sql, ("@a", CalreRexHost.Admin), ("@u", CalreRexHarvestTests.VinitecaUrl));
 }
