@@ -1156,6 +1156,18 @@ CREATE TABLE `pcttrib` (
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
+CREATE TABLE `pcttrsp` (
+    `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
+    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT '',
+    `CODRST_S_VC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
+    `CODTIE_TI` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT '',
+    `INDCTT_TT` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT '',
+    `LIGCO_L_CO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
+    `NUMCTT_TT` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT '',
+    `TYPTIE_VC` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT '',
+    CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
+) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
+
 CREATE TABLE `pctttie` (
     `NUMENR_XX` int unsigned NOT NULL AUTO_INCREMENT,
     `ANNEEV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
@@ -2961,7 +2973,6 @@ CREATE TABLE `ptiersp` (
     `ALTDST_TI` tinyint(1) NOT NULL,
     `ALTLIV_TI` tinyint(1) NOT NULL,
     `ALTPRE_TI` tinyint(1) NOT NULL,
-    `ANNEEV_XX` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT '',
     `APHOTO_XX` tinyint(1) NOT NULL,
     `ASJAND_TI` date NOT NULL,
     `ASJMOD_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
@@ -2979,7 +2990,6 @@ CREATE TABLE `ptiersp` (
     `CODGPD_GD` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `CODPAY_PY` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `CODPOS_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
-    `CODRST_S_VC` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `CODTIE_TI` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT '',
     `CODTLI_TL` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `CODTRS_TS` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
@@ -3039,8 +3049,6 @@ CREATE TABLE `ptiersp` (
     `GFACOD_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `GRTCOD_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `GSTPAN_TI` tinyint(1) NOT NULL,
-    `INDCTT_TT` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT '',
-    `LIGCO_L_CO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `LIVCCP_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `LIVCMA_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `LIVCMV_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
@@ -3067,7 +3075,6 @@ CREATE TABLE `ptiersp` (
     `NSIREN_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `NSIRET_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `NUMAGR_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
-    `NUMCTT_TT` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT '',
     `NUMEVV_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `NUMRCS_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `NUMREC_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
@@ -3126,7 +3133,6 @@ CREATE TABLE `ptiersp` (
     `TRCSYN_TI` datetime(6) NOT NULL,
     `TRNSDR_TI` tinyint(1) NOT NULL,
     `TYPLIV_TI` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
-    `TYPTIE_VC` varchar(64) CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT '',
     CONSTRAINT `PRIMARY` PRIMARY KEY (`NUMENR_XX`)
 ) CHARACTER SET=latin1 COLLATE=latin1_swedish_ci;
 
@@ -3388,6 +3394,8 @@ CREATE UNIQUE INDEX `KPCRITVA1` ON `pcritva` (`CODCRQ_CQ`, `CODVAL_CQ`);
 
 CREATE UNIQUE INDEX `KPCSTENT1` ON `pcstent` (`IDTCSE_SE`);
 
+CREATE UNIQUE INDEX `KPCTTRSP1` ON `pcttrsp` (`CODTIE_TI`, `ANNEEV_XX`, `NUMCTT_TT`, `INDCTT_TT`, `TYPTIE_VC`);
+
 CREATE UNIQUE INDEX `KPDEMTIR1` ON `pdemtir` (`IDTDEM_DE`);
 
 CREATE UNIQUE INDEX `KPDOSDET1` ON `pdosdet` (`CODDOS_DO`, `CODCRQ_CQ`);
@@ -3518,7 +3526,7 @@ CREATE UNIQUE INDEX `KPSURFCU1` ON `psurfcu` (`ANNEEV_XX`, `CODTIE_TI`, `CODSOC_
 
 CREATE UNIQUE INDEX `KPTABFIC1` ON `ptabfic` (`CODTAB_GT`, `CODDON_GT`);
 
-CREATE UNIQUE INDEX `KPTIERSP1` ON `ptiersp` (`CODTIE_TI`, `ANNEEV_XX`, `NUMCTT_TT`, `INDCTT_TT`, `TYPTIE_VC`);
+CREATE UNIQUE INDEX `KPTIERSP1` ON `ptiersp` (`CODTIE_TI`);
 
 CREATE UNIQUE INDEX `KPTRANSP1` ON `ptransp` (`CODTRS_TS`);
 

@@ -80,6 +80,7 @@ public partial class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
     public virtual DbSet<pcttdoc> pcttdoc { get; set; }
     public virtual DbSet<pcttent> pcttent { get; set; }
     public virtual DbSet<pcttrib> pcttrib { get; set; }
+    public virtual DbSet<pcttrsp> pcttrsp { get; set; }
     public virtual DbSet<pctttie> pctttie { get; set; }
     public virtual DbSet<pdemtir> pdemtir { get; set; }
     public virtual DbSet<pdetret> pdetret { get; set; }
@@ -511,6 +512,18 @@ public partial class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
         modelBuilder.Entity<pcttdoc>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pcttent>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pcttrib>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
+        modelBuilder.Entity<pcttrsp>(entity =>
+        {
+            entity.HasKey(e => e.NUMENR_XX)
+                .HasName("PRIMARY");
+            entity.HasIndex(e => new { e.CODTIE_TI, e.ANNEEV_XX, e.NUMCTT_TT, e.INDCTT_TT, e.TYPTIE_VC }, "KPCTTRSP1")
+                .IsUnique();
+            entity.Property(e => e.CODTIE_TI).HasMaxLength(64);
+            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
+            entity.Property(e => e.NUMCTT_TT).HasMaxLength(64);
+            entity.Property(e => e.INDCTT_TT).HasMaxLength(64);
+            entity.Property(e => e.TYPTIE_VC).HasMaxLength(64);
+        });
         modelBuilder.Entity<pctttie>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<pdemtir>(entity =>
         {
@@ -1114,13 +1127,9 @@ public partial class Entities : BriroDor.EntityFramework.Core.Base.BaseDbContext
         {
             entity.HasKey(e => e.NUMENR_XX)
                 .HasName("PRIMARY");
-            entity.HasIndex(e => new { e.CODTIE_TI, e.ANNEEV_XX, e.NUMCTT_TT, e.INDCTT_TT, e.TYPTIE_VC }, "KPTIERSP1")
+            entity.HasIndex(e => e.CODTIE_TI, "KPTIERSP1")
                 .IsUnique();
             entity.Property(e => e.CODTIE_TI).HasMaxLength(64);
-            entity.Property(e => e.ANNEEV_XX).HasMaxLength(64);
-            entity.Property(e => e.NUMCTT_TT).HasMaxLength(64);
-            entity.Property(e => e.INDCTT_TT).HasMaxLength(64);
-            entity.Property(e => e.TYPTIE_VC).HasMaxLength(64);
         });
         modelBuilder.Entity<ptiesop>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");
         modelBuilder.Entity<ptlicrq>().HasKey(e => e.NUMENR_XX).HasName("PRIMARY");

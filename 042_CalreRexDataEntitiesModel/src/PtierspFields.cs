@@ -15,7 +15,6 @@ public static class PtierspFields
     public static readonly string ALTDST_TI = "ALTDST_TI";
     public static readonly string ALTLIV_TI = "ALTLIV_TI";
     public static readonly string ALTPRE_TI = "ALTPRE_TI";
-    public static readonly string ANNEEV_XX = "ANNEEV_XX";
     public static readonly string APHOTO_XX = "APHOTO_XX";
     public static readonly string ASJAND_TI = "ASJAND_TI";
     public static readonly string ASJMOD_TI = "ASJMOD_TI";
@@ -33,7 +32,6 @@ public static class PtierspFields
     public static readonly string CODGPD_GD = "CODGPD_GD";
     public static readonly string CODPAY_PY = "CODPAY_PY";
     public static readonly string CODPOS_XX = "CODPOS_XX";
-    public static readonly string CODRST_S_VC = "CODRST_S_VC";
     public static readonly string CODTIE_TI = "CODTIE_TI";
     public static readonly string CODTLI_TL = "CODTLI_TL";
     public static readonly string CODTRS_TS = "CODTRS_TS";
@@ -93,8 +91,6 @@ public static class PtierspFields
     public static readonly string GFACOD_XX = "GFACOD_XX";
     public static readonly string GRTCOD_XX = "GRTCOD_XX";
     public static readonly string GSTPAN_TI = "GSTPAN_TI";
-    public static readonly string INDCTT_TT = "INDCTT_TT";
-    public static readonly string LIGCO_L_CO = "LIGCO_L_CO";
     public static readonly string LIVCCP_TI = "LIVCCP_TI";
     public static readonly string LIVCMA_TI = "LIVCMA_TI";
     public static readonly string LIVCMV_TI = "LIVCMV_TI";
@@ -121,7 +117,6 @@ public static class PtierspFields
     public static readonly string NSIREN_XX = "NSIREN_XX";
     public static readonly string NSIRET_XX = "NSIRET_XX";
     public static readonly string NUMAGR_TI = "NUMAGR_TI";
-    public static readonly string NUMCTT_TT = "NUMCTT_TT";
     public static readonly string NUMEVV_XX = "NUMEVV_XX";
     public static readonly string NUMRCS_XX = "NUMRCS_XX";
     public static readonly string NUMREC_TI = "NUMREC_TI";
@@ -180,5 +175,4 @@ public static class PtierspFields
     public static readonly string TRCSYN_TI = "TRCSYN_TI";
     public static readonly string TRNSDR_TI = "TRNSDR_TI";
     public static readonly string TYPLIV_TI = "TYPLIV_TI";
-    public static readonly string TYPTIE_VC = "TYPTIE_VC";
 }

@@ -14,7 +14,6 @@ namespace CalreRex.Data.Entities.Model
         public bool ALTDST_TI { get; set; }
         public bool ALTLIV_TI { get; set; }
         public bool ALTPRE_TI { get; set; }
-        public string ANNEEV_XX { get; set; }
         public bool APHOTO_XX { get; set; }
         public DateOnly ASJAND_TI { get; set; }
         public string ASJMOD_TI { get; set; }
@@ -32,7 +31,6 @@ namespace CalreRex.Data.Entities.Model
         public string CODGPD_GD { get; set; }
         public string CODPAY_PY { get; set; }
         public string CODPOS_XX { get; set; }
-        public string CODRST_S_VC { get; set; }
         public string CODTIE_TI { get; set; }
         public string CODTLI_TL { get; set; }
         public string CODTRS_TS { get; set; }
@@ -92,8 +90,6 @@ namespace CalreRex.Data.Entities.Model
         public string GFACOD_XX { get; set; }
         public string GRTCOD_XX { get; set; }
         public bool GSTPAN_TI { get; set; }
-        public string INDCTT_TT { get; set; }
-        public string LIGCO_L_CO { get; set; }
         public string LIVCCP_TI { get; set; }
         public string LIVCMA_TI { get; set; }
         public string LIVCMV_TI { get; set; }
@@ -120,7 +116,6 @@ namespace CalreRex.Data.Entities.Model
         public string NSIREN_XX { get; set; }
         public string NSIRET_XX { get; set; }
         public string NUMAGR_TI { get; set; }
-        public string NUMCTT_TT { get; set; }
         public string NUMEVV_XX { get; set; }
         public string NUMRCS_XX { get; set; }
         public string NUMREC_TI { get; set; }
@@ -179,6 +174,5 @@ namespace CalreRex.Data.Entities.Model
         public DateTime TRCSYN_TI { get; set; }
         public bool TRNSDR_TI { get; set; }
         public string TYPLIV_TI { get; set; }
-        public string TYPTIE_VC { get; set; }
     }
 }

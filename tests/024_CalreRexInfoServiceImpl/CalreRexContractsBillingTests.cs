@@ -7,8 +7,9 @@ namespace Id.Tests.CalreRexApi;
 
 /// <summary>
 /// Favorites, quality criteria, centres, brokers, contracts, price annexes, renewals, deposits and
-/// pass tickets, on company I8S: grower I8T1 with contracts I8K1/01 (broker I8B1, press I8T2) and
-/// I8K2/01, pressing centre I8C, annex I8AX, remittance I8R bought by I8PR, harvesters I8L1/I8L2.
+/// pass tickets, on company I8S: grower I8T1 with contracts I8K1/01 and I8K2/01 (each with broker
+/// I8B1 and press I8T2), pressing centre I8C, annex I8AX, remittance I8R bought by I8PR,
+/// harvesters I8L1/I8L2.
 /// </summary>
 [Collection(CalreRexHostCollection.Name)]
 public class CalreRexContractsBillingTests(CalreRexHost host) : IAsyncLifetime
@@ -24,6 +25,7 @@ public class CalreRexContractsBillingTests(CalreRexHost host) : IAsyncLifetime
         "INSERT INTO pctttie (ANNEEV_XX, CODSOC_SO, CODTIE_TI, NUMCTT_TT, INDCTT_TT, TYPTIE_TT, CODTIE_TT, CODMOD_MF, MRGACH_TT, MRGVTE_TT) VALUES " +
         "('2024', @s, 'I8T1', 'I8K1', '01', '', 'I8T1', '', '', ''), ('2024', @s, 'I8T1', 'I8K1', '01', 'L', 'I8T1', '', '', ''), ('2024', @s, 'I8T1', 'I8K1', '01', 'C', 'I8B1', '', '', '')," +
         "('2024', @s, 'I8T1', 'I8K1', '01', 'P', 'I8T2', '', '', ''), ('2024', @s, 'I8T1', 'I8K2', '01', '', 'I8T1', '', '', ''), ('2024', @s, 'I8T1', 'I8K2', '01', 'L', 'I8T1', '', '', '');" +
+        "INSERT INTO pcttrsp (CODTIE_TI, ANNEEV_XX, NUMCTT_TT, INDCTT_TT, TYPTIE_VC, CODRST_S_VC) VALUES ('I8T1', '2024', 'I8K1', '01', '11', 'I8B1'), ('I8T1', '2024', 'I8K1', '01', '12', 'I8T2'), ('I8T1', '2024', 'I8K2', '01', '11', 'I8B1'), ('I8T1', '2024', 'I8K2', '01', '12', 'I8T2');" +
         "INSERT INTO pcentre (ACTIVE_XX, CODCEN_CN, CENPRE_CN, NOMCEN_CN, CODSOC_SO, SCNPAL_CN) VALUES (1, 'I8C', 1, '', '', '');" +
         "INSERT INTO panxent (ACTIVE_XX, ANNEEV_XX, CODANX_AN, LIBANX_AN, LIBRED_AN, QCREAT_XX, QMODIF_XX) VALUES (1, '2025', 'I8AX', '', '', '', '');" +
         "INSERT INTO ptypcpt (CODTYP_TC, NATURE_TC, TYPEAV_TC, CODMOD_MF) VALUES ('I8H', 'RHC', 'A', 'I8M'); INSERT INTO pcptfac (CODTYP_TC, ANNEEV_XX) VALUES ('I8H', '2024');" +
@@ -91,6 +93,14 @@ public class CalreRexContractsBillingTests(CalreRexHost host) : IAsyncLifetime
     }
 
     [Fact]
+    public async Task ThirdsComeOnceWhateverTheirContractRoles()
+    {
+        var thirds = await Json("TiersServices/tiers/");
+
+        Assert.Equal(new[] { "I8B1", "I8L1", "I8L2", "I8PR", "I8T1", "I8T2" }, thirds.EnumerateArray().Select(t => t.GetProperty("code").GetString()!).Where(c => c.StartsWith("I8")).Order());
+    }
+
+    [Fact]
     public async Task PriceAnnexDetailsComeBack()
     {
         Assert.Equal("I8AX", (await Json("AnnexePrixServices/2025/I8AX/?details=true")).GetProperty("code").GetString());
@@ -139,7 +149,7 @@ public class CalreRexContractsBillingTests(CalreRexHost host) : IAsyncLifetime
     /// <summary>Removes the test rows, then runs sql with the same parameter.</summary>
     private static Task Execute(string sql) => Scalar(
             "DELETE FROM pfavdon WHERE TYPDON_FD = 'I8F'; DELETE FROM pcritqu WHERE CODCRQ_CQ = 'I8Q'; DELETE FROM pcentre WHERE CODCEN_CN = 'I8C'; DELETE FROM panxent WHERE CODANX_AN = 'I8AX';" +
-            "DELETE FROM ptiersp WHERE CODTIE_TI LIKE 'I8%'; DELETE FROM pcttent WHERE CODSOC_SO = @s; DELETE FROM pctttie WHERE CODSOC_SO = @s; DELETE FROM psociet WHERE CODSOC_SO = @s;" +
+            "DELETE FROM ptiersp WHERE CODTIE_TI LIKE 'I8%'; DELETE FROM pcttrsp WHERE CODTIE_TI LIKE 'I8%'; DELETE FROM pcttent WHERE CODSOC_SO = @s; DELETE FROM pctttie WHERE CODSOC_SO = @s; DELETE FROM psociet WHERE CODSOC_SO = @s;" +
             "DELETE FROM pcalech WHERE IDTCAL_CE IN (SELECT IDTCAL_CE FROM pcalent WHERE CODSOC_SO = @s); DELETE FROM pcalent WHERE CODSOC_SO = @s;" +
             "DELETE FROM ptypcpt WHERE CODTYP_TC = 'I8H'; DELETE FROM pcptfac WHERE CODTYP_TC = 'I8H'; DELETE FROM psocene WHERE CODSOC_SO = @s; DELETE FROM psocend WHERE CODSOC_SO = @s;" +
             "DELETE FROM pbnqsoc WHERE CODSOC_SO = @s; DELETE FROM pbanque WHERE CODBNQ_BQ = 'I8Q'; DELETE FROM pmodreg WHERE CODMRG_MR = 'I8G'; DELETE FROM prement WHERE CODSOC_SO = @s;" +

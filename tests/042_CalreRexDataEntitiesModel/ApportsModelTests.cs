@@ -42,11 +42,9 @@ public class ApportsModelTests(CalreRexHost host) : IAsyncLifetime
     [Fact]
     public async Task ContractListsBrokerAndPress()
     {
-        const string dates = "'2091-01-01', '2091-01-01', '2091-01-01', '2091-01-01', '2091-01-01', '2091-01-01', '2091-01-01', '2091-01-01 00:00:00'";
         await Sql("INSERT INTO psociet (CODSOC_SO, SOCPAI_SO) VALUES ('MS1', 1); INSERT INTO pcttent (ACTIVE_XX, ANNEEV_XX, CODSOC_SO, NUMCTT_TT, INDCTT_TT, CODTIE_TI, DATSIG_TT) VALUES (1, '2091', 'MS1', 'MK1', '01', 'MT1', '2091-01-01');" +
             "INSERT INTO pctttie (ANNEEV_XX, CODSOC_SO, NUMCTT_TT, INDCTT_TT, TYPTIE_TT, CODTIE_TI) VALUES ('2091', 'MS1', 'MK1', '01', '', 'MT1');" +
-            "INSERT INTO ptiersp (CODTIE_TI, ANNEEV_XX, NUMCTT_TT, INDCTT_TT, TYPTIE_VC, CODRST_S_VC, ASJAND_TI, COUASD_TI, DATENT_TI, DATNAI_TI, DATSOR_TI, DSTASD_TI, PREASD_TI, TRCSYN_TI) VALUES " +
-            $"('MT1', '2091', 'MK1', '01', '11', 'MBR', {dates}), ('MT1', '2091', 'MK1', '01', '12', 'MPR', {dates})");
+            "INSERT INTO pcttrsp (CODTIE_TI, ANNEEV_XX, NUMCTT_TT, INDCTT_TT, TYPTIE_VC, CODRST_S_VC) VALUES ('MT1', '2091', 'MK1', '01', '11', 'MBR'), ('MT1', '2091', 'MK1', '01', '12', 'MPR')");
 
         var single = await (await host.Get("ContratServices/contrat/2091/MT1/MK1/01/MS1/")).Content.ReadAsStringAsync();
         var all = await (await host.Send("POST", "ContratServices/contrats/contrats_livreurs/", "{}")).Content.ReadAsStringAsync();
@@ -113,7 +111,7 @@ public class ApportsModelTests(CalreRexHost host) : IAsyncLifetime
     private static Task Sql(string sql) => Db.Scalar("calrerex_apports",
             "SET SESSION sql_mode = ''; DELETE FROM pcentre WHERE CODCEN_CN IN ('MC1', 'MC3'); DELETE FROM pgnqent WHERE CODGNQ_GN = 'MG1'; DELETE FROM pgnqdet WHERE CODGNQ_GN = 'MG1';" +
             "DELETE FROM pcritqu WHERE CODCRQ_CQ IN ('MQ1', 'MQ2'); DELETE FROM pntqual WHERE CODNOT_NQ IN ('MN1', 'MN2'); DELETE FROM papport WHERE CODTIE_TI = 'ML1';" +
-            "DELETE FROM psociet WHERE CODSOC_SO IN ('MS1', 'MS4'); DELETE FROM pcttent WHERE CODSOC_SO = 'MS1'; DELETE FROM pctttie WHERE CODSOC_SO = 'MS1'; DELETE FROM ptiersp WHERE CODTIE_TI = 'MT1';" +
+            "DELETE FROM psociet WHERE CODSOC_SO IN ('MS1', 'MS4'); DELETE FROM pcttent WHERE CODSOC_SO = 'MS1'; DELETE FROM pctttie WHERE CODSOC_SO = 'MS1'; DELETE FROM pcttrsp WHERE CODTIE_TI = 'MT1';" +
             "DELETE FROM pbnqsoc WHERE CODSOC_SO = 'MS4'; DELETE FROM pbanque WHERE CODBNQ_BQ = 'MB4'; DELETE FROM pmodreg WHERE CODMRG_MR = 'MM4'; DELETE FROM prement WHERE CODSOC_SO = 'MS4';" +
             "DELETE FROM psocene WHERE CODSOC_SO = 'MS4'; DELETE FROM psocend WHERE CODSOC_SO = 'MS4'; DELETE FROM putimcu WHERE CODUTI_UT = @a; DELETE FROM putiprf WHERE CODUTI_UT = @a;" +
             "DELETE FROM pmcupes WHERE IDTACT_MA IN (SELECT IDTACT_MA FROM pmcuact WHERE IDTPAL_MP IN ('MP1', 'MP2')); DELETE FROM pmcuact WHERE IDTPAL_MP IN ('MP1', 'MP2'); DELETE FROM pmcupal WHERE ANNEEV_XX = '2091';" +

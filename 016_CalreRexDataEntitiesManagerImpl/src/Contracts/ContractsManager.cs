@@ -164,9 +164,9 @@ namespace CalreRex.Data.Entities.Manager.Impl.Contracts
 		{
 			var setResp = ((IEfDal)dal).Context.Set<prespon>();
 			var setCnf = ((IEfDal)dal).Context.Set<pcttcnf>();
-			var setCourtier = ((IEfDal)dal).Context.Set<ptiersp>();
+			var setCourtier = ((IEfDal)dal).Context.Set<pcttrsp>();
 			var setTiersFac = ((IEfDal)dal).Context.Set<pctttie>();
-			var setPressoir = ((IEfDal)dal).Context.Set<ptiersp>();
+			var setPressoir = ((IEfDal)dal).Context.Set<pcttrsp>();
 
 			var ret = new List<HarvesterContractInfos>();
 			var q = ((IEfDal)dal).Context.Set<pcttent>();
@@ -261,9 +261,9 @@ namespace CalreRex.Data.Entities.Manager.Impl.Contracts
 			if (companies == null || companies.Count == 0)
 				return null;
 
-			var setCourtier = ((IEfDal)dal).Context.Set<ptiersp>();
+			var setCourtier = ((IEfDal)dal).Context.Set<pcttrsp>();
 			var setTiersFac = ((IEfDal)dal).Context.Set<pctttie>();
-			var setPressoir = ((IEfDal)dal).Context.Set<ptiersp>();
+			var setPressoir = ((IEfDal)dal).Context.Set<pcttrsp>();
 
 			// Same inner joins as in GetHarvestContract, so contracts without broker or press are
 			// missing, and a contract with several matches appears once per combination.
