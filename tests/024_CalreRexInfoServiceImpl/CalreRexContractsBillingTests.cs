@@ -101,6 +101,16 @@ public class CalreRexContractsBillingTests(CalreRexHost host) : IAsyncLifetime
     }
 
     [Fact]
+    public async Task HarvesterContractListKeepsToItsFilter()
+    {
+        var response = await host.Send("POST", "ContratServices/contrats/contrats_livreurs/", "{\"Annees\":[\"2024\"],\"Livreurs\":[\"I8T1\"],\"NumerosContrat\":[\"I8K2\"]}");
+
+        var contract = Assert.Single((await response.Content.ReadFromJsonAsync<JsonElement>()).EnumerateArray());
+        Assert.Equal("I8K2", contract.GetProperty("NumContrat").GetString());
+        Assert.Equal("I8B1", contract.GetProperty("Courtier").GetProperty("CodeTiers").GetString());
+    }
+
+    [Fact]
     public async Task PriceAnnexDetailsComeBack()
     {
         Assert.Equal("I8AX", (await Json("AnnexePrixServices/2025/I8AX/?details=true")).GetProperty("code").GetString());

@@ -252,7 +252,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Contracts
 
 		/// <summary>
 		/// Lists every active grower contract of the visible companies with broker and press codes
-		/// and names; findOptions is not applied here.
+		/// and names, among the contracts that findOptions selects.
 		/// </summary>
 		public async Task<IList<HarvesterContractInfos>> GetAllHarvesterContracts(ILanteNiaDal dal, FindOptions findOptions, UserContext context)
 		{
@@ -267,7 +267,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Contracts
 
 			// Same inner joins as in GetHarvestContract, so contracts without broker or press are
 			// missing, and a contract with several matches appears once per combination.
-			var query = from s in ((IEfDal)dal).Context.Set<pcttent>()
+			var query = from s in CreateObjectQuery(dal, findOptions, false)
 						join sf in setTiersFac
 						on new { s.ANNEEV_XX, s.NUMCTT_TT, s.INDCTT_TT, TYPTIE_TT = "", CODSOC_SO = s.CODSOC_SO } equals
 						   new { ANNEEV_XX = sf.ANNEEV_XX, NUMCTT_TT = sf.NUMCTT_TT, INDCTT_TT = sf.INDCTT_TT, TYPTIE_TT = sf.TYPTIE_TT, CODSOC_SO = sf.CODSOC_SO }
