@@ -69,10 +69,10 @@ public static class EfTools
 	{
 		string[] entityFields;
 
-		// With no field list, every public property is copied.
+		// With no field list, every public readable and writable property is copied.
 		if (string.IsNullOrEmpty(fields))
 		{
-			entityFields = typeof(T).GetProperties().Select(propertyInfo => propertyInfo.Name).ToArray();
+			entityFields = typeof(T).GetProperties().Where(propertyInfo => propertyInfo.CanRead && propertyInfo.CanWrite).Select(propertyInfo => propertyInfo.Name).ToArray();
 		}
 		else
 		{
