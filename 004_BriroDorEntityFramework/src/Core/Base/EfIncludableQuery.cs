@@ -1,6 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Linq.Expressions;
+using System.Threading;
 using BriroDor.Base;
 using BriroDor.EntityFramework.Base;
 using Microsoft.EntityFrameworkCore;
@@ -41,8 +44,41 @@ public class EfIncludableQuery<TEntity, TProp> : EfQuery<TEntity>, IIncludableQu
 	/// <inheritdoc />
 	public IIncludableQuery<TEntity, TProp> Split()
 	{
-		// Loads included collections in separate queries instead of one joined query.
-		query = query.AsSplitQuery();
+		// Loads included collections in separate queries instead of one joined query. The split is
+		// put under the Include and ThenInclude calls, so the query stays includable on TProp.
+		query = new SplitIncludableQueryable(query.Provider.CreateQuery<TEntity>(SplitUnderIncludes(query.Provider, query.Expression)));
 		return this;
+	}
+
+	private static Expression SplitUnderIncludes(IQueryProvider provider, Expression expression)
+	{
+		if (expression is MethodCallExpression call && call.Method.DeclaringType == typeof(EntityFrameworkQueryableExtensions)
+			&& (call.Method.Name == nameof(EntityFrameworkQueryableExtensions.Include) || call.Method.Name == nameof(EntityFrameworkQueryableExtensions.ThenInclude)))
+		{
+			return call.Update(call.Object, call.Arguments.Skip(1).Prepend(SplitUnderIncludes(provider, call.Arguments[0])));
+		}
+		return provider.CreateQuery<TEntity>(expression).AsSplitQuery().Expression;
+	}
+
+	// Keeps a split query includable on TProp so ThenInclude can still follow Split.
+	private sealed class SplitIncludableQueryable : IIncludableQueryable<TEntity, TProp>, IAsyncEnumerable<TEntity>
+	{
+		private readonly IQueryable<TEntity> queryable;
+
+		public SplitIncludableQueryable(IQueryable<TEntity> queryable)
+		{
+			this.queryable = queryable;
+		}
+
+		public Expression Expression => queryable.Expression;
+		public Type ElementType => queryable.ElementType;
+		public IQueryProvider Provider => queryable.Provider;
+
+		public IAsyncEnumerator<TEntity> GetAsyncEnumerator(CancellationToken cancellationToken = default)
+			=> ((IAsyncEnumerable<TEntity>)queryable).GetAsyncEnumerator(cancellationToken);
+
+		public IEnumerator<TEntity> GetEnumerator() => queryable.GetEnumerator();
+
+		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 }
