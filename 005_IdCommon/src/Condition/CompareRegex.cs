@@ -61,7 +61,8 @@ namespace Id.Common.Condition
             else
             {
                 // Anchors are added so the whole input must match. For example, "a+" becomes
-                // "^a+$" and rejects "baa".
+                // "^(?:a+)$" and rejects "baa".
+                localPattern = "(?:" + localPattern + ")";
                 if (!localPattern.StartsWith('^'))
                 {
                     localPattern = "^" + localPattern;
