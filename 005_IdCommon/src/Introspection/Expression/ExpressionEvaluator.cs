@@ -45,14 +45,14 @@ public sealed class ExpressionEvaluator<T>
             var se = expression.Substring(matches[i].Index, matches[i].Length);
             se = se.Replace("${", "").Replace("}", "");
             helpers.Add(CreateHelper(se));
-            // Literal braces in the template text are not escaped, so a "{" outside a placeholder
-            // breaks String.Format.
-            tba.Append(expression.Substring(prevId, matches[i].Index - prevId)).Append('{').Append(idx).Append('}');
+            // Literal braces in the template text are doubled so String.Format treats them as
+            // plain text.
+            tba.Append(expression.Substring(prevId, matches[i].Index - prevId).Replace("{", "{{").Replace("}", "}}")).Append('{').Append(idx).Append('}');
             prevId = matches[i].Index + matches[i].Length;
             idx++;
         }
 
-        tba.Append(expression.Substring(prevId, expression.Length - prevId));
+        tba.Append(expression.Substring(prevId, expression.Length - prevId).Replace("{", "{{").Replace("}", "}}"));
         format = tba.ToString();
     }
 
