@@ -63,7 +63,10 @@ public sealed class IntrospectionHelper
                 if (!properties.ContainsKey(propname))
                 {
                     var ph = CreatePropertyHolder(propname, tp);
-                    properties.Add(propname, ph);
+                    if (ph != null)
+                    {
+                        properties.Add(propname, ph);
+                    }
                 }
 
                 // A JSON name takes precedence over a DataMember name when both attributes are
