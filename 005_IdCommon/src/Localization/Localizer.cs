@@ -32,7 +32,9 @@ namespace Id.Common.Localization
             string assemblyName = typeof(T).Assembly.GetName().Name;
             // Removes the assembly name from the namespace. Example: assembly App with namespace
             // App.Ui and class Form gives "App.Resources.Ui.Form".
-            string namespaceSuffix = typeof(T).Namespace.Replace(assemblyName, string.Empty);
+            string namespaceSuffix = typeof(T).Namespace.StartsWith(assemblyName, System.StringComparison.Ordinal)
+                ? typeof(T).Namespace.Substring(assemblyName.Length)
+                : typeof(T).Namespace;
             string resourceName = $"{assemblyName}.{ResourcesPath}{namespaceSuffix}.{typeof(T).Name}";
             manager = new ResourceManager(resourceName, typeof(T).Assembly);
         }
