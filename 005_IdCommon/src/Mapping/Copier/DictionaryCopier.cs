@@ -18,6 +18,10 @@ namespace Id.Common.Mapping.Copier
 
         public override object Copy(Type srcType, object srcValue, Type tgtType)
         {
+            if (srcValue == null)
+            {
+                return null;
+            }
             IDictionary target = (IDictionary)Activator.CreateInstance(tgtType);
             foreach (DictionaryEntry entry in (IDictionary)srcValue)
             {
