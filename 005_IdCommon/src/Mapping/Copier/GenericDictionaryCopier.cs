@@ -20,6 +20,11 @@ namespace Id.Common.Mapping.Copier
 
         public override object Copy(Type srcType, object srcValue, Type tgtType)
         {
+            if (srcValue == null)
+            {
+                return null;
+            }
+
             // An interface or abstract target is replaced by a concrete type that Activator can
             // create.
             Type targetType = GetTargetType(srcType, srcValue, tgtType);
@@ -78,28 +83,32 @@ namespace Id.Common.Mapping.Copier
 
         private Type GetTargetType(Type srcType, object srcValue, Type tgtType)
         {
-            // A concrete target type is not returned here; it falls to the fallback below.
+            // A concrete target type is returned as it is.
+            if (!tgtType.IsInterface && !tgtType.IsAbstract)
+            {
+                return tgtType;
+            }
             if (tgtType.IsInterface || tgtType.IsAbstract)
             {
                 if (srcType.IsInterface || srcType.IsAbstract)
                 {
                     // we need concrete type
-                    if (srcValue != null)
+                    if (srcValue != null && tgtType.IsAssignableFrom(srcValue.GetType()))
                     {
                         // The runtime type of the source value is the only concrete type known
                         // here.
                         return srcValue.GetType();
                     }
                 }
-                else
+                else if (tgtType.IsAssignableFrom(srcType))
                 {
-                    // A concrete source type is reused as the target collection type.
+                    // A concrete source type is reused as the target collection type when it fits.
                     return srcType;
                 }
             }
 
             // if we're here then we cannot determine concrete type, let's use the one from base framework
-            return Type.GetType("System.Collections.Generic.Dictionary`2");
+            return Type.GetType("System.Collections.Generic.Dictionary`2").MakeGenericType(tgtType.GetGenericArguments());
         }
 
         /// <summary>
