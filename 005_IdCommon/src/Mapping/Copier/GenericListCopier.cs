@@ -20,10 +20,14 @@ namespace Id.Common.Mapping.Copier
 
         public override object Copy(Type srcType, object srcValue, Type tgtType)
         {
+            if (srcValue == null)
+            {
+                return null;
+            }
+
             Type targetType = GetTargetType(srcType, srcValue, tgtType);
 
-            // For a concrete target, GetTargetType falls to the open List`1, as in the dictionary
-            // copier.
+            // For a concrete target, GetTargetType returns that target type itself.
             Object results = Activator.CreateInstance(targetType);
 
             Type innerElementType = DetermineInnerType(srcType, tgtType);
@@ -58,19 +62,23 @@ namespace Id.Common.Mapping.Copier
                 if (srcType.IsInterface || srcType.IsAbstract)
                 {
                     // we need concrete type
-                    if (srcValue != null)
+                    if (srcValue != null && tgtType.IsAssignableFrom(srcValue.GetType()))
                     {
                         return srcValue.GetType();
                     }
                 }
-                else
+                else if (tgtType.IsAssignableFrom(srcType))
                 {
                     return srcType;
                 }
             }
+            else
+            {
+                return tgtType;
+            }
 
             // if we're here then we cannot determine concrete type, let's use the one from base framework
-            return Type.GetType("System.Collections.Generic.List`1");
+            return Type.GetType("System.Collections.Generic.List`1").MakeGenericType(tgtType.GetGenericArguments()[0]);
         }
 
         /// <summary>
