@@ -82,6 +82,16 @@ namespace Id.Common.Query
             return base.Equals(obj);
         }
 
+        public override int GetHashCode()
+        {
+            int hash = 17;
+            foreach (string p in Path)
+            {
+                hash = unchecked(hash * 31 + (p?.GetHashCode() ?? 0));
+            }
+            return hash;
+        }
+
         /// <summary>
         /// True when CurrentPath is a prefix of this path, so A.B.C starts with A.B, and every path
         /// starts with an empty path.
