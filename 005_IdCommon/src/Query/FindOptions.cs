@@ -22,7 +22,7 @@ namespace Id.Common.Query
         public int? GraphDepth { get; set; }
 
         /// <summary>
-        /// Starts as null, so it has to be set before AddAssociation is used.
+        /// Starts as null; AddAssociation creates the list when it is first needed.
         /// </summary>
         public IList<AssociationPath>? Associations { get; internal set; }
 
@@ -80,10 +80,11 @@ namespace Id.Common.Query
 
         public void AddAssociation(params AssociationPath[] assoc)
         {
+            Associations ??= new List<AssociationPath>();
             foreach (var a in assoc)
             {
-                // Associations is assumed non-null here; calling this while it is still null
-                // throws.
+                // Associations is non-null here, having been created above if it was still
+                // null.
                 Associations!.Add(a);
             }
         }
