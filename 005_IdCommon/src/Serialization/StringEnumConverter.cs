@@ -63,13 +63,13 @@ namespace Id.Common.Serialization
             if (typeof(TEnum).GetCustomAttribute<FlagsAttribute>() != null)
             {
                 var values = reader.GetString()!.Split(',');
-                int resultInt = 0;
+                UInt64 resultInt = 0;
                 foreach (var val in values)
                 {
                     var v = handler.ToEnum<TEnum>(val.Trim());
-                    // Convert.ToInt32 overflows for flags whose values exceed int range, such as
-                    // long-based enums.
-                    resultInt |= Convert.ToInt32(v);
+                    // Values are widened to 64 bits so flags beyond int range, such as
+                    // long-based enums, combine correctly.
+                    resultInt |= GetKey(v);
                 }
 
                 return (TEnum)Enum.ToObject(typeof(TEnum), resultInt);
