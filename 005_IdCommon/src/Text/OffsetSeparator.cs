@@ -93,7 +93,7 @@ namespace Id.Common.Text
                 position = str.Length;
             }
 
-            // Compares the next width with what remains. When the width is not smaller, position
+            // Compares the next width with what remains. When the width is larger, position
             // moves to the end so IsFinished turns true now.
             if (!partialLast)
             {
@@ -102,7 +102,7 @@ namespace Id.Common.Text
                 {
                     nextOffset = 0;
                 }
-                if ((nextOffset < offsets.Count) && (offsets[nextOffset] >= (str.Length - position)))
+                if ((nextOffset < offsets.Count) && (offsets[nextOffset] > (str.Length - position)))
                 {
                     position = str.Length;
                 }
