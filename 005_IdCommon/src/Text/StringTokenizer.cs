@@ -56,6 +56,8 @@ namespace Id.Common.Text
             var tmpPolicy = (IStringTokenizerPolicy)(Policy.Clone());
             uint result = 0;
             int ptr = 0;
+            tmpPolicy.Reset();
+            tmpPolicy.Init(BaseString, ref ptr);
             while (tmpPolicy.Parse(BaseString, ref ptr) != null)
             {
                 ++result;
