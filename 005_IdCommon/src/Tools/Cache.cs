@@ -10,7 +10,7 @@ namespace Id.Common.Tools
     {
         private readonly SemaphoreSlim semaphore = new SemaphoreSlim(1);
 
-        private IDictionary<TKey, TValue> internalCache =
+        private volatile IDictionary<TKey, TValue> internalCache =
             new Dictionary<TKey, TValue>();
 
         public MissMethod OnMiss { get; set; }
@@ -45,7 +45,9 @@ namespace Id.Common.Tools
                     // other miss, Set, SetAll and Remove. If it throws, nothing is stored and the
                     // semaphore is still released.
                     var missValue = await OnMiss.Invoke(key).ConfigureAwait(false);
-                    internalCache.Add(key, missValue);
+                    var copy = new Dictionary<TKey, TValue>(internalCache);
+                    copy.Add(key, missValue);
+                    internalCache = copy;
                 }
 
                 return internalCache[key];
@@ -62,7 +64,9 @@ namespace Id.Common.Tools
             try
             {
 
-                internalCache[key] = value;
+                var copy = new Dictionary<TKey, TValue>(internalCache);
+                copy[key] = value;
+                internalCache = copy;
 
             }
             finally
@@ -72,8 +76,8 @@ namespace Id.Common.Tools
         }
 
         /// <summary>
-        /// Returns the values view of the dictionary current at the time of the call, not a
-        /// snapshot.
+        /// Returns the values of the dictionary current at the time of the call; later writes
+        /// replace that dictionary and do not show in the result.
         /// </summary>
         public ICollection<TValue> GetAll()
         {
@@ -121,7 +125,9 @@ namespace Id.Common.Tools
             await semaphore.WaitAsync().ConfigureAwait(false);
             try
             {
-                internalCache.Remove(key);
+                var copy = new Dictionary<TKey, TValue>(internalCache);
+                copy.Remove(key);
+                internalCache = copy;
             }
             finally
             {
