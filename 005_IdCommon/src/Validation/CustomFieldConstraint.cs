@@ -102,9 +102,8 @@ public class CustomFieldConstraint<T> : AbstractConstraint<T>
         var res = this.constraint(val);
         if (!res)
         {
-            // The failure records an empty field name and null value even when a field name was
-            // given.
-            context.Result.AddFailure(new ValidationFailure("", null, Message, Level));
+            // The failure records the configured field name and a null value.
+            context.Result.AddFailure(new ValidationFailure(FieldName, null, Message, Level));
         }
         return res;
     }
