@@ -122,11 +122,10 @@ public static class Validation
     private static string GetFieldName<Type>(Expression<Func<Type>> valueExpr)
     {
         string fieldName = null;
-        if (valueExpr.Body is UnaryExpression)
+        if (valueExpr.Body is UnaryExpression unary && unary.Operand is MemberExpression)
         {
 
-            // A conversion around something other than a member access makes Operand cast to null
-            // and throws NullReferenceException.
+            // A conversion around something other than a member access leaves the name null.
             fieldName = GetMemberName(((valueExpr.Body as UnaryExpression).Operand as MemberExpression).Member);
         }
         else if (valueExpr.Body is MemberExpression)
