@@ -102,7 +102,7 @@ public class RedisCache : ICache
         // the JSON payload. Reads depend on this field order.
         var fields = new HashEntry[]
         {
-            new(KeyAbsoluteExpiration, absoluteExpiration?.Ticks ?? NotPresent),
+            new(KeyAbsoluteExpiration, absoluteExpiration?.UtcTicks ?? NotPresent),
             new(KeySlidingExpiration, options.SlidingExpiration?.Ticks ?? NotPresent),
             new(KeyData, JsonSerializer.Serialize(value, SerializerOptions))
         };
@@ -134,7 +134,7 @@ public class RedisCache : ICache
 
         var fields = new HashEntry[]
         {
-            new(KeyAbsoluteExpiration, absoluteExpiration?.Ticks ?? NotPresent),
+            new(KeyAbsoluteExpiration, absoluteExpiration?.UtcTicks ?? NotPresent),
             new(KeySlidingExpiration, options.SlidingExpiration?.Ticks ?? NotPresent),
             new(KeyData, JsonSerializer.Serialize(value, SerializerOptions))
         };
