@@ -256,6 +256,10 @@ public abstract class BasicDataWorker<Tp, DataTp, KeyType> : BasicDataReader<Tp,
             }
 
             patch.CheckAndApply(newObject, result);
+            if (!result.IsValid)
+            {
+                throw new DataValidationException(result);
+            }
 
             // A patch has no provided object, so the hook receives null in that position.
             await BeforeValidation(newObject, updateContext, null, cancellationToken).ConfigureAwait(false);
