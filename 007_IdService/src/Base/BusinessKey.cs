@@ -29,5 +29,15 @@ public abstract class BusinessKey<DataTp> : IEquatable<BusinessKey<DataTp>>
 		return true;
 	}
 
+	public override bool Equals(object obj)
+	{
+		return Equals(obj as BusinessKey<DataTp>);
+	}
+
+	public override int GetHashCode()
+	{
+		return GetType().GetHashCode();
+	}
+
 	public abstract IPrimaryKey<DataTp> ToPrimaryKey();
 }
