@@ -21,6 +21,13 @@ public static class JsonPatchExtensions
 			// walked through nested property types.
 			var parts = operation.Path.TrimStart('/').Split('/').AsSpan();
 			Check(typeof(T), parts[0], (parts.Length > 1) ? parts[1..] : [], validation);
+
+			// A move also removes its source, so that path is checked the same way.
+			if (string.Equals(operation.Op, "move", StringComparison.OrdinalIgnoreCase) && !string.IsNullOrEmpty(operation.From))
+			{
+				var from = operation.From.TrimStart('/').Split('/').AsSpan();
+				Check(typeof(T), from[0], (from.Length > 1) ? from[1..] : [], validation);
+			}
 		}
 
 		if (!validation.IsValid)
