@@ -250,9 +250,11 @@ namespace Id.Service.Caller
         /// <returns></returns>
         protected virtual HttpClient CreateClient()
         {
-            // Each call builds a new client and handler and does not dispose either.
-            return new HttpClient(new SocketsHttpHandler());
+            // Each call builds a light client over one shared handler, whose connection pool is reused.
+            return new HttpClient(SharedHandler, disposeHandler: false);
         }
+
+        private static readonly SocketsHttpHandler SharedHandler = new SocketsHttpHandler();
 
         #endregion
 
