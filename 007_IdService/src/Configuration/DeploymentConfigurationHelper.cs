@@ -96,7 +96,7 @@ public class DeploymentConfigurationHelper
                 return configuration.CrossDomainConfiguration.IsEnabled.Value;
             }
         // Reached when the endpoint does not inherit or has its own value; a non-inheriting
-        // endpoint with no value makes .Value throw.
-        return endpoint.CrossDomainConfiguration.IsEnabled.Value;
+        // endpoint with no value yields false.
+        return endpoint.CrossDomainConfiguration.IsEnabled.GetValueOrDefault();
     }
 }
