@@ -13,7 +13,7 @@ public class CustomTimeOnlyConverter : JsonConverter<TimeOnly>
     public override TimeOnly Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
     {
         var str = reader.GetString();
-        var style = ConverterHelper.GetDateTimeStyles();
+        var style = ConverterHelper.GetDateTimeStyles() & DateTimeStyles.AllowWhiteSpaces;
         if (!TimeOnly.TryParse(str, CultureInfo.InvariantCulture, style, out var date))
             throw new JsonException("Invalid Time " + str);
         return date;
