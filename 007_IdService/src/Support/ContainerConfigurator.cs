@@ -47,7 +47,7 @@ public sealed class ContainerConfigurator
         var section = (DependencyConfigurationSection)System.Configuration.ConfigurationManager.GetSection("idServices/container");
         // The cast fails when the section exists with another type, and a missing section leaves
         // it null.
-        if (section.Configuration == null) return;
+        if (section?.Configuration == null) return;
 
         var configurationBuilder = new ConfigurationBuilder();
         var factory = new ResourceHandlerFactory();
