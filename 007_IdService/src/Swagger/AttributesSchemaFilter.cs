@@ -26,15 +26,14 @@ namespace Id.Service.Swagger
                 return;
             }
 
-            ISet<string> readOnly = new HashSet<string>();
-            ISet<string> writeOnly = new HashSet<string>();
+            ISet<string> readOnly = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            ISet<string> writeOnly = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
             var members = context.Type.GetProperties();
             foreach (var member in members)
             {
-                // The schema key must equal this name. If the serializer applies a naming policy,
-                // such as camelCase, to a property with no explicit name, keys differ from
-                // member.Name and nothing is marked.
+                // The schema key must equal this name, ignoring case, so a casing naming policy
+                // such as camelCase applied to a property with no explicit name still matches.
                 var targetName = GetTargetName(member);
 
                 if (member.GetCustomAttribute<JsonReadOnlyAttribute>() != null)
