@@ -38,7 +38,9 @@ namespace Id.Service.WebApiCore.Filters
 
             foreach (var restictToRoute in restictToRoutes!)
             {
-                if (path.StartsWith(restictToRoute, StringComparison.InvariantCultureIgnoreCase))
+                if (path.StartsWith(restictToRoute, StringComparison.InvariantCultureIgnoreCase)
+                    && (restictToRoute.Length == 0 || path.Length == restictToRoute.Length
+                        || restictToRoute.EndsWith("/") || path[restictToRoute.Length] == '/'))
                 {
                     return true;
                 }
