@@ -24,7 +24,7 @@ namespace Id.Service.WebApiCore.Filters
                 if (string.IsNullOrEmpty(selectFields) == false)
                 {
                     // A serialization by field is needed
-                    var formatOptions = new JsonSerializerOptions(JsonSerializerOptions.Default)
+                    var formatOptions = new JsonSerializerOptions(JsonSerializerDefaults.Web)
                     {
                         TypeInfoResolver = new CustomTypeInfoResolver(selectFields.Split(new char[] { ',', ';' }))
                     };
