@@ -10,7 +10,7 @@ namespace Id.Service.WebApiCore.Routing;
 
 /// <summary>
 /// This is a custom matcher for controller actions
-/// It runs the default selector first, then discards the candidates whose action is not declared by an interface
+/// It discards the candidates whose action is not declared by an interface, then runs the default selector
 /// This matcher should be performed as a post process action after asp.net mvc has finised its job
 /// </summary>
 public class CustomRequestEndpointSelector : EndpointSelector
@@ -26,8 +26,6 @@ public class CustomRequestEndpointSelector : EndpointSelector
 
     public async override Task SelectAsync(HttpContext httpContext, CandidateSet candidates)
     {
-        await defaultEndpointSelector.SelectAsync(httpContext, candidates);
-
         for (var i = 0; i < candidates.Count; i++)
         {
             var candidate = candidates[i];
@@ -35,18 +33,27 @@ public class CustomRequestEndpointSelector : EndpointSelector
             if (actionDescr != null)
             {
                 var methodInfo = actionDescr.MethodInfo;
-                candidates.SetValidity(i, IsValid(methodInfo));
+                // Only invalidates, so a candidate already ruled out (e.g. by a route constraint) stays out.
+                if (!IsValid(methodInfo))
+                {
+                    candidates.SetValidity(i, false);
+                }
             }
         }
+
+        await defaultEndpointSelector.SelectAsync(httpContext, candidates);
     }
 
     private bool IsValid(MethodInfo mi)
     {
-        if (!validities.ContainsKey(mi))
+        lock (validities)
         {
-            validities.Add(mi, mi.IsFromInterface());
-        }
+            if (!validities.ContainsKey(mi))
+            {
+                validities.Add(mi, mi.IsFromInterface());
+            }
 
-        return validities[mi];
+            return validities[mi];
+        }
     }
 }
