@@ -38,7 +38,7 @@ namespace Id.Service.WebApiCore.Tools
                 }
             }
 
-            return (T)Convert.ChangeType(res, typeof(T));
+            return (T)Enum.ToObject(typeof(T), res);
         }
 
         public static IList<string> GetList(string param)
