@@ -69,7 +69,7 @@ namespace Id.Security.Base
 
                         if (String.IsNullOrEmpty(loign))
                         {
-                            Logger.Error("Invalid API Key \"{ApiKey}\", the associated user is invalid", apiKey.Key);
+                            Logger.Error("Invalid API Key for user \"{UserName}\", the associated user is invalid", apiKey.UserName);
                             //skip invalid keys
                             continue;
                         }
