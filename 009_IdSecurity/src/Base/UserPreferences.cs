@@ -31,10 +31,10 @@ namespace Id.Security.Base
             }
             set
             {
-                // The indexer setter uses Add, so assigning a key that already exists throws
-                // ArgumentException instead of replacing the value. Reading a missing key throws
+                // The indexer setter adds a new key or replaces the value of an existing one.
+                // Reading a missing key throws
                 // KeyNotFoundException.
-                preferences.Add(idx, value);
+                preferences[idx] = value;
             }
         }
 
