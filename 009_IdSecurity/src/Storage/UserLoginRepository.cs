@@ -18,6 +18,7 @@ namespace Id.Security.Storage
         /// default.
         /// </summary>
         [JsonInclude]
+        [JsonObjectCreationHandling(JsonObjectCreationHandling.Populate)]
         public IDictionary<string, UserLogin> logins;
 
         public UserLoginRepository()
