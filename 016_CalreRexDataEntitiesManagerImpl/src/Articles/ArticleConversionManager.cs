@@ -26,7 +26,7 @@ public class ArticleConversionManager : AbstractManager<partcnv, uint>, IArticle
         return new ArticleConversionParameter
         {
             IsConverted = ret.CODART_AR_SRC != src,
-            Conv = ret.CODART_AR_SRC == src ? conv : ret.VCNVERS_VC ?? 0
+            Conv = ret.CODART_AR_SRC == src ? ret.VCNVERS_VC ?? 0 : conv
         };
     }
 
