@@ -26,9 +26,9 @@ namespace CalreRex.Data.Entities.Manager.Impl.Entities
         {
             var entityRights = new EntityRights(efDal, context);
 
-            // When the user lacks access to every company, or a company filter is given, only the
-            // company join runs and the method returns early. The CAF, buyer and CIVC filters
-            // below are then never applied.
+            // When the user lacks access to every company, or a company filter is given, the
+            // company join runs first. The CAF, buyer and CIVC filters below are then applied
+            // on top of it.
             if (!(await entityRights.HasAllCompanies()) || !string.IsNullOrEmpty(filter?.Company))
             {
                 var societes = await entityRights.GetAuthorizedCompanies();
@@ -50,7 +50,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Entities
                     // The join gives one row per matching company link, so a partner linked to
                     // several authorised companies appears several times. Callers remove the
                     // duplicates with Distinct.
-                    return q.Select(x => x.ptiersp);
+                    query = q.Select(x => x.ptiersp);
                 }
                 else
                 {
@@ -62,7 +62,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Entities
                         q = q.Where(x => x.ptiesop.CODSOC_SO.Equals(filter.Company) || x.ptiesop.CODSOC_SO.Equals(""));
                     }
 
-                    return q.Select(x => x.ptiersp);
+                    query = q.Select(x => x.ptiersp);
                 }
             }
 
