@@ -4,6 +4,7 @@ using BriroDor.Base;
 using BriroDor.EntityFramework.Base;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
+using Microsoft.EntityFrameworkCore.Storage;
 
 namespace CalreRex.Data.Entities.Manager.Impl.Facturation;
 
@@ -19,6 +20,11 @@ public class CounterManager : AbstractManager<pcptfac, uint>, ICounterManager
         // The cast assumes an Entity Framework backed data layer; any other implementation throws
         // InvalidCastException here.
         IEfDal efDal = (IEfDal)dal;
+
+        // Keep the increment and the read in one transaction so the row lock holds until the value is read
+        await using IDbContextTransaction? transaction = efDal.Context.Database.CurrentTransaction == null
+            ? await efDal.Context.Database.BeginTransactionAsync()
+            : null;
 
         // Atomic increment done directly by the DB without a prior full-row fetch
         await efDal.Context.Database.ExecuteSqlRawAsync(
@@ -40,7 +46,13 @@ public class CounterManager : AbstractManager<pcptfac, uint>, ICounterManager
         // value until reloaded.
         await entry.ReloadAsync();
 
-        return counter.VALCPT_CF;
+        decimal value = counter.VALCPT_CF;
+        if (transaction != null)
+        {
+            await transaction.CommitAsync();
+        }
+
+        return value;
     }
 
     public override uint GetKey(pcptfac obj) => obj?.NUMENR_XX ?? 0;
