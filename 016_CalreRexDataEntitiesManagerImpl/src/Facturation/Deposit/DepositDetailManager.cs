@@ -46,6 +46,11 @@ public class DepositDetailManager : AbstractManager<premdet, uint>, IDepositDeta
 
         foreach (var detail in details)
         {
+            if (!deposits.TryGetValue(detail.Detail.IDTREM_RE, out var header))
+            {
+                continue;
+            }
+
             var fullDueDateNotice = new FullDueDateNotice
             {
                 Detail = detail.Detail,
@@ -54,7 +59,7 @@ public class DepositDetailManager : AbstractManager<premdet, uint>, IDepositDeta
                 Press = detail.Press,
                 ThirdBilled = detail.ThirdBilled,
                 Documents = detail.Documents,
-                Header = deposits[detail.Detail.IDTREM_RE]
+                Header = header
             };
             
             results.Add(fullDueDateNotice);
