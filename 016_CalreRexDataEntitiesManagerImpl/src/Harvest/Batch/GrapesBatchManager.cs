@@ -65,7 +65,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Batch
                 marc.CODCEN_CN,
                 marc.NOMARC_MA
             }
-            join otherBatch in q0 on new
+            join otherBatch in efDal.Context.Set<pbplots>() on new
             {
                 marc.ANNEEV_XX,
                 marc.CODCEN_CN,
