@@ -11,13 +11,14 @@ namespace CalreRex.Data.Entities.Manager.Impl.Products {
   public class ProductManager : AbstractManager<pprorec, uint>, IProductManager {
     public async Task<ProductDefinition> GetDefinition(ILanteNiaDal dal, string product, string year, IList<string>? centers = null) {
       // Joins the product to its yearly yield on product code and year, and only the first match
-      // is kept. Both Produit and Rendement are null when nothing matches.
+      // is kept. Produit is null when the product does not exist; Rendement is null when no yearly yield matches.
       var definition = await ((IEfDal)dal).Context.Set<pprorec>()
         .Where(pro => pro.CODDEN_DM == product)
-        .Join(((IEfDal)dal).Context.Set<pprovaa>().DefaultIfEmpty(),
-                pro => new { pro.CODDEN_DM, year },
-                vaa => new { vaa.CODDEN_DM, year = vaa.ANNEEV_XX },
-                (pro, vaa) => new { pro, vaa })
+        .Select(pro => new {
+                pro,
+                vaa = ((IEfDal)dal).Context.Set<pprovaa>()
+                  .FirstOrDefault(vaa => vaa.CODDEN_DM == pro.CODDEN_DM && vaa.ANNEEV_XX == year)
+              })
                 .FirstOrDefaultAsync();
 
       // Per-site yields are only queried when centers is given; otherwise RendementsCentre stays
