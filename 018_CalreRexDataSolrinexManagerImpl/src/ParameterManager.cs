@@ -85,6 +85,9 @@ namespace CalreRex.Data.Solrinex.Manager.Impl
         public async Task<decimal> GetNextId(ILanteNiaDal dal, string param)
         {
             var efDal = (IEfDal) dal;
+            await using var tx = efDal.Context.Database.CurrentTransaction == null
+                ? await efDal.Context.Database.BeginTransactionAsync()
+                : null;
 
             // Atomically increment the parameter value
             var sql = "UPDATE gparam SET VALEUR_PG=VALEUR_PG+1 WHERE CODPAR_PG=@p0";
@@ -106,6 +109,8 @@ namespace CalreRex.Data.Solrinex.Manager.Impl
                 current = new gparam {CODPAR_PG = param, VALEUR_PG = "1"};
                 await CreateAsync(dal, current);
             }
+
+            if (tx != null) await tx.CommitAsync();
 
             // Throws if the stored value is not numeric.
             return decimal.Parse(current.VALEUR_PG);
