@@ -23,7 +23,7 @@ public class GversionEqualityComparer : IEqualityComparer<gversion>
 
     /// <summary>
     /// Hash covers the same three fields Equals compares, so equal records land in one bucket; a
-    /// field that is null throws here although Equals accepts it.
+    /// field that is null hashes as zero, matching how Equals accepts it.
     /// </summary>
     public int GetHashCode([DisallowNull] gversion obj)
     {
@@ -31,9 +31,9 @@ public class GversionEqualityComparer : IEqualityComparer<gversion>
         unchecked
         {
             int hashcode = 17;
-            hashcode = (hashcode * 23) + obj.NOMAPP_XX.GetHashCode();
-            hashcode = (hashcode * 23) + obj.VRSAPP_XX.GetHashCode();
-            return (hashcode * 23) + obj.TRCWDD_VS.GetHashCode();
+            hashcode = (hashcode * 23) + (obj.NOMAPP_XX?.GetHashCode() ?? 0);
+            hashcode = (hashcode * 23) + (obj.VRSAPP_XX?.GetHashCode() ?? 0);
+            return (hashcode * 23) + (obj.TRCWDD_VS?.GetHashCode() ?? 0);
         }
     }
 
