@@ -83,7 +83,9 @@ namespace CalreRex.Info.Business.Counter
 		{
 			var manager = ManagerFactory.GetManager<IStockCounterManager>();
 			var condition = CreateCondition();
-			var counters = await manager.GetAllAsync(dal.Dal, condition);
+			// The rows are read with a lock so that concurrent callers do not receive the same
+			// value.
+			var counters = await manager.GetQuery(dal.Dal, condition).Lock().ToListAsync();
 
 			int newValue = 0;
 			// With no stored row the counter starts at 1 and is created; otherwise the first
