@@ -579,9 +579,9 @@ namespace CalreRex.Info.Business.Deliveries
 
         private async Task<string> ConsoliderArticle(ImportedDeliveryInfo apport)
         {
-            string codeArticleConsolide = "";
+            string codeArticleConsolide = apport.Article ?? "";
 
-            // Rules are tried only when no article was submitted. Otherwise the empty string is
+            // Rules are tried only when no article was submitted. Otherwise the submitted article is
             // returned.
             if(string.IsNullOrEmpty(apport.Article))
             {
