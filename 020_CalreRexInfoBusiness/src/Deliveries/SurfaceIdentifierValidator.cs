@@ -25,9 +25,8 @@ namespace CalreRex.Info.Business.Deliveries
 		/// </summary>
 		protected override async System.Threading.Tasks.Task DoValidation(SurfaceIdentifier obj, ValidationResult result, System.Threading.CancellationToken cancellationToken = default) 
 		{
-			// CustomData is read without a null check, so a surface with no array fails with an
-			// exception instead of a validation failure.
-			Check(result, Conditions.IsEqualTo(5), obj.CustomData.Length, "Particularites", "Le tableau de particularités doit avoir une taille de 5");
+			// A surface with no array is counted as size 0, so it fails the size check.
+			Check(result, Conditions.IsEqualTo(5), obj.CustomData?.Length ?? 0, "Particularites", "Le tableau de particularités doit avoir une taille de 5");
 		}
 	}
 }
