@@ -76,7 +76,7 @@ public class ThirdWorker : BasicDataReader<ThirdInfo, ptiersp, uint>
                 {
                     // When Company is set, only that company or a shared link is accepted, even if
                     // the user is authorized for other companies.
-                    query = query.Where(x => x.CODSOC_SO.Equals("") || x.CODSOC_SO.Equals(Company));
+                    query = query.Where(x => x.CODSOC_SO.Equals("") || (x.CODSOC_SO.Equals(Company) && companies.Contains(x.CODSOC_SO)));
                 }
 
                 if (!await query.AnyAsync())
@@ -99,7 +99,7 @@ public class ThirdWorker : BasicDataReader<ThirdInfo, ptiersp, uint>
                 }
                 else
                 {
-                    query = query.Where(x => x.CODSOC_SO.Equals("") || x.CODSOC_SO.Equals(Company));
+                    query = query.Where(x => x.CODSOC_SO.Equals("") || (x.CODSOC_SO.Equals(Company) && companies.Contains(x.CODSOC_SO)));
                 }
 
                 if (!await query.AnyAsync())
@@ -121,7 +121,7 @@ public class ThirdWorker : BasicDataReader<ThirdInfo, ptiersp, uint>
 
         query = await AddCompanyFilters(query);
 
-        return await query.ToListAsync(cancellationToken);
+        return (await query.ToListAsync(cancellationToken)).DistinctBy(x => x.CODTIE_TI).ToList();
     }
 
     /// <summary>
@@ -136,7 +136,8 @@ public class ThirdWorker : BasicDataReader<ThirdInfo, ptiersp, uint>
 
         // Unlike CheckDataAccess, filtering also applies to users with all companies when Company
         // is set, so a single-company selection still narrows the list.
-        if (!await rights.HasAllCompanies() || !string.IsNullOrEmpty(Company))
+        bool hasAllCompanies = await rights.HasAllCompanies();
+        if (!hasAllCompanies || !string.IsNullOrEmpty(Company))
         {
             IList<string> companies = await rights.GetAuthorizedCompanies();
 
@@ -152,11 +153,12 @@ public class ThirdWorker : BasicDataReader<ThirdInfo, ptiersp, uint>
                 }
                 else
                 {
-                    queryGes = queryGes.Where(x => x.CODSOC_SO.Equals("") || x.CODSOC_SO.Equals(Company));
+                    queryGes = queryGes.Where(x => x.CODSOC_SO.Equals("") || (x.CODSOC_SO.Equals(Company) && (hasAllCompanies || companies.Contains(x.CODSOC_SO))));
                 }
 
                 // The join yields one row per matching link, so a third linked to several allowed
-                // companies, or to a company and a shared link, can appear more than once.
+                // companies, or to a company and a shared link, can appear more than once; DoGetAll
+                // keeps one row per third.
                 query = query
                           .Join(queryGes, t => t.CODTIE_TI, c => c.CODTIE_TI,
                                 (t, c) => t)
@@ -174,7 +176,7 @@ public class ThirdWorker : BasicDataReader<ThirdInfo, ptiersp, uint>
                 }
                 else
                 {
-                    queryFac = queryFac.Where(x => x.CODSOC_SO.Equals("") || x.CODSOC_SO.Equals(Company));
+                    queryFac = queryFac.Where(x => x.CODSOC_SO.Equals("") || (x.CODSOC_SO.Equals(Company) && (hasAllCompanies || companies.Contains(x.CODSOC_SO))));
                 }
 
                 query = query
