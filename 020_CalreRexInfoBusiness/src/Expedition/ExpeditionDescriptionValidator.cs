@@ -48,7 +48,7 @@ internal class ExpeditionDescriptionValidator : AbstractAsyncValidator<Expeditio
 
         // Type "E" needs a receipt number unless the request is a booking; this check runs before
         // Type itself is validated further down.
-        if (description.Type.Equals("E") && string.IsNullOrEmpty(description.ReceiptNumber) && !description.Booking)
+        if ("E".Equals(description.Type) && string.IsNullOrEmpty(description.ReceiptNumber) && !description.Booking)
         {
             result.AddFailure(new ValidationFailure("NumeroAcquit", description.ReceiptNumber,
                 "Le numéro d'acquit est obligatoire pour un enlèvement"));
@@ -120,7 +120,7 @@ internal class ExpeditionDescriptionValidator : AbstractAsyncValidator<Expeditio
             }
         }
 
-        if (!description.Type.Equals("L") && !description.Type.Equals("E"))
+        if (!"L".Equals(description.Type) && !"E".Equals(description.Type))
         {
             result.AddFailure(new ValidationFailure("Type", description.Type, "Le type d'expédition est invalide"));
         }
