@@ -44,7 +44,10 @@ namespace CalreRex.Info.Business.Expedition
                 for (int i = 0; i < flt.Criteria.Count; i++)
                 {
                     FindOptions options = await CreateDeleteOptionsFromFilter(flt, i);
-                    await manager.RemoveExpeditions(dal, options);
+                    if (options != null)
+                    {
+                        await manager.RemoveExpeditions(dal, options);
+                    }
                 }
             }
         }
@@ -145,9 +148,13 @@ namespace CalreRex.Info.Business.Expedition
                 IList<uint> expeds = await expedMgr.GetLineNumenrForIdtCuverie(dal, filter.Criteria[idxCrit].WineryIdentifier);
                 if (expeds != null && expeds.Count > 0)
                 {
-                    // When the winery identifier matches no lines, no NUMENR_XX filter is added,
-                    // and the deletion is not narrowed by winery.
-                    condition.Add(Criteria.In(PexpligFields.NUMENR_XX, [expeds]));
+                    // When the winery identifier matches no lines, no options are returned,
+                    // and nothing is deleted for this criterion.
+                    condition.Add(Criteria.In(PexpligFields.NUMENR_XX, [.. expeds]));
+                }
+                else
+                {
+                    return null!;
                 }
             }
 
@@ -231,7 +238,10 @@ namespace CalreRex.Info.Business.Expedition
             foreach (ExpeditionLineCriteria crit in description.Filter.Criteria)
             {
                 FindOptions options = await CreateOptionsForRemove(format, description, crit);
-                await manager.RemoveExpeditions(dal, options);
+                if (options != null)
+                {
+                    await manager.RemoveExpeditions(dal, options);
+                }
             }
         }
 
@@ -267,7 +277,12 @@ namespace CalreRex.Info.Business.Expedition
                         IList<uint> expeds = await manager.GetLineNumenrForIdtCuverie(dal, crit.WineryIdentifier);
                         if (expeds != null && expeds.Count > 0)
                         {
-                            condition.Add(Criteria.In(PexpligFields.NUMENR_XX, [expeds]));
+                            condition.Add(Criteria.In(PexpligFields.NUMENR_XX, [.. expeds]));
+                        }
+                        else
+                        {
+                            // A winery identifier that matches no lines removes nothing.
+                            return null!;
                         }
                     }
                     break;
@@ -392,10 +407,10 @@ namespace CalreRex.Info.Business.Expedition
                     }
                 }
 
-                // Once the loop ends, anything left that is at least the import format tolerance
-                // means the lines could not cover the request. With a tolerance of 5 and 12
-                // requested, 8 found leaves 4 and passes, while 6 found leaves 6 and throws.
-                if (volume >= (decimal)format.TOLVOL_FI)
+                // Once the loop ends, anything left above zero that is at least the import format
+                // tolerance means the lines could not cover the request. With a tolerance of 5 and
+                // 12 requested, 8 found leaves 4 and passes, while 6 found leaves 6 and throws.
+                if (volume > 0.0m && volume >= (decimal)format.TOLVOL_FI)
                 {
                     throw new DataValidationException(new ValidationFailure("Volume", description.Filter.Criteria[idxCrit].Volume, "Volume insuffisant pour réaliser l'enlèvement"));
                 }
