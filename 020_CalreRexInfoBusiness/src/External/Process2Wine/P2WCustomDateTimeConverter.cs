@@ -12,7 +12,7 @@ namespace CalreRex.Info.Business.External.Process2Wine
             string text = reader.GetString();
             // Input is read with invariant culture and converted to UTC; unparseable or null
             // strings throw JsonException.
-            if (DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out DateTime parsedDate))
+            if (DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out DateTime parsedDate))
             {
                 return parsedDate;
             }
