@@ -88,7 +88,7 @@ namespace CalreRex.Info.Business.External.Process2Wine
 
 
         /// <summary>
-        /// Caller is assigned before Initialize finishes, so the fast path can hand out a caller
+        /// Caller is assigned only after Initialize finishes, so the fast path never hands out a caller
         /// still being initialised.
         /// </summary>
         private async Task CreateCaller()
@@ -96,13 +96,14 @@ namespace CalreRex.Info.Business.External.Process2Wine
             // The DAL is disposed on return; parameters are loaded through it inside Initialize,
             // which this method awaits.
             using var dal = ManagerFactory.GetDalWrapper<IDalApports>("DalApportsWrapper", tenant);
-            this.caller = new Process2WineApiCaller();
-            await this.caller.Initialize(async () =>
+            var newCaller = new Process2WineApiCaller();
+            await newCaller.Initialize(async () =>
             {
                 var parameters = new Process2WineParameters() {ApiProfileParameterName=apiProfile };
                 await parameters.LoadParameters(dal);
                 return parameters;
             });
+            this.caller = newCaller;
         }
 
 
