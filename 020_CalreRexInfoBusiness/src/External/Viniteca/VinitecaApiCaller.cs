@@ -58,7 +58,7 @@ public class VinitecaApiCaller : AbstractApiCaller<VinitecaParameters>
             await Login();
         }
 
-        var client = CreateClient();
+        using var client = CreateClient();
 
         // The 401 policy wraps the timeout policy, so each login retry gets its own full round of
         // timeout retries. Headers and the request message are rebuilt inside the lambda on every
@@ -127,20 +127,20 @@ public class VinitecaApiCaller : AbstractApiCaller<VinitecaParameters>
 
     private async Task<LoginResponse> DoVinitecaLogin()
     {
-        var client = CreateClient();
+        using var client = CreateClient();
 
         // The user name is appended to the path as is, without encoding.
         var request = new VinitecaRequest("LoginViniteca/" + Parameters.UserName);
         request.AddHeader(VinitecaHeaders.AuthKey, Parameters.ApiKey, false);
         request.AddHeader(VinitecaHeaders.AuthVersion, Parameters.ApiVersion, false);
         request.AddHeader("Content-Type", "application/json; charset=utf-8", false);
-        var baseRequest = CreateRequest(request, HttpMethod.Get);
-        // Only this login path adds the credential headers; the internal login relies on the login
-        // headers alone.
-        AddSecurityHeaders(baseRequest);
-        // The request message is built once and reused across retries.
+        // The request message is rebuilt on each attempt, since a sent message cannot be sent again.
         var response = await GetRetryPolicy().ExecuteAsync(async () =>
         {
+            var baseRequest = CreateRequest(request, HttpMethod.Get);
+            // Only this login path adds the credential headers; the internal login relies on the login
+            // headers alone.
+            AddSecurityHeaders(baseRequest);
             return await LogAndExecute(client, baseRequest);
         });
 
@@ -169,7 +169,7 @@ public class VinitecaApiCaller : AbstractApiCaller<VinitecaParameters>
 
     private async Task<LoginResponse> DoInternalLogin()
     {
-        var client = CreateClient();
+        using var client = CreateClient();
 
         var request = new VinitecaRequest("InternalLoginViniteca/");
         request.AddHeader(VinitecaHeaders.AuthKey, Parameters.ApiKey, false);
@@ -177,10 +177,10 @@ public class VinitecaApiCaller : AbstractApiCaller<VinitecaParameters>
         request.AddHeader(VinitecaHeaders.LoginAd, Parameters.UserName, false);
         request.AddHeader(VinitecaHeaders.LoginUserViniteca, Parameters.UserName, false);
         request.AddHeader("Content-Type", "application/json; charset=utf-8", false);
-        var baseRequest = CreateRequest(request, HttpMethod.Get);
-        // As above, the single request message is reused on each retry.
+        // As above, the request message is rebuilt on each attempt.
         var response = await GetRetryPolicy().ExecuteAsync(async () =>
         {
+            var baseRequest = CreateRequest(request, HttpMethod.Get);
             return await LogAndExecute(client, baseRequest);
         });
         if (response != null && response.StatusCode == HttpStatusCode.OK)
