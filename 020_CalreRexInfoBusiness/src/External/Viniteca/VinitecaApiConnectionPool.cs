@@ -77,16 +77,17 @@ namespace CalreRex.Info.Business.External.Viniteca
 
 
         /// <summary>
-        /// Runs only under the semaphore; the caller field is set before Initialize completes, so a
-        /// reader on the fast path may see it early.
+        /// Runs only under the semaphore; the caller field is set only after Initialize completes, so a
+        /// reader on the fast path never sees it early.
         /// </summary>
         private async Task CreateCaller()
         {
             // The DAL wrapper is disposed when this method returns, so the parameter loader must
             // not be invoked after that.
             using var dal = ManagerFactory.GetDalWrapper<IDalApports>("DalApportsWrapper", tenant);
-            this.caller = new VinitecaApiCaller();
-            await this.caller.Initialize(async () => await ParametersHandler.GetInstance(dal.Tenant).GetVinitecaParameters());
+            var newCaller = new VinitecaApiCaller();
+            await newCaller.Initialize(async () => await ParametersHandler.GetInstance(dal.Tenant).GetVinitecaParameters());
+            this.caller = newCaller;
         }
 
 
