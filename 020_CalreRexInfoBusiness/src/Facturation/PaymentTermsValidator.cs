@@ -13,8 +13,8 @@ public class PaymentTermsValidator : AbstractAsyncValidator<PaymentTermsInfo>
   {
     Check(result, Conditions.IsNotNull<PaymentTermsInfo>(), obj, "VentilationRepriseEcheanceInfo", "L'objet VentilationRepriseEcheanceInfo ne peut pas être null");
     Check(result, Conditions.IsRequired<string>(), obj?.Third, "Tiers", "Le tiers est obligatoire");
-    // Value on a null Net throws InvalidOperationException when obj is null, before the null
-    // check's result can be reported.
-    Check(result, Conditions.IsRequired<double>(), (obj?.Net).Value, "MontantNet", "Le montant net est obligatoire");
+    // Net is passed as a nullable so that a missing amount, or a null obj, is reported
+    // as a validation error.
+    Check(result, Conditions.IsRequired<double?>(), obj?.Net, "MontantNet", "Le montant net est obligatoire");
   }
 }
