@@ -12,8 +12,9 @@ public class TimelineRenewalDetailValidator : AbstractAsyncValidator<TimelineRen
 
     Check(result, Conditions.IsRequired<string>(), obj?.Third, "Tiers", "Le tiers est obligatoire");
 
-    // Value on a null Date throws InvalidOperationException rather than adding a validation error.
-    Check(result, Conditions.IsRequired<DateTime>(), (obj?.Date).Value, "DateEcheance", "La date d'écheance est obligatoire");
+    // Date is passed as a nullable so that a missing date, or a null obj, is reported as a
+    // validation error.
+    Check(result, Conditions.IsRequired<DateTime?>(), obj?.Date, "DateEcheance", "La date d'écheance est obligatoire");
 
     // Sub-validators share the result, so errors already collected here, and not just the child's,
     // make them throw DataValidationException and stop validation.
