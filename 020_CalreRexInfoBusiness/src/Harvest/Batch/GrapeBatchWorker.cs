@@ -274,9 +274,11 @@ public class GrapeBatchWorker : BasicApportsDataWorker<GrapeBatchInfo, pbplots>
         {
             // Each share keeps its proportion of the old total and is rounded to a whole quantity.
             // Example: shares 1 and 2 (total 3) with a new capacity of 100 become 33 and 67.
-            // previousTotal comes from the stored recipients, so a stored total of zero makes this
-            // division throw.
-            rec.Quantity = Math.Round(rec.Quantity / previousTotal * providedObject.Capacity);
+            // previousTotal comes from the stored recipients; when it is zero, the capacity is
+            // split evenly between them.
+            rec.Quantity = previousTotal == 0
+                ? Math.Round(providedObject.Capacity / providedObject.Recipients.Count)
+                : Math.Round(rec.Quantity / previousTotal * providedObject.Capacity);
             totalRecipientsQuantities += rec.Quantity;
             if (rec.Quantity > maxQuantity)
             {
