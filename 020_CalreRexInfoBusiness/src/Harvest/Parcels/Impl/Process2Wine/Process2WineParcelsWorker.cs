@@ -105,8 +105,11 @@ internal class Process2WineParcelsWorker(IDalApports dal)
 
         if (!String.IsNullOrEmpty(criteria.Vineyard))
         {
-            IList<string> codes = await transcodifier.GetSource(CodeType.Vineyard, criteria.Vineyard);
-            query = query.Where(f => codes.Contains(f.TownCode));
+            IList<string>? codes = await transcodifier.GetSource(CodeType.Vineyard, criteria.Vineyard);
+            if (codes != null)
+            {
+                query = query.Where(f => codes.Contains(f.TownCode));
+            }
         }
 
         // Fields that are neither to harvest nor harvested are always dropped once criteria are
