@@ -40,6 +40,9 @@ namespace CalreRex.Info.Business.Harvest.Parcels.Impl.Viniteca
 
 
             // Actualizar cache tras login
+            // Attached once per instance, since the memory cache hands out the same caller on every
+            // call; a caller read back from the distributed cache comes without one.
+            if (caller.AfterLogin == null)
             caller.AfterLogin += async () =>
             {
                 var cache = Caches.GetCache(dal.Tenant);
