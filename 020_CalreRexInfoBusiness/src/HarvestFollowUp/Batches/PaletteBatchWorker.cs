@@ -152,11 +152,11 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Batches
             await assocMgr.DeleteAllAsync(dal.Dal, query);
             var mgr = ManagerFactory.GetManager<IPalettesBatchManager>();
 
-            pmculot toDelete = mgr.GetByCode(dal.Dal, new PalettesBatchPk()
+            pmculot toDelete = await mgr.GetByCode(dal.Dal, new PalettesBatchPk()
             {
                 Year = year,
                 Identifier = idt
-            });
+            }).GetObjectAsync();
             await mgr.DeleteAsync(dal.Dal, toDelete);
         }
 
