@@ -114,8 +114,17 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock.OpticalSort
 
         public string? GetConnectionId(string portalId, string screendId)
         {
-            // Reads without taking SyncLock, so it can run alongside a Register call.
-            return registry.FirstOrDefault(item => item.PortalId.Equals(portalId) && item.ScreenId.Equals(screendId))?.ConnectionId;
+            // Reads under SyncLock, so it cannot run alongside a Register call.
+            SyncLock.Wait();
+
+            try
+            {
+                return registry.FirstOrDefault(item => item.PortalId.Equals(portalId) && item.ScreenId.Equals(screendId))?.ConnectionId;
+            }
+            finally
+            {
+                SyncLock.Release();
+            }
         }
     }
 
