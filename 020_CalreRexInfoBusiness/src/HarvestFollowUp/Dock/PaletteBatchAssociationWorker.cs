@@ -70,7 +70,12 @@ public class PaletteBatchAssociationWorker
         // Deletion runs before adding so that the validation in AddAssociation sees the palette
         // without the links being replaced.
         await modelManager.DeleteAllAsync(dal.Dal, toDelete);
-        // When nothing is new or changed, no validation, delivery refresh or announcement happens.
+        var deliveryHelper = new GrapeBatchHelper(dal);
+        foreach (var group in toDelete.GroupBy(a => a.CNTPES_XX))
+        {
+            await deliveryHelper.UpdateDeliveryData(palette.Year, group.Key, group.Select(a => a.NUMLOT_LO).ToList());
+        }
+        // When nothing is new or changed, no validation, further delivery refresh or announcement happens.
         if (associations.Any())
         {
             await AddAssociation(palette, associations);
