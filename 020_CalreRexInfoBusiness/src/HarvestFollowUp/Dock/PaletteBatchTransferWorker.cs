@@ -498,13 +498,14 @@ public class PaletteBatchTransferWorker
                 lotsToTake.Contains(v.Ventilation.LOTPES_BP)
                 && v.Palette.IDTPAL_MP.Equals(paletteId))
             .Select(v => v.Ventilation).ToList();
-        foreach (var move in toMove.Where(x => x.Value > decimal.Zero))
+        foreach (var move in toMove.Where(x => x.Value > decimal.Zero).ToList())
         {
             //On essaie de trouver une ventilation qui a exactement le bon poids pour cette palette
-            var exact = availablesVentilations.FirstOrDefault(v => (decimal)v.PDSNET_BP == move.Value);
+            var exact = availablesVentilations.FirstOrDefault(v => (decimal)v.PDSNET_BP == move.Value && -toMove[v.LOTPES_BP] >= move.Value);
             if (exact is not null)
             {
                 transfer.AddTransfer(exact, move.Key, move.Value);
+                toMove[exact.LOTPES_BP] += move.Value;
                 // PDSNET_BP is decreased in memory to mark the weight already given. This keeps
                 // the same kilos from being handed to a second destination batch.
                 exact.PDSNET_BP = 0;
@@ -514,26 +515,24 @@ public class PaletteBatchTransferWorker
             var remaining = move.Value;
             // When no exact line exists, lines are taken in order until the need is covered. The
             // last line used gives only the part still missing.
-            foreach (var availableVentilation in availablesVentilations.Where(v => v.PDSNET_BP > 0))
+            foreach (var availableVentilation in availablesVentilations.Where(v => v.PDSNET_BP > 0 && toMove[v.LOTPES_BP] < decimal.Zero))
             {
-                if ((decimal)availableVentilation.PDSNET_BP < remaining)
+                var take = Math.Min(Math.Min((decimal)availableVentilation.PDSNET_BP, -toMove[availableVentilation.LOTPES_BP]), remaining);
+                transfer.AddTransfer(availableVentilation, move.Key, take);
+                availableVentilation.PDSNET_BP -= (double)take;
+                toMove[availableVentilation.LOTPES_BP] += take;
+                remaining -= take;
+                if (remaining <= decimal.Zero)
                 {
-                    transfer.AddTransfer(availableVentilation, move.Key, (decimal)availableVentilation.PDSNET_BP);
-                    remaining -= (decimal)availableVentilation.PDSNET_BP;
-                    availableVentilation.PDSNET_BP = 0;
-                }
-                else
-                {
-                    transfer.AddTransfer(availableVentilation, move.Key, remaining);
-                    availableVentilation.PDSNET_BP -= (double)remaining;
                     remaining = 0;
                     break;
                 }
             }
 
-            // If something is still left after all source lines are used, the lines cannot cover
-            // the assignments, so the method throws instead of recording a partial move.
-            if (remaining != decimal.Zero)
+            // Sources give only their surplus. When kilos are still missing because the surplus is
+            // used up while source lines still hold them for their own assignments, that part is
+            // left unmoved. The method throws only when the source lines cannot hold the need.
+            if (remaining != decimal.Zero && availablesVentilations.Sum(v => (decimal)v.PDSNET_BP) < remaining)
             {
                 throw new InvalidOperationException("Failed to transfer, cannot detect lines to move");
             }
