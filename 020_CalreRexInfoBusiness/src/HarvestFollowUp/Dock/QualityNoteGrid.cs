@@ -272,7 +272,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock
                 }
             }
 
-            if (foundScore == 0)
+            if (maxFoundScore == 0)
             {
                 return false;
             }
