@@ -99,7 +99,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock.Validator
                     decimal assigned = batchStatus?.Usage?.TotalAssignment ?? 0;
                     // Example: 800 kilos already assigned, 300 requested, capacity 1000, so 1100
                     // exceeds capacity and a failure is added.
-                    if (assigned + assoc.Value > batchStatus.BatchCapacity)
+                    if (batchStatus != null && assigned + assoc.Value > batchStatus.BatchCapacity)
                     {
                         result!.AddFailure(new ValidationFailure(
                             $"Les {assoc.Value.ToString("0")} kilos ne peuvent pas être affectés au lot {assoc.Key.Number}, cela provoquerait un dépassement ({assigned.ToString("0")} kilos déjà affectés pour une capacité de {batchStatus.BatchCapacity.ToString("0")} kilos)"));
