@@ -59,6 +59,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Viniteca
             
             // Send transport ticket information from the palette
             try {
+                transmission.VTKTRP_TR = false;
                 // Try to create transport ticket
                 var ticket = await this.CreateTransportTicket(palette);
                 var request = new VinitecaBodyRequest<TransportTicket>("TransportTicket");
@@ -161,7 +162,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Viniteca
             {
                 var request = new VinitecaRequest("WeighingTicket/" + transmission.VTKPES_ID);
 
-                var arrivalCenterCode = await this.transcodifier.GetTarget(CodeType.VinitecaCenter, palette.DepartureCenter);
+                var arrivalCenterCode = await this.transcodifier.GetTarget(CodeType.VinitecaCenter, palette.ArrivalCenter);
 
                 // Weighing ticket requests use the center's transcoded code as context entity.
                 // Transport ticket requests use the harvest team's entity code.
@@ -177,6 +178,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Interfaces.Viniteca
                     if (response.StatusCode == HttpStatusCode.OK) {
                         transmission.VTKPES_TR = true;
                         transmission.VTKPES_ID = "";
+                        await ManagerFactory.GetManager<IPaletteInterfaceTransferManager>().UpdateAsync(dal.Dal, transmission);
                     } else {
                         Logger.Error("Palette {PaletteId} ({PaletteCode}). Failed to delete weighing ticket from palette, returned status code {HttpStatus}, returned message {ResponseMessage}",
                             palette.Identifier, palette.ExternalCode, response.StatusCode, response.Content);
