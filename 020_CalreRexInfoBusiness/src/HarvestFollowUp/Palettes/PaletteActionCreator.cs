@@ -119,7 +119,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
                 // Recursive call: the DST action goes through the full pipeline itself, including
                 // validation and its own update notification, before the requested action is
                 // applied. It is created with last-action-type checking left on.
-                await DoCreateAction(pal, offloadAction);
+                await DoCreateAction(pal, offloadAction, offloadAction.Timestamp);
                 // Recharge la palette depuis la base car l'action DST a modifié les centres
                 palette = MapperFacade.Map<pmcupal, PaletteInfo>(manager.GetByCode(dal.Dal, new PalettePk { Identifier = pal.IDTPAL_MP }));
             }
