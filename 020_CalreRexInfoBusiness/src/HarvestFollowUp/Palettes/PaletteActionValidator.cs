@@ -545,10 +545,10 @@ internal class PaletteActionValidator : AbstractAsyncValidator<PaletteActionInfo
                 return;
             }
 
-            // This throws when ArrivalCenter is null on a send-to-center action, because Equals is
-            // called on obj.ArrivalCenter itself.
+            // A send-to-center action without an arrival center is not allowed here; the missing
+            // center is reported by the action-type checks.
             if (obj.ActionType.Equals(PaletteActionInfo.ActionTypeSendToCenter) &&
-                obj.ArrivalCenter.Equals(Palette.ArrivalCenter))
+                obj.ArrivalCenter != null && obj.ArrivalCenter.Equals(Palette.ArrivalCenter))
             {
                 // Possible
                 return;
