@@ -131,7 +131,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
             var match = this.previousCriteria?
                             .FirstOrDefault(x => x.Criterion == obj.Criterion);
             // A criterion absent from the previous set counts as changed.
-            return match == null || !match.Value.Equals(obj.Value);
+            return match == null || !string.Equals(match.Value, obj.Value);
         }
 
         private async Task ValidateMandatoryCriteria(
