@@ -277,7 +277,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
 
                     // If at least one pallet is not in PES, every PES pallet is dropped. Example:
                     // states PES, ENC, END leave ENC and END.
-                    if (lPalettes.Any(x => !x.ETACRT_MP.Equals("PES")))
+                    if (lQuery.Any(x => !x.ETACRT_MP.Equals("PES")))
                     {
                         lQuery = lQuery.Where(pal => !pal.ETACRT_MP.Equals("PES"));
                     }
@@ -287,7 +287,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
                         // for the latest PES action is kept. If it matches none, the result is
                         // empty.
                         var lActionManager = ManagerFactory.GetManager<IPaletteActionManager>();
-                        var lIdentifiers = lPalettes.Select(pal => pal.IDTPAL_MP).ToList();
+                        var lIdentifiers = lQuery.Select(pal => pal.IDTPAL_MP).ToList();
                         var lIdent = await lActionManager.GetLatestWithActionType(dal.Dal, lIdentifiers, "PES");
                         lQuery = lQuery.Where(pal => pal.IDTPAL_MP.Equals(lIdent));
                     }
