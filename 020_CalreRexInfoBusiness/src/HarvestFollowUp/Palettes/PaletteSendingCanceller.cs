@@ -126,6 +126,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
             // shipment comes after the cancellation and counts as the latest.
             beforePrevious.Timestamp = instant.AddSeconds(1);
             beforePrevious.ActionType = sendingBeforePrevious.ActionType;
+            beforePrevious.Vehicle = sendingBeforePrevious.Vehicle;
 
             var originalActionEntity = MapperFacade.Map<PaletteActionInfo, pmcuact>(beforePrevious);
             var actionMgr = ManagerFactory.GetManager<IPaletteActionManager>();
