@@ -59,7 +59,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes {
 				// A pallet can hold a surface from only one source. In that case the harvester
 				// rule below is not evaluated.
 				result.AddFailure(new ValidationFailure("surface", null, $"la palette ne peut pas être liée à une surface iDViniteca et une surface calreRex en même temps"));
-			} else if (!string.IsNullOrEmpty(obj.SurfaceIdentifier) && string.IsNullOrEmpty(obj.Harvester)) {
+			} else if (!string.IsNullOrEmpty(obj.SurfaceIdentifier)) {
 				Check(result, Conditions.IsRequired(), obj.Harvester, "Livreur", $"Le livreur doit être spécifié pour attacher à une surface calreRex");
 				await Validation.CheckAsync(result, new DataExistsCondition<ptiersp, uint, IHarvesterManager>(dal), new ThirdPk() {
 					Code = obj.Harvester
