@@ -143,11 +143,11 @@ public class PalettesTransferWorker
     var palette = transfer.Palette;
 
     // Remainder weighing: 10 crates and 200 kg minus a request of 4 crates and 80 kg leaves 6
-    // crates and 120 kg. The ushort cast wraps if more crates are requested than the palette
-    // holds.
+    // crates and 120 kg. The checked ushort cast throws if more crates are requested than the
+    // palette holds.
     var weighing = new PaletteWeighingHeaderInfo()
     {
-      CratesCount = (ushort)(palette.Weighing.Weighing.CratesCount - transfer.Crates),
+      CratesCount = checked((ushort)(palette.Weighing.Weighing.CratesCount - transfer.Crates)),
       NetWeight = palette.Weighing.Weighing.NetWeight - transfer.Kilos,
       IgnoreInWeighing = palette.Weighing.Weighing.IgnoreInWeighing,
       CrateType = palette.Weighing.Weighing.CrateType,
