@@ -166,11 +166,16 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Sync
                         if (palette.ExternalCode.Equals(syncInfo.Palette.ExternalCode))
                         {
                             // On retient la palette si son timestamp est inférieur ou égal à celui du SyncInfo
-                            var stepTimestamp = palette.Actions.LastOrDefault().Timestamp!.Value;
+                            var lastPaletteAction = palette.Actions?.LastOrDefault();
+                            if (lastPaletteAction == null)
+                            {
+                                continue;
+                            }
+
+                            var stepTimestamp = lastPaletteAction.Timestamp!.Value;
                             // Only palettes whose last action is at or before the sync timestamp
                             // are kept, so a palette already moved on later than this message is
-                            // not overwritten. Palettes with no actions fail here, because the
-                            // last action is read without a null check.
+                            // not overwritten. Palettes with no actions are skipped.
                             if (stepTimestamp.CompareTo(syncInfo.Timestamp) <= 0)
                             {
                                 candidates.Add(palette);
@@ -213,9 +218,10 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Sync
                 catch (DataException e)
                 {
                     // A failed creation leaves the external code without an identifier. Criteria
-                    // for that code are skipped later through IsOnError. Execution then falls
-                    // through with data still null.
+                    // for that code are skipped later through IsOnError. The error is then
+                    // rethrown to the caller.
                     errorExternal.Add(syncInfo.Palette.ExternalCode);
+                    throw;
                 }
             }
 
@@ -390,11 +396,17 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Sync
         
         private async Task DoSyncActions(IList<PaletteSyncResult> result, IList<SyncAction> actions)
         {
-            // Unlike the other lists, a null actions list is not guarded here. A forbidden or
-            // unsupported action type throws out of the loop instead of adding a result, and that
-            // ends the whole sync for the remaining items.
+            // A forbidden or unsupported action type adds a result for that action, and the
+            // remaining items are still processed.
+            if (actions == null)
+            {
+                return;
+            }
+
             foreach (var pal in actions)
             {
+                try
+                {
                 switch (pal.Action.ActionType)
                 {
                     case "CRE":
@@ -415,20 +427,26 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Sync
                         break;
                     
                 }
+                }
+                catch (DataValidationException e)
+                {
+                    result.Add(PaletteSyncResult.Create(pal.Action.PaletteIdentifier, e.Result));
+                }
             }
         }
 
         private async Task CreateExpedition(IList<PaletteSyncResult> result, SyncAction action)
         {
             PaletteInfo? current = null;
-            // The transaction opens before the empty-identifier return. That path leaves without a
-            // commit or a rollback.
+            // The transaction opens before the empty-identifier return. That path rolls the
+            // transaction back before leaving.
             await this.dal.Dal.OpenTransactionAsync();
             try
             {
                 IList<string> idtsPalettes = this.GetPaletteIdentifiers(action.Identifiers);
                 if (idtsPalettes == null || idtsPalettes.Count == 0)
                 {
+                    await dal.Dal.RollbackTransactionAsync();
                     return;
                 }
 
