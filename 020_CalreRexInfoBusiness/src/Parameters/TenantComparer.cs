@@ -25,8 +25,7 @@ internal class TenantComparer : IEqualityComparer<TenantInfo>
   /// <inheritdoc />
   public int GetHashCode([DisallowNull] TenantInfo obj)
   {
-    // This hashes the object itself rather than Name, so two distinct instances that are equal by
-    // name can still get different hashes.
-    return obj.GetHashCode();
+    // This hashes Name, so two distinct instances that are equal by name get the same hash.
+    return obj.Name?.GetHashCode() ?? 0;
   }
 }
