@@ -110,6 +110,7 @@ namespace CalreRex.Info.Business.Parameters{
 			FarmerFieldName=await helper.GetStringParameter("MCU_CHPVTK_EXPL");
 			// Keys are numbered from 01. For example, i=0 reads MCU_LIBINFPAR_01 and
 			// MCU_CHPINFPAR_01, while InformationNumber stays zero-based (0).
+			AdditionalInformations.Clear();
 			for(var i=0;i<MaxAdditionalInformations;i++){
 				var infoCount=(i+1).ToString("00");
 				var label=await helper.GetStringParameter($"MCU_LIBINFPAR_{infoCount}");
