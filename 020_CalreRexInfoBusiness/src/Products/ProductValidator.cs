@@ -500,7 +500,7 @@ namespace CalreRex.Info.Business.Products
 							"Le centre n'existe pas"
 						);
 
-						if (yearlyCenter.Rebeches != null)
+						if (yearlyCenter.Rebeches != null && yearly.Rebeches != null)
 						{
 							// Each centre's rebêche minimum and maximum must lie within the annual
 							// [min, max], with min ≤ max. Its marc percent must lie within the
@@ -565,7 +565,7 @@ namespace CalreRex.Info.Business.Products
 
 						// For mud only the marc percent is bounded, and it uses the annual range
 						// because there are no centre min/max checks.
-						if (yearlyCenter.Mud != null)
+						if (yearlyCenter.Mud != null && yearly.Mud != null)
 						{
 							Validation.Check(
 								result,
@@ -676,7 +676,7 @@ namespace CalreRex.Info.Business.Products
 					result.AddFailure(new ValidationFailure(nameof(obj.IsClaimed), obj.IsClaimed, "Le produit est utilisé en pesée ou lots, la revendication ne peut pas être changée"));
 				}
 
-				if (!obj.Productivity.Equals(this.previousObject.Productivity))
+				if (!string.Equals(obj.Productivity, this.previousObject.Productivity))
 				{
 					result.AddFailure(new ValidationFailure(nameof(obj.Productivity), obj.Productivity, "Le produit est utilisé en pesée ou lots, le rendement ne peut pas être changé"));
 				}
@@ -710,7 +710,7 @@ namespace CalreRex.Info.Business.Products
 
 						// Real extraction is frozen once the year appears in marcs or deliveries.
 						// The gross-to-net coefficient is frozen only by marcs.
-						if (inMarc || inDeliveries)
+						if ((inMarc || inDeliveries) && yearlySettings.RealExtractionSettings != null)
 						{
 							if (yearlySettings.RealExtractionSettings.Kilos != existing.RealExtractionSettings.Kilos || yearlySettings.RealExtractionSettings.Liters != existing.RealExtractionSettings.Liters)
 							{
