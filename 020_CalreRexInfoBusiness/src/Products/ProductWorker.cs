@@ -191,8 +191,8 @@ public class ProductWorker : BasicApportsDataWorker<ProductInfo, pprorec>
             .DeleteAllAsync(dal.Dal, criteria1);
 
         var criteria2 = new FindOptions();
-        // This filter on the centre table is built with PprovaaFields rather than PprovacFields.
-        criteria2.AddCriterion(Criteria.Equals(PprovaaFields.CODDEN_DM, previousObject.Code));
+        // This filter on the centre table is built with PprovacFields.
+        criteria2.AddCriterion(Criteria.Equals(PprovacFields.CODDEN_DM, previousObject.Code));
         await ManagerFactory.GetManager<IProductCenterYearlyDetailsManager>()
             .DeleteAllAsync(dal.Dal, criteria2);
     }
