@@ -53,13 +53,13 @@ public class RankingWorker : BasicApportsDataWorker<RankingInfo, pappell>
                 // empty.
                 Validation.Check(result, Conditions.IsIn(new[] { "P", "D", "X", "R", "B" }), obj.Classifying, nameof(obj.Classifying), "Le classement est invalide");
                 Validation.Check(result, Conditions.IsIn(new[] { "RSQ", "" }), obj.ClassifyingType, nameof(RankingInfo.ClassifyingType), "Le type classement est invalide");
-                // RSQ and the Exceeding flag are both tied to Classifying "P"; any other
+                // RSQ is tied to Classifying "P" and the Exceeding flag to "D"; any other
                 // classifying value with either set adds a failure.
                 if ("RSQ".Equals(obj.ClassifyingType) && !"P".Equals(obj.Classifying))
                 {
                     result.AddFailure(new ValidationFailure(nameof(obj.ClassifyingType), obj.ClassifyingType, "Le type de classement RSQ n'est valide que pour un classement PLC"));
                 }
-                if (obj.Exceeding && !"P".Equals(obj.Classifying))
+                if (obj.Exceeding && !"D".Equals(obj.Classifying))
                 {
                     result.AddFailure(new ValidationFailure(nameof(obj.Exceeding), obj.Exceeding, "Le dépassement non bloquant ne peut être spécifié que pour le classement DPLC"));
                 }
