@@ -115,8 +115,9 @@ namespace CalreRex.Info.Business.Security
         private UserAccess GetUserAccess(string user)
         {
             #region check cache
-            // Fresh entries are returned without locking; stale ones are dropped so the locked
+            // Fresh entries are returned from the cache; stale ones are dropped so the locked
             // block below reloads them.
+            lock (syncRoot)
             if (access.ContainsKey(user))
             {
                 UserAccess utilisateur = access[user];
@@ -141,7 +142,7 @@ namespace CalreRex.Info.Business.Security
                 if (!access.ContainsKey(user))
                 {
                     // Only the thread that finds the key still missing loads it; another thread
-                    // that was waiting on the lock gets result null here.
+                    // that was waiting on the lock reads the cached entry instead.
                     result = new UserAccess();
 
                     //recupere infos dans la base
@@ -156,6 +157,10 @@ namespace CalreRex.Info.Business.Security
 
                     //ajout dans le cache
                     access[user] = result;
+                }
+                else
+                {
+                    result = access[user];
                 }
             }
             #endregion
@@ -197,7 +202,7 @@ namespace CalreRex.Info.Business.Security
         /// </summary>
         public butilis GetUser(string login)
         {
-            // Null from GetUserAccess (lost race) makes this throw.
+            // Returns null when the user row was not found.
             return GetUserAccess(login).Utilisateur;
         }
 
