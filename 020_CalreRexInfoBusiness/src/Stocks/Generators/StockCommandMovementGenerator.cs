@@ -95,9 +95,9 @@ namespace CalreRex.Info.Business.Stocks.Generators
             if(commandResult.ArticlesMovementIdentifier != null)
             {
                 // An identifier that differs from the stored one means a new document replaced the
-                // old one, which must be removed. When nothing was stored, a null is added to the
+                // old one, which must be removed. When nothing was stored, nothing is added to the
                 // delete list.
-                if (commandResult.ArticlesMovementIdentifier != Command.MovementBillIdentifier)
+                if (commandResult.ArticlesMovementIdentifier != Command.MovementBillIdentifier && !string.IsNullOrEmpty(Command.MovementBillIdentifier))
                 {
                     toDelete.Add(Command.MovementBillIdentifier!);
                 }
@@ -119,7 +119,7 @@ namespace CalreRex.Info.Business.Stocks.Generators
 
             if (commandResult.DutyArticlesMovementIdentifier != null)
             {
-                if (commandResult.DutyArticlesMovementIdentifier != Command.DutyMovementBillIdentifier)
+                if (commandResult.DutyArticlesMovementIdentifier != Command.DutyMovementBillIdentifier && !string.IsNullOrEmpty(Command.DutyMovementBillIdentifier))
                 {
                     toDelete.Add(Command.DutyMovementBillIdentifier!);
                 }
@@ -138,7 +138,7 @@ namespace CalreRex.Info.Business.Stocks.Generators
 
             if (commandResult.ComponentsMovementIdentifier != null)
             {
-                if (commandResult.ComponentsMovementIdentifier != Command.ComponentMovementBillIdentifier)
+                if (commandResult.ComponentsMovementIdentifier != Command.ComponentMovementBillIdentifier && !string.IsNullOrEmpty(Command.ComponentMovementBillIdentifier))
                 {
                     toDelete.Add(Command.ComponentMovementBillIdentifier!);
                 }
