@@ -123,8 +123,11 @@ public class PassTicketWorker {
         }
 
         var full = MapperFacade.Map<PassTicketHeaderInfo, PassTicketInfo>(reprise);
-        // The header is validated in update mode. The idt argument only selects the row, and
-        // nothing checks it against the header.
+        // The header is validated in update mode, with the deducted state of the stored row. The
+        // idt argument only selects the row, and nothing checks it against the header.
+        if (string.IsNullOrEmpty(full.InvoiceIdentifier)) {
+            full.InvoiceIdentifier = data.IDTCAL_CE;
+        }
         await ValidateReprise(full, true);
 
         // Maps onto the loaded row, so fields absent from the header keep their stored values.
@@ -150,15 +153,16 @@ public class PassTicketWorker {
     #region Piece
     /// <summary>
     /// Deletes every ticket already tied to this bill before creating new ones, so resubmitting a
-    /// bill replaces its lines instead of adding to them. A bill with no valid lines still wipes
-    /// its old tickets and returns null.
+    /// bill replaces its lines instead of adding to them. A bill that fails validation keeps its
+    /// old tickets.
     /// </summary>
     public async Task<string> CreateOrUpdatePiece(PassTicketBillInfo piece) {        
+
+        var details = await CreateDetailsFromPiece(piece);
 
         var existing = await GetExistingDetailsForPiece(piece);
         await DeleteExistingDetails(existing);
 
-        var details = await CreateDetailsFromPiece(piece);
         if (details == null || details.Count == 0) {
             return null;
         }
@@ -212,7 +216,7 @@ public class PassTicketWorker {
 
         // The bill identifier becomes the group identifier, so all tickets of one bill share it. A
         // new identifier is generated only when the bill has none.
-        var groupId = piece.Identifier ?? IdGen.GetId();
+        var groupId = string.IsNullOrEmpty(piece.Identifier) ? IdGen.GetId() : piece.Identifier;
 
         var converter = new UnitConverter(dal);
         var articleCache = new Cache<string, particl>();
