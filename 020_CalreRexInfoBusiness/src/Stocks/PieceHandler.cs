@@ -244,23 +244,23 @@ public class PieceHandler
             // required.
             if (string.IsNullOrEmpty(line.Ligne.CODCMV_CM))
             {
-                if (model?.PREENT_MS != "" || model?.PRESOR_MS != "")
+                if (!string.IsNullOrEmpty(model?.PREENT_MS) || !string.IsNullOrEmpty(model?.PRESOR_MS))
                 {
-                    if (model?.PREENT_MS != "" && model?.PRESOR_MS != "")
+                    if (!string.IsNullOrEmpty(model?.PREENT_MS) && !string.IsNullOrEmpty(model?.PRESOR_MS))
                     {
                         throw new ArgumentException("A I/O stock model is provided. Mouvement code must be specified on movements.");
                     }
 
-                    line.Ligne.CODCMV_CM = model?.PREENT_MS != "" ? model?.PREENT_MS : model?.PRESOR_MS;
+                    line.Ligne.CODCMV_CM = !string.IsNullOrEmpty(model?.PREENT_MS) ? model?.PREENT_MS : model?.PRESOR_MS;
                 }
-                else if (model?.RELENT_MS != "" || model?.RELSOR_MS != "")
+                else if (!string.IsNullOrEmpty(model?.RELENT_MS) || !string.IsNullOrEmpty(model?.RELSOR_MS))
                 {
-                    if (model?.RELENT_MS != "" && model?.RELSOR_MS != "")
+                    if (!string.IsNullOrEmpty(model?.RELENT_MS) && !string.IsNullOrEmpty(model?.RELSOR_MS))
                     {
                         throw new ArgumentException("A I/O stock model is provided. Mouvement code must be specified on movements.");
                     }
 
-                    line.Ligne.CODCMV_CM = model?.RELENT_MS != "" ? model?.RELENT_MS : model?.RELSOR_MS;
+                    line.Ligne.CODCMV_CM = !string.IsNullOrEmpty(model?.RELENT_MS) ? model?.RELENT_MS : model?.RELSOR_MS;
                 }
             }
 
