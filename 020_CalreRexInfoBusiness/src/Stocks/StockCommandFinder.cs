@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using CalreRex.Data.Base;
 using CalreRex.Data.Entities;
@@ -32,14 +33,19 @@ namespace CalreRex.Info.Business.Stocks
         {
             await new CommandRightsHelper (dal, dalBase).CheckReadAccess ();
 
-            var commands = await ManagerFactory.GetManager<ICommandHeaderManager> ().CreateCommandLoader (dal.Dal).LoadCommands (await CreateCommandFilter (filter), options.WithDetails);
+            var commandFilter = await CreateCommandFilter (filter);
+            // None of the requested companies is authorized: an empty list would mean no filter.
+            if (filter.Companies != null && filter.Companies.Any () && !commandFilter.Companies.Any ())
+                return new List<StockCommandInfo> ();
+
+            var commands = await ManagerFactory.GetManager<ICommandHeaderManager> ().CreateCommandLoader (dal.Dal).LoadCommands (commandFilter, options.WithDetails);
 
             return MapperFacade.MapList<FullCommandData, Info.Model.Stocks.Command.StockCommandInfo> (commands);
         }
 
         /// <summary>
         /// Builds the loader filter; when the user lacks rights on all companies, the requested
-        /// companies are replaced by the authorized ones, so a caller cannot widen the search
+        /// companies are restricted to the authorized ones, so a caller cannot widen the search
         /// beyond them.
         /// </summary>
         private async Task<CommandFilter> CreateCommandFilter (StockCommandFilters filter)
@@ -48,9 +54,11 @@ namespace CalreRex.Info.Business.Stocks
             var rights = new EntityRights (dal.Dal, UserHelper.CreateUserContext ());
             if (! await rights.HasAllCompanies ())
             {
-                // The requested company list is discarded here, not intersected, so asking for one
-                // authorized company still returns every authorized one.
+                // The requested company list is intersected with the authorized ones; an empty
+                // request means every authorized company.
                 var companies = await rights.GetAuthorizedCompanies ();
+                if (filter.Companies != null && filter.Companies.Any ())
+                    companies = companies.Where (c => filter.Companies.Contains (c)).ToList ();
                 result.Companies = companies;
             }
             return result;
