@@ -304,6 +304,8 @@ namespace CalreRex.Info.Business.Stocks
                 throw new DataValidationException (result);
             }
 
+            await rightsHelper.CheckWriteAccess (newCommand);
+
             await CompleteCommand (newCommand, previous);
             await Validate (newCommand, previous);
             var saveResult = await DoUpdate (newCommand, previous);
