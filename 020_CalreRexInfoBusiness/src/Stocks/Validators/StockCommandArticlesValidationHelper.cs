@@ -127,11 +127,16 @@ internal class StockCommandArticlesValidationHelper
             foreach (var dutyLine in articleLine.DutyArticles)
             {
                 ArticleData dutyArticle;
-                context.Articles.TryGetValue(dutyLine.Article, out dutyArticle!);
+                context.Articles.TryGetValue(dutyLine.Article ?? "", out dutyArticle!);
 
-                // A duty article that is not in the context leaves the variable null, which fails
-                // here with a NullReferenceException. The catch below only handles
-                // InvalidOperationException.
+                // A duty article that is missing or not in the context leaves the variable null. It
+                // is already reported by CheckDutyArticleLine, so it is left out of the total here.
+                // The catch below only handles InvalidOperationException.
+                if (dutyArticle == null)
+                {
+                    continue;
+                }
+
                 dutyConvertedQuantity += decimal.Round(await unitConverter.Convert(dutyLine.Quantity, dutyArticle!.Article.CODUNI_UF, referenceUnit, true), 2);
             }
 
@@ -316,7 +321,7 @@ internal class StockCommandArticlesValidationHelper
             result.AddFailure(new ValidationFailure("L'article n'est pas géré en stocks " + lineLocation));
         }
 
-        if (!dutyArticle.Stage.GSTSTK_SD.IsOneOf("PHD", "DRT"))
+        if (dutyArticle.Stage == null || !dutyArticle.Stage.GSTSTK_SD.IsOneOf("PHD", "DRT"))
         {
             result.AddFailure(new ValidationFailure("Le stade de stock de l'article est invalide " + lineLocation));
         }
