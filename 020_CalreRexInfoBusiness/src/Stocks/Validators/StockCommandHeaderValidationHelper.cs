@@ -271,6 +271,7 @@ internal class StockCommandHeaderValidationHelper(IDalApports dal,
 
         // The third type chosen for billing must match a role flag on the order third. A type not
         // listed here adds no check.
+        if (context.Third != null)
         switch (context.Command.BillInformations.ThirdType)
         {
             case ShortThirdType.Harvester:
