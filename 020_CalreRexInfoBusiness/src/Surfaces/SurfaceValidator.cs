@@ -264,9 +264,18 @@ namespace CalreRex.Info.Business.Surfaces
 
         private void CheckPlantation(SurfaceInfo obj, ValidationResult result)
         {
-            // Year must parse as an integer here; int.Parse throws on null or non-numeric text.
-            // The required check at the start only records a failure and does not stop execution.
-            var helper = new PlantingHelper(int.Parse(obj.Year));
+            // Planting checks need a numeric year. An empty year is already reported by the
+            // required check at the start, and a non-numeric year is reported here.
+            if (!int.TryParse(obj.Year, out int year))
+            {
+                if (!string.IsNullOrEmpty(obj.Year))
+                {
+                    result.AddFailure(new ValidationFailure("Year", obj.Year, "L'année est invalide"));
+                }
+                return;
+            }
+
+            var helper = new PlantingHelper(year);
 
             switch (obj.Planting.Type)
             {
@@ -523,7 +532,7 @@ namespace CalreRex.Info.Business.Surfaces
                 return true;
             }
 
-            if (!(obj.Exploitation.SharingThird.Equals(existing.Exploitation.SharingThird)))
+            if (!string.Equals(obj.Exploitation.SharingThird, existing.Exploitation.SharingThird))
             {
                 return true;
             }
