@@ -2750,6 +2750,7 @@ CREATE TABLE `psociet` (
     `TELPOR_XX` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `TIENAP_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `TIENDV_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
+    `TOTNAP_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `TOTNDV_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `TVAESC_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `TXTREF_SO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),

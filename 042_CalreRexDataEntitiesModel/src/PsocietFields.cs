@@ -96,6 +96,7 @@ public static class PsocietFields
     public static readonly string TELPOR_XX = "TELPOR_XX";
     public static readonly string TIENAP_SO = "TIENAP_SO";
     public static readonly string TIENDV_SO = "TIENDV_SO";
+    public static readonly string TOTNAP_SO = "TOTNAP_SO";
     public static readonly string TOTNDV_SO = "TOTNDV_SO";
     public static readonly string TVAESC_SO = "TVAESC_SO";
     public static readonly string TXTREF_SO = "TXTREF_SO";

@@ -95,6 +95,7 @@ namespace CalreRex.Data.Entities.Model
         public string TELPOR_XX { get; set; }
         public string TIENAP_SO { get; set; }
         public string TIENDV_SO { get; set; }
+        public string TOTNAP_SO { get; set; }
         public string TOTNDV_SO { get; set; }
         public string TVAESC_SO { get; set; }
         public string TXTREF_SO { get; set; }

@@ -108,7 +108,7 @@ namespace CalreRex.Info.Mapping.Entities
                     BuyThirdText = source.TIENDV_SO,
                     SellThirdText = source.TIENAP_SO,
                     BuyTotalText = source.TOTNDV_SO,
-                    SellTotalText = source.TOTNDV_SO,
+                    SellTotalText = source.TOTNAP_SO,
                     UnitPriceDecimalPlacesCount = (short)source.NDECPU_SO
                 },
                 ControlBuyerRib = source.CTLRIB_SO,
