@@ -45,7 +45,7 @@ namespace CalreRex.Info.Mapping.Harvest
         CustomData2 = source.PART02_LO,
         CustomData3 = source.PART03_LO,
         CustomData4 = source.PART04_LO,
-        CustomData5 = source.PART04_LO,
+        CustomData5 = source.PART05_LO,
         TraveeLineNumber = source.LIGTRV_LQ,
         QualityNotation = source.CODNOT_NQ,
         CreationTrace = source.QCREAT_XX,
