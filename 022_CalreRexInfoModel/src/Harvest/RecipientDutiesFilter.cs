@@ -29,7 +29,7 @@ namespace CalreRex.Info.Model.Harvest
         [JsonPropertyName("niveau")]
         [DefaultValue(TrackLevelType.Family)]
         [Description("0: by product, 1: by family (default)")]
-        public TrackLevelType TrackLevel { get; set; }
+        public TrackLevelType TrackLevel { get; set; } = TrackLevelType.Family;
 
 
         /// <summary>
