@@ -33,4 +33,9 @@ public class GrapeBatchIdentifier
 		&& string.Equals(Year, other.Year)
 		&& string.Equals(Center, other.Center)
 		&& string.Equals(Number, other.Number);
+
+	/// <summary>
+	/// Hachage cohérent avec l'égalité.
+	/// </summary>
+	public override int GetHashCode() => HashCode.Combine(Year, Center, Number);
 }
