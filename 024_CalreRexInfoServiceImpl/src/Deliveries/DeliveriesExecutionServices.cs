@@ -112,11 +112,12 @@ namespace CalreRex.Info.Service.Impl.Deliveries
                         real.Details.Add(detail);
                     }
                     detail.Area += s.WorkedArea;
-                    detail.CalculatedQuantity += Math.Round(d.TotalKilos * s.WorkedArea / d.TotalArea);
+                    var quantite = Math.Round(d.TotalKilos * s.WorkedArea / d.TotalArea);
+                    detail.CalculatedQuantity += quantite;
 
-                    real.Area += detail.Area;
-                    real.TotalKilos += detail.CalculatedQuantity;
-                    real.TotalSurface += detail.Area;
+                    real.Area += s.WorkedArea;
+                    real.TotalKilos += quantite;
+                    real.TotalSurface += s.WorkedArea;
                 }
             }
             /* Apports réalises */
@@ -354,11 +355,12 @@ namespace CalreRex.Info.Service.Impl.Deliveries
                                 real.Details.Add(detail);
                             }
                             detail.Area += s.WorkedArea;
-                            detail.CalculatedQuantity += Math.Round(d.TotalKilos * s.WorkedArea / d.TotalArea);
+                            var quantite = Math.Round(d.TotalKilos * s.WorkedArea / d.TotalArea);
+                            detail.CalculatedQuantity += quantite;
 
-                            real.Area += detail.Area;
-                            real.TotalKilos += detail.CalculatedQuantity;
-                            real.TotalSurface += detail.Area;
+                            real.Area += s.WorkedArea;
+                            real.TotalKilos += quantite;
+                            real.TotalSurface += s.WorkedArea;
                         }
                     }
                 }
