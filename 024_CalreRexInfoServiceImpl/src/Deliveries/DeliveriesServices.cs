@@ -62,12 +62,35 @@ namespace CalreRex.Info.Service.Impl.Deliveries
         [SwaggerResponse(501, "Error happened in request treatment", typeof(BusinessError))]
         public async Task<IList<DeliveryStockInfo>> SearchHarvesterStock(DeliveryStockFilters filters)
         {
+            var ctx = UserHelper.CreateUserContext();
+            var dataAccess = new DataAccessHelper(dal.Dal, ctx);
+            var allHarvesters = filters.Harvesters == null || filters.Harvesters.Count == 0;
+            if (!allHarvesters)
+            {
+                foreach (var harvester in filters.Harvesters)
+                {
+                    await dataAccess.CheckThirdAuthorized(harvester, CompanyTypeFilter.Harvester);
+                }
+            }
             var result = await ManagerFactory.GetManager<IDeliveryManager>().GetStockState(dal.Dal, CreateFindOptions(filters), filters.With0Stock);
 
             IList<DeliveryStockInfo> infos = new List<DeliveryStockInfo>();
+            var authorized = new Dictionary<string, bool>();
 
             foreach (var r in result)
             {
+                // Without a harvester filter, the stock of harvesters the user may not see is left out.
+                if (allHarvesters)
+                {
+                    if (!authorized.TryGetValue(r.Livreur, out var isAuthorized))
+                    {
+                        authorized[r.Livreur] = isAuthorized = await dataAccess.IsThirdAuthorized(r.Livreur, CompanyTypeFilter.Harvester);
+                    }
+                    if (!isAuthorized)
+                    {
+                        continue;
+                    }
+                }
                 var s = new DeliveryStockInfo();
                 s.Year = r.Annee;
                 s.Harvester = r.Livreur;
