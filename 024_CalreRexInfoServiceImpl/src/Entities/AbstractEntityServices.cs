@@ -102,9 +102,8 @@ namespace CalreRex.Info.Service.Impl.Entities
             }
             foreach (ptiesop societe in companies)
             {
-                // The indexer throws KeyNotFoundException for a code not in dictEntite, so the
-                // null test after it never sees a missing key.
-                InfoType tier = dictEntite[societe.CODTIE_TI];
+                // A company link whose tiers was not returned is skipped.
+                dictEntite.TryGetValue(societe.CODTIE_TI, out InfoType tier);
                 if (tier != null)
                 {
                     if (tier.Company == null)
@@ -126,9 +125,8 @@ namespace CalreRex.Info.Service.Impl.Entities
             ContactDataToInfo mapperContact = new ContactDataToInfo();
             foreach (ptiersc contact in contacts)
             {
-                // Like the company loop, this throws if a contact belongs to a tiers that was not
-                // returned.
-                InfoType tier = dictEntite[contact.CODTIE_TI];
+                // Like the company loop, a contact whose tiers was not returned is skipped.
+                dictEntite.TryGetValue(contact.CODTIE_TI, out InfoType tier);
                 if (tier != null)
                 {
                     if (tier.Contacts == null)
