@@ -637,7 +637,7 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
         [SwaggerResponse(501, "Error happened in request treatment", typeof(BusinessError))]
         public async Task<IList<PaletteActionInfo>> GetPaletteActions(string annee, string idt)
         {
-            pmcupal palHeader = ManagerFactory.GetManager<IPaletteManager>().GetByCode(this.dal.Dal, new PalettePk { Identifier = idt });
+            pmcupal palHeader = await ManagerFactory.GetManager<IPaletteManager>().GetByCode(this.dal.Dal, new PalettePk { Identifier = idt }).GetObjectAsync();
             // The palette key holds only the identifier, so the year is compared separately. A
             // palette from another year is reported as not found.
             if (palHeader == null || !palHeader.ANNEEV_XX.Equals(annee))
