@@ -86,7 +86,16 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
             // worker makes and its insert run inside the same unit that is committed below.
             await this.dal.Dal.OpenTransactionAsync();
 
-            var result = await worker.AddAdvancement(avancement);
+            AdvancementInfo result;
+            try
+            {
+                result = await worker.AddAdvancement(avancement);
+            }
+            catch
+            {
+                await this.dal.Dal.RollbackTransactionAsync();
+                throw;
+            }
 
             await this.dal.Dal.CommitTransactionAsync();
 
@@ -110,7 +119,16 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
 
             // Only the progress payload of the model is passed on. The identifier from the route
             // selects the entry to change.
-            var result = await worker.UpdateAdvancement(idt, model.Advancement);
+            AdvancementInfo result;
+            try
+            {
+                result = await worker.UpdateAdvancement(idt, model.Advancement);
+            }
+            catch
+            {
+                await this.dal.Dal.RollbackTransactionAsync();
+                throw;
+            }
 
             await this.dal.Dal.CommitTransactionAsync();
 
@@ -132,7 +150,15 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
             // lists above then ignore it through the active filter or their own criteria.
             await this.dal.Dal.OpenTransactionAsync();
 
-            await worker.DisableAdvancement(idt);
+            try
+            {
+                await worker.DisableAdvancement(idt);
+            }
+            catch
+            {
+                await this.dal.Dal.RollbackTransactionAsync();
+                throw;
+            }
 
             await this.dal.Dal.CommitTransactionAsync();
         }
@@ -300,12 +326,22 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
                 }
                 catch (DataValidationException exception)
                 {
-                    // A validation exception may carry no result. It is then swallowed, and the
-                    // batch can still commit if no other entry reported errors.
+                    // A validation exception may carry no result. It is then rethrown after the
+                    // whole batch is rolled back.
                     if (exception.Result != null)
                     {
                         validations.Merge(exception.Result);
                     }
+                    else
+                    {
+                        await this.dal.Dal.RollbackTransactionAsync();
+                        throw;
+                    }
+                }
+                catch
+                {
+                    await this.dal.Dal.RollbackTransactionAsync();
+                    throw;
                 }
             }
 
@@ -336,7 +372,16 @@ namespace CalreRex.Info.Service.Impl.HarvestFollowUp
             // returns the stored status.
             await this.dal.Dal.OpenTransactionAsync();
 
-            var result = await worker.SetStatus(status);
+            ParcelStatusInfo result;
+            try
+            {
+                result = await worker.SetStatus(status);
+            }
+            catch
+            {
+                await this.dal.Dal.RollbackTransactionAsync();
+                throw;
+            }
 
             await this.dal.Dal.CommitTransactionAsync();
 
