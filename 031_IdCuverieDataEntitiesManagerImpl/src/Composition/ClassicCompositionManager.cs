@@ -72,13 +72,10 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Composition
 				// Jointure avec les cuves pour connaître le produit dans la cuve
 				// Seules les compositions en cuve sont traitées.
 				// Les compositions d'offre ou de produit fini sont ignorées.
+				var cuves = efDal.Context.Set<cuve>();
 				queryable = queryable
-					.Join(efDal.Context.Set<cuve>(),
-						comp => comp.CODPRO_PR,
-						cuve => cuve.CODPRO_PR,
-						(comp, cuve) => new { comp, cuve })
-					.Where(x => criteria.Tanks.Contains(x.cuve.CODCUV_CU))
-					.Select(x => x.comp);
+					.Where(comp => cuves.Any(c => c.CODPRO_PR == comp.CODPRO_PR
+						&& criteria.Tanks.Contains(c.CODCUV_CU)));
 			}
 
 			return queryable;
