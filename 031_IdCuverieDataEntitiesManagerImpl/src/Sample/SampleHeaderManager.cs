@@ -105,7 +105,7 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Sample
                     .Select(x => new { x.ae, x.ad })
                     .Distinct();
 
-      var headerAndDetails = await results.ToListAsync();
+      var headerAndDetails = (await results.ToListAsync()).OrderBy(x => x.ae.NUMECH_AE).ToList();
 
       IList<SampleForm> sampleForms = new List<SampleForm>();
       SampleForm sampleForm = new SampleForm();
@@ -119,8 +119,8 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Sample
         sampleForm.Header = headerAndDetails[0].ae;
         foreach (var headerAndDetail in headerAndDetails)
         {
-          // A new form starts whenever the header number changes from the previous row. Rows of
-          // one header split apart would therefore give several forms for it.
+          // A new form starts whenever the header number changes from the previous row. The rows
+          // are ordered by header number above, so each header gives one form.
           if (sampleForm.Header.NUMECH_AE != headerAndDetail.ae.NUMECH_AE)
           {
             sampleForms.Add(sampleForm);
