@@ -45,7 +45,7 @@ namespace Id.Cuverie.Info.Business.Analysis
                     if (filters.MovementNumber[0] == 'E')
                     {
                         var sampleManager = ManagerFactory.GetManager<ISampleHeaderManager>();
-                        var entity = await sampleManager.GetByCode(dal.Dal, new SampleHeaderPk { Identifier = filters.OperationNumber }).GetObjectAsync();
+                        var entity = await sampleManager.GetByCode(dal.Dal, new SampleHeaderPk { Identifier = filters.MovementNumber }).GetObjectAsync();
                         if (entity != null)
                         {
                             tankCode = string.IsNullOrEmpty(tankCode) ? entity.CODCUV_CU : tankCode;
@@ -64,7 +64,7 @@ namespace Id.Cuverie.Info.Business.Analysis
                         var ololineOptions = new FindOptions();
                         ololineOptions
                             .Where(Criteria.Equals(MvtligFields.NUMMVT_MV, filters.MovementNumber))
-                            .And(Criteria.Equals(MvtligFields.CODDES_ML, filters.OperationNumber));
+                            .And(Criteria.Equals(MvtligFields.NUMOPE_MO, filters.OperationNumber));
                         // Only the first matching movement line is used, so when several lines
                         // match, which one supplies the tank and product depends on the query's
                         // default order.
