@@ -281,11 +281,11 @@ namespace Id.Cuverie.Info.Business.Analysis
                             options.AddCriterion(Criteria.In(MvtentFields.NUMMVT_MV, movementLines.Where(x => x.NUMMVT_MV.StartsWith('B')).Select(x => x.NUMMVT_MV)));
                             IList<string> relatedMovements = await mouvementManager.GetQuery(dal.Dal, options)
                                 .Select(x => x.NUMMVT_MV).ToListAsync();
-                            // Second pass covers the matching lines whose movement is not among
-                            // those. That means lines of non-'B' movements, or of 'B' movements
-                            // from another year. The copy keeps the analysis code and value but
+                            // Second pass covers the matching lines whose movement is among
+                            // those. That means lines of 'B' movements from the same year.
+                            // The copy keeps the analysis code and value but
                             // takes that line's movement and compartment.
-                            IList<mvtlig> relatedMovementLines = movementLines.Where(x => !relatedMovements.Contains(x.NUMMVT_MV)).ToList();
+                            IList<mvtlig> relatedMovementLines = movementLines.Where(x => relatedMovements.Contains(x.NUMMVT_MV)).ToList();
 
                             foreach (mvtlig movementLine in relatedMovementLines)
                             {
