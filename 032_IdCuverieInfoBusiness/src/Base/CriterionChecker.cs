@@ -36,7 +36,7 @@ public class CriterionChecker(IDalCuverie dal)
                 {
                     // Bounds are parsed with invariant culture too; a bound that is not a number
                     // throws.
-                    if (!string.IsNullOrEmpty(crit?.Constraints.MinValue))
+                    if (!string.IsNullOrEmpty(crit?.Constraints?.MinValue))
                     {
                         double min = double.Parse(crit?.Constraints.MinValue, CultureInfo.InvariantCulture);
 
@@ -53,7 +53,7 @@ public class CriterionChecker(IDalCuverie dal)
                         }
                     }
 
-                    if (!string.IsNullOrEmpty(crit?.Constraints.MaxValue))
+                    if (!string.IsNullOrEmpty(crit?.Constraints?.MaxValue))
                     {
                         double max = double.Parse(crit?.Constraints.MaxValue,
                             CultureInfo.InvariantCulture);
@@ -79,7 +79,7 @@ public class CriterionChecker(IDalCuverie dal)
             case QualityCriterionDataType.Alphanumeric:
                 // Text bounds use culture-sensitive string comparison, not numeric order, so "9"
                 // is above "10".
-                if (!string.IsNullOrEmpty(crit?.Constraints.MinValue))
+                if (!string.IsNullOrEmpty(crit?.Constraints?.MinValue))
                 {
                     if (crit?.Constraints.MinValue.CompareTo(value) > 0)
                     {
@@ -93,7 +93,7 @@ public class CriterionChecker(IDalCuverie dal)
                     }
                 }
 
-                if (!string.IsNullOrEmpty(crit?.Constraints.MaxValue))
+                if (!string.IsNullOrEmpty(crit?.Constraints?.MaxValue))
                 {
                     if (crit?.Constraints.MaxValue.CompareTo(value) < 0)
                     {
