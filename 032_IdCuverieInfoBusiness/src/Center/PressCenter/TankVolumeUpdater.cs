@@ -24,7 +24,7 @@ public class TankVolumeUpdater
 
         // Only tanks whose BELOND_CU is "D" and whose ACTIVE_CU is "O" are recomputed; any other
         // tank returns without touching lines.
-        if (!string.Equals(tank.BELOND_CU, "D"))
+        if (tank == null || !string.Equals(tank.BELOND_CU, "D"))
         {
             return;
         }
