@@ -45,7 +45,7 @@ public class CisternActivityWorker
 	/// A day entry must use an event whose category is "J", "F" or "W"; any other category rejects
 	/// the entry.
 	/// </summary>
-	public async Task CreateCisternDay(CisternActivityInfo cisternActivity)
+	private async Task ValidateCisternDay(CisternActivityInfo cisternActivity)
 	{
 		ValidationResult result = new ValidationResult();
 		await ValidateCisternActivity(cisternActivity);
@@ -68,6 +68,11 @@ public class CisternActivityWorker
 		{
 			throw new DataValidationException(result);
 		}
+	}
+
+	public async Task CreateCisternDay(CisternActivityInfo cisternActivity)
+	{
+		await ValidateCisternDay(cisternActivity);
 		// A day entry carries no shipping plan, third party or delay, and its Driver is set to the
 		// cistern code.
 		cisternActivity.ShippingPlan = "";
@@ -79,17 +84,23 @@ public class CisternActivityWorker
 	}
 
 	/// <summary>
-	/// An update deletes every row matching the old key and then creates the new entry. If the
-	/// create fails, the old rows are already gone.
+	/// An update validates the new entry, deletes every row matching the old key and then creates
+	/// the new entry. If the create itself fails, the old rows are already gone.
 	/// </summary>
 	public async Task UpdateCisternActivity(CisternActivityKeyInfo key, CisternActivityInfo cisternActivity, bool forceHours = false)
 	{
+		if (!forceHours && cisternActivity != null)
+		{
+			cisternActivity.Hour = DateTime.Now.ToString("HHmm");
+		}
+		await ValidateCisternActivity(cisternActivity);
 		await cisternActivityManager.DeleteAllAsync(dal, CreateCisternActivityFindOptions(key));
-		await CreateCisternActivity(cisternActivity, forceHours);
+		await CreateCisternActivity(cisternActivity, true);
 	}
 
 	public async Task UpdateCisternDay(CisternActivityKeyInfo key, CisternActivityInfo cisternActivity)
 	{
+		await ValidateCisternDay(cisternActivity);
 		await cisternActivityManager.DeleteAllAsync(dal, CreateCisternActivityFindOptions(key));
 		await CreateCisternDay(cisternActivity);
 	}
