@@ -422,7 +422,7 @@ public class CisternTrackingWorker
                     {
                         Code = travelPoint.EntityCode
                     };
-                    tiers = thirdManager.GetByCode(subdal.Dal!, thirdPk);
+                    tiers = await thirdManager.GetByCode(subdal.Dal!, thirdPk).GetObjectAsync();
                     break;
             }
                 
