@@ -124,6 +124,6 @@ internal class CisternArrivalNotifier : AbstractNotifier
     private string FormatCellPhoneNumber(string phoneNumber)
     {
         // Sup les espaces et les points        
-        return phoneNumber.Replace(" ", "").Replace(".", "");
+        return phoneNumber?.Replace(" ", "").Replace(".", "");
     }
 }
