@@ -242,10 +242,12 @@ namespace Id.Cuverie.Info.Business.Cistern.Communication
             string beforeHour = MappingTools.ToTimeString(beforeTime);
 
             shippingPlanFindOptions.AddCriterion(Criteria.And(Criteria.GreaterOrEquals(MvtentFields.DATENL_PL, beforeDate),
-                Criteria.GreaterOrEquals(MvtentFields.HEUENL_PL, beforeHour)));
+                Criteria.Not(Criteria.And(Criteria.Equals(MvtentFields.DATENL_PL, beforeDate),
+                    Criteria.Not(Criteria.GreaterOrEquals(MvtentFields.HEUENL_PL, beforeHour))))));
 
             shippingPlanFindOptions.AddCriterion(Criteria.And(Criteria.LessOrEquals(MvtentFields.DATENL_PL, afterDate),
-                Criteria.LessOrEquals(MvtentFields.HEUENL_PL, afterHour)));
+                Criteria.Not(Criteria.And(Criteria.Equals(MvtentFields.DATENL_PL, afterDate),
+                    Criteria.Not(Criteria.LessOrEquals(MvtentFields.HEUENL_PL, afterHour))))));
             IMovementManager movementManager = ManagerFactory.GetManager<IMovementManager>();
             var shippingPlanQuery = await movementManager.GetAllAsync(dal.Dal, shippingPlanFindOptions);
             // The first row returned is taken as is. No sort is applied to the results.
