@@ -120,7 +120,19 @@ public class DocadminReceiptInterface
         // are left untouched.
         bool manageTopRankingCeilingLimit = parameters.TopRankingCeilingLimit > 0;
 
-        IList<DocumentHeaderInfo> documents = await GetDocuments(movement);
+        string invoiceNumber = movement.MovementNumber;
+        if (parameters.PrefixDate != null
+            && DateTime.Compare(movement.MovementInstant, parameters.PrefixDate.Value) >= 0)
+        {
+            invoiceNumber = parameters.Prefix + invoiceNumber;
+        }
+
+        IList<DocumentHeaderInfo> documents = await GetDocuments(movement, invoiceNumber);
+        // Documents never associated still carry the raw movement number.
+        if ((documents == null || documents.Count == 0) && invoiceNumber != movement.MovementNumber)
+        {
+            documents = await GetDocuments(movement);
+        }
         // An empty or failed search counts as success here: there is nothing to delete.
         if (documents == null || documents.Count == 0)
         {
@@ -243,13 +255,18 @@ public class DocadminReceiptInterface
         }
     }
 
-    private async Task<IList<DocumentHeaderInfo>> GetDocuments(AbstractMovementInfo movement)
+    private Task<IList<DocumentHeaderInfo>> GetDocuments(AbstractMovementInfo movement)
+    {
+        return GetDocuments(movement, movement.MovementNumber);
+    }
+
+    private async Task<IList<DocumentHeaderInfo>> GetDocuments(AbstractMovementInfo movement, string invoiceNumber)
     {
         DocumentFindModel documentFind = new DocumentFindModel()
         {
             Filter = new DocumentFilter()
             {
-                InvoiceNumber = movement.MovementNumber
+                InvoiceNumber = invoiceNumber
             }
         };
 
