@@ -307,15 +307,13 @@ public class AuthorityInventoryHelper
                 if (act != null && act.Count > 0)
                 {
                     decimal reserved = act.Sum(x => (decimal)x.VOLUME_IV);
-                    // Uses the pre-movement volume of the last summary for every tank. This throws
-                    // when lines is empty.
-                    decimal destMobileVolume = lines.Last().SourceFinalVolume;
+                    // Uses this tank's own pre-movement volume.
+                    decimal destMobileVolume = line.FinalVolume;
                     var inventoryLine = act.First();
-                    // The check subtracts the first entry on top of the sum that already includes
-                    // it. When that result is negative, the entry is set to that volume.
-                    if (destMobileVolume - reserved - (decimal)inventoryLine.VOLUME_IV < 0.0m)
+                    // When the sum exceeds that volume, the first entry is reduced so the sum fits.
+                    if (destMobileVolume - reserved < 0.0m)
                     {
-                        inventoryLine.VOLUME_IV = (double)destMobileVolume;
+                        inventoryLine.VOLUME_IV = (double)Math.Round(destMobileVolume - reserved + (decimal)inventoryLine.VOLUME_IV, 2);
                         await manager.UpdateAsync(dal.Dal, inventoryLine);
                     }
                 }
