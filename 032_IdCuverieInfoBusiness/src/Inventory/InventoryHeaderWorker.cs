@@ -165,7 +165,10 @@ public class InventoryHeaderWorker: BasicCuverieDataWorker<InventoryHeaderInfo, 
             await CreateDetails(newObject);
         }
         
-        await mediator.Publish(new InventoryUpdatedNotification(newObject));
+        if (mediator != null)
+        {
+            await mediator.Publish(new InventoryUpdatedNotification(newObject));
+        }
     }
 
     /// <summary>
