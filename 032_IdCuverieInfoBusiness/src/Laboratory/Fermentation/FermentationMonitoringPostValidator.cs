@@ -72,7 +72,7 @@ namespace Id.Cuverie.Info.Business.Laboratory.Fermentation
                 Validation.Check(result, Conditions.IsRequired<TimeOnly>(), () => tankInfos.Hour, "L'heure de suivi est obligatoire");
 
                 // A code not found among the loaded tanks is reported as a missing tank.
-                if (tankObjects.TryGetValue(tankInfos.Code, out cuve? tank))
+                if (tankInfos.Code != null && tankObjects.TryGetValue(tankInfos.Code, out cuve? tank))
                 {
                     // Volume is evaluated at the monitoring date combined with this tank's hour,
                     // so the same tank can be empty at one hour and not another.
