@@ -54,7 +54,11 @@ internal class BelonImporter : AbstractMarcImporter
 
     private void AdaptData(MarcInfo marc)
     {
-        // Remove lines with unset volume
+        // An unset volume counts as zero; remove lines with neither kilos nor volume
+        foreach (var det in marc.Details.Where(x => !x.Volume.HasValue))
+        {
+            det.Volume = 0.0;
+        }
         marc.Details = marc.Details.Where(x => x.Kilos != 0 ||  x.Volume != 0.0).ToList();
     }
 
