@@ -500,18 +500,21 @@ public class MovementSampleHandler
 
             var found = context.StageInformations.TanksToChange.FirstOrDefault(x => x.Tank.Equals(tank) 
                                                                                     && x.Product.Equals(product) 
-                                                                                    && x.Operation.Equals(operation));
+                                                                                    && x.Operation.Equals(operation.Operation.Code));
             // A repeated tank and product keeps a single entry, and its volume is updated to the
-            // latest line's final volume.
+            // latest line's final volume; a later operation stages it again.
             if (found != null)
+            {
                 found.Volume = volume;
+                found.Treated = false;
+            }
             else
             {
                 context.StageInformations.TanksToChange.Add(new StageTank
                     {
                         Tank = tank,
                         Product = product,
-                        Operation = product,
+                        Operation = operation.Operation.Code,
                         Volume = volume
                     });
             }
@@ -619,6 +622,9 @@ public class MovementSampleHandler
             foreach (var inheritance in context.StageInformations.InheritDestination)
                 await SetTankStage(context, operation, inheritance.Tank, inheritance.Product, inheritance.Volume, newStage);
         }
+
+        context.StageInformations.InheritOrigin.Clear();
+        context.StageInformations.InheritDestination.Clear();
     }
 
     /// <summary>
