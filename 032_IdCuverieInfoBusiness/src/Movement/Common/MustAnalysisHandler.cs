@@ -280,6 +280,12 @@ namespace Id.Cuverie.Info.Business.Movement.Common
 								{
 									continue;
 								}
+								if (movement.OperationInstant.CompareTo(result.CreationDate) >= 0)
+								{
+									result.CreationDate = movement.OperationInstant;
+									result.BatchNumber = movement.MovementNumber;
+									result.Volume = currentVolume;
+								}
 								// The recursion reads the origin tank and product at the transfer
 								// instant, sharing the remaining depth.
 								ComputationResult result2 = await this.DoComputeMustSamples(context, movement.Origin.Code, movement.Origin.Product, movement.OperationInstant, true, recursiveCount);
