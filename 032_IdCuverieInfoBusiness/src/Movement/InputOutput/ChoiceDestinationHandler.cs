@@ -71,9 +71,8 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput
                 // result.
                 if (allSamples || modules.HasSpecific("MC", "RALVATIX", "VCP"))
                 {
-                    // Despite the name, true here means this compartment has no filled sample
-                    // value at all.
-                    allSamples = !compartment.Analysis.Any(a => !string.IsNullOrEmpty(a.SampleValue));
+                    // True here means every sample value of this compartment is filled.
+                    allSamples = !compartment.Analysis.Any(a => string.IsNullOrEmpty(a.SampleValue));
                 }
                 // After one compartment misses a mandatory analysis, the remaining compartments
                 // are no longer checked.
