@@ -242,7 +242,9 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
     /// </summary>
     private async Task CompleteMovement(IoMovementInfo movement, IoMovementInfo previous = null) {
       MergeMovement(movement, previous);
-      SetNumberKind(movement);
+      if (previous == null) {
+        SetNumberKind(movement);
+      }
 
       movement.OperationCode = await GetOperationCode(movement, previous);
       var operation = await new OperationWorker(dal).GetByCode(new OperationKey {
@@ -447,21 +449,22 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
         IoMovementNumberType.WineEntry)) {
         analysisDefinitions = sampleGroup.AnalysisTypes.Where(st => st.Label.Equals("PH", StringComparison.InvariantCultureIgnoreCase))
           .Select(st => st.Code).ToList();
-        if (analysisDefinitions == null) {
-          return true;
-        }
-
-        foreach (var sample in analysisDefinitions) {
-          var value = analysis.FirstOrDefault(s => s.SampleCode.Equals(sample));
-          if (value == null || string.IsNullOrEmpty(value.SampleValue)) {
-            return false;
-          }
-        }
       } else {
         return analysis.Any(s => !string.IsNullOrEmpty(s.SampleValue));
       }
 
-      return false;
+      if (analysisDefinitions.Count == 0) {
+        return true;
+      }
+
+      foreach (var sample in analysisDefinitions) {
+        var value = analysis.FirstOrDefault(s => s.SampleCode.Equals(sample));
+        if (value == null || string.IsNullOrEmpty(value.SampleValue)) {
+          return false;
+        }
+      }
+
+      return true;
     }
 
     /// <summary>
@@ -845,7 +848,7 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
           var parameters = await ParametersHandler.GetInstance(dal.Tenant).GetPressCenterParameters(site.CODSIT_SE);
           var carry = true;
           if (MappingTools.StringToBool(site.MSGCTL_SE) && parameters.IsActive) {
-            if (destination.Product.Equals(parameters.MudsProduct) || destination.Product.Equals(parameters.RebechesProduct)) {
+            if (destination.Product != null && (destination.Product.Equals(parameters.MudsProduct) || destination.Product.Equals(parameters.RebechesProduct))) {
               carry = false;
             }
           }
@@ -1026,7 +1029,7 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
         }
 
         var operationManager = ManagerFactory.GetManager<IOperationManager>();
-        operent operation = operationManager.GetByCode(dal.Dal, new OperationPk { Code = operationCode });
+        operent operation = await operationManager.GetByCode(dal.Dal, new OperationPk { Code = operationCode }).GetObjectAsync();
         var shippingPlanLines = await GetShippingPlanLines(movement);
         // Shipping plan lines are grouped per tank, so a tank on several lines gets a single
         // emptying line with the summed volume.
