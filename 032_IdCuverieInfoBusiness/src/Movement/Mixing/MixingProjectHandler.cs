@@ -129,11 +129,11 @@ namespace Id.Cuverie.Info.Business.Movement.Mixing
             // Each open line of the origin is filled in order from the reserved destinations until
             // the line's remaining volume (planned minus transferred, floored at 0) is covered.
             // The line's planned volume is cut by each amount handed on.
+            int index = 0;
             foreach (mixtiond mixing in mixings)
             {
                 decimal volume = 0;
                 decimal lineReservedVolume = (decimal)Math.Max(mixing.VOLUME_XD - mixing.VOLTRA_XD, 0);
-                int index = 0;
                 while (volume < lineReservedVolume && index < reserved.Count)
                 {
                     // The whole reservation fits below the line's remainder, so it is consumed
@@ -145,27 +145,28 @@ namespace Id.Cuverie.Info.Business.Movement.Mixing
                             LOTMIX_XE = mixing.LOTMIX_XE,
                             CODPRO_PR = mixing.CODPRO_PR,
                             CATMIX_PR = mixing.CATMIX_PR,
-                            CODCUV_CU = mixing.CODCUV_CU,
+                            CODCUV_CU = reserved[index].Tank,
                             VOLUME_XD = (double)reserved[index].ReservedVolume,
                             PRDCUV_XD = reserved[index].Product
                         });
                         volume += reserved[index].ReservedVolume;
                         mixing.VOLUME_XD -= (double)reserved[index].ReservedVolume;
+                        reserved[index].ReservedVolume = 0.0M;
                         index++;
                         await manager.UpdateAsync(dal.Dal, mixing);
                     }
                     else
                     {
-                        // Capped by the line's planned volume as it stands. The destination
+                        // Capped by the line's remaining volume still to cover. The destination
                         // advances only when its reservation reaches exactly 0, otherwise the same
                         // destination continues on the next line.
-                        decimal newVolume = Math.Min(reserved[index].ReservedVolume, (decimal)mixing.VOLUME_XD);
+                        decimal newVolume = Math.Min(reserved[index].ReservedVolume, lineReservedVolume - volume);
                         newLines.Add(new()
                         {
                             LOTMIX_XE = mixing.LOTMIX_XE,
                             CODPRO_PR = mixing.CODPRO_PR,
                             CATMIX_PR = mixing.CATMIX_PR,
-                            CODCUV_CU = mixing.CODCUV_CU,
+                            CODCUV_CU = reserved[index].Tank,
                             VOLUME_XD = (double)newVolume,
                             PRDCUV_XD = reserved[index].Product
                         });
