@@ -59,6 +59,10 @@ namespace Id.Cuverie.Info.Business.Movement.Mixing
                 var movementLines = await movementLineManager.GetAllAsync(dal.Dal, findOptions);
                 foreach (var movementLine in movementLines)
                 {
+                    if (movementOperation.Blending is null)
+                    {
+                        continue;
+                    }
                     produit p = await productManager.GetByCode(dal.Dal, new ProductPk { Code = movementLine.PROORI_ML }).GetObjectAsync();
 
                     var mixtionDetailOptions = new FindOptions();
