@@ -120,10 +120,15 @@ namespace Id.Cuverie.Info.Business.Movement
             // criterion on the movement header.
             MovementsNumberResult numberResult = await GetMovementsFromLineCriteria(filter);
 
-            // When no tank was given, or no line matched, Found is false and no criterion is added
-            // here, so the search continues without a tank restriction.
+            // When no tank was given, Found is false and no criterion is added here, so the search
+            // continues without a tank restriction; when no line matched, nothing can be found.
             if (numberResult.Found && numberResult.Movements != null)
             {
+                if (numberResult.Movements.Count == 0)
+                {
+                    return false;
+                }
+
                 findOptions.AddCriterion(Criteria.In(MvtentFields.NUMMVT_MV, numberResult.Movements));
             }
 
@@ -133,6 +138,11 @@ namespace Id.Cuverie.Info.Business.Movement
 
             if (numberResult.Found && numberResult.Movements != null)
             {
+                if (numberResult.Movements.Count == 0)
+                {
+                    return false;
+                }
+
                 findOptions.AddCriterion(Criteria.In(MvtentFields.NUMMVT_MV, numberResult.Movements));
             }
 
@@ -224,7 +234,7 @@ namespace Id.Cuverie.Info.Business.Movement
 
             if (movements == null || movements.Count == 0)
             {
-                return new MovementsNumberResult(false);
+                return new MovementsNumberResult(true, []);
             }
 
             return new MovementsNumberResult(true, movements);
@@ -259,7 +269,7 @@ namespace Id.Cuverie.Info.Business.Movement
 
             if (movements == null || movements.Count == 0)
             {
-                return new MovementsNumberResult(false);
+                return new MovementsNumberResult(true, []);
             }
 
             return new MovementsNumberResult(true, movements);
@@ -327,7 +337,7 @@ namespace Id.Cuverie.Info.Business.Movement
 
         /// <summary>
         /// Found tells whether a restriction should be applied; Movements holds the matching
-        /// movement numbers and is null when there are none.
+        /// movement numbers, is null when no restriction applies and empty when nothing matched.
         /// </summary>
         private record MovementsNumberResult(bool Found, IList<string> Movements = null);
     }
