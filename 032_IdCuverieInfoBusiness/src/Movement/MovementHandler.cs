@@ -23,8 +23,7 @@ public class MovementHandler(IDalCuverie dal)
     private readonly IDalCuverie dal = dal;
 
     /// <summary>
-    /// Sets status and status date on the loaded entity only; no update call follows, so this
-    /// method itself writes nothing back.
+    /// Sets status and status date on the loaded entity and writes it back.
     /// </summary>
     public async Task ChangeState(string numMvt, string stateValue, string date)
     {
@@ -48,6 +47,8 @@ public class MovementHandler(IDalCuverie dal)
 
         mvt.STATOT_MV = stateValue;
         mvt.DATEOT_MV = date;
+
+        await mm.UpdateAsync(idalSys, mvt);
     }
 
     public async Task UpdateMovementMHIS(string numMvt, string date, string hour, string numDock)
