@@ -488,6 +488,7 @@ public class TransferMovementWorker
     private void ComputeFinalVolumes(TransferMovementCisternCompartmentInfo compartment, IDictionary<string, decimal> currentVolumes)
     {
         // Calcul des volumes de sorties et du volume d'origine total
+        compartment.Volume = 0m;
         foreach (OriginTransferEndingInfo origin in compartment.Origins)
         {
             var currentTankVolume = currentVolumes[origin.Tank];
@@ -509,7 +510,7 @@ public class TransferMovementWorker
             foreach (TransferEndingInfo destination in compartment.Destinations)
             {
                 var currentTankVolume = currentVolumes[destination.Tank];
-                destination.FinalVolume = currentTankVolume + destination.TransferedVolume;
+                destination.FinalVolume = currentTankVolume;
                 currentVolumes[destination.Tank] = destination.FinalVolume;
             }
         }
@@ -617,10 +618,10 @@ public class TransferMovementWorker
                     Product = origin.Product,
                     Claim = await claimHelper.GetClaim(productClaim)
                 };
-                await CheckClaim(movement, anomalies, site, claimCompartment, claimOrigin);
+                await CheckClaim(movement, anomalies, site, claimOrigin, claimCompartment);
             }
             // Destinations
-            foreach (TransferEndingInfo origin in comp.Destinations)
+            foreach (TransferEndingInfo origin in comp.Destinations ?? Enumerable.Empty<TransferEndingInfo>())
             {
                 var productClaim = await claimHelper.GetProductClaim(origin.Product);
                 ClaimEnding claimDest = new()
@@ -630,7 +631,7 @@ public class TransferMovementWorker
                     Product = origin.Product,
                     Claim = await claimHelper.GetClaim(productClaim)
                 };
-                await CheckClaim(movement, anomalies, site, claimDest, claimCompartment);
+                await CheckClaim(movement, anomalies, site, claimCompartment, claimDest);
             }
         }
         if (anomalies.Count > 0)
