@@ -80,13 +80,18 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Internal
                         await ComputeTankVolumes(context, operation.Source!, OriginDestination.Origin);
                         await SplitVolumes(context, singleDest, multipleSource, OriginDestination.Destination);
                     }
+                    else
+                    {
+                        await ComputeTankVolumes(context, operation.Source, OriginDestination.Origin);
+                        await ComputeTankVolumes(context, operation.Destination, OriginDestination.Destination);
+                    }
                     break;
 
                 case OperationType.DryProductAddition:
                     operation.Volume = operation.Destination!.GetOperationVolume();
-                    // An addition is applied as an origin, so its transferred volume is subtracted
-                    // from the destination tanks rather than added.
-                    await ComputeTankVolumes(context, operation.Destination, OriginDestination.Origin);
+                    // An addition is applied as a destination, so its transferred volume is added
+                    // to the destination tanks.
+                    await ComputeTankVolumes(context, operation.Destination, OriginDestination.Destination);
                     break;
 
                 case OperationType.LiquidProductAddition:
