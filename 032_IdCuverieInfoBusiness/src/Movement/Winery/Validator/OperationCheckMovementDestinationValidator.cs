@@ -147,7 +147,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
             // the total.
             if (this.operation.Destination != null)
             {
-                var product = (produit)puv.GetByCode(dal.Dal, new ProductPk { Code = destinationTank.Product });
+                var product = await puv.GetByCode(dal.Dal, new ProductPk { Code = destinationTank.Product }).GetObjectAsync();
                 if ((OperationType)operation.OperationObject.Type != OperationType.SiteTransfer)//ITC-401
                 {
                     var operationWorker = new OperationWorker(dal);
