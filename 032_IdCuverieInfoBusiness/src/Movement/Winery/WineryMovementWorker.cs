@@ -127,6 +127,8 @@ namespace Id.Cuverie.Info.Business.Movement.Winery
 
             await Validate(movement);
 
+            await this.BeforeMovementUpdateOrDelete(previous);
+
             WineryMovementInfo updated = await DoUpdate(movement);
             
             await Finalize(updated, previous);
@@ -140,8 +142,6 @@ namespace Id.Cuverie.Info.Business.Movement.Winery
         /// </summary>
         private async Task<WineryMovementInfo> DoUpdate(WineryMovementInfo movement)
         {
-            await this.BeforeMovementUpdateOrDelete(movement);
-
             MovementDeletionHandler deleter = new MovementDeletionHandler(this.dal);
             // Passing false here keeps what a full deletion also removes, since the movement is
             // written again just after; Delete passes true.
@@ -442,6 +442,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery
             await barrelsBatchUpdater.UpdateBarrels(movement);
 
             await UpdateTanksInformations(movement);
+            if (previous != null) await UpdateTanksInformations(previous);
             
             await RemoveTanksAssignemnts(movement);
 
