@@ -228,12 +228,11 @@ namespace Id.Cuverie.Info.Business.Parameters
         {
             var manager = BriroDor.Base.ManagerFactory.GetManager<IParamcatManager>();
 
-            // The index is used as given with no padding, so readers must pass two digits, such as
-            // "01" and not "1".
+            // The index is padded so that "1" and "01" hit the same row.
             var dv = await manager.GetByCode(dal, new Data.Entities.Manager.Parameter.ParamcatPk
             {
                 Param = param,
-                Index = index
+                Index = index.PadLeft(2, '0')
             }).GetObjectAsync();
             return dv;
         }
