@@ -178,22 +178,22 @@ namespace Id.Cuverie.Info.Business.Parameters
             ExternalMustOutletOperation = site.CPROSE_SE;
             CisternCategory = site.CPRCCI_SE;
             UnloadingSampleGroup = site.CPRGAN_SE;
-            // All three details are read from the site's unloading operation; each result is
-            // dereferenced without a null check, so a missing row throws.
+            // All three details are read from the site's unloading operation; a missing row
+            // leaves the matching property null.
             var detail = await operationDetailManager.GetByCode(dal.Dal, new OperationDetailPk
             {
                 Operation = site.CPRDEP_SE,
                 Type = "XXX",
                 Parameter = "PROBRB_XX"
             }).GetObjectAsync();
-            MudsProduct = detail.VALTEX_OD;
+            MudsProduct = detail?.VALTEX_OD;
             detail = await operationDetailManager.GetByCode(dal.Dal, new OperationDetailPk
             {
                 Operation = site.CPRDEP_SE,
                 Type = "XXX",
                 Parameter = "PROREB_XX"
             }).GetObjectAsync();
-            RebechesProduct = detail.VALTEX_OD;
+            RebechesProduct = detail?.VALTEX_OD;
             detail = await operationDetailManager.GetByCode(dal.Dal, new OperationDetailPk
             {
                 Operation = site.CPRDEP_SE,
@@ -201,7 +201,7 @@ namespace Id.Cuverie.Info.Business.Parameters
                 Parameter = "CODTIE_TI"
             }).GetObjectAsync();
 
-            PressCenterThird = detail.VALTEX_OD;
+            PressCenterThird = detail?.VALTEX_OD;
             //Récupération du site du tiers
             if (!string.IsNullOrEmpty(PressCenterThird))
             {
