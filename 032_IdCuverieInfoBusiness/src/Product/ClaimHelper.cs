@@ -46,7 +46,7 @@ namespace Id.Cuverie.Info.Business.Product
 
             // Loads the site by its code; the overload below takes an already loaded site.
             var site = await ManagerFactory.GetManager<ISiteManager>().GetByCode(dal.Dal, new SitePk { Code = siteCode }).GetObjectAsync();
-            if (!Id.Common.Mapping.MappingTools.StringToBool(site.GESREV_SE))
+            if (site == null || !Id.Common.Mapping.MappingTools.StringToBool(site.GESREV_SE))
                 return false;
             return true;
         }
@@ -60,7 +60,7 @@ namespace Id.Cuverie.Info.Business.Product
             var handler = ParametersHandler.GetInstance(dal.Tenant);
             if (!await handler.IsClaimHandled())
                 return false;
-            if (!Id.Common.Mapping.MappingTools.StringToBool(site.GESREV_SE))
+            if (site == null || !Id.Common.Mapping.MappingTools.StringToBool(site.GESREV_SE))
                 return false;
             return true;
         }
