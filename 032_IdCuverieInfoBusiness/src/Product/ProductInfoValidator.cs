@@ -299,9 +299,9 @@ namespace Id.Cuverie.Info.Business.Product
 
             // COEFFICIENT & UNITE
             if (
-                previousObject.OenoProductData?.Coefficient != obj.OenoProductData?.Coefficient ||
-                (previousObject.OenoProductData?.Unit != obj.OenoProductData?.Unit &&
-                    await IsProductUsedInOeno(obj)))
+                (previousObject.OenoProductData?.Coefficient != obj.OenoProductData?.Coefficient ||
+                previousObject.OenoProductData?.Unit != obj.OenoProductData?.Unit) &&
+                    await IsProductUsedInOeno(obj))
             {
                 result.AddFailure(new ValidationFailure("OenoProductData", obj.OenoProductData, "Le produit est déjà utilisé, les données 'coefficient' et 'unité' ne peuvent pas être changées"));
             }
