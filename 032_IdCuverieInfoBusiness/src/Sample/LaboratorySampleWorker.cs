@@ -131,7 +131,7 @@ namespace Id.Cuverie.Info.Business.Sample
             // saving replaces every line rather than merging.
             ISampleDetailManager manager = ManagerFactory.GetManager<ISampleDetailManager>();
             FindOptions deleteOptions = new FindOptions();
-            deleteOptions.Where(Criteria.Equals(AnaecheFields.NUMECH_AE, newObject.SampleNumber));
+            deleteOptions.Where(Criteria.Equals(AnaechdFields.NUMECH_AE, newObject.SampleNumber));
             await manager.DeleteAllAsync(dal.Dal, deleteOptions);
             if (providedObject.Details == null || providedObject.Details?.Count == 0)
             {
