@@ -697,8 +697,12 @@ public class SampleHandler
 
         if (lot == null)
         {
-            // A new batch is never built for a form number starting with "M". In that case lot
-            // stays null when it is not found.
+            // A new batch is never built for a form number starting with "M". In that case a
+            // missing batch is reported as not found.
+            if (sample.NumFic?.StartsWith("M") == true)
+            {
+                throw new DataNotFoundException("Aucun lot n'existe pour le numéro " + sample.NumFic);
+            }
             if (sample.NumFic?.StartsWith("M") != true)
             {
                 lot = new anaelot()
