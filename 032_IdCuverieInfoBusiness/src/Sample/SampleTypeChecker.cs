@@ -39,7 +39,7 @@ namespace Id.Cuverie.Info.Business.Sample
                     {
                         if (ParseNumericValue(value, out numericValue))
                         {
-                            if (!string.IsNullOrEmpty(sampleType?.Constraints.MinimumValue))
+                            if (!string.IsNullOrEmpty(sampleType?.Constraints?.MinimumValue))
                             {
                                 // Limits are stored in invariant format, unlike the entered value,
                                 // which may also be in the current culture.
@@ -55,7 +55,7 @@ namespace Id.Cuverie.Info.Business.Sample
                             }
                             // The maximum is checked after the minimum, so if both fire its
                             // message replaces the minimum's.
-                            if (!string.IsNullOrEmpty(sampleType?.Constraints.MaximumValue))
+                            if (!string.IsNullOrEmpty(sampleType?.Constraints?.MaximumValue))
                             {
                                 var maxVal = double.Parse(sampleType?.Constraints.MaximumValue, CultureInfo.InvariantCulture);
                                 if (numericValue > maxVal)
@@ -80,7 +80,7 @@ namespace Id.Cuverie.Info.Business.Sample
                     {
                         // Text limits compare with string.CompareTo, which is culture-sensitive,
                         // not length- or number-based: "10" sorts below "9".
-                        if (!string.IsNullOrEmpty(sampleType?.Constraints.MinimumValue) && sampleType?.Constraints.MinimumValue.CompareTo(value) > 0)
+                        if (!string.IsNullOrEmpty(sampleType?.Constraints?.MinimumValue) && sampleType?.Constraints.MinimumValue.CompareTo(value) > 0)
                         {
                             message = $"La valeur saisie est inférieure au minimum autorisé {sampleType?.Constraints.MinimumValue}";
                             if (blocking)
@@ -88,7 +88,7 @@ namespace Id.Cuverie.Info.Business.Sample
                                 result = false;
                             }
                         }
-                        if (!string.IsNullOrEmpty(sampleType?.Constraints.MaximumValue) && sampleType?.Constraints.MaximumValue.CompareTo(value) < 0)
+                        if (!string.IsNullOrEmpty(sampleType?.Constraints?.MaximumValue) && sampleType?.Constraints.MaximumValue.CompareTo(value) < 0)
                         {
                             message = $"La valeur saisie est supérieure au maximum autorisé {sampleType?.Constraints.MaximumValue}";
                             if (blocking)
