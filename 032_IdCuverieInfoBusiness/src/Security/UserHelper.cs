@@ -84,6 +84,8 @@ namespace Id.Cuverie.Info.Business.Security
         {
             UserAccess ua;
 
+            lock (SyncRoot)
+            {
             // On teste dans un premier temps s'il est en cache
             // Si oui, on teste si les droits de l'utilisateur sont tjs valides
             // S'ils ne le sont pas, on supprime le cache
@@ -124,6 +126,7 @@ namespace Id.Cuverie.Info.Business.Security
 
             // On renvoie l'objet depuis le cache (qu'on y ajoute ou non )
             return access[user];
+            }
         }
 
         /// <summary>
@@ -160,7 +163,10 @@ namespace Id.Cuverie.Info.Business.Security
         /// </summary>
         internal void ClearCaches()
         {
-            this.access.Clear();
+            lock (SyncRoot)
+            {
+                this.access.Clear();
+            }
         }
     }
 
