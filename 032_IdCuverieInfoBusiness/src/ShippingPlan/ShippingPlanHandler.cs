@@ -260,7 +260,7 @@ namespace Id.Cuverie.Info.Business.ShippingPlan
             var mvtManager = ManagerFactory.GetManager<IMovementManager>();
             // The user's carrier code is passed through, so a carrier-bound user only gets plan
             // details for their own carrier.
-            var plans = await mvtManager.GetAllPlanDetails(this.dal, filter.DateDebut, filter.DateFin, filter.Id, filter.CiterneId, context.UserObject.CODTRA_TR);
+            var plans = await mvtManager.GetAllPlanDetails(this.dal, filter.DateDebut, filter.DateFin, filter.Id, filter.CiterneId, context.UserObject?.CODTRA_TR);
 
             IList<ShippingPlanInfo> ret = new List<ShippingPlanInfo>();
 
