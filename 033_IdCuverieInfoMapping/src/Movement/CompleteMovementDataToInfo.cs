@@ -92,7 +92,7 @@ namespace Id.Cuverie.Info.Mapping.Movement
             foreach (critrm crit in source.MarcCriteria)
             {
                 // On récupère le pressoir correspondant
-                movment.MovementPressInfo press = result.Presses.FirstOrDefault(p => p.Third.Equals(crit.CODTIE_TI));
+                movment.MovementPressInfo press = result.Presses?.FirstOrDefault(p => p.Third.Equals(crit.CODTIE_TI));
                 if (press != null)
                 {
                     press.MarcCriteria ??= new List<movment.MarcQualityCriteriaInfo>();
