@@ -194,7 +194,7 @@ namespace Id.Cuverie.Info.Mapping.Movement.InputOutput
         /// </summary>
         private void MapMarcCriteria(MovementData source, IoMovementInfo result)
 		{
-			if (source.MarcCriteria == null)
+			if (source.MarcCriteria == null || result.Presses == null)
 			{
 				return;
 			}
