@@ -97,6 +97,10 @@ namespace Id.Cuverie.Info.Mapping.Movement.Transfer
         {
             IList<MovementOperationData> result = new List<MovementOperationData>();
 
+            if (source.CisternCompartments == null) {
+                return result;
+            }
+
             foreach (var compartment in source.CisternCompartments) {
                 var operation = new mvtope() {
                     NUMMVT_MV = data.Header.NUMMVT_MV,
@@ -223,6 +227,10 @@ namespace Id.Cuverie.Info.Mapping.Movement.Transfer
                     // The choice between branches checks the compartment's destination list but
                     // the loop walks the origin's own dispatch, so an origin with an empty
                     // dispatch produces no line.
+                    if (origin.Dispatch == null) {
+                        continue;
+                    }
+
                     foreach (var destination in origin.Dispatch) {
                         // Each dispatch line starts from a clone of the base line, so the shared
                         // origin fields are set once and a destination never overwrites another
