@@ -104,6 +104,12 @@ public class LdapConnectionMembershipManager : IMembershipManager
 		//on crée le retour de la méthode
 		UserDescription ud = null;
 
+		//un mot de passe vide donne un bind anonyme qui réussit toujours
+		if (string.IsNullOrEmpty(pass))
+		{
+			return null;
+		}
+
 		//on crée le connexion
 		using (LdapConnection connection = new LdapConnection(this.server))
 		{
