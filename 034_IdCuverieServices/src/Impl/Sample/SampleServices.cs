@@ -307,6 +307,10 @@ namespace Id.Cuverie.Services.Impl.Sample
         [Route("import_analysis/")]
         public async Task ImportAnalysis(SampleImportAnalysisModel sampleImportAnalysisModel, bool impactBelon = false)
         {
+            if (!await Authorization.Check(dal, "T_ANSDEG"))
+            {
+                return;
+            }
             AnalysisImporter importer = new AnalysisImporter(dal);
             await dal.Dal.OpenTransactionAsync();
             await importer.ImportAnalysis(sampleImportAnalysisModel.Analysis, impactBelon);
