@@ -64,9 +64,12 @@ public class UserServices : ControllerBase, IUserServices
         FindOptions options = new FindOptions();
         try
         {
-            // Any result other than UnauthorizedException counts as authorised and leaves the
-            // options unfiltered, so every user is listed.
-            await Authorization.Check(dal, "S_UT0000");
+            // Only a true result counts as authorised and leaves the options unfiltered, so every
+            // user is listed; a false result is restricted the same way as UnauthorizedException.
+            if (!await Authorization.Check(dal, "S_UT0000"))
+            {
+                options.AddCriterion(Criteria.Equals("CODUTI_UT", LoginValidation.GetCurrentUserCode()));
+            }
         }
         catch (UnauthorizedException)
         {
