@@ -66,7 +66,10 @@ public class ThirdIntegrator
         }
         else
         {
-            dbTiers = MapperFacade.Map<ThirdInfo, gtiersp>(tiers.ThirdData, new UpdateMappingContext<gtiersp>(dbTiers));
+            // An existing partner may come with child patches only; without ThirdData there is
+            // nothing to map and the stored row is kept.
+            if (tiers.ThirdData != null)
+                dbTiers = MapperFacade.Map<ThirdInfo, gtiersp>(tiers.ThirdData, new UpdateMappingContext<gtiersp>(dbTiers));
             dbTiers.QMODIF_XX = global::CalreRex.Common.Tools.Common.Utils.GetTrace();
             dbTiers.TRCMOD_TI = DateTime.Now;
             await manager.UpdateAsync(dal, dbTiers);
@@ -137,9 +140,17 @@ public class ThirdIntegrator
 
         IThirdManager managerTiers = ManagerFactory.GetManager<IThirdManager>();
         ThirdPk pkTiers = new() { Code = tiers.Code };
-        // This lookup always uses the internal code, whatever IdentityType is, so with
-        // ExternalCode the partner is usually treated as new here and may receive a counter code.
-        gtiersp tierSearch = managerTiers.GetByCode(dal, pkTiers);
+        // This lookup follows IdentityType, so with External an existing partner is found by
+        // its external code and keeps the incoming code.
+        gtiersp tierSearch;
+        if (IdentityType == IdentityType.External)
+        {
+            FindOptions option = new();
+            option.AddCriterion(Criteria.Equals(gtiersp.Property.CODEXT_TI, tiers.Code));
+            tierSearch = await managerTiers.GetQuery(dal, option).FirstOrDefaultAsync();
+        }
+        else
+            tierSearch = managerTiers.GetByCode(dal, pkTiers);
 
         if (tierSearch == null)
         {
@@ -310,9 +321,9 @@ public class ThirdIntegrator
                 }
                 else
                 {
-                    // The existing address is updated in memory by mapping only; no update call to
-                    // the manager follows.
+                    // The existing address is mapped onto and then saved through the manager.
                     dataDb = MapperFacade.Map<AddressInfo, gtiersa>(patch.Data, new UpdateMappingContext<gtiersa>(dataDb));
+                    await mngr.UpdateAsync(dal, dataDb);
                 }
             }
         }
@@ -339,9 +350,10 @@ public class ThirdIntegrator
                 }
                 else
                 {
-                    // As for addresses, an existing contact is mapped onto but not saved through
+                    // As for addresses, an existing contact is mapped onto and saved through
                     // the manager.
                     MapperFacade.Map<ContactInfo, gtiersc>(patch.Data, new UpdateMappingContext<gtiersc>(objDb));
+                    await mngr.UpdateAsync(dal, objDb);
                 }
             }
         }
@@ -424,6 +436,7 @@ public class ThirdIntegrator
                 else
                 {
                     MapperFacade.Map<ThirdDataInfo, gtiersd>(patch.Data, new UpdateMappingContext<gtiersd>(objDb));
+                    await mngr.UpdateAsync(dal, objDb);
                 }
             }
         }
@@ -530,8 +543,10 @@ public class ThirdIntegrator
     private async Task ApplyDefaultThirdLink(ThirdPatch tiers, ExportMode mode)
     {
         ICategoryParameterManager catParamMngr = ManagerFactory.GetManager<ICategoryParameterManager>();
-        // Assumes ThirdData is present; for an existing partner CheckDataTiers lets ThirdData be
-        // null, in which case this dereference throws.
+        // For an existing partner CheckDataTiers lets ThirdData be null; there is then no
+        // category to read and no default link is added.
+        if (tiers.ThirdData == null)
+            return;
         var category = await ManagerFactory.GetManager<IThirdCategoryManager>().GetByCode(dal, new ThirdCategoryPk() { Code = tiers.ThirdData.Category }).GetObjectAsync();
         if (category != null && !string.IsNullOrEmpty(category.CHTXT1_GT))
         {
