@@ -15,8 +15,8 @@ public class ThirdDataInfoToData : AbstractUpdateMapper<ThirdDataInfo, gtiersd>
 
         result.CODDON_DP = source.DataCode;
         result.VALCOD_DP = source.CodeValue;
-        // NumericValue must be set: a null value throws InvalidOperationException.
-        result.VALNUM_DP = source.NumericValue!.Value;
+        // A null NumericValue is stored as the type's default value.
+        result.VALNUM_DP = source.NumericValue.GetValueOrDefault();
         result.VALTXT_DP = source.TextValue;
         return result;
     }
