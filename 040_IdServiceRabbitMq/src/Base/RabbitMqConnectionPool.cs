@@ -16,6 +16,7 @@ public class RabbitMqConnectionPool : IAsyncDisposable
     private readonly SemaphoreSlim initializationSemaphore;
     private volatile bool disposed;
     private volatile bool initialized;
+    private int missingConnections;
 
     public RabbitMqConnectionPool(Uri uri)
     {
@@ -28,8 +29,8 @@ public class RabbitMqConnectionPool : IAsyncDisposable
         };
 
         initializationSemaphore = new SemaphoreSlim(1, 1);
-        // The collection's capacity is bounded, so Add blocks rather than grow past it.
-        connections = new BlockingCollection<IConnection>(MaxConnections);
+        // The collection is unbounded; ReturnConnection keeps it at MaxConnections.
+        connections = new BlockingCollection<IConnection>();
     }
 
     public int MaxConnections
@@ -54,6 +55,18 @@ public class RabbitMqConnectionPool : IAsyncDisposable
             await InitializePool(cancellationToken);
         }
 
+        if (connections.Count == 0 && TryClaimMissingSlot())
+        {
+            var created = await CreateConnection(cancellationToken);
+            if (created == null)
+            {
+                Interlocked.Increment(ref missingConnections);
+                throw new InvalidOperationException("Cannot create connection to RabbitMQ instance");
+            }
+
+            return created;
+        }
+
         if (connections.TryTake(out var connection, millisecondsTimeout, cancellationToken))
         {
             // A connection that closed while idle is disposed and replaced by a fresh one before
@@ -61,7 +74,14 @@ public class RabbitMqConnectionPool : IAsyncDisposable
             if (!connection.IsOpen)
             {
                 await connection.DisposeAsync();
-                connection = await CreateConnection(cancellationToken);
+                var replacement = await CreateConnection(cancellationToken);
+                if (replacement == null)
+                {
+                    Interlocked.Increment(ref missingConnections);
+                    throw new InvalidOperationException("Cannot create connection to RabbitMQ instance");
+                }
+
+                connection = replacement;
             }
 
             return connection;
@@ -93,6 +113,10 @@ public class RabbitMqConnectionPool : IAsyncDisposable
                     {
                         connections.Add(connection);
                     }
+                    else
+                    {
+                        Interlocked.Increment(ref missingConnections);
+                    }
                 }
 
                 initialized = true;
@@ -102,6 +126,23 @@ public class RabbitMqConnectionPool : IAsyncDisposable
         {
             initializationSemaphore.Release();
         }
+    }
+
+    private bool TryClaimMissingSlot()
+    {
+        var missing = Volatile.Read(ref missingConnections);
+        while (missing > 0)
+        {
+            var seen = Interlocked.CompareExchange(ref missingConnections, missing - 1, missing);
+            if (seen == missing)
+            {
+                return true;
+            }
+
+            missing = seen;
+        }
+
+        return false;
     }
 
     /// <summary>
@@ -144,6 +185,10 @@ public class RabbitMqConnectionPool : IAsyncDisposable
                 await connection.CloseAsync(cancellationToken);
                 await connection.DisposeAsync();
             }
+        }
+        else
+        {
+            Interlocked.Increment(ref missingConnections);
         }
     }
 
