@@ -147,9 +147,9 @@ public abstract class AbstractRabbitMqConsumerService<T> : BackgroundService
             }
             else
             {
-                // Requeues the message; a message that always fails will be redelivered without
-                // limit.
-                await channel.BasicRejectAsync(@event.DeliveryTag, true);
+                // Requeues the message once; a message that fails again after redelivery is
+                // dropped.
+                await channel.BasicRejectAsync(@event.DeliveryTag, !@event.Redelivered);
             }
         };
 
