@@ -18,8 +18,11 @@ namespace Id.Common.Mapping.Copier
 
         public override object Copy(Type srcType, object srcValue, Type tgtType)
         {
-            // A null source value fails on the cast to IEnumerable in the loop below, after the
-            // target is created.
+            // A null source value gives null, as in the other copiers.
+            if (srcValue == null)
+            {
+                return null;
+            }
             IList target = (IList)Activator.CreateInstance(tgtType);
             foreach (object curElement in (IEnumerable)srcValue)
             {
