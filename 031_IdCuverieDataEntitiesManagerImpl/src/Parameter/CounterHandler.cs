@@ -38,6 +38,11 @@ public class CounterHandler : ICounterHandler
     {
         var efDal = (IEfDal)dal;
         var key = keyBase + type + year;
+        // The increment and the read run in one transaction, so the row lock holds until the
+        // value is read back.
+        await using var tx = efDal.Context.Database.CurrentTransaction == null
+            ? await efDal.Context.Database.BeginTransactionAsync()
+            : null;
 
         // The increment runs in SQL before the read, so the database applies it to the stored
         // value rather than to a value read earlier.
@@ -68,6 +73,8 @@ public class CounterHandler : ICounterHandler
             // to see the increment.
             await efDal.Context.Entry(obj).ReloadAsync(CancellationToken.None);
         }
+
+        if (tx != null) await tx.CommitAsync();
 
         // The year is padded with spaces to four characters, and the counter is zero-padded to at
         // least five digits.
