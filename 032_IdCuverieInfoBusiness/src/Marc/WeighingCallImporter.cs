@@ -90,8 +90,12 @@ internal class WeighingCallImporter(IDalCuverie dal) : AbstractMarcImporter(dal)
 				}
 			}
 		}
-		// Lines with zero kilos and zero volume are dropped before grouping, so they yield neither
-		// detail rows nor pickup requests.
+		// An unset volume counts as zero. Lines with zero kilos and zero volume are dropped before
+		// grouping, so they yield neither detail rows nor pickup requests.
+		foreach (MarcDetailInfo det in marc.Details.Where(x => !x.Volume.HasValue))
+		{
+			det.Volume = 0.0;
+		}
 		marc.Details = marc.Details.Where(x => x.Kilos != 0 || x.Volume != 0.0).ToList();
 	}
 
@@ -121,8 +125,7 @@ internal class WeighingCallImporter(IDalCuverie dal) : AbstractMarcImporter(dal)
 	{
 		tiers centre = await GetTiers(marc.Identifier.Press);
 		planap header = CreateWeighingCallHeader(marc);
-		// Detail rows are one per ranking and origin pair, summing kilos and volume; Volume.Value
-		// throws if any remaining line has no volume.
+		// Detail rows are one per ranking and origin pair, summing kilos and volume.
 		IList<planad> details = marc.Details.GroupBy((MarcDetailInfo det) => new { ranking = det.Ranking, origin = det.Origin }).Select(groups =>
 		{
 			planad planad = new planad();
@@ -175,7 +178,7 @@ internal class WeighingCallImporter(IDalCuverie dal) : AbstractMarcImporter(dal)
 			}
 			requests.Add(request);
 			header.KILTOT_PL += det.Kilos;
-			// A missing volume counts as zero in the header total, unlike the detail rows above.
+			// A missing volume counts as zero in the header total.
 			totalVolume += (decimal?)det.Volume ?? 0.0m;
 		}
 		header.VOLTOT_PL = (double)totalVolume;
