@@ -8,13 +8,16 @@ using Id.Common.Validation;
 using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager.Impl.Tank;
 using Id.Cuverie.Data.Entities.Model;
+using Id.Cuverie.Info.Business.Analysis;
 using Id.Cuverie.Info.Business.Inventory;
+using Id.Cuverie.Info.Business.Movement;
 using Id.Cuverie.Info.Business.Movement.InputOutput;
 using Id.Cuverie.Info.Business.Movement.Transfer;
 using Id.Cuverie.Info.Business.Movement.Winery;
 using Id.Cuverie.Info.Business.Sample;
 using Id.Cuverie.Info.Mapping.Movement;
 using Id.Cuverie.Model.Inventory;
+using Id.Cuverie.Model.Movement;
 using Id.Cuverie.Model.Movement.InputOutput;
 using Id.Cuverie.Model.Movement.Transfer;
 using Id.Cuverie.Model.Movement.Winery;
@@ -22,6 +25,7 @@ using Id.Cuverie.Model.Sample;
 using Id.Security.Base;
 using Id.Service.Base;
 using Id.Tests.BaseData;
+using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -169,6 +173,63 @@ public class CuverieBusinessTests
         Assert.Equal(20, ((ITankEndingInfo)operation.Source).TankEndings().Single().FinalVolume);
         var destination = ((ITankEndingInfo)operation.Destination).TankEndings().Single();
         Assert.Equal(("BP1", 10m), (destination.Product, destination.FinalVolume));
+    }
+
+    [Fact]
+    public async Task UpdatingAWineryTransferToAnotherTankEmptiesTheTankNoLongerFilled()
+    {
+        await Seed();
+        await Insert(Tank("BT4"));
+        var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+        await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
+        WineryMovementInfo Transfer(string tank) => new()
+        {
+            Site = "BS1", Label = "Transfer", Valid = true, MovementInstant = new DateTime(2024, 9, 11, 8, 0, 0), PlannedInstant = new DateTime(2024, 9, 11, 8, 0, 0),
+            Operations = [new WineryMovementOperationInfo
+            {
+                Operation = "BOT",
+                Source = new SingleTankEndingInfo { Tank = new TankEndingInfo { Tank = "BT1", TransferedVolume = 10 } },
+                Destination = new MultipleTanksEndingInfo { Tanks = [new TankEndingInfo { Tank = tank, Product = "BP1", TransferedVolume = 10 }] }
+            }]
+        };
+        var created = await Run(dal => new WineryMovementWorker(dal, mediator).Create(Transfer("BT2")));
+
+        await Run(async dal => { await new WineryMovementWorker(dal, mediator).Update(created.MovementNumber, Transfer("BT4")); return 0; });
+
+        var volumes = await Run(dal => ((IEfDal)dal.Dal).Context.Set<cuve>().AsNoTracking().Where(t => t.CODCUV_CU == "BT2" || t.CODCUV_CU == "BT4").ToDictionaryAsync(t => t.CODCUV_CU, t => t.VOLUME_CU));
+        Assert.Equal((0.1, 10.0), (volumes["BT2"], volumes["BT4"])); // 0.1 is the stored "empty"
+    }
+
+    [Fact]
+    public async Task SearchByATankWithNoMovementFindsNothing()
+    {
+        await Seed();
+        var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+        await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
+
+        var found = await Run(dal => new MovementFinder(dal).FindMovements(new MovementFilter { Tank = "BT2", StartDate = new DateTime(2024, 9, 1) }, null, new DefaultHttpContext()));
+
+        Assert.Empty(found ?? []);
+    }
+
+    [Fact]
+    public async Task BelonResultIsCopiedToTheSameYearBelonMovementsOfTheSameDestinationOnly()
+    {
+        await Seed();
+        foreach (var number in new[] { "B99901", "B99902", "M99903" })
+            await Insert(Blank(new mvtent { NUMMVT_MV = number, CODSIT_SE = "BS1", ANNEEV_MV = "2024", DATMVT_MV = "20240910" }),
+                Blank(new mvtope { NUMMVT_MV = number, NUMOPE_MO = "01", CODOPE_OP = "BOE", VOLUME_MO = 10 }),
+                Blank(new mvtlig { NUMMVT_MV = number, NUMOPE_MO = "01", NUMLIG_ML = "001", CODOPE_OP = "BOE", TYPDES_ML = "K", CODDES_ML = "BT1", PRODES_ML = "BP1", VOLUME_ML = 10 }));
+        await Insert(Blank(new mvtana { NUMMVT_MV = "M99903", NUMOPE_MO = "01", CODANA_AT = "BAL", VALANA_MA = "1" }));
+
+        await Run(async dal =>
+        {
+            await new AnalysisImporter(dal).ImportAnalysis([new SampleAnalysis { PrelevPrefixe = "B", PrelevDocument = 99901, PrelevCompart = "01", CodeAnalyse = "BAL", Valeur = "12.5", DateCreation = "20240911" }], true);
+            return 0;
+        });
+
+        var values = await Run(dal => ((IEfDal)dal.Dal).Context.Set<mvtana>().AsNoTracking().Where(a => a.NUMMVT_MV == "B99902" || a.NUMMVT_MV == "M99903").ToDictionaryAsync(a => a.NUMMVT_MV, a => a.VALANA_MA));
+        Assert.Equal(("12.5", "1"), (values["B99902"], values["M99903"]));
     }
 
     [Fact]
