@@ -8,7 +8,8 @@ namespace Id.Tests.CalreRexApi;
 /// <summary>
 /// A pallet sent to a press center queues the loading-ticket mail on the host's mail queue, which
 /// sends it to the SMTP stand-in; and the expedition routes. Seeds year 2095, variety M1V, press
-/// center M1C with model M1BCU, mail profile M1MAIL and the "Quai" profile of the signed-in user.
+/// center M1C with model M1BCU, mail profile M1MAIL and the "Quai" profile of the signed-in user;
+/// expedition lines are those of 2095.
 /// </summary>
 [Collection(CalreRexHostCollection.Name)]
 public class CalreRexMailTests(CalreRexHost host) : IAsyncLifetime
@@ -45,6 +46,7 @@ public class CalreRexMailTests(CalreRexHost host) : IAsyncLifetime
             DELETE FROM pmcuact WHERE IDTPAL_MP IN (SELECT IDTPAL_MP FROM pmcupal WHERE ANNEEV_XX = '2095');
             DELETE FROM pmcuecq WHERE IDTPAL_MP IN (SELECT IDTPAL_MP FROM pmcupal WHERE ANNEEV_XX = '2095');
             DELETE FROM pmcupal WHERE ANNEEV_XX = '2095';
+            DELETE FROM pexplig WHERE ANNEEV_XX = '2095';
             DELETE FROM pannees WHERE ANNEEV_XX = '2095';
             DELETE FROM pcepage WHERE CODCEP_CE = 'M1V';
             DELETE FROM pcentre WHERE CODCEN_CN = 'M1C';
@@ -79,6 +81,18 @@ public class CalreRexMailTests(CalreRexHost host) : IAsyncLifetime
             "{\"filtres\":[{\"annee\":\"2095\",\"centre\":\"M1C\",\"criteres\":[{\"marc\":\"1\"}]}]}");
 
         Assert.True(response.IsSuccessStatusCode, await response.Content.ReadAsStringAsync());
+    }
+
+    [Fact]
+    public async Task RemovalByAnUnknownWineryKeepsTheCentersLines()
+    {
+        await Db.Scalar("calrerex_apports", "INSERT INTO pexplig (ANNEEV_XX, CODCEN_CN, NOMARC_MA, IDTDAA_EX, NUMENL_EX, TYPENL_EX, KILENL_EX, VOLENL_EX) VALUES ('2095', 'M1C', 'M0001', 'X1', 'N1', 'E', 0, 10)");
+
+        var response = await host.Send("DELETE", "ExpeditionServices/expeditions/",
+            "{\"filtres\":[{\"annee\":\"2095\",\"centre\":\"M1C\",\"criteres\":[{\"marc\":\"1\",\"identifiantCuverie\":\"M1NONE\"}]}]}");
+
+        Assert.True(response.IsSuccessStatusCode, await response.Content.ReadAsStringAsync());
+        Assert.Equal("X1", await Db.Scalar("calrerex_apports", "SELECT IDTDAA_EX FROM pexplig WHERE ANNEEV_XX = '2095'"));
     }
 
     [Fact]

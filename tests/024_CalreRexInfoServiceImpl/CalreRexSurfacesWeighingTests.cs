@@ -5,8 +5,8 @@ namespace Id.Tests.CalreRexApi;
 
 /// <summary>
 /// Surfaces, harvest duties, splittings, daily weighing, grape batches and palette-batch association,
-/// on company QS1, harvesters QL1 (surfaces) and QD1 (duties), splittings Q2/Q3, centre
-/// QC1 of 2026 and palette QP1.
+/// on company QS1, harvesters QL1 (surfaces), QD1 (duties) and QE1 (execution, contract QK1/01,
+/// default article QAR), splittings Q2/Q3, centre QC1 of 2026 and palette QP1.
 /// </summary>
 [Collection(CalreRexHostCollection.Name)]
 public class CalreRexSurfacesWeighingTests(CalreRexHost host) : IAsyncLifetime
@@ -97,14 +97,28 @@ public class CalreRexSurfacesWeighingTests(CalreRexHost host) : IAsyncLifetime
         Assert.Equal("QL1 300,QL2 200", await Scalar("SELECT GROUP_CONCAT(CONCAT_WS(' ', NUMLOT_LO, QTEPAL_PL) ORDER BY NUMLOT_LO) FROM ppallot WHERE IDTPAL_MP = 'QP1'"));
     }
 
+    [Fact]
+    public async Task HarvesterExecutionCountsEachSurfaceOfADetailOnce()
+    {
+        await Scalar("SET SESSION sql_mode = ''; INSERT INTO particl (CODART_AR, ACTIVE_XX) VALUES ('QAR', 1); INSERT INTO pappoar (CODART_AR) VALUES ('QAR');" +
+            "INSERT INTO pcttent (ACTIVE_XX, ANNEEV_XX, CODSOC_SO, CODTIE_TI, NUMCTT_TT, INDCTT_TT, DATSIG_TT) VALUES (1, '2025', 'QS1', 'QE1', 'QK1', '01', '2025-01-01');" +
+            "INSERT INTO pdrcont (ANNEEV_XX, SOCIET_TT, LIVREU_XX, NUMCTT_TT, INDCTT_TT, CODRGL_RL, SURFCO_SU, KILDRO_DR, KILLIV_DR) VALUES ('2025', 'QS1', 'QE1', 'QK1', '01', 'QR1', 3, 300, 0);" +
+            "INSERT INTO psurfac (ANNEEV_XX, CODTIE_TI, IDENTP_SU, CODSOC_SO, CODCEP_CE, CODCOM_CO, CODRGL_RL, SURFEX_SU) VALUES ('2025', 'QE1', 'QE1', 'QS1', 'QPN', 'QT1', 'QR1', 1), ('2025', 'QE1', 'QE2', 'QS1', 'QPN', 'QT1', 'QR1', 2)");
+
+        var body = await (await host.Get("RealiseServices/realise/livreur/QE1/2025/")).Content.ReadAsStringAsync();
+
+        Assert.Contains("\"TotalSurface\":3,\"TotalKilos\":300,\"SurfaceCorrigee\":3,", body);
+    }
+
     private static Task<object?> Scalar(string sql) => Db.Scalar("calrerex_apports", sql);
 
     /// <summary>Removes the test rows, then runs sql.</summary>
     private static Task Execute(string sql) => Scalar(
         "DELETE FROM psociet WHERE CODSOC_SO = 'QS1'; DELETE FROM ptiersp WHERE CODTIE_TI = 'QL1'; DELETE FROM pmexplo WHERE CODMEX_MX = 'QEX'; DELETE FROM pfairev WHERE CODFVA_FV = 'QFV';" +
         "DELETE FROM pcommun WHERE CODCOM_CO = 'QT1'; DELETE FROM pcepage WHERE CODCEP_CE = 'QPN'; DELETE FROM pprorec WHERE CODDEN_DM = 'QP1'; DELETE FROM prglene WHERE CODRGL_RL = 'QR1';" +
-        "DELETE FROM psurfac WHERE CODTIE_TI IN ('QL1', 'QD1'); DELETE FROM psurfcu WHERE CODTIE_TI = 'QL1'; DELETE FROM pfratyp WHERE CODTFR_TF IN ('QCU', 'QTA');" +
+        "DELETE FROM psurfac WHERE CODTIE_TI IN ('QL1', 'QD1', 'QE1'); DELETE FROM psurfcu WHERE CODTIE_TI = 'QL1'; DELETE FROM pfratyp WHERE CODTFR_TF IN ('QCU', 'QTA');" +
         "DELETE FROM pfracti WHERE CODFRA_FR IN ('Q2', 'Q3'); DELETE FROM pfraval WHERE CODFRA_FR IN ('Q2', 'Q3'); DELETE FROM pbpesee WHERE CNTPES_XX = 'QC1';" +
         "DELETE FROM pbprapp WHERE CNTPES_XX = 'QC1'; DELETE FROM pbpvent WHERE CNTPES_XX = 'QC1'; DELETE FROM pbplots WHERE CODCEN_CN = 'QC1';" +
-        "DELETE FROM ppallot WHERE IDTPAL_MP = 'QP1'; DELETE FROM phislot WHERE IDTPAL_MP = 'QP1'; DELETE FROM pmcupal WHERE IDTPAL_MP = 'QP1'; DELETE FROM pmcuact WHERE IDTPAL_MP = 'QP1'; DELETE FROM pmcupes WHERE IDTACT_MA = 'QA1';" + sql);
+        "DELETE FROM ppallot WHERE IDTPAL_MP = 'QP1'; DELETE FROM phislot WHERE IDTPAL_MP = 'QP1'; DELETE FROM pmcupal WHERE IDTPAL_MP = 'QP1'; DELETE FROM pmcuact WHERE IDTPAL_MP = 'QP1'; DELETE FROM pmcupes WHERE IDTACT_MA = 'QA1';" +
+        "DELETE FROM particl WHERE CODART_AR = 'QAR'; DELETE FROM pappoar WHERE CODART_AR = 'QAR'; DELETE FROM pcttent WHERE CODSOC_SO = 'QS1'; DELETE FROM pdrcont WHERE SOCIET_TT = 'QS1';" + sql);
 }
