@@ -1,4 +1,6 @@
 using System.Runtime.Serialization;
+using System.Text.Json;
+using Id.Service.Serialization;
 using Id.Service.WebApiCore.ModelBinding;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -83,5 +85,13 @@ public class ModelBindingTests
         var model = await Bind(new JsonCollectionStringEnumBinderProvider(), context);
 
         Assert.Equal(new List<SampleState> { SampleState.Done, SampleState.Running }, model);
+    }
+
+    [Fact]
+    public void TimeOnlyJsonTextReadsAsTimeOfDay()
+    {
+        var options = new JsonSerializerOptions { Converters = { new CustomTimeOnlyConverter() } };
+
+        Assert.Equal(new TimeOnly(13, 45, 30), JsonSerializer.Deserialize<TimeOnly>("\"13:45:30\"", options));
     }
 }

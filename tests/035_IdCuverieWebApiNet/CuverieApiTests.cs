@@ -195,4 +195,20 @@ public class CuverieApiTests(CuverieApiFixture api) : IClassFixture<CuverieApiFi
 
         Assert.Equal("false", await client.GetStringAsync("/UserConnectionServices/isconnected/"));
     }
+
+    [Fact]
+    public async Task PatchOfAReadOnlyPropertyIsABadRequest()
+    {
+        const string number = "T3PATCH1";
+        await Db.Scalar("cuverie", "DELETE FROM invstkpe WHERE NUMINV_PE = @n; DELETE FROM invstkpo WHERE NUMINV_PE = @n; "
+            + "INSERT INTO invstkpe (NUMINV_PE, NOMINV_PE, DATINV_PE, HEUINV_PE, TYPINV_PE, CODUTC_PE, CODUTR_PE, STAINV_PE, DATINC_PE, HEUINC_PE) VALUES (@n, 'Api test', '20240901', '1000', 'M', @u, @u, 'CRE', '20240901', '0900'); "
+            + "INSERT INTO invstkpo (NUMINV_PE, NUMLIG_IV, DATINV_IV, HEUINV_IV, QTINVE_IV, QTPHYS_IV, VALIDE_IV) VALUES (@n, '1', '20240901', '1000', 1, 1, 'N')",
+            ("@n", number), ("@u", CuverieApiFixture.User));
+
+        var response = await api.Signed.PatchAsync($"/OenologicalInventoryServices/oenologicalInventory/{number}/", new StringContent(
+            "[{\"op\":\"replace\",\"path\":\"/createur\",\"value\":\"OTHER\"}]", Encoding.UTF8, "application/json"));
+
+        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+        Assert.Contains("createur ne peut pas", await response.Content.ReadAsStringAsync());
+    }
 }
