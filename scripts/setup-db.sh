@@ -14,7 +14,7 @@ if ! mysqladmin ping >/dev/null 2>&1; then
 fi
 mysql -e "CREATE USER IF NOT EXISTS 'idapp'@'localhost' IDENTIFIED BY 'idapp';
           CREATE USER IF NOT EXISTS 'idapp'@'127.0.0.1' IDENTIFIED BY 'idapp';"
-for f in $(ls [0-9][0-9][0-9]_*/sql/*.sql 2>/dev/null); do
+for f in $(ls */sql/*.sql 2>/dev/null); do
   db=$(basename "$f" .sql)
   if [ $# -gt 0 ] && [[ " $* " != *" $db "* ]]; then continue; fi
   mysql -e "DROP DATABASE IF EXISTS \`$db\`; CREATE DATABASE \`$db\` CHARACTER SET utf8mb4;
