@@ -30,11 +30,10 @@ namespace CalreRex.Info.Business.Base
 
         public override IPrimaryKey<pannees> ToPrimaryKey()
         {
-            var resp = new YearPk
+            return new YearPk
             {
                 Year = Year,
             };
-            return resp;
         }
     }
 }

@@ -12,8 +12,7 @@ namespace CalreRex.Info.Business.Products
         /// </summary>
         public override IPrimaryKey<pprorec>? ToPrimaryKey()
         {
-            var result = new ProductPk { Code = this.Code };
-            return result;
+            return new ProductPk { Code = this.Code };
         }
     }
 }

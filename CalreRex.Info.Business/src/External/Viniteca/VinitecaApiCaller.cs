@@ -68,8 +68,7 @@ public class VinitecaApiCaller : AbstractApiCaller<VinitecaParameters>
             {
                 CompleteHeaders(request);
                 var baseRequest = CreateRequest(request, method);
-                var result = await LogAndExecute(client, baseRequest);
-                return result;
+                return await LogAndExecute(client, baseRequest);
             });
 
         // Error statuses are logged but still returned; the caller decides whether to throw.

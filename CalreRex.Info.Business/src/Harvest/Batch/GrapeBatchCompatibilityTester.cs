@@ -249,8 +249,7 @@ public class GrapeBatchCompatibilityTester
             .And(Criteria.Equals(PbplotdFields.NUMLOT_LO, batch.Number))
             .And(Criteria.Greater(PbplotdFields.QTEPRE_XX, 0));
         
-        var batchRecipients = await recipientManager.GetAllAsync(dal.Dal, recipientsOptions);
-        return batchRecipients;
+        return await recipientManager.GetAllAsync(dal.Dal, recipientsOptions);
     }
 
     private string GetPartLabel(string part)

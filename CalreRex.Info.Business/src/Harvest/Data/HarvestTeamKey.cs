@@ -15,8 +15,7 @@ namespace CalreRex.Info.Business.Harvest.Data
         public override IPrimaryKey<pequipe> ToPrimaryKey()
         {
             // The primary key is built from the business code alone.
-            var entity = new HarvestTeamPk { Code = this.Code };
-            return entity;
+            return new HarvestTeamPk { Code = this.Code };
         }
     }
 }

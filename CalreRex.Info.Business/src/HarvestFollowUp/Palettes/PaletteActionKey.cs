@@ -13,7 +13,6 @@ public class PaletteActionKey : AbstractIdentifierBusinessKey<pmcuact>
     {
         // Builds a fresh primary key on each call, carrying over only the business identifier; no
         // other key fields are set here.
-        var result = new PaletteActionPk { Identifier = Identifier };
-        return result;
+        return new PaletteActionPk { Identifier = Identifier };
     }
 }

@@ -167,8 +167,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
             findOps.Where(Criteria.Equals(PcritquFields.ACTIVE_XX, true))
                     .And(Criteria.Equals(PcritquFields.MCUOBL_CQ, true));
 
-            var list = await ManagerFactory.GetManager<IQualityCriterionManager>().GetAllAsync(this.dal, findOps);
-            return list;
+            return await ManagerFactory.GetManager<IQualityCriterionManager>().GetAllAsync(this.dal, findOps);
         }
     }
 }

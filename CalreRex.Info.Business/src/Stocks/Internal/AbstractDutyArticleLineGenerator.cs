@@ -39,7 +39,6 @@ internal abstract class AbstractDutyArticleLineGenerator: IDutyArticleLineGenera
     {
         var manager = ManagerFactory.GetManager<IStockModelManager>();
         var pk = new StockModelPk { Code = command.Model };
-        var model = await manager.GetByCodeWithInfos(dal.Dal, pk);
-        return model;
+        return await manager.GetByCodeWithInfos(dal.Dal, pk);
     }
 }

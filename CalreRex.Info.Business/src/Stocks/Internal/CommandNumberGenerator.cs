@@ -34,12 +34,10 @@ internal class CommandNumberGenerator
         var cpProvider = new StockCounterProvider(dal, type.CODTYP_CS, command.Company);
         // The provider must be initialized before Next is called.
         await cpProvider.Initialize();
-        var result = new CommandNumberInfo
+        return new CommandNumberInfo
         {
             DocumentType = type.CODTYP_CS,
             Number = await cpProvider.Next(),
         };
-
-        return result;
     }
 }
