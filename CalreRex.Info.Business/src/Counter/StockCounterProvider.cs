@@ -111,7 +111,7 @@ namespace CalreRex.Info.Business.Counter
 				cpt.VALCPT_CS++;
 
 				await manager.UpdateAsync(dal.Dal, cpt);
-				newValue = (int)cpt.VALCPT_CS;
+				newValue = cpt.VALCPT_CS;
 			}
 
 			// On complète le bord gauche du numéro avec des zéros

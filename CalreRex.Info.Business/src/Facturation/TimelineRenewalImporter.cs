@@ -188,8 +188,7 @@ namespace CalreRex.Info.Business.Facturation
                             throw new DataException("Le tiers " + detailReprise.Ventilation.Third + " est inconnu ou ne dispose pas d'un compte bancaire");
                         }
                         detailReprise.Ventilation.Account = new BankAccount();
-                        // The cast assumes CPTTIE_BQ is a numeric value that fits in an int.
-                        detailReprise.Ventilation.Account.Number = (int)tiersBancaire.CPTTIE_BQ;
+                        detailReprise.Ventilation.Account.Number = tiersBancaire.CPTTIE_BQ;
                         detailReprise.Ventilation.Account.Iban = tiersBancaire.IBAN01_BQ + tiersBancaire.IBAN02_BQ + tiersBancaire.IBAN03_BQ;
                     }
                 }

@@ -287,10 +287,10 @@ namespace CalreRex.Info.Business.Surfaces
 
 			var productManager = ManagerFactory.GetManager<IProductManager>();
 
-			pprorec? product = await ((SingleQuery<pprorec>)productManager.GetByCode(dal.Dal, new ProductPk()
+			pprorec? product = await productManager.GetByCode(dal.Dal, new ProductPk()
 			{
 				Code = newObject.HarvestProduct
-			})).GetObjectAsync();
+			}).GetObjectAsync();
 
 			// When no product matches the code, the family is left null.
 			newObject.HarvestProductFamily = product?.CODFAM_FD;
@@ -332,17 +332,17 @@ namespace CalreRex.Info.Business.Surfaces
 			{
 				var sharingModeManager = ManagerFactory.GetManager<ISharingModeManager>();
 
-				pmexplo otherSharingMode = await ((SingleQuery<pmexplo>)sharingModeManager.GetByCode(dal.Dal, new SharingModePk()
+				pmexplo otherSharingMode = await sharingModeManager.GetByCode(dal.Dal, new SharingModePk()
 				{
 					Code = existingObject.Exploitation.OtherPartSharingMode
-				})).GetObjectAsync();
+				}).GetObjectAsync();
 
 				var propertyTypeManager = ManagerFactory.GetManager<IPropertyTypeManager>();
 
-				await ((SingleQuery<pfairev>)propertyTypeManager.GetByCode(dal.Dal, new PropertyTypePk()
+				await propertyTypeManager.GetByCode(dal.Dal, new PropertyTypePk()
 				{
 					Code = otherSharingMode.CODFVA_FV
-				})).GetObjectAsync();
+				}).GetObjectAsync();
 
 				psurfac thirdPart = (psurfac)raw.Clone();
 				thirdPart.CODFVA_FV = otherSharingMode.CODFVA_FV;
@@ -397,12 +397,12 @@ namespace CalreRex.Info.Business.Surfaces
 			{
 				ISurfaceManager surfaceManager = ManagerFactory.GetManager<ISurfaceManager>();
 
-				psurfac? surfaceRaw = await ((SingleQuery<psurfac>)surfaceManager.GetByCode(dal.Dal, new SurfacePk()
+				psurfac? surfaceRaw = await surfaceManager.GetByCode(dal.Dal, new SurfacePk()
 				{
 					Year = existingObject.Year,
 					Harvester = existingObject.Exploitation.SharingThird,
 					Identifier = existingObject.Identifier
-				})).GetObjectAsync();
+				}).GetObjectAsync();
 
 				if (surfaceRaw != null)
 				{

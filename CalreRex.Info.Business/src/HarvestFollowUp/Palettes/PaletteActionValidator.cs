@@ -467,8 +467,8 @@ internal class PaletteActionValidator : AbstractAsyncValidator<PaletteActionInfo
         // order the manager returns, and that order decides which one counts as the last
         // expedition.
         IList<PaletteActionInfo> actions =
-            ((IList<PaletteActionInfo>)(await ManagerFactory.GetManager<IPaletteActionManager>()
-                .GetPaletteActions(this.dal.Dal, this.Palette.Identifier)).MapList<pmcuact, PaletteActionInfo>());
+            (await ManagerFactory.GetManager<IPaletteActionManager>()
+                .GetPaletteActions(this.dal.Dal, this.Palette.Identifier)).MapList<pmcuact, PaletteActionInfo>();
 
         PaletteActionInfo lastExpedition = actions.FirstOrDefault(a => PaletteStatusHelper.IsExpeditionAction(a.ActionType, false));
         if (lastExpedition != null)
