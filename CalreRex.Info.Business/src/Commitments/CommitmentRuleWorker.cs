@@ -65,8 +65,8 @@ namespace CalreRex.Info.Business.Commitments
                 // with one round trip per rule.
                 all.AddCriterion(Criteria.In(PrglendFields.CODRGL_RL, crits.Select(x => x.Code)));
 
-                IList<prglend> detailss = await manager.GetAllAsync(dal.Dal, all);
-                foreach (prglend detail in detailss)
+                IList<prglend> details = await manager.GetAllAsync(dal.Dal, all);
+                foreach (prglend detail in details)
                 {
                     // First throws if a detail's rule code matches no loaded rule; the In filter
                     // on the loaded codes keeps that from happening.

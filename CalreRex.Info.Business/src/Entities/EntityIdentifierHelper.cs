@@ -59,8 +59,8 @@ public class EntityIdentifierHelper
 
 		// Lists of third codes for each identifier type
 		var solrinexIds = new List<string>();
-		var linkyIds = new List<string>();
-		var zenriVios = new List<string>();
+		var gfaIds = new List<string>();
+		var internalIds = new List<string>();
 		var externalIds = new List<string>();
 
 		foreach (var id in ids)
@@ -71,10 +71,10 @@ public class EntityIdentifierHelper
 					solrinexIds.Add(id.ThirdCode);
 					break;
 				case Common.Tools.Service.IdentityType.Gfa:
-					linkyIds.Add(id.ThirdCode);
+					gfaIds.Add(id.ThirdCode);
 					break;
 				case Common.Tools.Service.IdentityType.Internal:
-					zenriVios.Add(id.ThirdCode);
+					internalIds.Add(id.ThirdCode);
 					break;
 				case Common.Tools.Service.IdentityType.External:
 					externalIds.Add(id.ThirdCode);
@@ -82,7 +82,7 @@ public class EntityIdentifierHelper
 				default:
 					// Keeps this default in step with GetTiersColumnName, which maps unknown types
 					// to the same column.
-					zenriVios.Add(id.ThirdCode);
+					internalIds.Add(id.ThirdCode);
 					break;
 			}
 		}
@@ -94,14 +94,14 @@ public class EntityIdentifierHelper
 			criterions.Add(Criteria.In("GRTCOD_XX", solrinexIds));
 		}
 
-		if (linkyIds.Count > 0)
+		if (gfaIds.Count > 0)
 		{
-			criterions.Add(Criteria.In("GFACOD_XX", linkyIds));
+			criterions.Add(Criteria.In("GFACOD_XX", gfaIds));
 		}
 
-		if (zenriVios.Count > 0)
+		if (internalIds.Count > 0)
 		{
-			criterions.Add(Criteria.In("CODTIE_TI", zenriVios));
+			criterions.Add(Criteria.In("CODTIE_TI", internalIds));
 		}
 
 		if (externalIds.Count > 0)

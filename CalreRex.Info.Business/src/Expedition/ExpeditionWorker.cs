@@ -192,7 +192,7 @@ namespace CalreRex.Info.Business.Expedition
             // criteria checks, so a bad entry throws before any data is changed.
             AdaptData(description);
 
-            IExpeditionLineManager linemGr = ManagerFactory.GetManager<IExpeditionLineManager>();
+            IExpeditionLineManager lineMgr = ManagerFactory.GetManager<IExpeditionLineManager>();
             // All earlier lines for every description are removed before any header is created.
             // Doing the removals in a separate pass keeps a later description's removal from
             // deleting lines that an earlier description has just attached.

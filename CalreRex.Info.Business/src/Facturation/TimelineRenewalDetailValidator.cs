@@ -24,8 +24,8 @@ public class TimelineRenewalDetailValidator : AbstractAsyncValidator<TimelineRen
 
   private async Task Validate(TimelineAmountInfo montantsEcheanceInfo, ValidationResult result)
   {
-    var validat = new TimelineAmountValidator();
-    await validat.Validate(montantsEcheanceInfo, result);
+    var validator = new TimelineAmountValidator();
+    await validator.Validate(montantsEcheanceInfo, result);
     if (!result.IsValid)
     {
       throw new DataValidationException(result);
@@ -34,8 +34,8 @@ public class TimelineRenewalDetailValidator : AbstractAsyncValidator<TimelineRen
 
   private async Task Validate(PaymentTermsInfo ventilationRepriseEcheanceInfo, ValidationResult result)
   {
-    var validat = new PaymentTermsValidator();
-    await validat.Validate(ventilationRepriseEcheanceInfo, result);
+    var validator = new PaymentTermsValidator();
+    await validator.Validate(ventilationRepriseEcheanceInfo, result);
     if (!result.IsValid)
     {
       throw new DataValidationException(result);

@@ -212,14 +212,14 @@ namespace CalreRex.Info.Business.Harvest.Batch
 
             // Weights are accumulated for each batch, one weighted list per attribute. The
             // heaviest code of each list is picked afterwards.
-            IDictionary<BatchNumber, BatchQuantities> kql = new Dictionary<BatchNumber, BatchQuantities>();
+            IDictionary<BatchNumber, BatchQuantities> quantitiesByBatch = new Dictionary<BatchNumber, BatchQuantities>();
             foreach (WeighingBreaks deliveryQuantity in deliveryQuantities)
             {
                 BatchNumber batchNumber = new BatchNumber(deliveryQuantity.Breaks[0], deliveryQuantity.Breaks[1]);
-                if (!kql.TryGetValue(batchNumber, out BatchQuantities batchQty))
+                if (!quantitiesByBatch.TryGetValue(batchNumber, out BatchQuantities batchQty))
                 {
                     batchQty = new BatchQuantities(year, batchNumber);
-                    kql.Add(batchNumber, batchQty);
+                    quantitiesByBatch.Add(batchNumber, batchQty);
                 }
 
                 // Grapevariety
@@ -238,7 +238,7 @@ namespace CalreRex.Info.Business.Harvest.Batch
                 batchQty.QuantityByRecipient.Add(string.IsNullOrEmpty(deliveryQuantity.Breaks[5]) ? deliveryQuantity.Breaks[6] : deliveryQuantity.Breaks[5], deliveryQuantity.Weight);
             }
 
-            foreach (BatchQuantities batchQty in kql.Values)
+            foreach (BatchQuantities batchQty in quantitiesByBatch.Values)
             {
                 var batch = batchesDict[batchQty.Number];
 
@@ -325,19 +325,19 @@ namespace CalreRex.Info.Business.Harvest.Batch
                         ))
                         .ToListAsync();
 
-                    var kql = new Dictionary<BatchNumber, BatchQuantities>();
+                    var quantitiesByBatch = new Dictionary<BatchNumber, BatchQuantities>();
                     foreach (var item in data)
                     {
-                        if (!kql.TryGetValue(item.Batch, out BatchQuantities batchQty))
+                        if (!quantitiesByBatch.TryGetValue(item.Batch, out BatchQuantities batchQty))
                         {
                             batchQty = new BatchQuantities(year, item.Batch);
-                            kql.Add(item.Batch, batchQty);
+                            quantitiesByBatch.Add(item.Batch, batchQty);
                         }
 
                         batchQty.QuantityByTown.Add(item.Town, item.Quantity);
                     }
 
-                    foreach (var batchQty in kql.Values)
+                    foreach (var batchQty in quantitiesByBatch.Values)
                     {
                         var batch = batchesDict[batchQty.Number];
 

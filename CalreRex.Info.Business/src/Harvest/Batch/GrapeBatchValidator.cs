@@ -230,11 +230,11 @@ namespace CalreRex.Info.Business.Harvest.Batch
          {
             var param = customData.Parameters[i];
             if (!param.ActiveCustomData) continue;
-            var proertyName = $"CustomData{i + 1}";
-            var value = (string)hinfo.Get(obj, proertyName);
+            var propertyName = $"CustomData{i + 1}";
+            var value = (string)hinfo.Get(obj, propertyName);
             if (param.Rules.Mandatory)
             {
-               Check(result, Conditions.IsRequired<string>(), value, proertyName, $"La donnée '{param.Labels.Singular}' est obligatoire");
+               Check(result, Conditions.IsRequired<string>(), value, propertyName, $"La donnée '{param.Labels.Singular}' est obligatoire");
             }
          }
       }

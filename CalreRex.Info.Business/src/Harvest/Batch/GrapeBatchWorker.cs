@@ -431,7 +431,7 @@ public class GrapeBatchWorker : BasicApportsDataWorker<GrapeBatchInfo, pbplots>
     /// </summary>
     private async Task FillBatchesDetails(string year, string center, IList<GrapeBatchInfo> result)
     {
-        var mana = ManagerFactory.GetManager<IGrapesBatchRecipientManager>();
+        var recipientManager = ManagerFactory.GetManager<IGrapesBatchRecipientManager>();
         int chunkSize = 100;
         int i = 0;
         while (i < result.Count)
@@ -443,7 +443,7 @@ public class GrapeBatchWorker : BasicApportsDataWorker<GrapeBatchInfo, pbplots>
             f.AddCriterion(Criteria.Equals(PbplotdFields.ANNEEV_XX, year));
             f.AddCriterion(Criteria.Equals(PbplotdFields.CODCEN_CN, center));
             f.AddCriterion(Criteria.In(PbplotdFields.NUMLOT_LO, sub.Keys));
-            var batches = await mana.GetAllAsync(dal.Dal, f);
+            var batches = await recipientManager.GetAllAsync(dal.Dal, f);
             foreach (var batch in batches)
             {
                 // Recipient rows are matched back to their batch by number; the query filters on

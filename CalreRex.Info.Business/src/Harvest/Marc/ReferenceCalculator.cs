@@ -264,7 +264,7 @@ namespace CalreRex.Info.Business.Harvest.Marc
         /// </summary>
         private async Task< string> GetMajorBatchRecipient(pbplots batch)
         {
-            IGrapesBatchRecipientManager batchRecepitent = ManagerFactory.GetManager<IGrapesBatchRecipientManager>();
+            IGrapesBatchRecipientManager recipientManager = ManagerFactory.GetManager<IGrapesBatchRecipientManager>();
 
             var queryParameters = new FindOptions();
             queryParameters.AddCriterion(Criteria.Equals(PbplotdFields.ANNEEV_XX, batch.ANNEEV_XX));
@@ -280,7 +280,7 @@ namespace CalreRex.Info.Business.Harvest.Marc
                 CurrentPage = 1
             };
 
-            pbplotd recipient = await batchRecepitent.GetQuery(dal.Dal, queryParameters).FirstOrDefaultAsync();
+            pbplotd recipient = await recipientManager.GetQuery(dal.Dal, queryParameters).FirstOrDefaultAsync();
             return recipient?.DESTIN_XX;
         }
 

@@ -92,12 +92,12 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Batches
             assocOptions.AddCriterion(Criteria.In(nameof(pmculot.IDTLOT_ML), idents));
 
             var assocMgr= ManagerFactory.GetManager<ILinkPaletteBatchManager>();
-            IList<pmculpa> asssocs = await assocMgr.GetAllAsync(dal.Dal,assocOptions);
+            IList<pmculpa> assocs = await assocMgr.GetAllAsync(dal.Dal,assocOptions);
 
             IList<BatchPalettesInfo> infos = MapperFacade.MapList<pmculot, BatchPalettesInfo>(batches);
             var mapIdToBatch = infos.ToDictionary(x => x.Identifier, x => x);
 
-            foreach (var pal in asssocs)
+            foreach (var pal in assocs)
             {
                 // Every link row must belong to one of the loaded batches; a link whose batch id
                 // was not returned for this year throws KeyNotFoundException.

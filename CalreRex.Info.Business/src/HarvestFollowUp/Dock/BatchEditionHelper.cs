@@ -26,7 +26,7 @@ public class BatchEditionHelper : AbstractDocumentGeneratorApiWorker
 
     private const string GreyRotQualityCriterion = "PG";
 
-    private const string AcidRiotQualityCriterion = "PA";
+    private const string AcidRotQualityCriterion = "PA";
 
     private const string OidiumQualityCriterion = "OIDIU";
 

@@ -10,6 +10,6 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock.OpticalSort
         /// Returns a single connection id per portal and screen, where the announcement registry
         /// returns a list.
         /// </summary>
-        string GetConnectionId(string portalId, string screendId);
+        string GetConnectionId(string portalId, string screenId);
     }
 }

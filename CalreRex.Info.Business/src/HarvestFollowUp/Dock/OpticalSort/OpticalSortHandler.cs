@@ -112,14 +112,14 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock.OpticalSort
             }
         }
 
-        public string? GetConnectionId(string portalId, string screendId)
+        public string? GetConnectionId(string portalId, string screenId)
         {
             // Reads under SyncLock, so it cannot run alongside a Register call.
             SyncLock.Wait();
 
             try
             {
-                return registry.FirstOrDefault(item => item.PortalId.Equals(portalId) && item.ScreenId.Equals(screendId))?.ConnectionId;
+                return registry.FirstOrDefault(item => item.PortalId.Equals(portalId) && item.ScreenId.Equals(screenId))?.ConnectionId;
             }
             finally
             {
