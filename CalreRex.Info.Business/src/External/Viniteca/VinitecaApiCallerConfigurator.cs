@@ -167,7 +167,7 @@ public class VinitecaApiCallerConfigurator(VinitecaApiCaller caller, IDalApports
     }
 }
 
-public static class VinitecaApiCmelviMextensions
+public static class VinitecaApiCallerExtensions
 {
     public static async Task Configure(this VinitecaApiCaller caller, IDalApports dal,
         Func<VinitecaApiCallerConfigurator, Task> func)

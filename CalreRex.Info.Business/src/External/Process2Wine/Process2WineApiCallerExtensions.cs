@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace CalreRex.Info.Business.External.Process2Wine
 {
-    public static class Process2WineApiCmelviMextensions
+    public static class Process2WineApiCallerExtensions
     {
 
 

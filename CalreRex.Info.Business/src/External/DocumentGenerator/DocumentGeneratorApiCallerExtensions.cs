@@ -9,7 +9,7 @@ using ZiggyCreatures.Caching.Fusion;
 
 namespace CalreRex.Info.Business.External.DocumentGenerator;
 
-public static class DocumentGeneratorApiCmelviMextensions
+public static class DocumentGeneratorApiCallerExtensions
 {
     private const string ApplicationName = "APPORTS";
 

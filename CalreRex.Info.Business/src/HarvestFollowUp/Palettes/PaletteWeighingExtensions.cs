@@ -13,7 +13,7 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
     /// <summary>
     /// Extension methods utilitari per computar el gross weight de PaletteWeighing.
     /// </summary>
-    internal static class PaletteWeighingEtensions
+    internal static class PaletteWeighingExtensions
     {
         /// <summary>
         /// Gross weight is net weight plus the tare of crates and pallets, each rounded to whole
