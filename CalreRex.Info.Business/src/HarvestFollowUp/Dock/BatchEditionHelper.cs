@@ -229,9 +229,9 @@ public class BatchEditionHelper : AbstractDocumentGeneratorApiWorker
             // criterion code is absent.
             if (activeCriteria != null && activeCriteria.Criteria != null)
             {
-                batchEditionPalet.GreyRot = activeCriteria.Criteria.FirstOrDefault((pmcucrq x) => x.CODCRQ_CQ == "PG")?.VALEUR_MC;
-                batchEditionPalet.AcidRot = activeCriteria.Criteria.FirstOrDefault((pmcucrq x) => x.CODCRQ_CQ == "PA")?.VALEUR_MC;
-                batchEditionPalet.Oidium = activeCriteria.Criteria.FirstOrDefault((pmcucrq x) => x.CODCRQ_CQ == "OIDIU")?.VALEUR_MC;
+                batchEditionPalet.GreyRot = activeCriteria.Criteria.FirstOrDefault((pmcucrq x) => x.CODCRQ_CQ == GreyRotQualityCriterion)?.VALEUR_MC;
+                batchEditionPalet.AcidRot = activeCriteria.Criteria.FirstOrDefault((pmcucrq x) => x.CODCRQ_CQ == AcidRotQualityCriterion)?.VALEUR_MC;
+                batchEditionPalet.Oidium = activeCriteria.Criteria.FirstOrDefault((pmcucrq x) => x.CODCRQ_CQ == OidiumQualityCriterion)?.VALEUR_MC;
             }
             data.Palettes.Add(batchEditionPalet);
         }
