@@ -62,21 +62,21 @@ public class CisternAbacusHelper
 	public double? HeightToVolume(IList<CisternCompartmentAbacusInfo> abacus, int height)
 	{
 		// The nearest row at or below the height, by height.
-		CisternCompartmentAbacusInfo? prevora = abacus.Where(a => a.Hauteur <= height)
+		CisternCompartmentAbacusInfo? previous = abacus.Where(a => a.Hauteur <= height)
 			.OrderByDescending(a => a.Hauteur)
 			.FirstOrDefault();
 
-		if (prevora == null)
+		if (previous == null)
 		{
 			return null;
 		}
-		if (prevora.Hauteur == height)
+		if (previous.Hauteur == height)
 		{
-			return (Math.Round(prevora.Volume / 100d, 2));
+			return (Math.Round(previous.Volume / 100d, 2));
 		}
 		// No interpolation from a zero-height row, so heights under the first non-zero row give
 		// null.
-		if (prevora.Hauteur == 0)
+		if (previous.Hauteur == 0)
 		{
 			return null;
 		}
@@ -87,20 +87,20 @@ public class CisternAbacusHelper
 		{
 			return null;
 		}
-		(double x1, double y1) = ((double)prevora.Hauteur, (double)prevora.Volume);
+		(double x1, double y1) = ((double)previous.Hauteur, (double)previous.Volume);
 		(double x2, double y2) = ((double)next.Hauteur, (double)next.Volume);
 
 		// Zero when both rows share a height, which would divide by zero below.
-		var Ora = (x2 * -1) / x1 + 1;
-		if (Ora == 0)
+		var divisor = (x2 * -1) / x1 + 1;
+		if (divisor == 0)
 		{
 			return null;
 		}
-		double GrandA = ((y2 - x2 * y1 / x1) / Ora);
-		double Ora2 = (((double)y1) - GrandA) / x1;
+		double intercept = ((y2 - x2 * y1 / x1) / divisor);
+		double slope = (((double)y1) - intercept) / x1;
 		// The line through both rows evaluated at the height, then divided by 100 back to caller
 		// units.
-		double result = (height * Ora2 + GrandA) / 100;
+		double result = (height * slope + intercept) / 100;
 		return Math.Round(result, 2);
 
 	}

@@ -42,7 +42,7 @@ public class MovementMemoHandler(IDalCuverie dal)
         }
 
 
-        var mtm = ManagerFactory.GetManager<IMemoManager>();
+        var memoManager = ManagerFactory.GetManager<IMemoManager>();
 
         var memo = new Id.Cuverie.Data.Entities.Model.memo
         {
@@ -69,7 +69,7 @@ public class MovementMemoHandler(IDalCuverie dal)
         // Create json byte array for memocomdetails if not null
         memo.MVBLOB_ME = sentMemo.MemoDetail != null ? System.Text.Json.JsonSerializer.Serialize(sentMemo.MemoDetail) : "";
 
-        await mtm.CreateAsync(dal.Dal, memo);
+        await memoManager.CreateAsync(dal.Dal, memo);
     }
 
     private async Task ValidateMemo(Memo memo)

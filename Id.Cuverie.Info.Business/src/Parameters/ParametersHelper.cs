@@ -192,18 +192,18 @@ namespace Id.Cuverie.Info.Business.Parameters
             CheckGeneralParameterName(param.Type, param.Index);
 
             var manager = BriroDor.Base.ManagerFactory.GetManager<IParamcatManager>();
-            var deverrou = await manager.GetByCode(dal, new ParamcatPk
+            var parameter = await manager.GetByCode(dal, new ParamcatPk
             {
                 Param = param.Type,
                 Index = param.Index.PadLeft(2, '0'),
             }).GetObjectAsync();
             // The return value tells the caller whether the row was inserted rather than updated.
             bool newPrm = false;
-            if(deverrou == null)
+            if(parameter == null)
             {
                 // A new row gets the padded index; unlike CreateParameter, its letter comes from
                 // the input.
-                deverrou = new Data.Entities.Model.paramcat()
+                parameter = new Data.Entities.Model.paramcat()
                 {
                     TYPCAT_PC = param.Type,
                     NUMERO_PC = param.Index.PadLeft(2, '0')
@@ -211,16 +211,16 @@ namespace Id.Cuverie.Info.Business.Parameters
                 newPrm = true;
             }
 
-            deverrou.LIBCAT_PC = param.Label.HandleString();
-            deverrou.LCOMBO_PC = param.Letter.HandleString();
-            deverrou.VATEXT_PC = param.Value.TextValue.HandleString();
+            parameter.LIBCAT_PC = param.Label.HandleString();
+            parameter.LCOMBO_PC = param.Letter.HandleString();
+            parameter.VATEXT_PC = param.Value.TextValue.HandleString();
             // Every value column is overwritten, so a value left out of the input clears the
             // stored one.
-            deverrou.VAMONE_PC = param.Value.NumericValue;
-            deverrou.VADATE_PC = param.Value.DateValue.HandleString();
-            deverrou.VAHEUR_PC = param.Value.HourValue.HandleString();
+            parameter.VAMONE_PC = param.Value.NumericValue;
+            parameter.VADATE_PC = param.Value.DateValue.HandleString();
+            parameter.VAHEUR_PC = param.Value.HourValue.HandleString();
 
-            await manager.CreateOrUpdateAsync(dal, deverrou);
+            await manager.CreateOrUpdateAsync(dal, parameter);
             return newPrm;
         }
 

@@ -180,10 +180,10 @@ internal class GroupingHelper
             result.REGPUR_FC = Id.Common.Mapping.MappingTools.StringToBool(cc.CRUPUR_CC)
                 ? det.CODCRU_CR
                 : result.REGFCR_FC;
-            var sctHolder = await ModulesManager.GetInstance(dal.Tenant);
+            var modulesManager = await ModulesManager.GetInstance(dal.Tenant);
             // This tenant-specific module forces per-vineyard purchase grouping whatever CRUPUR_CC
             // says.
-            if (sctHolder.HasSpecific("ALDEREN", "QUADABEX"))
+            if (modulesManager.HasSpecific("ALDEREN", "QUADABEX"))
             {
                 result.REGPUR_FC = det.CODCRU_CR;
             }

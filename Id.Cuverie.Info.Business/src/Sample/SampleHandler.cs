@@ -556,13 +556,13 @@ public class SampleHandler
             // The analysis group of every movement sample comes from the cistern entry operation
             // parameter, not from the sample itself.
             string codeOperation = await Parameters.ParametersHandler.GetInstance(dal.Tenant).GetCisternEntryOperation();
-            var odtod = await operationDetailManager.GetByCode(dal.Dal, new OperationDetailPk
+            var operationDetail = await operationDetailManager.GetByCode(dal.Dal, new OperationDetailPk
             {
                 Operation = codeOperation,
                 Type = "OXX",
                 Parameter = "CODANA_AG" // Comme pour les analyses alcoolique
             }).GetObjectAsync();
-            sample.AnaGroup = odtod.VALTEX_OD;
+            sample.AnaGroup = operationDetail.VALTEX_OD;
             samples.Add(sample);
         }
 

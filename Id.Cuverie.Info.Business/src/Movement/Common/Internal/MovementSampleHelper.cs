@@ -100,14 +100,14 @@ internal class MovementSampleHelper
 
   internal async Task<ProductInfo> ReadProduct(string product)
   {
-    ProductInfo pfo = await productCache.Get(new Product.ProductKey { Code = product });
+    ProductInfo productInfo = await productCache.Get(new Product.ProductKey { Code = product });
 
-    if (pfo == null)
+    if (productInfo == null)
     {
       throw new InvalidOperationException("Product " + product + " cannot be read");
     }
 
-    return pfo;
+    return productInfo;
   } // end of	ReadProduct
 
   internal async Task<cuve> ReadRawWineTank(string tank)

@@ -105,8 +105,8 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
 						// Each vat is loaded once per compartment, at the movement instant, and
 						// then adjusted in memory; a second line on the same vat reuses the
 						// adjusted figure.
-						var tps = await infoProvider.GetInformationsAtDate(ori.Tank, obj.MovementInstant);
-						volumes.Add(ori.Tank, (double)tps.VolumeValidMovements);
+						var tankInformations = await infoProvider.GetInformationsAtDate(ori.Tank, obj.MovementInstant);
+						volumes.Add(ori.Tank, (double)tankInformations.VolumeValidMovements);
 					}
                     // Origins lower the running balance of their vat, so a vat listed both as
                     // origin and destination in one compartment ends up with the net of both legs.
@@ -117,8 +117,8 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
                 {
                     if (!volumes.ContainsKey(des.Tank))
                     {
-						var tps = await infoProvider.GetInformationsAtDate(des.Tank, obj.MovementInstant);
-						volumes.Add(des.Tank, (double)tps.VolumeValidMovements);
+						var tankInformations = await infoProvider.GetInformationsAtDate(des.Tank, obj.MovementInstant);
+						volumes.Add(des.Tank, (double)tankInformations.VolumeValidMovements);
 					}
                     volumes[des.Tank] += (double)des.TransferedVolume;
 				}

@@ -141,13 +141,13 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
         private async Task<decimal> ManageDestination(TankEndingInfo destinationTank)
         {
             decimal destinationTotal = 0;
-            var tuv = ManagerFactory.GetManager<ITankManager>();
-            var puv = ManagerFactory.GetManager<IProductManager>();
+            var tankManager = ManagerFactory.GetManager<ITankManager>();
+            var productManager = ManagerFactory.GetManager<IProductManager>();
             // With no destination on the operation, nothing is checked and the tank adds zero to
             // the total.
             if (this.operation.Destination != null)
             {
-                var product = await puv.GetByCode(dal.Dal, new ProductPk { Code = destinationTank.Product }).GetObjectAsync();
+                var product = await productManager.GetByCode(dal.Dal, new ProductPk { Code = destinationTank.Product }).GetObjectAsync();
                 if ((OperationType)operation.OperationObject.Type != OperationType.SiteTransfer)//ITC-401
                 {
                     var operationWorker = new OperationWorker(dal);
