@@ -60,10 +60,10 @@ namespace Id.Cuverie.Services.Impl.Environment
                   .GetQuery(dal.Dal, null).FirstOrDefaultAsync();
                 report.Add(new HealthStatus("Entities access - iDCuvepro"));
             }
-            catch (Exception et)
+            catch (Exception ex)
             {
                 // The exception is kept in the report so the caller sees why access failed.
-                report.Add(new HealthStatus("Entities access - iDCuvepro", et));
+                report.Add(new HealthStatus("Entities access - iDCuvepro", ex));
             }
 
         }
@@ -79,9 +79,9 @@ namespace Id.Cuverie.Services.Impl.Environment
                 await new AutofacFactory<IMembershipManager>().Create((string.IsNullOrEmpty(loginType) ? "Internal" : loginType.Split(',')[0].Trim()) + "MembershipManager").ValidateUser(dal ,  "#TESTUSER#" , "@PASSWORD@");
                 report.Add(new HealthStatus("Connection subsystem"));
             }
-            catch (Exception et)
+            catch (Exception ex)
             {
-                report.Add(new HealthStatus("Connection subsystem", et));
+                report.Add(new HealthStatus("Connection subsystem", ex));
             }
 
         }
