@@ -124,7 +124,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
             emptyTanks = await this.ManageEmptyTanksDestination(destination, emptyTanks);
             // Transilage skips the reservation check, and ManageDestination skips its stage,
             // mixing, product and volume checks for it.
-            if ((OperationType)operation.OperationObject.Type != OperationType.SiteTransfer)//ITC-401
+            if ((OperationType)operation.OperationObject.Type != OperationType.SiteTransfer)
                 if (await wineTankStatusProvider.IsReserved(destination.Tank, destination.Product))
                 {
                     this.reservedTanks.Add((destination.Tank, await wineTankStatusProvider.CheckUsability(result, destination.Tank, destination.Product, false)));
@@ -148,7 +148,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
             if (this.operation.Destination != null)
             {
                 var product = await productManager.GetByCode(dal.Dal, new ProductPk { Code = destinationTank.Product }).GetObjectAsync();
-                if ((OperationType)operation.OperationObject.Type != OperationType.SiteTransfer)//ITC-401
+                if ((OperationType)operation.OperationObject.Type != OperationType.SiteTransfer)
                 {
                     var operationWorker = new OperationWorker(dal);
                     var def = new OperationDefinition
