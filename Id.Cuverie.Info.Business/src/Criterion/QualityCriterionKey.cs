@@ -13,9 +13,7 @@ namespace Id.Cuverie.Info.Business.Criterion
         /// </summary>
         public override IPrimaryKey<pcritqu> ToPrimaryKey()
         {
-            var pk = new QualityCriterionPk { Code = Code };
-
-            return pk;
+            return new QualityCriterionPk { Code = Code };
         }
     }
 }

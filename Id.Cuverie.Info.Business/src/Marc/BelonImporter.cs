@@ -248,7 +248,7 @@ internal class BelonImporter : AbstractMarcImporter
 
     private mvtpre CreatePress(mvtent header, MarcInfo marc)
     {
-        mvtpre press = new mvtpre
+        return new mvtpre
         {
             NUMMVT_MV = header.NUMMVT_MV,
             NUMGRP_MP = "01",
@@ -259,7 +259,6 @@ internal class BelonImporter : AbstractMarcImporter
             VOLUME_MP = 0.0,
             OBSERV_MP = ""
         };
-        return press;
     }
 
     private async Task<mvtent> CreateHeader(MarcInfo marc)

@@ -229,12 +229,11 @@ namespace Id.Cuverie.Info.Business.Parameters
             var manager = BriroDor.Base.ManagerFactory.GetManager<IParamcatManager>();
 
             // The index is padded so that "1" and "01" hit the same row.
-            var dv = await manager.GetByCode(dal, new Data.Entities.Manager.Parameter.ParamcatPk
+            return await manager.GetByCode(dal, new Data.Entities.Manager.Parameter.ParamcatPk
             {
                 Param = param,
                 Index = index.PadLeft(2, '0')
             }).GetObjectAsync();
-            return dv;
         }
 
         private void CheckGeneralParameterName(string id, string index)

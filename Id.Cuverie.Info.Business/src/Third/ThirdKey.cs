@@ -12,8 +12,7 @@ namespace Id.Cuverie.Info.Business.Third
   {
     public override IPrimaryKey<tiers> ToPrimaryKey()
     {
-      ThirdPk key = new ThirdPk { Code = Code };
-      return key;
+      return new ThirdPk { Code = Code };
     }
   }
 }

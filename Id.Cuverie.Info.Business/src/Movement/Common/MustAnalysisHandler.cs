@@ -446,8 +446,7 @@ namespace Id.Cuverie.Info.Business.Movement.Common
 				new SortInstruction(MvtligFields.NUMOPE_MO, true),
 				new SortInstruction(MvtligFields.NUMLIG_ML, true)
 			});
-			IList<mvtlig> result = await ManagerFactory.GetManager<IMovementLineManager>().GetAllAsync(dal.Dal, options, default(CancellationToken));
-			return result;
+			return await ManagerFactory.GetManager<IMovementLineManager>().GetAllAsync(dal.Dal, options, default(CancellationToken));
 		}
 
 		private async Task<IList<mvtana>> ReadMovementSamples(string movementNumber, string operationNumber)
@@ -462,8 +461,7 @@ namespace Id.Cuverie.Info.Business.Movement.Common
 			{
 				Criteria.Equals(MvtanaFields.NUMOPE_MO, operationNumber)
 			});
-			IList<mvtana> result = await manager.GetAllAsync(dal.Dal, options, default(CancellationToken));
-			return result;
+			return await manager.GetAllAsync(dal.Dal, options, default(CancellationToken));
 		}
 
 		private async Task CreateSamples(ComputationContext context, ComputationResult result)

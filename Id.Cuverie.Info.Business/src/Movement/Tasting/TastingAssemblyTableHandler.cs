@@ -84,7 +84,7 @@ public class TastingAssemblyTableHandler
         ParametersHelper parametersHelper = new(dal.Dal);
         ApplicationParameters parameters = ParametersHandler.GetInstance(dal.Tenant);
 
-        var context = new UpdateTablesContext
+        return new UpdateTablesContext
         {
             BlendingMaximumPercent = (decimal)await parametersHelper.GetNumericParameter("VCP_ASSPRC", "01", 0),
             TastingPercentTankCapacity = (decimal)await parametersHelper.GetNumericParameter("VCP_DEGPRC", "01", 0),
@@ -93,8 +93,6 @@ public class TastingAssemblyTableHandler
             Lines = await GetLines(movement),
             Movement = movement
         };
-
-        return context;
     }
     private async Task<IList<Data.Entities.Model.mvtope>> GetOperations(AbstractMovementInfo movement)
     {

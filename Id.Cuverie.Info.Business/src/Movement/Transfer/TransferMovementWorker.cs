@@ -185,8 +185,7 @@ public class TransferMovementWorker
         // input object.
         var resultData = await headerManager.CreateMovementLoader(dal)
             .LoadMovements(query, true);
-        var result = MapperFacade.Map<MovementData, TransferMovementInfo>(resultData.FirstOrDefault(), new DalMappingContext(dal.Dal));
-        return result;
+        return MapperFacade.Map<MovementData, TransferMovementInfo>(resultData.FirstOrDefault(), new DalMappingContext(dal.Dal));
     }
 
     /// <summary>

@@ -180,9 +180,7 @@ internal class MovementSampleHelper
     // attached to the lot.
     opt.AddCriterion(Criteria.Equals(AnaecheFields.ECHCAL_AE, "O"));
 
-    var res = await manager.GetAllAsync(dal.Dal, opt);
-
-    return res;
+    return await manager.GetAllAsync(dal.Dal, opt);
 
   } // end of	GetSamples
 
