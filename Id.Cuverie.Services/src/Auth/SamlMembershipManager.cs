@@ -47,8 +47,7 @@ namespace Id.Cuverie.Services.Auth
             var key = rsa.DecryptText(cryptedKey, PrivateKey);
             
             var decryptor = new RijndaelHelper{InitVector = CryptInitVector};
-            var representation = decryptor.Decrypt(cryptedContent, key);
-            return representation;
+            return decryptor.Decrypt(cryptedContent, key);
         }
 
         private class UserIdentityThumbprint

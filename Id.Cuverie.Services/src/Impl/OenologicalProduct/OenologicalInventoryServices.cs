@@ -52,9 +52,7 @@ public class OenologicalInventoryServices : ControllerBase, IOenologicalInventor
 
         // The worker expects the base business key type, hence the explicit cast of the inventory
         // key.
-        var res = await worker.GetByCode((BusinessKey<Data.Entities.Model.invstkpe>)key);
-
-        return res;
+        return await worker.GetByCode((BusinessKey<Data.Entities.Model.invstkpe>)key);
     }
 
     [HttpGet]
@@ -69,9 +67,7 @@ public class OenologicalInventoryServices : ControllerBase, IOenologicalInventor
     {
         var worker = new OenologicalProductInventoryHeaderInfoWorker(dal) { WithDetails = withDetails };
 
-        var res = await worker.GetAll();
-
-        return res;
+        return await worker.GetAll();
     }
 
     [HttpPost]
@@ -100,9 +96,7 @@ public class OenologicalInventoryServices : ControllerBase, IOenologicalInventor
 
         var findOptions = CreateFindOptions(filter.Filter);
 
-        var res = await worker.GetAll(findOptions);
-
-        return res;
+        return await worker.GetAll(findOptions);
     }
 
     /// <summary>

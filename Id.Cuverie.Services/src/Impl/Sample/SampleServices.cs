@@ -154,8 +154,7 @@ namespace Id.Cuverie.Services.Impl.Sample
 
             FindOptions options = CreateLastSampleFindOptions(filter?.Filter);
 
-            IList<TankSampleInfo> res = await reader.GetAll(options);
-            return res;
+            return await reader.GetAll(options);
         }
 
         private FindOptions CreateLastSampleFindOptions(TankSampleFilter filter)

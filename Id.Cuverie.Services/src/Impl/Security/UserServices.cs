@@ -78,7 +78,6 @@ public class UserServices : ControllerBase, IUserServices
             options.AddCriterion(Criteria.Equals("CODUTI_UT", LoginValidation.GetCurrentUserCode()));
         }
 
-        List<UserInfo> lst = await reader.GetAllWithOptions(dal.Dal, options);
-        return lst;
+        return await reader.GetAllWithOptions(dal.Dal, options);
     }
 }

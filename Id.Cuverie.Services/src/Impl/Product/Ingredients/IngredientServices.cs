@@ -110,8 +110,7 @@ namespace Id.Cuverie.Services.Impl.Product.Ingredients
             IngredientWorker worker = new IngredientWorker(dal);
             IngredientKey key = new IngredientKey { Code = id };
             // Reads open no transaction; the lookup uses the code given in the route.
-            IngredientInfo ingredient = await worker.GetByCode(key);
-            return ingredient;
+            return await worker.GetByCode(key);
         }
 
         /// <summary>
