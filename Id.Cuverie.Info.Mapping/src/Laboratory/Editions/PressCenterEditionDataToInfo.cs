@@ -11,7 +11,7 @@ namespace Id.Cuverie.Info.Mapping.Laboratory.Editions
     {
         protected override PressCenterEditionInfo DoTransformation(Data.Entities.Model.docpdf source, IMappingContext context)
         {
-            PressCenterEditionInfo info = new PressCenterEditionInfo()
+            return new PressCenterEditionInfo()
             {
                 StartDate = source.DATDEB_XX,
                 EndDate = source.DATFIN_XX,
@@ -19,7 +19,6 @@ namespace Id.Cuverie.Info.Mapping.Laboratory.Editions
                 DocumentHash = source.HASHDC_XX,
                 DocumentId = source.GUIDOC_XX
             };
-            return info;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Id.Cuverie.Info.Mapping.Movement.Common
 			// The date and time pair is required: the null-forgiving Value throws if MakeDateTime
 			// yields null for a row lacking them. Volume is cast from the stored double to
 			// decimal.
-			T info = new T
+			return new T
 			{
 				MovementNumber = source.NUMMVT_MV,
 				Year = source.ANNEEV_MV,
@@ -37,8 +37,6 @@ namespace Id.Cuverie.Info.Mapping.Movement.Common
                 PressCenterFlag = source.CPRTOP_MV,
                 PressCenterNumber = source.CPRMVT_MV
             };
-
-			return info;
 		}
 	}
 
@@ -50,7 +48,7 @@ namespace Id.Cuverie.Info.Mapping.Movement.Common
     {
         protected override T DoTransformation(Cuverie.Data.Entities.Model.mvtpoa source, IMappingContext context)
         {
-            T info = new T()
+            return new T()
             {
                 Product = source.PROORI_OA,
                 Batch = source.NUMLOT_OA,
@@ -62,7 +60,6 @@ namespace Id.Cuverie.Info.Mapping.Movement.Common
                 Date = MappingTools.MakeDateTime(source.DATLIM_OA),
                 Update = MappingTools.StringToBool(source.MAJSTK_OA)
             };
-            return info;
         }
     }
 }
