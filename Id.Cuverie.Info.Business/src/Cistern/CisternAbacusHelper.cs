@@ -97,7 +97,7 @@ public class CisternAbacusHelper
 			return null;
 		}
 		double intercept = ((y2 - x2 * y1 / x1) / divisor);
-		double slope = (((double)y1) - intercept) / x1;
+		double slope = (y1 - intercept) / x1;
 		// The line through both rows evaluated at the height, then divided by 100 back to caller
 		// units.
 		double result = (height * slope + intercept) / 100;

@@ -122,7 +122,7 @@ namespace Id.Cuverie.Info.Business.Sample
             }
             // Both the new and previous sample are passed, so a change of tank or product
             // refreshes the analysis values of the old target as well as the new one.
-            await UpdateDependentValues(newObject, (SampleInfo)updateContext.PreviousObject);
+            await UpdateDependentValues(newObject, updateContext.PreviousObject);
         }
 
         private async Task SaveDetails(SampleInfo newObject, SampleInfo providedObject)

@@ -520,7 +520,7 @@ public class TastingAssemblyTableHandler
                 // This is the moved volume as a percent of the destination's capacity. For
                 // example, 150 into a 1000 capacity tank gives 15.00. A zero or negative capacity
                 // gives 0, which is always skipped unless the parameter is negative.
-                decimal percentRest = destinationTank.CAPACI_CU > 0 ? Math.Round(((decimal)destination.VolumeTaken / (decimal)destinationTank.CAPACI_CU) * 100, 2) : 0;
+                decimal percentRest = destinationTank.CAPACI_CU > 0 ? Math.Round((destination.VolumeTaken / (decimal)destinationTank.CAPACI_CU) * 100, 2) : 0;
 
                 //Ignore destination rests <= % tank capacity
                 if (percentRest <= context.TastingPercentTankCapacity)

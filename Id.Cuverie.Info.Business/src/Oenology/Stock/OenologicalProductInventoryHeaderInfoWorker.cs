@@ -86,7 +86,7 @@ namespace Id.Cuverie.Info.Business.Oenology.Stock
             if (newObject.InventoryDetails is { Count: > 0 })
             {
                 var manager = ManagerFactory.GetManager<IParamcatManager>();
-                var counterHandler = ((IParamcatManager)manager).GetCounterHandler();
+                var counterHandler = manager.GetCounterHandler();
                 var paramHandler = ParametersHandler.GetInstance(dal.Tenant);
 
                 // The number is only drawn from the counter when there are detail lines. Otherwise

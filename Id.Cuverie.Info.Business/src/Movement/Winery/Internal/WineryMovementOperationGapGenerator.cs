@@ -43,7 +43,7 @@ internal class WineryMovementOperationGapGenerator
     /// <exception cref="NotSupportedException"></exception>
     private async Task<IList<WineryMovementOperationGapInfo>> GenerateGaps(WineryMovementOperationInfo operation)
     {
-        OperationType opType = (OperationType)operation.OperationObject.Type;
+        OperationType opType = operation.OperationObject.Type;
 
         // Product transfers and cold wine diffusion never produce gaps; any other unlisted type is
         // rejected.

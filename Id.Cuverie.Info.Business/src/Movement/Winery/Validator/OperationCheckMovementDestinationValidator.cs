@@ -124,7 +124,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
             emptyTanks = await this.ManageEmptyTanksDestination(destination, emptyTanks);
             // Transilage skips the reservation check, and ManageDestination skips its stage,
             // mixing, product and volume checks for it.
-            if ((OperationType)operation.OperationObject.Type != OperationType.SiteTransfer)
+            if (operation.OperationObject.Type != OperationType.SiteTransfer)
                 if (await wineTankStatusProvider.IsReserved(destination.Tank, destination.Product))
                 {
                     this.reservedTanks.Add((destination.Tank, await wineTankStatusProvider.CheckUsability(result, destination.Tank, destination.Product, false)));
@@ -148,7 +148,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
             if (this.operation.Destination != null)
             {
                 var product = await productManager.GetByCode(dal.Dal, new ProductPk { Code = destinationTank.Product }).GetObjectAsync();
-                if ((OperationType)operation.OperationObject.Type != OperationType.SiteTransfer)
+                if (operation.OperationObject.Type != OperationType.SiteTransfer)
                 {
                     var operationWorker = new OperationWorker(dal);
                     var def = new OperationDefinition
@@ -169,9 +169,9 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                     // A tank used in a mixing lot is refused except for Mouillage, Nettoyage and
                     // EnvoiPdt.
                     if (await mixingHelper.IsInMixing(destinationTank.Tank) &&
-                        (OperationType)operation.OperationObject.Type != OperationType.LiquidProductAddition &&
-                        (OperationType)operation.OperationObject.Type != OperationType.OnTank &&
-                        (OperationType)operation.OperationObject.Type != OperationType.DryProductAddition)
+                        operation.OperationObject.Type != OperationType.LiquidProductAddition &&
+                        operation.OperationObject.Type != OperationType.OnTank &&
+                        operation.OperationObject.Type != OperationType.DryProductAddition)
                     {
 
                         this.result.AddFailure(new ValidationFailure("La cuve " + destinationTank.Tank + " est utilisée dans un lot de mixtion"));
@@ -187,15 +187,15 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                             this.result.AddFailure(new ValidationFailure("Produit incorrect sur l'opération n°" + operation.Operation + " de la cuve de destination " + destinationTank.Tank));
                         }
                     }
-                    else if ((OperationType)operation.OperationObject.Type == OperationType.DryProductAddition ||
-                        (OperationType)operation.OperationObject.Type == OperationType.OnTank)
+                    else if (operation.OperationObject.Type == OperationType.DryProductAddition ||
+                        operation.OperationObject.Type == OperationType.OnTank)
                     {
                         if (destinationTank.Product != "")
                         {
                             this.result.AddFailure(new ValidationFailure("Cuve de destination " + destinationTank.Tank + " non vide sur l'opération de nettoyage n°" + operation.Operation));
                         }
                     }
-                    switch ((OperationType)operation.OperationObject.Type)
+                    switch (operation.OperationObject.Type)
                     {
                         case OperationType.DryProductAddition:
                         case OperationType.OnTank:
@@ -218,7 +218,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                 }
                 // This runs outside the Transilage guard, so it applies to any operation type
                 // whenever a destination exists.
-                if ((OperationType)operation.OperationObject.Type == OperationType.LiquidProductAddition)
+                if (operation.OperationObject.Type == OperationType.LiquidProductAddition)
                 {
                     var opslMouillage = operation.OperationObject.SubType;
                     switch (opslMouillage)
