@@ -20,7 +20,7 @@ namespace Id.Cuverie.Info.Mapping.Cistern
                 Type = source.TYPEVE_EV,
                 Categorie = source.DEPARR_EV,
                 Cible = source.CBLEVE_EV,
-                Ordre = (int)source.NUMORD_EV,
+                Ordre = source.NUMORD_EV,
                 NotifArriveeCiterne = MappingTools.StringToBool(source.NOTCIT_EV),
                 DelaiNotifArriveeCiterne = (int)source.TPSCIT_EV
             };

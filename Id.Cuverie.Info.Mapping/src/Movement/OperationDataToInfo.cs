@@ -30,8 +30,8 @@ public class OperationDataToInfo : AbstractGenericMapper<operent, OperationInfo>
 			       SubType = source.STYPOP_OP,
 			       Cleaning = MappingTools.StringToBool(source.OPENET_OP),
 			       SelectionScope = EnumHelper.ToEnum<OperationSelectionKind>(source.TSUIVI_OP),
-			       OriginCount = (int)source.NBRORI_OP,
-			       DestinationCount = (int)source.NBRDES_OP,
+			       OriginCount = source.NBRORI_OP,
+			       DestinationCount = source.NBRDES_OP,
 			       Samples = new OperationInfo.SamplesSettings
 			                 {
 				                 ComputeDestination = MappingTools.StringToBool(source.ANACOP_OP),

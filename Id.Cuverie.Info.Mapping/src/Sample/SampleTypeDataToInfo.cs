@@ -41,7 +41,7 @@ namespace Id.Cuverie.Info.Mapping.Sample
 
                 AnomalySettings = new SampleTypeAnomalyInfo
                 {
-                    Action = (int)source.ANOIMP_AT,
+                    Action = source.ANOIMP_AT,
                     Message = source.ANOMES_AT
                 },
 
