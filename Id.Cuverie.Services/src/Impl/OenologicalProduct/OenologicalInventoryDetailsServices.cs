@@ -124,7 +124,7 @@ namespace Id.Cuverie.Services.Impl.OenologicalProduct
             // comparing.
             if (filter != null && filter.Valid != null)
             {
-                criteria.AddCriterion(Criteria.Equals(InvstkpoFields.VALIDE_IV, MappingTools.BoolToString((bool)filter.Valid)));
+                criteria.AddCriterion(Criteria.Equals(InvstkpoFields.VALIDE_IV, MappingTools.BoolToString(filter.Valid)));
             }
 
             return criteria;

@@ -118,11 +118,11 @@ public class OenologicalInventoryServices : ControllerBase, IOenologicalInventor
         }
         if (filter.Creator != null)
         {
-            findOptions.AddCriterion(Criteria.Equals(Data.Entities.Model.InvstkpeFields.CODUTC_PE, (string)filter.Creator));
+            findOptions.AddCriterion(Criteria.Equals(Data.Entities.Model.InvstkpeFields.CODUTC_PE, filter.Creator));
         }
         if (filter.Operator != null)
         {
-            findOptions.AddCriterion(Criteria.Equals(Data.Entities.Model.InvstkpeFields.CODUTR_PE, (string)filter.Operator));
+            findOptions.AddCriterion(Criteria.Equals(Data.Entities.Model.InvstkpeFields.CODUTR_PE, filter.Operator));
         }
 
         return findOptions;
