@@ -87,8 +87,8 @@ namespace BriroDor.EntityFramework.Core.Base
         {
             // Joins against the full DbSet of the other entity on the same context, with no
             // filters from any other query.
-            var oOther = dal.Context.Set<TOther>();
-            var joinQuery = Queryable.Join(query, oOther, outerKeySelector, innerKeySelector, selector);
+            var otherSet = dal.Context.Set<TOther>();
+            var joinQuery = Queryable.Join(query, otherSet, outerKeySelector, innerKeySelector, selector);
             IQuery<TResult> result = new EfQuery<TResult>(dal, joinQuery);
             if (WithLock)
             {
@@ -102,10 +102,10 @@ namespace BriroDor.EntityFramework.Core.Base
             where TResult : class
             where TOther : class
         {
-            // Only EfQuery instances are accepted; any other IQuery implementation makes oOther
+            // Only EfQuery instances are accepted; any other IQuery implementation makes otherQuery
             // null and the join throws.
-            var oOther = other as EfQuery<TOther>;
-            var joinQuery = Queryable.Join(query, oOther!.RawQuery, outerKeySelector, innerKeySelector, selector);
+            var otherQuery = other as EfQuery<TOther>;
+            var joinQuery = Queryable.Join(query, otherQuery!.RawQuery, outerKeySelector, innerKeySelector, selector);
             IQuery<TResult> result = new EfQuery<TResult>(dal, joinQuery);
             if (WithLock)
             {
@@ -128,8 +128,8 @@ namespace BriroDor.EntityFramework.Core.Base
             where TOther : class
         {
             // Same restriction as the inner join: the other side must be an EfQuery.
-            var oOther = other as EfQuery<TOther>;
-            var leftJoin = query.LeftJoin(oOther.RawQuery, outerKeySelector, innerKeySelector, selector);
+            var otherQuery = other as EfQuery<TOther>;
+            var leftJoin = query.LeftJoin(otherQuery.RawQuery, outerKeySelector, innerKeySelector, selector);
 
             IQuery<TResult> result = new EfQuery<TResult>(dal, leftJoin);
             if (WithLock)
@@ -152,8 +152,8 @@ namespace BriroDor.EntityFramework.Core.Base
         /// </summary>
         public IIncludableQuery<TEntity, TProperty> Include<TProperty>(Expression<Func<TEntity, TProperty>> navigation)
         {
-            var query1 = query.Include(navigation);
-            var result = new EfIncludableQuery<TEntity, TProperty>(dal, query1);
+            var includedQuery = query.Include(navigation);
+            var result = new EfIncludableQuery<TEntity, TProperty>(dal, includedQuery);
             if (WithLock)
             {
                 result.Lock();

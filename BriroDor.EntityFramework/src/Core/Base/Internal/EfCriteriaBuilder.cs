@@ -120,38 +120,38 @@ class EfCriteriaBuilder : IQueryCriterionVisitor
 
     public void Visit(Equals crit)
     {
-        string nexParam = GetNextParameterName();
-        Add(GetFieldName(crit.Field) + " = " + nexParam, CreateObjectParameter(nexParam, crit.Value));
+        string paramName = GetNextParameterName();
+        Add(GetFieldName(crit.Field) + " = " + paramName, CreateObjectParameter(paramName, crit.Value));
     }
 
     public void Visit(Different crit)
     {
-        string nexParam = GetNextParameterName();
-        Add(GetFieldName(crit.Field) + " != " + nexParam, CreateObjectParameter(nexParam, crit.Value));
+        string paramName = GetNextParameterName();
+        Add(GetFieldName(crit.Field) + " != " + paramName, CreateObjectParameter(paramName, crit.Value));
     }
 
     public void Visit(Greater crit)
     {
-        string nexParam = GetNextParameterName();
-        Add(GetFieldName(crit.Field) + " > " + nexParam, CreateObjectParameter(nexParam, crit.Value));
+        string paramName = GetNextParameterName();
+        Add(GetFieldName(crit.Field) + " > " + paramName, CreateObjectParameter(paramName, crit.Value));
     }
 
     public void Visit(GreaterOrEquals crit)
     {
-        string nexParam = GetNextParameterName();
-        Add(GetFieldName(crit.Field) + " >= " + nexParam, CreateObjectParameter(nexParam, crit.Value));
+        string paramName = GetNextParameterName();
+        Add(GetFieldName(crit.Field) + " >= " + paramName, CreateObjectParameter(paramName, crit.Value));
     }
 
     public void Visit(Less crit)
     {
-        string nexParam = GetNextParameterName();
-        Add(GetFieldName(crit.Field) + " < " + nexParam, CreateObjectParameter(nexParam, crit.Value));
+        string paramName = GetNextParameterName();
+        Add(GetFieldName(crit.Field) + " < " + paramName, CreateObjectParameter(paramName, crit.Value));
     }
 
     public void Visit(LessOrEquals crit)
     {
-        string nexParam = GetNextParameterName();
-        Add(GetFieldName(crit.Field) + " <= " + nexParam, CreateObjectParameter(nexParam, crit.Value));
+        string paramName = GetNextParameterName();
+        Add(GetFieldName(crit.Field) + " <= " + paramName, CreateObjectParameter(paramName, crit.Value));
     }
 
     public void Visit(Like crit)
@@ -167,32 +167,32 @@ class EfCriteriaBuilder : IQueryCriterionVisitor
 
     public void Visit(StartsWith crit)
     {
-        string nexParam = GetNextParameterName();
-        Add(GetFieldName(crit.Field) + ".StartsWith(" + nexParam + ")", CreateObjectParameter(nexParam, crit.Value));
+        string paramName = GetNextParameterName();
+        Add(GetFieldName(crit.Field) + ".StartsWith(" + paramName + ")", CreateObjectParameter(paramName, crit.Value));
     }
 
     public void Visit(EndsWith crit)
     {
-        string nexParam = GetNextParameterName();
-        Add(GetFieldName(crit.Field) + ".EndsWith(" + nexParam + ")", CreateObjectParameter(nexParam, crit.Value));
+        string paramName = GetNextParameterName();
+        Add(GetFieldName(crit.Field) + ".EndsWith(" + paramName + ")", CreateObjectParameter(paramName, crit.Value));
     }
 
     public void Visit(Contains crit)
     {
-        string nexParam = GetNextParameterName();
-        Add(GetFieldName(crit.Field) + ".Contains(" + nexParam + ")", CreateObjectParameter(nexParam, crit.Value));
+        string paramName = GetNextParameterName();
+        Add(GetFieldName(crit.Field) + ".Contains(" + paramName + ")", CreateObjectParameter(paramName, crit.Value));
     }
 
     public void Visit(Between crit)
     {
-        string nexParam1 = GetNextParameterName();
-        object param1 = CreateObjectParameter(nexParam1, crit.Value);
+        string paramName1 = GetNextParameterName();
+        object param1 = CreateObjectParameter(paramName1, crit.Value);
         parameters.Add(param1);
-        string nexParam2 = GetNextParameterName();
-        object param2 = CreateObjectParameter(nexParam2, crit.Value2);
+        string paramName2 = GetNextParameterName();
+        object param2 = CreateObjectParameter(paramName2, crit.Value2);
         parameters.Add(param2);
         string fieldName = GetFieldName(crit.Field);
-        Add($"({fieldName} >= {nexParam1} && {fieldName} <= {nexParam2})", param1, param2);
+        Add($"({fieldName} >= {paramName1} && {fieldName} <= {paramName2})", param1, param2);
     }
 
     public void Visit(In crit)
@@ -203,11 +203,11 @@ class EfCriteriaBuilder : IQueryCriterionVisitor
         string or = "";
         foreach (object val in crit.Values)
         {
-            string nexParam = GetNextParameterName();
+            string paramName = GetNextParameterName();
             orBuilder.Append(or);
-            orBuilder.Append(fieldName).Append(" = ").Append(nexParam);
+            orBuilder.Append(fieldName).Append(" = ").Append(paramName);
             or = " || ";
-            parameters.Add(CreateObjectParameter(nexParam, val));
+            parameters.Add(CreateObjectParameter(paramName, val));
         }
         // No value matches no row.
         if (or == "")

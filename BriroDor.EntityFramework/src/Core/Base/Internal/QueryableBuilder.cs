@@ -14,11 +14,11 @@ internal class QueryableBuilder<TEntity, KeyType> where TEntity : class
 {
     public static IQueryable<TEntity> CreateQueryable(ILanteNiaDal dal, AbstractManager<TEntity, KeyType> manager, FindOptions options, bool enablePagination = true)
     {
-        var leSet = ((IEfDal)dal).Context.Set<TEntity>();
+        var dbSet = ((IEfDal)dal).Context.Set<TEntity>();
         var parameter = Expression.Parameter(typeof(TEntity), "obj");
         // Identity projection "obj => obj" turns the DbSet into a plain IQueryable so that
         // criteria can be layered on it.
-        var queryRows = (IQueryable<TEntity>) leSet.Select(Expression.Lambda<Func<TEntity, TEntity>>(parameter, parameter));
+        var queryRows = (IQueryable<TEntity>) dbSet.Select(Expression.Lambda<Func<TEntity, TEntity>>(parameter, parameter));
         EfCriteriaTools.ApplyFindOptions(ref queryRows, manager, options);
 
         if (options?.Paging != null && enablePagination)
