@@ -18,7 +18,7 @@ internal class QueryableBuilder<TEntity, KeyType> where TEntity : class
         var parameter = Expression.Parameter(typeof(TEntity), "obj");
         // Identity projection "obj => obj" turns the DbSet into a plain IQueryable so that
         // criteria can be layered on it.
-        var queryRows = (IQueryable<TEntity>) dbSet.Select(Expression.Lambda<Func<TEntity, TEntity>>(parameter, parameter));
+        var queryRows = dbSet.Select(Expression.Lambda<Func<TEntity, TEntity>>(parameter, parameter));
         EfCriteriaTools.ApplyFindOptions(ref queryRows, manager, options);
 
         if (options?.Paging != null && enablePagination)
