@@ -44,8 +44,8 @@ namespace BriroDor.Base
                 return false;
             }
 
-            AbstractIdentifierPk<T>? codePK = other as AbstractIdentifierPk<T>;
-            return string.Equals(Identifier, codePK!.Identifier);
+            AbstractIdentifierPk<T>? identifierPk = other as AbstractIdentifierPk<T>;
+            return string.Equals(Identifier, identifierPk!.Identifier);
         }
 
         public override int GetHashCode()
