@@ -77,11 +77,11 @@ public static class IntrospectionUtils
     public static IList<MethodInfo> FindAllMethods(Type tp, string name, int nparams)
     {
         var match = new List<MethodInfo>();
-        var tclz = tp;
+        var currentType = tp;
 
-        while (null != tclz)
+        while (null != currentType)
         {
-            var methods = GetDeclaredPublicMethods(tclz);
+            var methods = GetDeclaredPublicMethods(currentType);
             foreach (var m in methods)
             {
                 if ((m.Name.Equals(name)) && (!m.IsStatic) && (m.GetParameters().Length == nparams))
@@ -89,7 +89,7 @@ public static class IntrospectionUtils
                     match.Add(m);
                 }
             }
-            tclz = tclz.BaseType;
+            currentType = currentType.BaseType;
         }
 
         return match;

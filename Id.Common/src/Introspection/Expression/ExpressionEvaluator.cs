@@ -35,7 +35,7 @@ public sealed class ExpressionEvaluator<T>
     /// </summary>
     private void CompileExpression()
     {
-        var tba = new global::System.Text.StringBuilder();
+        var formatBuilder = new global::System.Text.StringBuilder();
         var matches = DETECT_REGEX.Matches(expression);
         int idx = 0;
         int prevId = 0;
@@ -47,13 +47,13 @@ public sealed class ExpressionEvaluator<T>
             helpers.Add(CreateHelper(se));
             // Literal braces in the template text are doubled so String.Format treats them as
             // plain text.
-            tba.Append(expression.Substring(prevId, matches[i].Index - prevId).Replace("{", "{{").Replace("}", "}}")).Append('{').Append(idx).Append('}');
+            formatBuilder.Append(expression.Substring(prevId, matches[i].Index - prevId).Replace("{", "{{").Replace("}", "}}")).Append('{').Append(idx).Append('}');
             prevId = matches[i].Index + matches[i].Length;
             idx++;
         }
 
-        tba.Append(expression.Substring(prevId, expression.Length - prevId).Replace("{", "{{").Replace("}", "}}"));
-        format = tba.ToString();
+        formatBuilder.Append(expression.Substring(prevId, expression.Length - prevId).Replace("{", "{{").Replace("}", "}}"));
+        format = formatBuilder.ToString();
     }
 
     public string Evaluate(T obj)
