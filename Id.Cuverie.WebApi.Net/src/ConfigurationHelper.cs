@@ -73,14 +73,14 @@ public static class ConfigurationHelper
     /// </summary>
     private static bool ReadBoolParameter(string paramName, bool defaultValue)
     {
-        var wthParam = ConfigurationManager.AppSettings[paramName];
+        var value = ConfigurationManager.AppSettings[paramName];
 
-        if (string.IsNullOrEmpty(wthParam))
+        if (string.IsNullOrEmpty(value))
         {
             return defaultValue;
         }
 
-        if ("false".Equals(wthParam, StringComparison.OrdinalIgnoreCase))
+        if ("false".Equals(value, StringComparison.OrdinalIgnoreCase))
         {
             return false;
         }
