@@ -65,15 +65,15 @@ namespace Id.Security.Base
                     // with no check on it.
                     if (LoginReader != null)
                     {
-                        var loign = LoginReader(apiKey.UserName, login.Tenant);
+                        var identifier = LoginReader(apiKey.UserName, login.Tenant);
 
-                        if (String.IsNullOrEmpty(loign))
+                        if (String.IsNullOrEmpty(identifier))
                         {
                             Logger.Error("Invalid API Key for user \"{UserName}\", the associated user is invalid", apiKey.UserName);
                             //skip invalid keys
                             continue;
                         }
-                        login.Identifier = loign;
+                        login.Identifier = identifier;
                     }
                     else
                     {
