@@ -124,7 +124,7 @@ public abstract class AbstractRabbitMqConsumerService<T> : BackgroundService
 
             var stringMessage = Encoding.UTF8.GetString(body);
 
-            bool procesResult = false;
+            bool processResult = false;
 
             try
             {
@@ -132,16 +132,16 @@ public abstract class AbstractRabbitMqConsumerService<T> : BackgroundService
                 // handler failure.
                 var message = JsonSerializer.Deserialize<RabbitMqMessage<T>>(stringMessage);
 
-                procesResult = await ProcessMessageAsync(message);
+                processResult = await ProcessMessageAsync(message);
             }
             catch (Exception ex)
             {
                 Logger.Error(ex,
                     $"Exception occurred while processing message from queue {queueName}: {ex.Message}");
-                procesResult = false;
+                processResult = false;
             }
 
-            if (procesResult)
+            if (processResult)
             {
                 await channel.BasicAckAsync(@event.DeliveryTag, false);
             }
