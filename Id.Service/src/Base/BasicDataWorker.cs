@@ -79,9 +79,9 @@ public abstract class BasicDataWorker<Tp, DataTp, KeyType> : BasicDataReader<Tp,
 
             DataTp raw = MapperFacade.Map<Tp, DataTp>(theObject);
 
-            var rr = await DoCreateData(raw, cancellationToken).ConfigureAwait(false);
-            var manager = rr.Item1;
-            KeyType key = rr.Item2;
+            var created = await DoCreateData(raw, cancellationToken).ConfigureAwait(false);
+            var manager = created.Item1;
+            KeyType key = created.Item2;
 
             // The record is read back through the same manager after the insert so the result
             // carries the values the store assigned, such as the new key, rather than the values

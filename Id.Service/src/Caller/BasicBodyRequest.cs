@@ -34,10 +34,10 @@ namespace Id.Service.Caller
             var request = base.ToRestRequest(baseUrl, method, jsonSettings);
 
             // Serialize content.
-            var bd = new StringContent(JsonSerializer.Serialize(Content, jsonSettings), ContentType ?? DefaultContentType);
+            var body = new StringContent(JsonSerializer.Serialize(Content, jsonSettings), ContentType ?? DefaultContentType);
             // Content is always serialized as JSON, even when ContentType names another media
             // type; a null Content is written as null.
-            request.Content = bd;
+            request.Content = body;
 
             return request;
         }
