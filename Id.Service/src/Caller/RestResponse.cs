@@ -28,15 +28,13 @@ public class RestResponse
 
 	public static async Task<RestResponse> Create(HttpResponseMessage response)
 	{
-		var result = new RestResponse
+		return new RestResponse
 		{
 			StatusCode = response.StatusCode,
 			Headers = response.Headers,
 			ResponseUri = response.RequestMessage.RequestUri,
 			Content = await response.Content.ReadAsStringAsync().ConfigureAwait(false)
 		};
-
-		return result;
 	}
 
 	/// <summary>
@@ -45,13 +43,11 @@ public class RestResponse
 	/// </summary>
 	public static async Task<RestResponse> Create(HttpRequestMessage request, HttpRequestException exc)
 	{
-		var result = new RestResponse
+		return new RestResponse
 		{
 			ErrorMessage = exc.Message,
 			ErrorException = exc,
 			ResponseUri = request.RequestUri
 		};
-
-		return result;
 	}
 }

@@ -88,8 +88,7 @@ namespace Id.Service.Swagger
         {
             // The JSON name takes precedence over the DataMember name, which takes precedence over
             // the CLR name.
-            var targetName = member.GetCustomAttribute<JsonPropertyNameAttribute>()?.Name ?? member.GetCustomAttribute<DataMemberAttribute>()?.Name ?? member.Name;
-            return targetName;
+            return member.GetCustomAttribute<JsonPropertyNameAttribute>()?.Name ?? member.GetCustomAttribute<DataMemberAttribute>()?.Name ?? member.Name;
         }
     }
 }

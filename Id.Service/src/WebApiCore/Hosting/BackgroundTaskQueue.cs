@@ -36,8 +36,6 @@ public class BackgroundTaskQueue : IBackgroundTaskQueue
 
     public async ValueTask<Func<BackgroundServiceContext, ValueTask>> DequeueAsync(CancellationToken cancellationToken)
     {
-        var workItem = await queue.Reader.ReadAsync(cancellationToken).ConfigureAwait(false);
-
-        return workItem;
+        return await queue.Reader.ReadAsync(cancellationToken).ConfigureAwait(false);
     }
 }

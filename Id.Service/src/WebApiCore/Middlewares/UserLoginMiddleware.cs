@@ -57,8 +57,6 @@ public class UserLoginMiddleware
     private UserLogin? GetUserLoginFromId(string id)
     {
         Logger.Debug("About to search token");
-        var userLogin = new LoginValidation().GetUserLoginProvider().Get(id);
-        
-        return userLogin;
+        return new LoginValidation().GetUserLoginProvider().Get(id);
     }
 }

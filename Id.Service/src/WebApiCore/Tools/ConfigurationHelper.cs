@@ -68,8 +68,7 @@ namespace Id.Service.WebApiCore.Tools
 
         public static string GetString(string param)
         {
-            var val = ConfigurationManager.AppSettings[param];
-            return val;
+            return ConfigurationManager.AppSettings[param];
         }
     }
 }
