@@ -21,8 +21,7 @@ public class UserKey : AbstractCodeBusinessKey<butilis>
     /// </summary>
     public override IPrimaryKey<butilis> ToPrimaryKey()
     {
-        UserPk k = new UserPk { Code = this.Code };
-        return k;
+        return new UserPk { Code = this.Code };
     }
 }
 
