@@ -68,7 +68,7 @@ namespace CalreRex.Data.Base.Business.Rights
             var userManager = ManagerFactory.GetManager<IUserManager>();
             // An unknown user is an argument error rather than a refusal, so callers see an
             // exception and not false.
-            var userObj = await userManager.GetByCode(((IDalWrapper)dal).Dal, new UserPk { Code = user }).GetObjectAsync();
+            var userObj = await userManager.GetByCode(dal.Dal, new UserPk { Code = user }).GetObjectAsync();
             if (userObj == null)
             {
                 throw new ArgumentException($"Unkown user : {user}");
@@ -83,7 +83,7 @@ namespace CalreRex.Data.Base.Business.Rights
                 return sup;
             }
 
-            var opt = await ManagerFactory.GetManager<IOptionManager>().GetOption(((IDalWrapper)dal).Dal, application, option);
+            var opt = await ManagerFactory.GetManager<IOptionManager>().GetOption(dal.Dal, application, option);
             // An unknown option is logged and denied, not thrown, so the check methods report it
             // as a refusal.
             if (opt == null)
@@ -158,7 +158,7 @@ namespace CalreRex.Data.Base.Business.Rights
                         access = await DoRightsEvaluation("U", new List<string>() { user.CODUTI_UT }, option, access);
                         if (access == null)
                         {
-                            var groups = await ManagerFactory.GetManager<IUserManager>().GetGroups(((IDalWrapper)dal).Dal, user.CODUTI_UT);
+                            var groups = await ManagerFactory.GetManager<IUserManager>().GetGroups(dal.Dal, user.CODUTI_UT);
                             access = await DoRightsEvaluation("G", groups, option, access);
                         }
                     }
@@ -194,7 +194,7 @@ namespace CalreRex.Data.Base.Business.Rights
                 Criteria.Equals(nameof(bdroitac.NOMAPP_XX), option.NOMAPP_XX)
             }));
 
-            foreach (var droit in await ManagerFactory.GetManager<IOptionAccesManager>().GetAllAsync(((IDalWrapper)dal).Dal, opt))
+            foreach (var droit in await ManagerFactory.GetManager<IOptionAccesManager>().GetAllAsync(dal.Dal, opt))
             {
                 var sup = new OptionAccess(option.NOMOPT_PM);
                 // A refusal flag wins over the read flag, and without read access the modify and
@@ -224,7 +224,7 @@ namespace CalreRex.Data.Base.Business.Rights
         public async Task CheckMinimumUserLevel(string user, UserLevel minLevel)
         {
             var userManager = ManagerFactory.GetManager<IUserManager>();
-            var userObj = await userManager.GetByCode(((IDalWrapper)dal).Dal, new UserPk { Code = user }).GetObjectAsync();
+            var userObj = await userManager.GetByCode(dal.Dal, new UserPk { Code = user }).GetObjectAsync();
             if (userObj == null)
             {
                 throw new ArgumentException($"Unkown user : {user}");
