@@ -135,7 +135,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
             // The column list is positional; its count and order must match the pdrvdgs projection
             // it is united with. Untyped NULLs and the CONVERT fill the columns that surface rows
             // lack, so each column keeps one type across the union.
-            query = (IQueryable<pdrvdgs>)query.Union(SurfacesAsDuties(efDal, filtre.Year, "NULL, NULL, NULL, NULL, NULL, NULL, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(NULL, CHAR(20)), surface.CODSYS_XX, surface.RECFPR_SU, surface.RECDEN_SU," +
+            query = query.Union(SurfacesAsDuties(efDal, filtre.Year, "NULL, NULL, NULL, NULL, NULL, NULL, surface.NUMENR_XX, surface.CODCOM_CO, surface.CODCEP_CE, CONVERT(NULL, CHAR(20)), surface.CODSYS_XX, surface.RECFPR_SU, surface.RECDEN_SU," +
                 "surface.CNTPES_XX, surface.CODRGL_RL, surface.IDENTP_SU, surface.IDENTR_SU, surface.PSUR01_SU, surface.PSUR02_SU, surface.PSUR03_SU, surface.PSUR04_SU, surface.PSUR05_SU," +
                 "surface.TIEEXB_SU, surface.PSUEXB_SU, surface.PSUEXD_SU, surface.QTEEXB_SU, surface.CODNOT_DG, UDFAvgWeight(surface.PSUEXB_SU, surface.QTEEXB_SU) as RH_MOY, surface.SRHQTS_XX"
                 ));
@@ -520,7 +520,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
 
 
             // Restriction sur profil utilisateur            
-            EntityRights rights = new EntityRights((ILanteNiaDal)efDal, context);
+            EntityRights rights = new EntityRights(efDal, context);
             // Unless the user may see all companies, the query is limited to the authorized
             // companies. An empty authorized list returns no rows.
             if (!await rights.HasAllCompanies())
@@ -556,7 +556,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
             }
 
             // Restriction sur profil utilisateur            
-            EntityRights rights = new EntityRights((ILanteNiaDal)efDal, context);
+            EntityRights rights = new EntityRights(efDal, context);
             if (!await rights.HasAllCompanies())
             {
                 IList<string> societes = (await rights.GetAuthorizedCompanies());

@@ -43,7 +43,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Weighing
                 docQuery = docQuery.Where(x => x.NUMERO_BP.Equals(docNumber));
             }
 
-            IQueryable<pbpesee> billQuery = (IQueryable<pbpesee>)efDal.Context.Set<pbpesee>();
+            IQueryable<pbpesee> billQuery = efDal.Context.Set<pbpesee>();
             // The grower filter sits on the bill side, so only documents with a matching bill
             // survive the inner join.
             if (!string.IsNullOrEmpty(harvester))

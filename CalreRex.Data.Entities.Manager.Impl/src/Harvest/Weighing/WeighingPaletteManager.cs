@@ -68,7 +68,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Weighing
             var items = new List<PaletteBreaks>();
 
             var nb = breaks.Count;
-            var dynamicResults = (await results.ToDynamicListAsync()) as List<dynamic>;
+            var dynamicResults = await results.ToDynamicListAsync();
             foreach (dynamic drow in dynamicResults)
             {
                 PaletteBreaks criterions = new PaletteBreaks();
