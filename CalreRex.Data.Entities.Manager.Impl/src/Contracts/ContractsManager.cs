@@ -122,8 +122,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Contracts
 						where s.ACTIVE_XX && s.CODTIE_TI == "" && s.ANNEEV_XX == year && societes.Contains(s.CODSOC_SO)
 						select s;
 
-			var list = await query.ToListAsync();
-			return list;
+			return await query.ToListAsync();
 		}
 
 
@@ -151,8 +150,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Contracts
 						select s;
 				union = union == null ? byContract : union.Union(byContract);
             }
-            var list = await (union ?? query).ToListAsync();
-			return list;
+            return await (union ?? query).ToListAsync();
 		}
   
 		
@@ -246,8 +244,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Contracts
 											  new { auttie.ANNEEV_XX, auttie.CODSOC_SO, auttie.CODTIE_TI, auttie.NUMCTT_TT, auttie.INDCTT_TT }
 						where tie.ANNEEV_XX == year && tie.TYPTIE_TT == type && thirds.Contains(tie.CODTIE_TT) && auttie.TYPTIE_TT != type
 						select new pctttie { ANNEEV_XX = auttie.ANNEEV_XX, CODSOC_SO = auttie.CODSOC_SO, CODTIE_TI = tie.CODTIE_TT, NUMCTT_TT = auttie.NUMCTT_TT, INDCTT_TT = auttie.INDCTT_TT, TYPTIE_TT = auttie.TYPTIE_TT, CODTIE_TT = auttie.CODTIE_TT };
-			var q =  await query.Distinct().ToListAsync();  
-			return q ;
+			return await query.Distinct().ToListAsync();
 		}
 
 		/// <summary>

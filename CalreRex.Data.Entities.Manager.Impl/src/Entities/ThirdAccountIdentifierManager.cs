@@ -26,8 +26,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Entities
 		/// </summary>
 		public async Task<IList<ptieidt>> GetAll(ILanteNiaDal dal, UserContext context)
 		{
-			var result = await GetAll(dal, null, context);
-			return result;
+			return await GetAll(dal, null, context);
 		}
 
 		/// <summary>

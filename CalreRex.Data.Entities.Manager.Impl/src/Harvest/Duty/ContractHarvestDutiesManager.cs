@@ -71,8 +71,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest.Duty
                     TotalKilos = grouping.Sum(k => k.drcont.KILDRO_DR)
                 };
 
-            IList<HarvestDuties> result = await yearThirds.ToListAsync();
-            return result;
+            return await yearThirds.ToListAsync();
         }
 
         /// <summary>

@@ -530,8 +530,6 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
 
         // The grouping makes each batch key unique, so ToDictionary sees no duplicate keys from
         // this query.
-        var results = (await query.ToListAsync()).ToDictionary(x => x.Item1, x => x.Item2);
-
-        return results;
+        return (await query.ToListAsync()).ToDictionary(x => x.Item1, x => x.Item2);
     }
 }
