@@ -20,12 +20,12 @@ namespace CalreRex.Info.Mapping.Facturation
             // PaymentMappingHelper.DisplayIban.
             return new CompanyBankAccountInfo
             {
-                Counter = (int)source.CPTSOC_BQ,
+                Counter = source.CPTSOC_BQ,
                 Company = source.CODSOC_SO,
                 Description = source.LIBELL_BQ,
                 Rib = new RibInfo
                 {
-                    Counter = (int)source.CPTSOC_BQ,
+                    Counter = source.CPTSOC_BQ,
                     Bank = source.CODBNQ_BQ,
                     Domiciliation1 = source.DOMIC1_BQ,
                     Domiciliation2 = source.DOMIC2_BQ,

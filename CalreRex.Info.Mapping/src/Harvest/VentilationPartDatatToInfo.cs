@@ -26,7 +26,7 @@ namespace CalreRex.Info.Mapping.Harvest
                     Product = source.CODDEN_DM,
                     Ranking = source.CODAPP_AP,
                     Batch = source.LOTPES_BP,
-                    CratesCount = (int)source.NBRCAI_BP,
+                    CratesCount = source.NBRCAI_BP,
                     NetWeight = (decimal)source.PDSNET_BP
                 }
             };

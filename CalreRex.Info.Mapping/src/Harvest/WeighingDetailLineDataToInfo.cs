@@ -53,7 +53,7 @@ namespace CalreRex.Info.Mapping.Harvest
                     Ranking = source.Ventilation.CODAPP_AP,
                     Batch = source.Ventilation.LOTPES_BP,
                     NetWeight = source.Ventilation.PDSNET_BP,
-                    CratesCount = (int)source.Ventilation.NBRCAI_BP
+                    CratesCount = source.Ventilation.NBRCAI_BP
                 }
             };
         }
