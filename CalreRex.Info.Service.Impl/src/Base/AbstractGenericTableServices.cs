@@ -67,9 +67,7 @@ public abstract class AbstractGenericTableServices<T>
     [SwaggerResponse(501, "Error happened in request treatment", typeof(BusinessError))]
     public async Task<T> Create(T objet)
     {
-        // The cast assumes the injected IDalApports also implements IDalWrapper; any other
-        // implementation throws InvalidCastException here.
-        await ((IDalWrapper)this.dal).Dal.OpenTransactionAsync(default);
+        await this.dal.Dal.OpenTransactionAsync(default);
 
         // If the worker throws, the commit below is skipped and the transaction is left open for
         // the data layer to handle.
@@ -77,7 +75,7 @@ public abstract class AbstractGenericTableServices<T>
 
         // Commit comes after the worker returns, so the created entry is only persisted when the
         // whole create succeeded.
-        await ((IDalWrapper)this.dal).Dal.CommitTransactionAsync(default);
+        await this.dal.Dal.CommitTransactionAsync(default);
 
         return result;
     }
@@ -93,11 +91,11 @@ public abstract class AbstractGenericTableServices<T>
     public async Task Update(string code, T objet)
     {
         // Same transaction pattern as Create: open, let the worker act on the key, then commit.
-        await ((IDalWrapper)this.dal).Dal.OpenTransactionAsync(default);
+        await this.dal.Dal.OpenTransactionAsync(default);
 
         await GetWorker().Update(CreateBusinessKey(code), objet);
 
-        await ((IDalWrapper)this.dal).Dal.CommitTransactionAsync(default);
+        await this.dal.Dal.CommitTransactionAsync(default);
     }
 
     [HttpDelete]
@@ -111,10 +109,10 @@ public abstract class AbstractGenericTableServices<T>
     public async Task Delete(string code)
     {
         // The delete is persisted only at the commit; an exception from the worker skips it.
-        await ((IDalWrapper)this.dal).Dal.OpenTransactionAsync(default);
+        await this.dal.Dal.OpenTransactionAsync(default);
 
         await GetWorker().Delete(CreateBusinessKey(code));
 
-        await ((IDalWrapper)this.dal).Dal.CommitTransactionAsync(default);
+        await this.dal.Dal.CommitTransactionAsync(default);
     }
 }

@@ -564,7 +564,7 @@ namespace CalreRex.Info.Service.Impl.Contracts
                 {
                     Third = r.TIERIB_TR,
                     PaymentChoice = r.CODMRG_MR,
-                    AccountNumber = (int)r.CPTTIE_BQ,
+                    AccountNumber = r.CPTTIE_BQ,
                     Percentage = r.POURCE_TT
                 });
             }

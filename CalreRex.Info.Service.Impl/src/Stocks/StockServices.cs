@@ -98,7 +98,7 @@ namespace CalreRex.Info.Service.Impl.Stocks
             {
                 // Harvester codes are looked up through the third-party manager, because the code
                 // map lives on IThirdManager.
-                IThirdManager manager = (IThirdManager)BriroDor.Base.ManagerFactory.GetManager<IHarvesterManager>();
+                IThirdManager manager = BriroDor.Base.ManagerFactory.GetManager<IHarvesterManager>();
                 FindOptions options = new FindOptions();
                 options.AddCriterion(Criteria.In("CODTIE_TI", tiers));
                 tiersMap = await manager.GetCodesMap(this.dal.Dal, options, helper.GetTiersColumnName(identityType));

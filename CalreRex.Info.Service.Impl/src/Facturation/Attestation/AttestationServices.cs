@@ -54,7 +54,7 @@ namespace CalreRex.Info.Service.Impl.Facturation.Attestation
             // The manager needs the underlying data access object, so this assumes the injected
             // value also implements IDalWrapper; any other implementation throws
             // InvalidCastException here.
-            var doc = await ManagerFactory.GetManager<IAttestationDocumentManager>().GetPdf(((IDalWrapper)dal).Dal, societe, type, annee, tiers);
+            var doc = await ManagerFactory.GetManager<IAttestationDocumentManager>().GetPdf(dal.Dal, societe, type, annee, tiers);
             // A missing document becomes DataNotFoundException rather than an empty file.
             if (doc == null)
             {
@@ -83,7 +83,7 @@ namespace CalreRex.Info.Service.Impl.Facturation.Attestation
         {
             // A null year is passed through to the manager, which decides how to handle it; the
             // result is mapped entry by entry to the public info type.
-            return MapperFacade.MapList<AttestationDocument, AttestationDocumentInfo>((await ManagerFactory.GetManager<IAttestationDocumentManager>().GetDocumentAbstracts(((IDalWrapper)dal).Dal, societe, type, annee)), null);
+            return MapperFacade.MapList<AttestationDocument, AttestationDocumentInfo>((await ManagerFactory.GetManager<IAttestationDocumentManager>().GetDocumentAbstracts(dal.Dal, societe, type, annee)), null);
         }
     }
 }
