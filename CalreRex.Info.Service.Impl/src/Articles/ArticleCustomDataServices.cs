@@ -75,8 +75,7 @@ public class ArticleCustomDataServices : AbstractCustomDataServices<ArticleCusto
     /// </summary>
     protected override BusinessKey<ptabfic> CreateBusinessKey(int index, string id)
     {
-        var key = new ArticleCustomDataKey(index) { Code = id };
-        return key;
+        return new ArticleCustomDataKey(index) { Code = id };
     }
 
     /// <summary>

@@ -34,8 +34,7 @@ namespace CalreRex.Info.Service.Impl.Base
         {
             // The code goes into the key exactly as received, with no trimming or check for null
             // or empty, so lookups match only on the raw value.
-            var businessKey = new TitleKey { Code = code };
-            return businessKey;
+            return new TitleKey { Code = code };
         }
 
         /// <summary>

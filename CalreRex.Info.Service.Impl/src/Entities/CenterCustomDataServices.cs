@@ -78,8 +78,7 @@ namespace CalreRex.Info.Service.Impl.Entities
 		/// </summary>
 		override protected BusinessKey<ptabfic> CreateBusinessKey( int index, string idt )
 		{
-			var codeBusinessKey = new CenterCustomDataKey( index ) { Code = idt };
-			return codeBusinessKey;
+			return new CenterCustomDataKey( index ) { Code = idt };
 		}
 
 		/// <summary>

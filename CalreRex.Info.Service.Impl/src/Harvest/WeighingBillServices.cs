@@ -183,8 +183,7 @@ public class WeighingBillServices : ControllerBase, IWeighingBillServices
             WithDetails = model.Options?.Details ?? false,
             WithDeletedLines = model.Options?.History ?? false,
         };
-        var billList = await worker.GetAll(options);
-        return billList;
+        return await worker.GetAll(options);
     }
 
     /// <summary>Get one bill</summary>

@@ -38,8 +38,7 @@ namespace CalreRex.Info.Service.Impl.Harvest
             var manager = ManagerFactory.GetManager<IWeighingVentilationManager>();
             var filter = BuildFiltreLignes(model.Filter);
             var queryResult = manager.GetWeighings(dal.Dal, filter);
-            var ret = MapperFacade.MapList<WeightLineData, WeighingDetailLineInfo>(await queryResult.ReadOnly().ToListAsync());
-            return ret;
+            return MapperFacade.MapList<WeightLineData, WeighingDetailLineInfo>(await queryResult.ReadOnly().ToListAsync());
         }
 
         private WeighingLineFilter BuildFiltreLignes(WeighingDetailsFilter filtre)

@@ -76,8 +76,7 @@ public class HarvestFollowUpLockServices : ControllerBase, IHarvestFollowUpLockS
         var worker = new Business.HarvestFollowUp.Common.LockWorker(dal);
         // The time-of-day part is reduced to a date, so any time on the same day targets the same
         // lock.
-        HarvestFollowUpLockInfo lockInfo = await worker.GetLockInformations(MappingTools.ToDateOnly(date), harvestTeam);
-        return lockInfo;
+        return await worker.GetLockInformations(MappingTools.ToDateOnly(date), harvestTeam);
     }
 
     ///<summary>Deletes <see cref="HarvestFollowUpLockInfo" /></summary>

@@ -71,9 +71,7 @@ namespace CalreRex.Info.Service.Impl.Products
             // this controller instance.
             RankingWorker worker = new RankingWorker(this.dal, this.dalBase);
 
-            IList<RankingInfo> categories = await worker.GetAll(null);
-
-            return categories;
+            return await worker.GetAll(null);
         }
 
         /// <summary>

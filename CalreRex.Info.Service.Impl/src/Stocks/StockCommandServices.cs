@@ -59,8 +59,7 @@ public class StockCommandServices(
         string identifier,
         [FromQuery(Name = "details")] bool withDetails = false)
     {
-        var model = await new StockCommandWorker(this.dal, this.dalBase).GetByCode(identifier, withDetails);
-        return model;
+        return await new StockCommandWorker(this.dal, this.dalBase).GetByCode(identifier, withDetails);
     }
 
     [HttpPost]

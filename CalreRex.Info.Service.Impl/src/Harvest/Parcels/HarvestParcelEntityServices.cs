@@ -43,8 +43,7 @@ public class HarvestParcelEntityServices : ControllerBase, IHarvestParcelEntityS
     {
         var workerFactory = await new WorkersFactoryFactory(this.dal).CreateFactory();
         var worker = workerFactory.CreateEntitiesWorker(year);
-        var entities = await worker.GetEntities();
-        return entities;
+        return await worker.GetEntities();
     }
 
     /// <summary>
