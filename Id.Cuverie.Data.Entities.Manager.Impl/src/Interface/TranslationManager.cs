@@ -22,8 +22,7 @@ public class TranslationManager
         // Finds the CODE02_IT mapped to a CORR01_IT value for this type and code, skipping rows
         // whose CODE02_IT is empty. The cast throws if the DAL is not an IEfDal. Without an
         // ordering, several matches return an unspecified one, and no match returns null.
-        var record = await ((IEfDal)dal).Context.Set<interf>().Where(data => data.CODINT_IT.Equals(type) == true && data.CODE01_IT.Equals(code) == true && data.CORR01_IT.Equals(value) == true && data.CODE02_IT.Equals("") == false).FirstOrDefaultAsync();
-        return record;
+        return await ((IEfDal)dal).Context.Set<interf>().Where(data => data.CODINT_IT.Equals(type) == true && data.CODE01_IT.Equals(code) == true && data.CORR01_IT.Equals(value) == true && data.CODE02_IT.Equals("") == false).FirstOrDefaultAsync();
     }
 
     /// <inheritdoc />
@@ -31,8 +30,7 @@ public class TranslationManager
     {
         // Reverse lookup that matches on CODE02_IT and skips rows whose CODE01_IT is empty, though
         // CODE01_IT must already equal the given code. An unmatched value returns null.
-        var record = await ((IEfDal)dal).Context.Set<interf>().Where(data => data.CODINT_IT.Equals(type) == true && data.CODE01_IT.Equals(code) == true && data.CODE02_IT.Equals(value) == true && data.CODE01_IT.Equals("") == false).FirstOrDefaultAsync();
-        return record;
+        return await ((IEfDal)dal).Context.Set<interf>().Where(data => data.CODINT_IT.Equals(type) == true && data.CODE01_IT.Equals(code) == true && data.CODE02_IT.Equals(value) == true && data.CODE01_IT.Equals("") == false).FirstOrDefaultAsync();
     }
 
     /// <inheritdoc />

@@ -22,12 +22,11 @@ public class MovementCompartmentManager : AbstractManager<mvtcom, uint>, IMoveme
         var efDal = (IEfDal)dal;
         var typeAnnee = $"{type}{annee}";
         
-        var results = await efDal.Context.Set<mvtcom>()
+        return await efDal.Context.Set<mvtcom>()
             .Where(com => com.NUMMVT_MV.StartsWith(typeAnnee) && com.CODTIE_TI.Equals(centre) && com.NOMARC_MC.Equals(numeroMarc))
             .Select(com => com.NUMMVT_MV)
             .Distinct()
             .ToListAsync();
-        return results;
     }
 
     /// <summary>
@@ -38,7 +37,7 @@ public class MovementCompartmentManager : AbstractManager<mvtcom, uint>, IMoveme
     {
         var efDal = (IEfDal)dal;
         
-        var results = await efDal.Context.Set<mvtcom>()
+        return await efDal.Context.Set<mvtcom>()
             .Join(efDal.Context.Set<mvtent>(),
                 com => com.NUMMVT_MV,
                 ent => ent.NUMMVT_MV,
@@ -49,6 +48,5 @@ public class MovementCompartmentManager : AbstractManager<mvtcom, uint>, IMoveme
             .Select(x => x.com)
             .Distinct()
             .ToListAsync();
-        return results;
     }
 }

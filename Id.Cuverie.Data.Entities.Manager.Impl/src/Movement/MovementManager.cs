@@ -48,7 +48,7 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Movement {
             
             // The inner join drops trips whose tank has no citerne row, and, when a carrier is
             // given, trips whose tank belongs to another carrier.
-            var lFres = await (
+            lPlans = await (
                 from header in qHeaders
                 join cistern in qCisterns on header.CODCIT_CI equals cistern.CODCIT_CI
                 where header.TYPMVT_MV.Equals("P") && header.NUMMVT_MV.StartsWith("C")
@@ -65,7 +65,6 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Movement {
                 }
             ).ToListAsync();
 
-            lPlans = lFres;
             // With no trips, return before building a Contains filter over an empty list.
             if(lPlans.Count == 0) return lPlans;
 

@@ -32,8 +32,7 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Tank
         {
             var set = ((IEfDal)dal).Context.Set<cuvabaq>()
                 .Where(x => x.CODCUV_CU == code);
-            var result = await set.ToListAsync();
-            return result;
+            return await set.ToListAsync();
         }
 
 

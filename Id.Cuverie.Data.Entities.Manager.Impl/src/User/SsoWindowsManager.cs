@@ -47,9 +47,7 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.User
             
             // If several associations match, the first row the database returns is used; no order
             // is imposed.
-            var result = await query.FirstOrDefaultAsync();
-
-            return result;
+            return await query.FirstOrDefaultAsync();
         }
 
         /// <summary>
@@ -58,12 +56,10 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.User
         /// </summary>
         public async Task<string> GetUserCode(ILanteNiaDal dal, string domain, string user)
         {
-            var result = await ((IEfDal)dal).Context.Set<ssowin>()
+            return await ((IEfDal)dal).Context.Set<ssowin>()
                                     .Where(assoc => assoc.DOMAIN_XX.Equals(domain) && assoc.WINUSR_XX.Equals(user))
                                     .Select(assoc => assoc.CODUTI_UT)
                                     .FirstOrDefaultAsync();
-
-            return result;
         }
     }
 }
