@@ -278,16 +278,16 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Movement
             // filtered line. With no lines there is no group, and the result is null. The minimum
             // is taken on the concatenated date and time strings. This is chronological only while
             // both have fixed width, for example "20240131" + "0830" giving "202401310830".
-            var maxLine = await this.CreateQueryable(dal, options, true).GroupBy(line => true).Select(lineGroup => lineGroup.Min(x => x.DATOPE_MO + x.HEUOPE_MO)).FirstOrDefaultAsync();
+            var minDateAndTime = await this.CreateQueryable(dal, options, true).GroupBy(line => true).Select(lineGroup => lineGroup.Min(x => x.DATOPE_MO + x.HEUOPE_MO)).FirstOrDefaultAsync();
             // Null or empty means there are no lines, or the minimum value is empty.
-            if (string.IsNullOrEmpty(maxLine))
+            if (string.IsNullOrEmpty(minDateAndTime))
             {
                 return null;
             }
 
             // The first 8 characters are the date and the next 4 the time. A value shorter than 12
             // characters makes Substring throw.
-            return MappingTools.MakeDateTime(maxLine.Substring(0, 8), maxLine.Substring(8, 4));
+            return MappingTools.MakeDateTime(minDateAndTime.Substring(0, 8), minDateAndTime.Substring(8, 4));
         }
 
         /// <summary>

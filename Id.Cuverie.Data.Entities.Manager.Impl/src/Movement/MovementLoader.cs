@@ -68,8 +68,8 @@ public class MovementLoader : IMovementLoader
 		{
 			// ToDictionary throws if two movements in one chunk share NUMMVT_MV. Duplicates in
 			// different chunks are not detected.
-			IDictionary<String, MovementData> c = movements.Skip(i).Take(chunkSize).ToDictionary(x => x.Header.NUMMVT_MV, x => x);
-			await DoLoadDetails(c, details);
+			IDictionary<String, MovementData> chunk = movements.Skip(i).Take(chunkSize).ToDictionary(x => x.Header.NUMMVT_MV, x => x);
+			await DoLoadDetails(chunk, details);
 		}
 	}
 
@@ -158,7 +158,7 @@ public class MovementLoader : IMovementLoader
 			// nothing.
 			if (details.HasFlag(MovementDetailsKind.QualityCriteria))
 			{
-				var options1 = new FindOptions();
+				var qualityOptions = new FindOptions();
 				// Each composition row is keyed on characters 1 to 4 of its movement number, plus
 				// its CODTIE_TI and NOMARC_MC. The same key is rebuilt from ANNEEV_PL on each
 				// critrm row, so the two must match for a criterion to be attached. Example: a
@@ -179,10 +179,10 @@ public class MovementLoader : IMovementLoader
 				// skipped so that an empty Or never reaches the data layer.
 				if (criteria.Count > 0)
 				{
-					options1.AddCriterion(Criteria.Or(criteria));
-					IList<critrm> list1 = await ManagerFactory.GetManager<Manager.Planning.IMarcQualityCriteriaManager>()
-						.GetAllAsync(dal.Dal, options1);
-					foreach (var data in list1)
+					qualityOptions.AddCriterion(Criteria.Or(criteria));
+					IList<critrm> qualityCriteria = await ManagerFactory.GetManager<Manager.Planning.IMarcQualityCriteriaManager>()
+						.GetAllAsync(dal.Dal, qualityOptions);
+					foreach (var data in qualityCriteria)
 					{
 						var key = new QualityCriterionKey(data.ANNEEV_PL, data.CODTIE_TI, data.NOMARC_MC);
 						// One critrm row can match compositions from several movements, or several
@@ -236,8 +236,8 @@ public class MovementLoader : IMovementLoader
 		{
 			FindOptions options = baseOptions.Clone();
 			options.AddToOrderBy(MvttirFields.NUMMVT_MV, MvttirFields.NUMOPE_MO, MvttirFields.NUMLIG_MT);
-			IList<mvttir> details_ = await ManagerFactory.GetManager<IMovementTirageManager>().GetAllAsync(dal.Dal, options);
-			foreach (var data in details_)
+			IList<mvttir> tirages = await ManagerFactory.GetManager<IMovementTirageManager>().GetAllAsync(dal.Dal, options);
+			foreach (var data in tirages)
 			{
 				var operation = movements[data.NUMMVT_MV].Operations?.FirstOrDefault(x => x.Operation.NUMOPE_MO.Equals(data.NUMOPE_MO));
 				if (operation != null)
@@ -270,7 +270,7 @@ public class MovementLoader : IMovementLoader
 			// row does not exist.
 			var dalEf = dal.Dal as IEfDal;
 			var tankLinkIds = movements.Keys;
-			var details_ = await dalEf.Context.Set<mvtlcc>()
+			var tankLinks = await dalEf.Context.Set<mvtlcc>()
 				.Join(dalEf.Context.Set<produit>(), 
 					tankLink => tankLink.CODPRO_PR, 
 					product => product.CODPRO_PR, 
@@ -281,7 +281,7 @@ public class MovementLoader : IMovementLoader
 				.ThenBy(x => x.TankLink.CODCUV_CU)
 				.Select(x => new MovementTankLink { TankLink = x.TankLink, Product = x.Product })
 				.ToListAsync(CancellationToken.None);
-			foreach (MovementTankLink data in details_)
+			foreach (MovementTankLink data in tankLinks)
 			{
 				var operation = movements[data.TankLink.NUMMVT_MV].Operations?.FirstOrDefault(x => x.Operation.NUMOPE_MO.Equals(data.TankLink.NUMOPE_MO));
 				if (operation != null)

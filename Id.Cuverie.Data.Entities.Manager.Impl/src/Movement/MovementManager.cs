@@ -94,11 +94,11 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Movement {
                 }
             );
 
-            var lFresPresses = await qPresses.ToListAsync();
+            var pressLines = await qPresses.ToListAsync();
 
             var dicPlans = lPlans.ToDictionary(x => x.MovementNumber,x => x);
             
-            foreach(ShippingPlanLine sLine in lFresPresses) {
+            foreach(ShippingPlanLine sLine in pressLines) {
                 // Every line's movement number came from sNumMvt, built from these same plans, so
                 // the lookup finds a plan; ToDictionary would throw on duplicate movement numbers.
                 ShippingPlan curPlan = dicPlans[sLine.MovementNumber];

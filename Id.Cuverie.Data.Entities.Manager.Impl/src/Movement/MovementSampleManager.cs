@@ -48,19 +48,19 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Movement
             // projection en mémoire vers votre classe non-entité
             IList<MovementSampleAndDetail> finalResults = new List<MovementSampleAndDetail>();
 
-            MovementSampleAndDetail movem = new MovementSampleAndDetail() { mvtana = null, mvtlig = null };
+            MovementSampleAndDetail sampleAndDetail = new MovementSampleAndDetail() { mvtana = null, mvtlig = null };
 
             // Each joined row gives its own result, so a sample matching several lines appears
             // once per line.
             foreach (var item in results)
             {
-                movem = new MovementSampleAndDetail
+                sampleAndDetail = new MovementSampleAndDetail
                 {
                     mvtana = item.ma,
                     mvtlig = item.ml
                 };
 
-                finalResults.Add(movem);
+                finalResults.Add(sampleAndDetail);
             }
 
             return finalResults;

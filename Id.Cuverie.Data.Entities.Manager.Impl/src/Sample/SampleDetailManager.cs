@@ -56,15 +56,15 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Sample
         {
             // The strings are ordered as text, so "10" sorts after "09" only because numbers are
             // kept two digits wide. A shorter value such as "9" would sort above "10".
-            var cercle = await ((IEfDal)dal).Context.Set<anaechd>()
+            var lastDetail = await ((IEfDal)dal).Context.Set<anaechd>()
                 .Where(ad => numEch.Equals(ad.NUMECH_AE)).OrderByDescending(ad => ad.NUMANA_AD).FirstOrDefaultAsync();
-            if (cercle != null)
+            if (lastDetail != null)
             {
                 var numana = 0;
                 // When the text does not parse, numana becomes 0, so the result is "01". For
                 // example, "07" gives "08" and "99" gives "100", because PadLeft only adds width
                 // and never cuts.
-                int.TryParse(cercle.NUMANA_AD, out numana);
+                int.TryParse(lastDetail.NUMANA_AD, out numana);
                 numana++;
                 return numana.ToString().PadLeft(2, '0');
             }

@@ -94,10 +94,10 @@ namespace Id.Cuverie.Data.Entities.Manager.Impl.Sample
     /// </summary>
     public async Task<IList<SampleForm>> GetSampleFormsByTankCode(ILanteNiaDal dal, string tankCode, string dateAndTimeLimit = "")
     {
-      var myaeche = ((IEfDal)dal).Context.Set<anaeche>();
-      var myanachd = ((IEfDal)dal).Context.Set<anaechd>();
-      var results = myaeche
-                    .Join(myanachd, ae => ae.NUMECH_AE, ad => ad.NUMECH_AE, (ae, ad) => new { ae, ad })
+      var sampleHeaders = ((IEfDal)dal).Context.Set<anaeche>();
+      var sampleDetails = ((IEfDal)dal).Context.Set<anaechd>();
+      var results = sampleHeaders
+                    .Join(sampleDetails, ae => ae.NUMECH_AE, ad => ad.NUMECH_AE, (ae, ad) => new { ae, ad })
                     .Where(x => tankCode.Equals(x.ae.CODCUV_CU) 
                              && string.Compare(dateAndTimeLimit, x.ae.DATCRE_AE + x.ae.HEUCRE_AE) < 0 
                              && !x.ae.NUMLOT_AL.Equals("C") 
