@@ -17,7 +17,7 @@ public class CisternAbacusPk : IPrimaryKey<citabaq>
 
   public override bool Equals(object obj) => Equals(obj as CisternAbacusPk);
   public bool Equals(CisternAbacusPk other) => other != null && Cistern == other.Cistern && CompartmentNumber == other.CompartmentNumber && Height == other.Height;
-  public bool Equals(IPrimaryKey<citabaq> other) => Equals((object)other as CisternAbacusPk);
+  public bool Equals(IPrimaryKey<citabaq> other) => Equals(other as CisternAbacusPk);
   /// <summary>
   /// Hashes the same three fields that Equals compares.
   /// </summary>

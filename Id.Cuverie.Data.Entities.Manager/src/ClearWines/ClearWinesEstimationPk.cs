@@ -23,7 +23,7 @@ public class ClearWinesEstimationPk : IPrimaryKey<vcenga>
   /// <summary>
   /// A ClearWinesTotalPk holding the same six values is still not equal to this key.
   /// </summary>
-  public bool Equals(IPrimaryKey<vcenga> other) => Equals((object)other as ClearWinesEstimationPk);
+  public bool Equals(IPrimaryKey<vcenga> other) => Equals(other as ClearWinesEstimationPk);
   public override int GetHashCode() => HashCode.Combine(Third, Ranking, FractionType, Vineyard, Grape, Claim);
   /// <summary>
   /// The tree reads this instance's properties, so a change made before the query runs alters the

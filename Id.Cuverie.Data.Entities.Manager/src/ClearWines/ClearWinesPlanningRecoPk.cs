@@ -18,7 +18,7 @@ public class ClearWinesPlanningRecoPk : IPrimaryKey<plreco>
 
   public override bool Equals(object obj) => Equals(obj as ClearWinesPlanningRecoPk);
   public bool Equals(ClearWinesPlanningRecoPk other) => other != null && Third == other.Third && Date == other.Date && Valid == other.Valid;
-  public bool Equals(IPrimaryKey<plreco> other) => Equals((object)other as ClearWinesPlanningRecoPk);
+  public bool Equals(IPrimaryKey<plreco> other) => Equals(other as ClearWinesPlanningRecoPk);
   public override int GetHashCode() => HashCode.Combine(Third, Date, Valid);
   /// <summary>
   /// All three parts must match, and each is compared as text.

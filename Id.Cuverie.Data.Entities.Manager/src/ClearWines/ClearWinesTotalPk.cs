@@ -23,7 +23,7 @@ public class ClearWinesTotalPk : IPrimaryKey<vcengt>
   /// <summary>
   /// A key of another class, even ClearWinesEstimationPk, never compares equal.
   /// </summary>
-  public bool Equals(IPrimaryKey<vcengt> other) => Equals((object)other as ClearWinesTotalPk);
+  public bool Equals(IPrimaryKey<vcengt> other) => Equals(other as ClearWinesTotalPk);
   public override int GetHashCode() => HashCode.Combine(Third, Ranking, FractionType, Vineyard, Grape, Claim);
   /// <summary>
   /// Every part must match. Leaving any one of them null changes which rows match.

@@ -20,7 +20,7 @@ public class TranslationPk : IPrimaryKey<interf>
 
   public override bool Equals(object obj) => Equals(obj as TranslationPk);
   public bool Equals(TranslationPk other) => other != null && Type == other.Type && Code1 == other.Code1 && Code2 == other.Code2 && Code3 == other.Code3 && Code4 == other.Code4 && Code5 == other.Code5;
-  public bool Equals(IPrimaryKey<interf> other) => Equals((object)other as TranslationPk);
+  public bool Equals(IPrimaryKey<interf> other) => Equals(other as TranslationPk);
   public override int GetHashCode() => HashCode.Combine(Type, Code1, Code2, Code3, Code4, Code5);
   /// <summary>
   /// All six codes take part in the filter. A key built from Type and Code1 alone matches only rows

@@ -16,7 +16,7 @@ public class InventoryDetailPk : IPrimaryKey<invcuvd>
 
   public override bool Equals(object obj) => Equals(obj as InventoryDetailPk);
   public bool Equals(InventoryDetailPk other) => other != null && Number == other.Number && Line == other.Line;
-  public bool Equals(IPrimaryKey<invcuvd> other) => Equals((object)other as InventoryDetailPk);
+  public bool Equals(IPrimaryKey<invcuvd> other) => Equals(other as InventoryDetailPk);
   public override int GetHashCode() => HashCode.Combine(Number, Line);
   public Expression<Func<invcuvd, bool>> ToPredicate() => (x => x.NUMINV_IE.Equals(Number) && x.NUMLIG_ID.Equals(Line));
 }

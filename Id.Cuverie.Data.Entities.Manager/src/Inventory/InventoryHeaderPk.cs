@@ -15,7 +15,7 @@ public class InventoryHeaderPk : IPrimaryKey<invcuve>
 
   public override bool Equals(object obj) => Equals(obj as InventoryHeaderPk);
   public bool Equals(InventoryHeaderPk other) => other != null && Number == other.Number;
-  public bool Equals(IPrimaryKey<invcuve> other) => Equals((object)other as InventoryHeaderPk);
+  public bool Equals(IPrimaryKey<invcuve> other) => Equals(other as InventoryHeaderPk);
   /// <summary>
   /// Hashes the one field that Equals compares.
   /// </summary>

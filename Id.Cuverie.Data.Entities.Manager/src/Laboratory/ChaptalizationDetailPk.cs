@@ -17,7 +17,7 @@ public class ChaptalizationDetailPk : IPrimaryKey<chaptad>
 
   public override bool Equals(object obj) => Equals(obj as ChaptalizationDetailPk);
   public bool Equals(ChaptalizationDetailPk other) => other != null && Date == other.Date && Hour == other.Hour && WineTank == other.WineTank;
-  public bool Equals(IPrimaryKey<chaptad> other) => Equals((object)other as ChaptalizationDetailPk);
+  public bool Equals(IPrimaryKey<chaptad> other) => Equals(other as ChaptalizationDetailPk);
   public override int GetHashCode() => HashCode.Combine(Date, Hour, WineTank);
   /// <summary>
   /// The tree reads this instance's properties. Changing them before the query runs changes the

@@ -16,7 +16,7 @@ public class ChaptalizationHeaderPk : IPrimaryKey<chaptae>
 
   public override bool Equals(object obj) => Equals(obj as ChaptalizationHeaderPk);
   public bool Equals(ChaptalizationHeaderPk other) => other != null && Date == other.Date && Hour == other.Hour;
-  public bool Equals(IPrimaryKey<chaptae> other) => Equals((object)other as ChaptalizationHeaderPk);
+  public bool Equals(IPrimaryKey<chaptae> other) => Equals(other as ChaptalizationHeaderPk);
   /// <summary>
   /// Hashes exactly the fields that Equals compares.
   /// </summary>

@@ -22,7 +22,7 @@ public class MixingProjectDetailPk : IPrimaryKey<mixtiond>
     /// </summary>
     public override bool Equals(object obj) => Equals(obj as MixingProjectDetailPk);
     public bool Equals(MixingProjectDetailPk other) => other != null && Batch == other.Batch && Product == other.Product && Tank == other.Tank && Category == other.Category;
-    public bool Equals(IPrimaryKey<mixtiond> other) => Equals((object)other as MixingProjectDetailPk);
+    public bool Equals(IPrimaryKey<mixtiond> other) => Equals(other as MixingProjectDetailPk);
     /// <summary>
     /// Uses the same four fields as Equals. Changing a key while it sits in a hash set or
     /// dictionary loses it.

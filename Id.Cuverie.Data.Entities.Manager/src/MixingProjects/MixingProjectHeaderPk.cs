@@ -20,7 +20,7 @@ public class MixingProjectHeaderPk : IPrimaryKey<mixtione>
     /// <summary>
     /// A key of another class never equals this one, even when it holds the same values.
     /// </summary>
-    public bool Equals(IPrimaryKey<mixtione> other) => Equals((object)other as MixingProjectHeaderPk);
+    public bool Equals(IPrimaryKey<mixtione> other) => Equals(other as MixingProjectHeaderPk);
     public override int GetHashCode() => HashCode.Combine(Batch, Finished);
     public Expression<Func<mixtione, bool>> ToPredicate() => (x => x.LOTMIX_XE.Equals(Batch) && x.TERMIN_XE.Equals(Finished));
 }
