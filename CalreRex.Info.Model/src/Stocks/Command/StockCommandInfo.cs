@@ -151,7 +151,7 @@ namespace CalreRex.Info.Model.Stocks.Command
       {
         // A fresh List is created because the shallow copy would otherwise point at the same list,
         // and adding or removing articles on the clone would affect the original.
-        clone.Articles = new List<StockCommandArticleInfo>() as IList<StockCommandArticleInfo>;
+        clone.Articles = new List<StockCommandArticleInfo>();
         foreach (StockCommandArticleInfo article in this.Articles)
         {
           // Each article is cloned in full, including its duty articles, so the copy shares no
@@ -165,7 +165,7 @@ namespace CalreRex.Info.Model.Stocks.Command
       // cloned components is built.
       if (this.Components is not null)
       {
-        clone.Components = new List<StockCommandComponentInfo>() as IList<StockCommandComponentInfo>;
+        clone.Components = new List<StockCommandComponentInfo>();
         foreach (StockCommandComponentInfo component in this.Components)
         {
           // Components are cloned one by one because the shallow copy alone would share the
