@@ -37,11 +37,11 @@ public class PaletteSyncResult {
     }
 
     public static PaletteSyncResult Create(PaletteIdentifier identifiant, String message) {
-        PaletteSyncResult tres = new PaletteSyncResult();
-        tres.Identifier = identifiant;
-        tres.Details = new List<PaletteSyncResultDetail>();
-        tres.Details.Add(new PaletteSyncResultDetail(message, FailureLevel.Error));
-        return tres;
+        PaletteSyncResult result = new PaletteSyncResult();
+        result.Identifier = identifiant;
+        result.Details = new List<PaletteSyncResultDetail>();
+        result.Details.Add(new PaletteSyncResultDetail(message, FailureLevel.Error));
+        return result;
     }
 
     public static PaletteSyncResult Create(PaletteSync pal, ValidationResult vRes) {
@@ -52,13 +52,13 @@ public class PaletteSyncResult {
     /// A null vRes yields an empty Details list; each failure keeps its own priority as level.
     /// </summary>
     public static PaletteSyncResult Create(PaletteIdentifier identifiant, ValidationResult? vRes) {
-        PaletteSyncResult tres = new PaletteSyncResult { Identifier = identifiant, Details = new List<PaletteSyncResultDetail>() };
+        PaletteSyncResult result = new PaletteSyncResult { Identifier = identifiant, Details = new List<PaletteSyncResultDetail>() };
         if (vRes != null) {
             foreach (ValidationFailure failure in vRes.Failures) {
-                tres.Details.Add(new PaletteSyncResultDetail(failure.Message, failure.Priority));
+                result.Details.Add(new PaletteSyncResultDetail(failure.Message, failure.Priority));
             }
         }
-        return tres;
+        return result;
     }
 
     /// <summary>
