@@ -390,10 +390,10 @@ public class ThirdIntegrator
         // Relation types are read after the relation patches and default links were applied, so
         // authorization is computed on the partner's current links.
         var types = await ManagerFactory.GetManager<IThirdLinkManager>().GetTypes(dal, tiers.Code);
-        var dat = await cdHandler.GetAuthorizedData(types, LoginValidation.GetCurrentUserCode());
+        var authorizedData = await cdHandler.GetAuthorizedData(types, LoginValidation.GetCurrentUserCode());
         // With no data authorized for the current user nothing is applied at all, even Create or
         // Modify patches that passed the checks.
-        if (dat.Count == 0)
+        if (authorizedData.Count == 0)
             return;
 
         // Iterates over a copy because Delete patches are appended to the live list inside the
@@ -402,7 +402,7 @@ public class ThirdIntegrator
         {
             if (patch.Operation == PatchOperation.DeleteAll)
             {
-                foreach (var d in dat)
+                foreach (var d in authorizedData)
                     tiers.ConfigurableData.Add(new Patch<ThirdDataInfo>
                     {
                         Operation = PatchOperation.Delete,
@@ -510,9 +510,9 @@ public class ThirdIntegrator
             foreach (var p in patches)
                 if (p.Operation == PatchOperation.Delete)
                 {
-                    IQueryCriterion tmp = crit.Invoke(p.Data);
-                    if (tmp != null)
-                        lstCrit.Add(tmp);
+                    IQueryCriterion criterion = crit.Invoke(p.Data);
+                    if (criterion != null)
+                        lstCrit.Add(criterion);
                 }
             // When no Delete patch yields a criterion, no delete is issued, so an empty OR never
             // reaches the query.
