@@ -83,11 +83,6 @@ namespace Id.Common.Mapping.Copier
 
         private Type GetTargetType(Type srcType, object srcValue, Type tgtType)
         {
-            // A concrete target type is returned as it is.
-            if (!tgtType.IsInterface && !tgtType.IsAbstract)
-            {
-                return tgtType;
-            }
             if (tgtType.IsInterface || tgtType.IsAbstract)
             {
                 if (srcType.IsInterface || srcType.IsAbstract)
@@ -105,6 +100,11 @@ namespace Id.Common.Mapping.Copier
                     // A concrete source type is reused as the target collection type when it fits.
                     return srcType;
                 }
+            }
+            else
+            {
+                // A concrete target type is returned as it is.
+                return tgtType;
             }
 
             // if we're here then we cannot determine concrete type, let's use the one from base framework
