@@ -57,14 +57,7 @@ public class RabbitMqConnectionPool : IAsyncDisposable
 
         if (connections.Count == 0 && TryClaimMissingSlot())
         {
-            var created = await CreateConnection(cancellationToken);
-            if (created == null)
-            {
-                Interlocked.Increment(ref missingConnections);
-                throw new InvalidOperationException("Cannot create connection to RabbitMQ instance");
-            }
-
-            return created;
+            return await CreateMissingConnection(cancellationToken);
         }
 
         if (connections.TryTake(out var connection, millisecondsTimeout, cancellationToken))
@@ -74,14 +67,7 @@ public class RabbitMqConnectionPool : IAsyncDisposable
             if (!connection.IsOpen)
             {
                 await connection.DisposeAsync();
-                var replacement = await CreateConnection(cancellationToken);
-                if (replacement == null)
-                {
-                    Interlocked.Increment(ref missingConnections);
-                    throw new InvalidOperationException("Cannot create connection to RabbitMQ instance");
-                }
-
-                connection = replacement;
+                connection = await CreateMissingConnection(cancellationToken);
             }
 
             return connection;
@@ -143,6 +129,21 @@ public class RabbitMqConnectionPool : IAsyncDisposable
         }
 
         return false;
+    }
+
+    /// <summary>
+    /// Creates a connection for a slot the pool is missing; when that fails the slot stays missing.
+    /// </summary>
+    private async Task<IConnection> CreateMissingConnection(CancellationToken cancellationToken)
+    {
+        var created = await CreateConnection(cancellationToken);
+        if (created == null)
+        {
+            Interlocked.Increment(ref missingConnections);
+            throw new InvalidOperationException("Cannot create connection to RabbitMQ instance");
+        }
+
+        return created;
     }
 
     /// <summary>
