@@ -100,11 +100,8 @@ public class ThirdIntegrator
                 dbTiers = await manager.GetByCode(dal, new ThirdPk { Code = tiers.Code }).GetObjectAsync();
                 break;
             case IdentityType.External:
-                FindOptions option = new();
-                // The incoming Code holds the external code here; when several partners share it,
-                // the first one returned is used.
-                option.AddCriterion(Criteria.Equals(gtiersp.Property.CODEXT_TI, tiers.Code));
-                dbTiers = await manager.GetQuery(dal, option).FirstOrDefaultAsync();
+                // The incoming Code holds the external code here.
+                dbTiers = await GetByExternalCode(manager, tiers.Code);
                 break;
             default:
                 break;
@@ -130,6 +127,17 @@ public class ThirdIntegrator
     }
 
     /// <summary>
+    /// Partner whose external code is the given one; when several partners share it, the first one
+    /// returned is used.
+    /// </summary>
+    private Task<gtiersp> GetByExternalCode(IThirdManager manager, string code)
+    {
+        FindOptions option = new();
+        option.AddCriterion(Criteria.Equals(gtiersp.Property.CODEXT_TI, code));
+        return manager.GetQuery(dal, option).FirstOrDefaultAsync();
+    }
+
+    /// <summary>
     /// Contrôle des données tiers
     /// </summary>
     /// <param name="tiers">Tiers à contrôler</param>
@@ -144,11 +152,7 @@ public class ThirdIntegrator
         // its external code and keeps the incoming code.
         gtiersp tierSearch;
         if (IdentityType == IdentityType.External)
-        {
-            FindOptions option = new();
-            option.AddCriterion(Criteria.Equals(gtiersp.Property.CODEXT_TI, tiers.Code));
-            tierSearch = await managerTiers.GetQuery(dal, option).FirstOrDefaultAsync();
-        }
+            tierSearch = await GetByExternalCode(managerTiers, tiers.Code);
         else
             tierSearch = managerTiers.GetByCode(dal, pkTiers);
 
