@@ -46,24 +46,24 @@ public partial class MovementManager : AbstractManager<pmcsdet, uint>, IMovement
                 StatesList.Add(state);
             }
 
-            // This overwrites the tracked entity's amount in place, so the converted value stays
-            // on the movement object. Example: amount 100 with rate 1.5 becomes 150.
-            row.Movement.MOUMVT_MV = row.Change is not null ? row.Movement.MOUMVT_MV * row.Change.TAUCHG_CH : row.Movement.MOUMVT_MV;
+            // The converted amount is kept apart from the tracked movement, which stays as read.
+            // Example: amount 100 with rate 1.5 becomes 150.
+            decimal amount = row.Change is not null ? row.Movement.MOUMVT_MV * row.Change.TAUCHG_CH : row.Movement.MOUMVT_MV;
             // Bills signed "S" reverse the amount, e.g. 150 becomes -150 before it is added.
             if (row.Bill.SIGBIL_ME.Equals("S"))
             {
-                row.Movement.MOUMVT_MV *= -1;
+                amount *= -1;
             }
 
             // ">" adds to the real output (decrease) and "<" to the real input (increase); any
             // other category sign is skipped and adds to neither.
             if (row.Bill.SIGCAT_ME.Equals(">"))
             {
-                state.RealAmount.Output += row.Movement.MOUMVT_MV;
+                state.RealAmount.Output += amount;
             }
             else if (row.Bill.SIGCAT_ME.Equals("<"))
             {
-                state.RealAmount.Input += row.Movement.MOUMVT_MV;
+                state.RealAmount.Input += amount;
             }
         }
 
