@@ -80,6 +80,14 @@ public class CalreRexSurfacesWeighingTests(CalreRexHost host) : IAsyncLifetime
     }
 
     [Fact]
+    public async Task DailyWeighingBreaksOnTheBatchGrapeVariety()
+    {
+        var body = await (await host.Get("LignePeseeServices/daily/2026/QC1/?ruptures=CepageLot")).Content.ReadAsStringAsync();
+
+        Assert.Contains("\"poids\":1500,\"criteres\":[\"QPN\"]", body);
+    }
+
+    [Fact]
     public async Task GrapeBatchGetsItsDeliveredKilos()
     {
         var response = await host.Send("POST", "LotRaisinServices/majInfosLots", "{\"annee\":\"2026\",\"centre\":\"QC1\"}");

@@ -58,12 +58,20 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
                                        (vent, line) => new { vent, line })
                             .Join(qBills, x => new { x.line.ANNEEV_XX, x.line.CNTPES_XX, x.line.NUMERO_BP },
                                           bill => new { bill.ANNEEV_XX, bill.CNTPES_XX, bill.NUMERO_BP },
-                                          (ventLine, bill) => new { vent = ventLine.vent, line = ventLine.line, bill })
-                            .GroupBy(onClauseBreakLine, "it").Select(selectBreak);
+                                          (ventLine, bill) => new { vent = ventLine.vent, line = ventLine.line, bill });
+        // The harvester, batch and right surface that the group-by breaks read, when they exist.
+        var joined = from x in query
+                     join livreur in efDal.Context.Set<ptiersp>() on x.vent.CODTIE_TI equals livreur.CODTIE_TI into harvesters
+                     from livreur in harvesters.DefaultIfEmpty()
+                     join lot in efDal.Context.Set<pbplots>() on new { x.vent.ANNEEV_XX, CODCEN_CN = x.vent.CNTPES_XX, NUMLOT_LO = x.vent.LOTPES_BP } equals new { lot.ANNEEV_XX, lot.CODCEN_CN, lot.NUMLOT_LO } into batches
+                     from lot in batches.DefaultIfEmpty()
+                     join surface in efDal.Context.Set<psurfac>() on new { x.vent.ANNEEV_XX, x.vent.CODTIE_TI, x.vent.IDENTP_SU } equals new { surface.ANNEEV_XX, surface.CODTIE_TI, surface.IDENTP_SU } into surfaces
+                     from surface in surfaces.DefaultIfEmpty()
+                     select new { x.vent, x.line, x.bill, livreur, lot, surface };
 
         // The query only runs here. The rows are dynamic, so their members are resolved by name at
         // run time through Microsoft.CSharp.
-        var result = await query.ToDynamicListAsync();
+        var result = await joined.GroupBy(onClauseBreakLine, "it").Select(selectBreak).ToDynamicListAsync();
 
         List<DailyWeighingMonitoring> breaksList = new List<DailyWeighingMonitoring>();
         // Each result carries one break value per requested criterion, in the same order as the
