@@ -56,6 +56,14 @@ public class CalreRexBillingTests(CalreRexHost host) : IAsyncLifetime
     }
 
     [Fact]
+    public void ThirdsWithOneCodeAndTwoNamesAreOneKey()
+    {
+        var thirds = new HashSet<CalreRex.Info.Model.Facturation.Third> { new() { Code = "BT1", Name = "a" }, new() { Code = "BT1", Name = "b" } };
+
+        Assert.Single(thirds);
+    }
+
+    [Fact]
     public async Task MissingAttestationIsNotFound()
     {
         var response = await host.Get("AttestationServices/document/BX1/RF/2024/BZZ");

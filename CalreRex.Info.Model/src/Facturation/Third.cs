@@ -26,16 +26,11 @@ public class Third : IEquatable<Third>
 
 	public override int GetHashCode()
 	{
-		// A third with neither code nor name hashes to 0.
+		// Only the code is hashed, as only the code is compared; a third without code hashes to 0.
 		var hashCode = 0;
 		if (Code != null)
 		{
 			hashCode = Code.GetHashCode();
-		}
-
-		if (Name != null)
-		{
-			hashCode ^= Name.GetHashCode();
 		}
 
 		return hashCode;
