@@ -183,16 +183,14 @@ public class UserConnectionServices : ControllerBase, IUserConnectionServices
             var loginInfo = new UserLogin();
             loginInfo.UserId = userDesc.Identifier;
             loginInfo.UserToken = Guid.NewGuid().ToString();
+            loginInfo.Tenant = GetTenant();
             loginInfo.Preferences = new Dictionary<string, string>();
             loginInfo.Preferences["LoginName"] = model.UserName;
             loginInfo.Preferences["LoginType"] = "internal";
             loginInfo.Preferences["AdName"] = userDesc.AdName;
 
-            // Here the login is stored before the tenant is set, unlike SignIn, and no user or
-            // database rights check is made.
+            // Unlike SignIn, no user or database rights check is made.
             loginValidation.GetUserLoginProvider().Create(loginInfo);
-
-            loginInfo.Tenant = GetTenant();
 
             return new UserLogin { UserId = loginInfo.UserId, UserToken = loginInfo.UserToken};
         }
