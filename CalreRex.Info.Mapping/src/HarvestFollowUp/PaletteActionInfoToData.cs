@@ -51,6 +51,7 @@ namespace CalreRex.Info.Mapping.HarvestFollowUp
             returnValue.PART03_MA = MappingTools.HandleString(source.CustomData3);
             returnValue.PART04_MA = MappingTools.HandleString(source.CustomData4);
             returnValue.PART05_MA = MappingTools.HandleString(source.CustomData5);
+            returnValue.CODNOT_NQ = MappingTools.HandleString(source.QualityNote);
             // Only the date part of HarvestDate is stored.
             returnValue.DATCUE_MA = MappingTools.ToDateOnly(source.HarvestDate);
 

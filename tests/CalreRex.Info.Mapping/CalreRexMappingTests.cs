@@ -1,0 +1,23 @@
+using CalreRex.Data.Entities.Model;
+using CalreRex.Info.Mapping.HarvestFollowUp;
+using CalreRex.Info.Model.HarvestFollowUp;
+using Id.Common.Mapping;
+using Xunit;
+
+namespace Id.Tests.CalreRexMapping;
+
+/// <summary>Writers of info objects into their rows, on create and on update.</summary>
+public class CalreRexMappingTests
+{
+    [Fact]
+    public void PaletteActionKeepsItsQualityNoteOnCreateAndUpdate()
+    {
+        var mapper = new PaletteActionInfoToData();
+
+        var row = mapper.Transform(new PaletteActionInfo { ActionType = "PRE", QualityNote = "N1" });
+        Assert.Equal("N1", row.CODNOT_NQ);
+
+        mapper.Transform(new PaletteActionInfo { ActionType = "PRE", QualityNote = "N2" }, new UpdateMappingContext<pmcuact>(row));
+        Assert.Equal("N2", row.CODNOT_NQ);
+    }
+}
