@@ -52,6 +52,7 @@ namespace CalreRex.Data.Entities.Model
         public string SCCEPA_PP { get; set; }
         public string SCCOMM_PP { get; set; }
         public string SCIDEN_PP { get; set; }
+        public string SCMEXP_PP { get; set; }
         public string SCPRT1_PP { get; set; }
         public string SCPRT2_PP { get; set; }
         public string SCPRT3_PP { get; set; }
@@ -59,6 +60,7 @@ namespace CalreRex.Data.Entities.Model
         public string SCPRT5_PP { get; set; }
         public string SCREX2_PP { get; set; }
         public string SCREXT_PP { get; set; }
+        public string SCTPTG_PP { get; set; }
         public string SDCEPA_PP { get; set; }
         public string SDCOMM_PP { get; set; }
         public string SDIDEN_PP { get; set; }

@@ -1,5 +1,7 @@
 using CalreRex.Data.Entities.Model;
+using CalreRex.Info.Mapping.Deliveries;
 using CalreRex.Info.Mapping.HarvestFollowUp;
+using CalreRex.Info.Model.Deliveries;
 using CalreRex.Info.Model.HarvestFollowUp;
 using Id.Common.Mapping;
 using Xunit;
@@ -19,5 +21,13 @@ public class CalreRexMappingTests
 
         mapper.Transform(new PaletteActionInfo { ActionType = "PRE", QualityNote = "N2" }, new UpdateMappingContext<pmcuact>(row));
         Assert.Equal("N2", row.CODNOT_NQ);
+    }
+
+    [Fact]
+    public void ImportedDeliveryKeepsTheSharingModeAndThirdOfItsHarvestSurface()
+    {
+        var row = new ImportedDeliveryInfoToData().Transform(new ImportedDeliveryInfo { HarvestSurfaceSharingMode = "M1", HarvestSurfaceSharingThird = "T1" });
+
+        Assert.Equal(("M1", "T1"), (row.SCMEXP_PP, row.SCTPTG_PP));
     }
 }
