@@ -1,6 +1,8 @@
 using CalreRex.Data.Entities.Model;
+using CalreRex.Info.Mapping.Base;
 using CalreRex.Info.Mapping.Deliveries;
 using CalreRex.Info.Mapping.HarvestFollowUp;
+using CalreRex.Info.Model.Base;
 using CalreRex.Info.Model.Deliveries;
 using CalreRex.Info.Model.HarvestFollowUp;
 using Id.Common.Mapping;
@@ -29,5 +31,15 @@ public class CalreRexMappingTests
         var row = new ImportedDeliveryInfoToData().Transform(new ImportedDeliveryInfo { HarvestSurfaceSharingMode = "M1", HarvestSurfaceSharingThird = "T1" });
 
         Assert.Equal(("M1", "T1"), (row.SCMEXP_PP, row.SCTPTG_PP));
+    }
+
+    [Fact]
+    public void QualityCriterionUpdatedWithoutHarvestingProfileStoresEmptyText()
+    {
+        var row = new pcritqu { PRFMCU_CQ = "P1" };
+
+        new QualityCriterionInfoToData().Transform(new QualityCriterionInfo { Code = "Q1", Label = "Q" }, new UpdateMappingContext<pcritqu>(row));
+
+        Assert.Equal("", row.PRFMCU_CQ);
     }
 }

@@ -47,7 +47,7 @@ public class QualityCriterionInfoToData : AbstractGenericMapper<QualityCriterion
         // restamped.
         data.QMODIF_XX = MappingTools.HandleString(source.ModificationTrace);
         data.ORDTAB_XX = source.TabulationOrder;
-        data.PRFMCU_CQ = source.HarvestingProfil;
+        data.PRFMCU_CQ = source.HarvestingProfil ?? string.Empty;
 
         return data;
     }
