@@ -1,6 +1,7 @@
 using BriroDor.Base;
 using BriroDor.EntityFramework.Base;
 using BriroDor.EntityFramework.Core.Base;
+using BriroDor.EntityFramework.Core.Converters;
 using Id.Common.Query;
 using Id.Common.Query.Criteria;
 using Id.Tests.Infrastructure;
@@ -101,5 +102,20 @@ public class CriteriaQueryTests : IDisposable
         var options = new FindOptions();
         options.AddCriterion(Criteria.Equals(field, value));
         return options;
+    }
+}
+
+/// <summary>
+/// The converters as EF makes them from HasConversion&lt;T&gt;(), through the parameterless constructor.
+/// </summary>
+public class DateTimeConvertersTests
+{
+    [Fact]
+    public void WithoutHintsTheWholeDateTimeIsWritten()
+    {
+        var date = new DateTime(2024, 9, 1, 10, 30, 15);
+
+        Assert.Equal("20240901103015", new DateTimeToStringConverter().ConvertToProvider(date));
+        Assert.Equal("20240901103015", new NullableDateTimeToStringConverter().ConvertToProvider(date));
     }
 }

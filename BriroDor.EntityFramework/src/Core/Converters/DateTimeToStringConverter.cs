@@ -12,10 +12,10 @@ public class DateTimeToStringConverter : ValueConverter<DateTime, string>
 	}
 
 	/// <summary>
-	/// The column size from the hints sets the length of the written text, so hints with a Size
-	/// must be supplied; the parameterless constructor leaves them null.
+	/// The column size from the hints, when there is one, cuts the written text; without it the
+	/// whole text is written.
 	/// </summary>
-	public DateTimeToStringConverter(ConverterMappingHints mappingHints) : base(v => MappingTools.ToDateTimeString(v, mappingHints.Size.Value), v => MappingTools.MakeDateTime(v).Value, mappingHints)
+	public DateTimeToStringConverter(ConverterMappingHints mappingHints) : base(v => MappingTools.ToDateTimeString(v, (mappingHints != null ? mappingHints.Size : null) ?? MappingTools.DateTimeFormat.Length), v => MappingTools.MakeDateTime(v).Value, mappingHints)
 	{
 	}
 }

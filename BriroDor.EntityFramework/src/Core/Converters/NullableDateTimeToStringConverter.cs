@@ -14,10 +14,10 @@ public class NullableDateTimeToStringConverter : ValueConverter<DateTime?, strin
 	}
 
 	/// <summary>
-	/// Needs hints with a Size like the non-nullable converter; text that does not parse reads back
+	/// Uses the hints' Size like the non-nullable converter; text that does not parse reads back
 	/// as null.
 	/// </summary>
-	public NullableDateTimeToStringConverter(ConverterMappingHints mappingHints) : base(v => MappingTools.ToDateTimeString(v, mappingHints.Size.Value), v => MappingTools.MakeDateTime(v), mappingHints)
+	public NullableDateTimeToStringConverter(ConverterMappingHints mappingHints) : base(v => MappingTools.ToDateTimeString(v, (mappingHints != null ? mappingHints.Size : null) ?? MappingTools.DateTimeFormat.Length), v => MappingTools.MakeDateTime(v), mappingHints)
 	{
 	}
 }
