@@ -145,7 +145,7 @@ public class Startup
 
         app.UseExceptionHandler(c => c.Run(async (context) =>
         {
-            ErrorsHandler.HandleError(context);
+            await ErrorsHandler.HandleError(context);
         }));
 
         app.UseRouting();

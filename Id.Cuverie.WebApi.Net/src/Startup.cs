@@ -161,7 +161,7 @@ public class Startup
 
         app.UseExceptionHandler(c => c.Run(async (context) =>
         {
-            ErrorsHandler.HandleError(context);
+            await ErrorsHandler.HandleError(context);
         }));
 
         if  (ConfigurationHelper.WithRequiredHttps())
