@@ -91,6 +91,7 @@ CREATE TABLE `pappoar` (
     `CODART_AR` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `GENOPE_TO` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `LLDENO_PP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
+    `ORDCON_OA` int unsigned NOT NULL DEFAULT 0,
     `PRODEC_PP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `PSAPPL_PP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
     `PSCEPA_PP` longtext CHARACTER SET latin1 COLLATE latin1_swedish_ci NOT NULL DEFAULT (''),
