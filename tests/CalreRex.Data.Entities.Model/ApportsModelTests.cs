@@ -107,13 +107,26 @@ public class ApportsModelTests(CalreRexHost host) : IAsyncLifetime
         }
     }
 
+    /// <summary>The import awaits its validators and reads the consolidation rules in their order.</summary>
+    [Fact]
+    public async Task ImportWithAnUnknownHarvesterIsRefusedWithItsFailure()
+    {
+        await Sql("INSERT INTO papxrec (CODREC_RA, IDTEMT_EA) VALUES ('MR1', 'MEMT'); INSERT INTO pcritqu (CODCRQ_CQ, TYPDON_CQ) VALUES ('MQ9', 'N');" +
+            "INSERT INTO ppargen (CODPAR_PG, VALEUR_PG) VALUES ('APPT_CRQ_01', 'MQ9'),('APPT_CRQ_02', 'MQ9'),('APPT_CRQ_03', 'MQ9'),('APPT_CRQ_04', 'MQ9'),('APPT_CRQ_05', 'MQ9'),('APPT_CRQ_06', 'MQ9'),('APPT_CRQ_07', 'MQ9'),('APPT_CRQ_08', 'MQ9'),('APPT_CRQ_09', 'MQ9'),('APPT_CRQ_10', 'MQ9')");
+
+        var response = await host.Send("POST", "ApportsServices/import/", "{\"clientId\":{\"ident\":\"MEMT\",\"nom\":\"M\"},\"apports\":[{\"identifiant\":\"MIMP1\",\"annee\":\"2091\",\"typeLigne\":0,\"particularites\":[\"\",\"\",\"\",\"\",\"\"],\"criteres\":[null,null,null,null,null,null,null,null,null,null],\"quantitesComplementaires\":[null,null,null,null,null],\"quantite\":10,\"contrat\":{\"annee\":\"2091\",\"codeInterne\":\"MK9\"},\"donneesPesees\":{\"cepage\":{\"codeInterne\":\"MV9\"},\"produit\":{\"codeInterne\":\"MP9\"},\"classement\":{\"codeInterne\":\"MR9\"},\"destinataire\":{\"codeInterne\":\"MD9\"}},\"donneesLot\":{\"cepage\":{\"codeInterne\":\"MV9\"},\"produit\":{\"codeInterne\":\"MP9\"}},\"donneesDeclaration\":{\"produit\":{\"codeInterne\":\"MP9\"}},\"surfaceCueillette\":{\"particularites\":[\"\",\"\",\"\",\"\",\"\"]},\"centre\":{\"codeInterne\":\"MC1\"},\"livreur\":{\"codeInterne\":\"ML9\"}}]}");
+
+        Assert.Contains("\"FieldName\":\"CodeTiers\"", await response.Content.ReadAsStringAsync());
+    }
+
     /// <summary>Removes the test rows, then runs sql (non-strict, as the other seeds) with the user as @a and the stand-in url as @u.</summary>
     private static Task Sql(string sql) => Db.Scalar("calrerex_apports",
             "SET SESSION sql_mode = ''; DELETE FROM pcentre WHERE CODCEN_CN IN ('MC1', 'MC3'); DELETE FROM pgnqent WHERE CODGNQ_GN = 'MG1'; DELETE FROM pgnqdet WHERE CODGNQ_GN = 'MG1';" +
-            "DELETE FROM pcritqu WHERE CODCRQ_CQ IN ('MQ1', 'MQ2'); DELETE FROM pntqual WHERE CODNOT_NQ IN ('MN1', 'MN2'); DELETE FROM papport WHERE CODTIE_TI = 'ML1';" +
+            "DELETE FROM pcritqu WHERE CODCRQ_CQ IN ('MQ1', 'MQ2', 'MQ9'); DELETE FROM pntqual WHERE CODNOT_NQ IN ('MN1', 'MN2'); DELETE FROM papport WHERE CODTIE_TI = 'ML1';" +
             "DELETE FROM psociet WHERE CODSOC_SO IN ('MS1', 'MS4'); DELETE FROM pcttent WHERE CODSOC_SO = 'MS1'; DELETE FROM pctttie WHERE CODSOC_SO = 'MS1'; DELETE FROM pcttrsp WHERE CODTIE_TI = 'MT1';" +
             "DELETE FROM pbnqsoc WHERE CODSOC_SO = 'MS4'; DELETE FROM pbanque WHERE CODBNQ_BQ = 'MB4'; DELETE FROM pmodreg WHERE CODMRG_MR = 'MM4'; DELETE FROM prement WHERE CODSOC_SO = 'MS4';" +
             "DELETE FROM psocene WHERE CODSOC_SO = 'MS4'; DELETE FROM psocend WHERE CODSOC_SO = 'MS4'; DELETE FROM putimcu WHERE CODUTI_UT = @a; DELETE FROM putiprf WHERE CODUTI_UT = @a;" +
             "DELETE FROM pmcupes WHERE IDTACT_MA IN (SELECT IDTACT_MA FROM pmcuact WHERE IDTPAL_MP IN ('MP1', 'MP2')); DELETE FROM pmcuact WHERE IDTPAL_MP IN ('MP1', 'MP2'); DELETE FROM pmcupal WHERE ANNEEV_XX = '2091';" +
-            "DELETE FROM ppargen WHERE VALEUR_PG IN ('MVTK', 'MROOT'); DELETE FROM papient WHERE CODAPI_AP = 'MVTK';" + sql, ("@a", CalreRexHost.Admin), ("@u", CalreRexHarvestTests.VinitecaUrl));
+            "DELETE FROM ppargen WHERE VALEUR_PG IN ('MVTK', 'MROOT', 'MQ9'); DELETE FROM papient WHERE CODAPI_AP = 'MVTK';" +
+            "DELETE FROM papxrec WHERE CODREC_RA = 'MR1'; DELETE FROM papximp WHERE IDTORG_PP = 'MIMP1';" + sql, ("@a", CalreRexHost.Admin), ("@u", CalreRexHarvestTests.VinitecaUrl));
 }

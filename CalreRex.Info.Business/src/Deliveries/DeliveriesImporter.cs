@@ -34,7 +34,7 @@ namespace CalreRex.Info.Business.Deliveries
 
             foreach (SubmitedDeliveryInfo apport in apports)
             {
-                Validate(apport);
+                await Validate(apport);
 
                 IImportedDeliveryManager managerImp = ManagerFactory.GetManager<IImportedDeliveryManager>();
                 // The duplicate setting is read again for every delivery, so a change to the
@@ -105,7 +105,7 @@ namespace CalreRex.Info.Business.Deliveries
                 apportImporteInfo.Article = await ConsoliderArticle(apportImporteInfo);
                 // Validation runs a second time on the mapped and translated record, since
                 // translation can leave codes null.
-                Validate(apportImporteInfo);
+                await Validate(apportImporteInfo);
 
                 papximp apportImporteData = MapperFacade.Map<ImportedDeliveryInfo, papximp>(apportImporteInfo);
                 await managerImp.CreateAsync(dal, apportImporteData);
@@ -127,7 +127,7 @@ namespace CalreRex.Info.Business.Deliveries
 
         private async Task<string> CheckIfClientParametersExist(ClientIdentifierInfo clientId)
         {
-            Validate(clientId);
+            await Validate(clientId);
             System.Collections.Generic.IList<papxrec> receptions = await ManagerFactory.GetManager<IDeliveryReceptionManager>().GetReceptionByIdtEmt(dal, clientId.Ident);
             // Every delivery needs the reception code for its mappings, so a sender without any
             // setup is rejected before anything is read or written.
@@ -141,33 +141,33 @@ namespace CalreRex.Info.Business.Deliveries
             return receptions.First().CODREC_RA;
         }
 
-        private void Validate(ImportedDeliveryInfo apportImporteInfo)
+        private async Task Validate(ImportedDeliveryInfo apportImporteInfo)
         {
             ImportedDeliveryValidator validatorImporteApport = new ImportedDeliveryValidator(dal);
             ValidationResult validationResult = new ValidationResult();
-            validatorImporteApport.Validate(apportImporteInfo, validationResult);
+            await validatorImporteApport.Validate(apportImporteInfo, validationResult);
             if (!validationResult.IsValid)
             {
                 throw new DataValidationException(validationResult);
             }
         }
 
-        private void Validate(SubmitedDeliveryInfo apportSubmitInfo)
+        private async Task Validate(SubmitedDeliveryInfo apportSubmitInfo)
         {
             SubmitedDeliveryInfoValidator validatorApportAsubmettre = new SubmitedDeliveryInfoValidator(dal);
             ValidationResult validationResult = new ValidationResult();
-            validatorApportAsubmettre.Validate(apportSubmitInfo, validationResult);
+            await validatorApportAsubmettre.Validate(apportSubmitInfo, validationResult);
             if (!validationResult.IsValid)
             {
                 throw new DataValidationException(validationResult);
             }
         }
 
-        private void Validate(ClientIdentifierInfo clientIdentifierInfo)
+        private async Task Validate(ClientIdentifierInfo clientIdentifierInfo)
         {
             ClientIdentifierValidator validatorClientIdentifier = new ClientIdentifierValidator();
             ValidationResult validationResult = new ValidationResult();
-            validatorClientIdentifier.Validate(clientIdentifierInfo, validationResult);
+            await validatorClientIdentifier.Validate(clientIdentifierInfo, validationResult);
             
             if (!validationResult.IsValid)
             {
