@@ -199,4 +199,24 @@ public class CalreRexBusinessTests
         Assert.Equal(["La société est obligatoire", "Le modèle est obligatoire", "Le bon doit comporter au moins une ligne d'article"],
             refused.Result.Failures.Select(f => f.Message));
     }
+
+    [Fact]
+    public async Task NewQuantityOnAStockLineWithoutDutyLinesReachesTheValidatorWhenDutyQuantitiesAreRecomputed()
+    {
+        await Seed();
+        await Sql("DELETE FROM pcstent WHERE IDTCSE_SE = 'H8C'; DELETE FROM pcstart WHERE IDTCSE_SE = 'H8C'; DELETE FROM particl WHERE CODART_AR = 'H8A'; DELETE FROM pfamart WHERE CODFAR_FA = 'H8F'; DELETE FROM punifac WHERE CODUNI_UF = 'H8U'");
+        await Insert(new punifac { CODUNI_UF = "H8U", NBRDEC_UF = 2 }, new pfamart { CODFAR_FA = "H8F" }, new particl { CODART_AR = "H8A", CODFAR_FA = "H8F", CODUNI_UF = "H8U" },
+            new pcstent { IDTCSE_SE = "H8C", CODSOC_SO = "H8S", CODMOD_MS = "H8M", ETATCD_SE = "VAL" }, new pcstart { IDTCSE_SE = "H8C", IDTCSA_SA = "H8L", CODART_AR = "H8A", NUMLIG_SA = 1, QUANTI_SA = 10 });
+
+        var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(async dal =>
+        {
+            using var dalBase = new DalBase(Tenant);
+            return await new StockCommandWorker(dal, dalBase) { DutyLinesBehavior = DutyArticlesBehavior.RecomputeQuantities }.Update("H8C", new StockCommandInfo
+            {
+                Company = "H8S", Model = "H8M", Label = "Command", CommandDate = new DateOnly(2091, 9, 15), MovementDate = new DateOnly(2091, 9, 16), Articles = [new StockCommandArticleInfo { Article = "H8A", Quantity = 12 }]
+            });
+        }));
+        Assert.Equal(["La commande de stock est validée"], refused.Result.Failures.Select(f => f.Message));
+    }
+
 }

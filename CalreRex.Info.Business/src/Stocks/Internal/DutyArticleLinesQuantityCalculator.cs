@@ -52,8 +52,9 @@ namespace CalreRex.Info.Business.Stocks.Internal
 		{
 			var referenceQuantity = articleLine.Quantity!.Value;
 			var previousReferenceQuantity = previousLine.Quantity!.Value;
-			// Same quantity: the previous duty lines are reused as is, sharing the same list.
-			if (referenceQuantity == previousReferenceQuantity)
+			// Same quantity, or no previous duty lines: the previous duty lines are reused as is,
+			// sharing the same list.
+			if (referenceQuantity == previousReferenceQuantity || previousLine.DutyArticles == null)
 			{
 				// Leave it this way
 				articleLine.DutyArticles = previousLine.DutyArticles;
