@@ -10,6 +10,7 @@ using CalreRex.Data.Entities.Manager.Impl.Base;
 using CalreRex.Data.Entities.Model;
 using CalreRex.Info.Business.Harvest.Batch;
 using CalreRex.Info.Business.Harvest.Weighing;
+using CalreRex.Info.Business.HarvestFollowUp.Dock;
 using CalreRex.Info.Business.HarvestFollowUp.Palettes;
 using CalreRex.Info.Business.Stocks;
 using CalreRex.Info.Model.Stocks.Command;
@@ -219,4 +220,17 @@ public class CalreRexBusinessTests
         Assert.Equal(["La commande de stock est validée"], refused.Result.Failures.Select(f => f.Message));
     }
 
+    [Fact]
+    public async Task QualityNotationIsDeactivatedByAnUpdate()
+    {
+        await Seed();
+        await Sql("DELETE FROM pntqual WHERE CODNOT_NQ = 'H8N'");
+        QualityNotationInfo Note(bool active) => new() { Code = "H8N", Label = "Note", ShortLabel = "N", ActiveData = active };
+        using var dalBase = new DalBase(Tenant);
+        await Run(dal => new QualityNotationWorker(dal, dalBase).Create(Note(true)));
+
+        await Run(dal => new QualityNotationWorker(dal, dalBase).Update(new QualityNotationKey { Code = "H8N" }, Note(false)));
+
+        Assert.False((await Run(dal => new QualityNotationWorker(dal, dalBase).GetByCode(new QualityNotationKey { Code = "H8N" }))).ActiveData);
+    }
 }

@@ -51,15 +51,6 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Dock
         }
 
         /// <summary>
-        /// Every update forces the grade back to active, so an update also reactivates a grade that
-        /// was inactive.
-        /// </summary>
-        protected override async Task BeforeUpdate(QualityNotationInfo providedObject, UpdateContext updateContext, CancellationToken cancellationToken = default)
-        {
-            providedObject.ActiveData = true;
-        }
-
-        /// <summary>
         /// Les validation de suppression
         /// </summary>
         /// <returns></returns>
