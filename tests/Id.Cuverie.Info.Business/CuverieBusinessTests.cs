@@ -258,6 +258,36 @@ public class CuverieBusinessTests
     }
 
     [Fact]
+    public async Task TransferByCisternIsRefusedBetweenSitesForbiddenInTheOtherDirection()
+    {
+        await Seed();
+        var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+        await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
+        const string clear = "DELETE FROM paramcat WHERE TYPCAT_PC = 'PAR_TRASIT'; DELETE FROM interf WHERE CODINT_IT = 'PAR_TRASIT';";
+        await Sql(clear + "INSERT INTO paramcat (TYPCAT_PC, NUMERO_PC, VAMONE_PC) VALUES ('PAR_TRASIT', '01', 1);" +
+                  "INSERT INTO interf (CODINT_IT, CODE01_IT, CODE02_IT, CORR01_IT) VALUES ('PAR_TRASIT', 'BS2', 'BS1', '1')");
+        try
+        {
+            var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new TransferMovementWorker(dal).Create(new TransferMovementInfo
+            {
+                ExpeditionSite = "BS1", Site = "BS2", Cistern = "BC1", Driver = "BD1", OperationCode = "BOS", Valid = true,
+                MovementInstant = new DateTime(2024, 9, 12, 8, 0, 0),
+                CisternCompartments = [new TransferMovementCisternCompartmentInfo
+                {
+                    CompartmentNumber = 1,
+                    Origins = [new OriginTransferEndingInfo { Tank = "BT1", TransferedVolume = 10 }],
+                    Destinations = [new TransferEndingInfo { Tank = "BT3", Product = "BP1", TransferedVolume = 10 }]
+                }]
+            })));
+            Assert.Contains(refused.Result.Failures, f => f.Message == "Le transfert par citerne n'est pas autorisé entre ces sites");
+        }
+        finally
+        {
+            await Sql(clear);
+        }
+    }
+
+    [Fact]
     public async Task SampleIsStoredWithItsAnalysesAndAValueAboveABlockingMaximumIsRefused()
     {
         await Seed();

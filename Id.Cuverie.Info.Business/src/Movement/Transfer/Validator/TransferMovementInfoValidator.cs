@@ -469,7 +469,7 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
                 FindOptions opt = new();
                 opt.AddCriterion(Criteria.Equals(InterfFields.CODINT_IT, "PAR_TRASIT"));
                 opt.AddCriterion(Criteria.Or(Criteria.And(Criteria.Equals(InterfFields.CODE01_IT, obj.ExpeditionSite), Criteria.Equals(InterfFields.CODE02_IT, obj.Site)),
-                                        Criteria.And(Criteria.Equals(InterfFields.CODE02_IT, obj.Site), Criteria.Equals(InterfFields.CODE01_IT, obj.ExpeditionSite))));
+                                        Criteria.And(Criteria.Equals(InterfFields.CODE01_IT, obj.Site), Criteria.Equals(InterfFields.CODE02_IT, obj.ExpeditionSite))));
                 var manager = ManagerFactory.GetManager<ITranslationManager>();
                 interf? inter = await manager.GetQuery(dal.Dal, opt).FirstOrDefaultAsync();
                 if (inter is not null)
