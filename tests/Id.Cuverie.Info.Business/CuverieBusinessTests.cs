@@ -1,4 +1,7 @@
+using System.Diagnostics;
 using System.Reflection;
+using System.Text;
+using System.Text.Json;
 using Autofac;
 using BriroDor.Base;
 using BriroDor.EntityFramework.Base;
@@ -9,6 +12,7 @@ using Id.Cuverie.Data.Entities;
 using Id.Cuverie.Data.Entities.Manager.Impl.Tank;
 using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Analysis;
+using Id.Cuverie.Info.Business.External.Docadmin;
 using Id.Cuverie.Info.Business.Inventory;
 using Id.Cuverie.Info.Business.Movement;
 using Id.Cuverie.Info.Business.Movement.InputOutput;
@@ -148,6 +152,38 @@ public class CuverieBusinessTests
 
         var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("NOPE", 30))));
         Assert.Contains(refused.Result.Failures, f => f.Message == "[Mouvement de ligne] Le produit n'existe pas.");
+    }
+
+    [Fact]
+    public async Task DocumentsUnderTheMovementNumberStayAssociatedWhenNoPrefixApplies()
+    {
+        await Seed();
+        var url = $"http://127.0.0.1:{Id.Tests.CalreRexApi.CalreRexHost.FreePort()}";
+        var documents = Path.GetTempFileName();
+        await File.WriteAllTextAsync(documents, "{\"docadmin/documents\":{\"1\":{\"cle\":1,\"numFacture\":\"B99950\",\"numDca\":\"\"}}}");
+        using var process = Process.Start(new ProcessStartInfo("dotnet", $"OutsideServices.dll --urls {url} --data {documents}") { WorkingDirectory = AppContext.BaseDirectory })!;
+        using var client = new HttpClient();
+        Task<HttpResponseMessage> Find() => client.PatchAsync(url + "/docadmin/DocumentServices/find", new StringContent("{\"filter\":{}}", Encoding.UTF8, "application/json"));
+        for (var i = 0; i < 60 && !Find().ContinueWith(t => t.IsCompletedSuccessfully).Result; i++) await Task.Delay(250);
+        const string clear = "DELETE FROM paramcat WHERE TYPCAT_PC IN ('DAC_INTERF', 'DAC_CTRLRC', 'DAC_BASURL'); DELETE FROM operdet WHERE CODOPE_OP = 'BOE'; DELETE FROM suidoc WHERE NUMMVT_MV = 'B99950';";
+        await Sql(clear + $"INSERT INTO paramcat (TYPCAT_PC, NUMERO_PC, VAMONE_PC, VATEXT_PC) VALUES ('DAC_INTERF', '01', 1, ''), ('DAC_CTRLRC', '01', 1, ''), ('DAC_BASURL', '01', 0, '{url}/docadmin/');" +
+                  "INSERT INTO operdet (CODOPE_OP, TYPDET_OD, CODDET_OD, VALNUM_OD) VALUES ('BOE', 'OXX', 'CTRLRC_OP', 1)");
+        try
+        {
+            var entry = MustEntry("BP1", 30);
+            entry.MovementNumber = "B99950";
+            entry.CisternCompartments[0].Operation = "BOE";
+            await Run(async dal => { await new DocadminInterfaceFacade(dal).AssociateDocuments(entry); return 0; });
+
+            var document = JsonDocument.Parse(await (await Find()).Content.ReadAsStringAsync()).RootElement.EnumerateArray().Single();
+            Assert.Equal("B99950", document.GetProperty("numFacture").GetString());
+        }
+        finally
+        {
+            await Sql(clear);
+            process.Kill(true);
+            File.Delete(documents);
+        }
     }
 
     [Fact]

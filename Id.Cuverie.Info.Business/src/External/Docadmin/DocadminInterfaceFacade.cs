@@ -74,10 +74,14 @@ public class DocadminInterfaceFacade
                 return;
             }
 
-            // Removal runs before creation, so documents already carrying the effective number are
-            // reset to '.' before being tagged again.
+            // Removal runs before creation, so documents already carrying the prefixed number are
+            // reset to '.' before the documents under the raw number are tagged. Without a prefix
+            // both carry the raw number, and removing first would leave nothing to tag.
             DocadminReceiptInterface iface = new DocadminReceiptInterface(dal);
-            await iface.RemoveAssociation(movement);
+            if (parameters.PrefixDate != null && movement.MovementInstant >= parameters.PrefixDate.Value)
+            {
+                await iface.RemoveAssociation(movement);
+            }
             await iface.CreateAssociation(movement);
         }
     }
