@@ -253,53 +253,9 @@ public class CalreRexApiTests(CalreRexHost host)
     }
 }
 
-/// <summary>
-/// Starts a copy of the CalreRex host whose .dll.config keeps logins in Redis, with a level 0 user
-/// signed in through a connection-list session. Needs Redis (scripts/start-services.sh).
-/// </summary>
-public sealed class CalreRexRedisHost : IAsyncLifetime
-{
-    private const string Admin = "H19ADM";
-    private const string Signature = "h19signature";
-
-    private readonly string folder = Directory.CreateTempSubdirectory("calrerex-redis").FullName;
-    private Process? process;
-
-    public HttpClient Client { get; } = new();
-
-    public string Token { get; private set; } = "";
-
-    public async Task InitializeAsync()
-    {
-        await Execute(
-            "INSERT INTO butilis (ACTIVE_XX, CODUTI_UT, MOTPAS_UT, METHOD_XX, NIVEAU_UT, NOMUTI_UT, OBSERV_UT, ORDRES_XX) VALUES ('O', @a, '', '', 0, @a, '', 0);" +
-            "INSERT INTO blstcon (CODUTI_UT, DATCNX_LS, HEUCNX_LS, IDTRES_LS, INSTAN_XX, SIGNAT_LS) VALUES (@a, '20240901', '0800', @a, 7, @s)");
-
-        foreach (var file in Directory.GetFiles(AppContext.BaseDirectory, "*", SearchOption.AllDirectories))
-        {
-            var target = Path.Combine(folder, Path.GetRelativePath(AppContext.BaseDirectory, file));
-            Directory.CreateDirectory(Path.GetDirectoryName(target)!);
-            File.Copy(file, target);
-        }
-        var config = Path.Combine(folder, "CalreRex.WebApi.Net.dll.config");
-        File.WriteAllText(config, File.ReadAllText(config).Replace("key=\"LoginProviderType\" value=\"Simple\" />",
-            $"key=\"LoginProviderType\" value=\"Redis\" /><add key=\"LoginProvider.Redis.Connection\" value=\"{Environment.GetEnvironmentVariable("ID_REDIS") ?? "localhost:6379"}\" />"));
-
-        (process, Token) = await CalreRexHost.Start(Client, folder, Admin, Signature);
-    }
-
-    public async Task DisposeAsync()
-    {
-        process?.Kill(true);
-        Client.Dispose();
-        Directory.Delete(folder, true);
-        await Execute("");
-    }
-
-    /// <summary>Removes the test user rows, then runs sql with the same parameters.</summary>
-    private static Task Execute(string sql) => Db.Scalar("calrerex_base", "DELETE FROM butilis WHERE CODUTI_UT = @a; DELETE FROM blstcon WHERE SIGNAT_LS = @s;" + sql,
-        ("@a", Admin), ("@s", Signature));
-}
+/// <summary>The host copy that keeps logins in Redis. Needs Redis (scripts/start-services.sh).</summary>
+public sealed class CalreRexRedisHost() : CalreRexHostCopy("H19ADM", "h19signature", "key=\"LoginProviderType\" value=\"Simple\" />",
+    $"key=\"LoginProviderType\" value=\"Redis\" /><add key=\"LoginProvider.Redis.Connection\" value=\"{Environment.GetEnvironmentVariable("ID_REDIS") ?? "localhost:6379"}\" />");
 
 public class CalreRexRedisLoginTests(CalreRexRedisHost host) : IClassFixture<CalreRexRedisHost>
 {

@@ -16,15 +16,12 @@ using Xunit;
 namespace Id.Tests.CalreRexApi;
 
 /// <summary>
-/// Starts a copy of the CalreRex host whose .dll.config has SignalR.Intermediate.RabbitMq on, with a
-/// level 0 user signed in through a connection-list session. Needs RabbitMQ (scripts/start-services.sh).
+/// Starts a copy of the CalreRex host whose .dll.config has one setting replaced, with a level 0 user
+/// signed in through a connection-list session.
 /// </summary>
-public sealed class CalreRexRabbitMqHost : IAsyncLifetime
+public abstract class CalreRexHostCopy(string admin, string signature, string setting, string replacement) : IAsyncLifetime
 {
-    public const string Admin = "H17ADM";
-    private const string Signature = "h17signature";
-
-    private readonly string folder = Directory.CreateTempSubdirectory("calrerex-rabbitmq").FullName;
+    private readonly string folder = Directory.CreateTempSubdirectory("calrerex-copy").FullName;
     private Process? process;
 
     public HttpClient Client { get; } = new();
@@ -35,7 +32,7 @@ public sealed class CalreRexRabbitMqHost : IAsyncLifetime
     {
         await Execute(
             "INSERT INTO butilis (ACTIVE_XX, CODUTI_UT, MOTPAS_UT, METHOD_XX, NIVEAU_UT, NOMUTI_UT, OBSERV_UT, ORDRES_XX) VALUES ('O', @a, '', '', 0, @a, '', 0);" +
-            "INSERT INTO blstcon (CODUTI_UT, DATCNX_LS, HEUCNX_LS, INSTAN_XX, SIGNAT_LS) VALUES (@a, '20240901', '0800', 7, @s)");
+            "INSERT INTO blstcon (CODUTI_UT, DATCNX_LS, HEUCNX_LS, IDTRES_LS, INSTAN_XX, SIGNAT_LS) VALUES (@a, '20240901', '0800', @a, 7, @s)");
 
         foreach (var file in Directory.GetFiles(AppContext.BaseDirectory, "*", SearchOption.AllDirectories))
         {
@@ -44,10 +41,9 @@ public sealed class CalreRexRabbitMqHost : IAsyncLifetime
             File.Copy(file, target);
         }
         var config = Path.Combine(folder, "CalreRex.WebApi.Net.dll.config");
-        File.WriteAllText(config, File.ReadAllText(config).Replace(
-            "key=\"SignalR.Intermediate.RabbitMq\" value=\"false\"", "key=\"SignalR.Intermediate.RabbitMq\" value=\"true\""));
+        File.WriteAllText(config, File.ReadAllText(config).Replace(setting, replacement));
 
-        (process, Token) = await CalreRexHost.Start(Client, folder, Admin, Signature);
+        (process, Token) = await CalreRexHost.Start(Client, folder, admin, signature);
     }
 
     public async Task DisposeAsync()
@@ -59,10 +55,15 @@ public sealed class CalreRexRabbitMqHost : IAsyncLifetime
     }
 
     /// <summary>Removes the test user rows, then runs sql with the same parameters.</summary>
-    private static async Task Execute(string sql)
-    {
-        await Db.Scalar("calrerex_base", "DELETE FROM butilis WHERE CODUTI_UT = @a; DELETE FROM blstcon WHERE SIGNAT_LS = @s;" + sql, ("@a", Admin), ("@s", Signature));
-    }
+    private Task Execute(string sql) => Db.Scalar("calrerex_base", "DELETE FROM butilis WHERE CODUTI_UT = @a; DELETE FROM blstcon WHERE SIGNAT_LS = @s;" + sql,
+        ("@a", admin), ("@s", signature));
+}
+
+/// <summary>The host copy with SignalR.Intermediate.RabbitMq on. Needs RabbitMQ (scripts/start-services.sh).</summary>
+public sealed class CalreRexRabbitMqHost() : CalreRexHostCopy(Admin, "h17signature",
+    "key=\"SignalR.Intermediate.RabbitMq\" value=\"false\"", "key=\"SignalR.Intermediate.RabbitMq\" value=\"true\"")
+{
+    public const string Admin = "H17ADM";
 }
 
 public class CalreRexRabbitMqTests(CalreRexRabbitMqHost host) : IClassFixture<CalreRexRabbitMqHost>

@@ -275,23 +275,26 @@ public class CuverieBusinessTests
         var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
         await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
 
-        var created = await Run(dal => new TransferMovementWorker(dal).Create(new TransferMovementInfo
-        {
-            ExpeditionSite = "BS1", Site = "BS2", Cistern = "BC1", Driver = "BD1", OperationCode = "BOS", Valid = true,
-            MovementInstant = new DateTime(2024, 9, 12, 8, 0, 0),
-            CisternCompartments = [new TransferMovementCisternCompartmentInfo
-            {
-                CompartmentNumber = 1,
-                Origins = [new OriginTransferEndingInfo { Tank = "BT1", TransferedVolume = 10 }],
-                Destinations = [new TransferEndingInfo { Tank = "BT3", Product = "BP1", TransferedVolume = 10 }]
-            }]
-        }));
+        var created = await Run(dal => new TransferMovementWorker(dal).Create(CisternTransfer()));
 
         var compartment = created.CisternCompartments.Single();
         Assert.Equal("BOS", compartment.Operation);
         Assert.Equal(("BP1", 20m), (compartment.Origins.Single().Product, compartment.Origins.Single().FinalVolume));
         Assert.Equal(("BP1", 10m), (compartment.Destinations.Single().Product, compartment.Destinations.Single().FinalVolume));
     }
+
+    /// <summary>10 of BT1 at site BS1 carried by cistern into BT3 at site BS2.</summary>
+    private static TransferMovementInfo CisternTransfer() => new()
+    {
+        ExpeditionSite = "BS1", Site = "BS2", Cistern = "BC1", Driver = "BD1", OperationCode = "BOS", Valid = true,
+        MovementInstant = new DateTime(2024, 9, 12, 8, 0, 0),
+        CisternCompartments = [new TransferMovementCisternCompartmentInfo
+        {
+            CompartmentNumber = 1,
+            Origins = [new OriginTransferEndingInfo { Tank = "BT1", TransferedVolume = 10 }],
+            Destinations = [new TransferEndingInfo { Tank = "BT3", Product = "BP1", TransferedVolume = 10 }]
+        }]
+    };
 
     [Fact]
     public async Task TransferByCisternIsRefusedBetweenSitesForbiddenInTheOtherDirection()
@@ -304,17 +307,7 @@ public class CuverieBusinessTests
                   "INSERT INTO interf (CODINT_IT, CODE01_IT, CODE02_IT, CORR01_IT) VALUES ('PAR_TRASIT', 'BS2', 'BS1', '1')");
         try
         {
-            var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new TransferMovementWorker(dal).Create(new TransferMovementInfo
-            {
-                ExpeditionSite = "BS1", Site = "BS2", Cistern = "BC1", Driver = "BD1", OperationCode = "BOS", Valid = true,
-                MovementInstant = new DateTime(2024, 9, 12, 8, 0, 0),
-                CisternCompartments = [new TransferMovementCisternCompartmentInfo
-                {
-                    CompartmentNumber = 1,
-                    Origins = [new OriginTransferEndingInfo { Tank = "BT1", TransferedVolume = 10 }],
-                    Destinations = [new TransferEndingInfo { Tank = "BT3", Product = "BP1", TransferedVolume = 10 }]
-                }]
-            })));
+            var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new TransferMovementWorker(dal).Create(CisternTransfer())));
             Assert.Contains(refused.Result.Failures, f => f.Message == "Le transfert par citerne n'est pas autorisé entre ces sites");
         }
         finally
