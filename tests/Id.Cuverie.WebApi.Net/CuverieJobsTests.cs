@@ -23,7 +23,7 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
     [
         "site", "lieu", "produit", "cuve", "anacuve", "anagrp", "anatyp", "anaeche", "anaechd", "invcuve", "invcuvd",
         "invstkpe", "invstkpo", "prolot", "mceven", "citerne", "mobcit", "devcit", "devpos", "mcloca", "mvtent", "mvtope", "mvtlig",
-        "mvtpre", "mvtcom", "mvtana", "mvtmod", "mvtlcc", "cuvope", "operent", "paramcat", "tiers", "tabled", "chaptad"
+        "mvtpre", "mvtcom", "mvtana", "mvtmod", "mvtlcc", "cuvope", "operent", "paramcat", "tiers", "tabled", "chaptad", "utilis"
     ];
 
     /// <summary>Inserts one row; text columns not given hold '', numbers 0.</summary>
@@ -236,6 +236,21 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
         Assert.Equal("20240910", plan.GetProperty("dateDebut").GetString());
     }
 
+    [Fact]
+    public async Task ShippingPlanOfACarrierUserChecksTheMovementCistern()
+    {
+        Row("utilis", ("CODUTI_UT", "Q16U"), ("NOMUTI_UT", "Carrier"), ("MOTPAS_UT", "pw"), ("ACTIVE_XX", "O"), ("CODTRA_TR", "Q16X"));
+        Row("citerne", ("CODCIT_CI", "Q16K"), ("ACTIVE_CI", "O"), ("CODTRA_TR", "Q16X"));
+        Row("mvtent", ("NUMMVT_MV", "Q16C1"), ("TYPMVT_MV", "P"), ("CODCIT_CI", "Q16K"), ("DATENL_PL", "20240910"), ("HEUENL_PL", "080000"));
+        var carrier = api.CreateClient();
+        var login = JsonDocument.Parse(await Ok(await CuverieApiFixture.SignIn(carrier, "Q16U", "pw"))).RootElement;
+        carrier.DefaultRequestHeaders.Add("UserId", login.GetProperty("UserToken").GetString());
+
+        var plan = JsonDocument.Parse(await Ok(await carrier.GetAsync("/ShippingPlanServices/shippingplan/Q16C1/"))).RootElement;
+
+        Assert.Equal("Q16K", plan.GetProperty("codeCiterne").GetString());
+    }
+
     // Movements
 
     private static void Operations()
@@ -345,4 +360,5 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
         Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
         Assert.Contains("La cuve de liqueur n'existe pas", Regex.Unescape(await response.Content.ReadAsStringAsync()));
     }
+
 }

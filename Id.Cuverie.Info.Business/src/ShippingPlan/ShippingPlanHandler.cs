@@ -38,9 +38,8 @@ namespace Id.Cuverie.Info.Business.ShippingPlan
             if (mvt == null)
                 throw new DataNotFoundException("Aucun mouvement n'existe pour le code " + id);
 
-            // The movement code is passed where a tanker code is expected, so the carrier check
-            // looks up a tanker by this id.
-            var mouvementIsOk = await this.CheckContextualDeliveryCode(id);
+            // The carrier check runs on the movement's tanker.
+            var mouvementIsOk = await this.CheckContextualDeliveryCode(mvt.CODCIT_CI);
             if (!mouvementIsOk)
                 return null;
 
