@@ -361,4 +361,16 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
         Assert.Contains("La cuve de liqueur n'existe pas", Regex.Unescape(await response.Content.ReadAsStringAsync()));
     }
 
+    [Fact]
+    public async Task ChaptalizationWithoutAHarvestEndIsStored()
+    {
+        Operations();
+        await InputOutput(IoMovementKind.MustEntry, "Q16OE", 25);
+        Row("chaptad", ("NUMMVT_MV", "Q16M1"), ("CODCUV_CU", "Q16T2"), ("DATDEC_CH", "20240901"), ("HEUDEC_CH", "080000"));
+
+        await Ok(await api.Signed.PatchAsync("/ChaptalizationServices/mouvement/Q16M1/", Json(
+            "{\"numeroMouvement\":\"Q16M1\",\"cuveLiqueur\":\"Q16T1\",\"volume\":1,\"observation\":\"\",\"dateHeureValidation\":\"2024-09-12T10:00:00\"}")));
+
+        Assert.Equal("Q16T1", Scalar("SELECT CUVLIQ_01 FROM chaptad WHERE NUMMVT_MV = 'Q16M1'"));
+    }
 }

@@ -132,9 +132,8 @@ namespace Id.Cuverie.Info.Business.Laboratory.Chaptalization
                     ApplicationParameters calculParameters = ParametersHandler.GetInstance(dal.Tenant);
 
                     var harvestEndDate = await calculParameters.GetHarvestEndDate();
-                    // With no harvest end configured, GetValueOrDefault yields DateTime.MinValue,
-                    // so every instant fails this check.
-                    Validation.Check(result, Conditions.IsLessThan(harvestEndDate.GetValueOrDefault()),
+                    // With no harvest end configured, no instant is past it.
+                    Validation.Check(result, Conditions.IsLessThan(harvestEndDate ?? DateTime.MaxValue),
                         (DateTime)obj?.ValidationInstant!,
                         nameof(obj.ValidationInstant),
                         "La date de chaptalisation " + obj?.ValidationInstant +
