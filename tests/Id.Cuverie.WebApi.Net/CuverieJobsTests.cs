@@ -373,4 +373,20 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
 
         Assert.Equal("Q16T1", Scalar("SELECT CUVLIQ_01 FROM chaptad WHERE NUMMVT_MV = 'Q16M1'"));
     }
+
+    // Marcs
+
+    [Fact]
+    public async Task TranslatedBelonWithoutQualityCriteriaIsValidated()
+    {
+        var request = new HttpRequestMessage(HttpMethod.Post, "/MarcServices/belon/") { Content = Json(
+            "{\"marcs\":[{\"identifiant\":{\"annee\":\"2024\",\"centre\":\"Q16F\",\"numero\":\"1\"},\"pressoir\":\"Q16F\",\"dateHeurePesees\":\"2024-09-10T08:00:00\","
+            + "\"cru\":\"Q16V\",\"cepage\":\"Q16G\",\"revendication\":\"Q16R\",\"site\":\"Q16S\",\"fractionnement\":\"Q16X\",\"details\":[]}]}") };
+        request.Headers.Add("x-ids-translate-codes", "true");
+
+        var response = await api.Signed.SendAsync(request);
+
+        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+        Assert.Contains("Le cru n'existe pas", Regex.Unescape(await response.Content.ReadAsStringAsync()));
+    }
 }

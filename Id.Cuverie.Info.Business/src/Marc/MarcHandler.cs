@@ -92,8 +92,8 @@ public class MarcHandler
             det.SplitType = await translation.GetCorrespC("IMPORT_FIC", "FRACTYP", det.SplitType);
         }
         // For quality criteria, the criterion code itself is used as the translation table, so
-        // each criterion can have its own value mapping.
-        foreach(var crit in marc.QualityCriteria)
+        // each criterion can have its own value mapping. A batch may come without criteria.
+        foreach(var crit in marc.QualityCriteria ?? new List<MarcQualityCriteriaInfo>())
         {
             crit.Value = await translation.GetCorrespC("IMPORT_FIC", crit.Criterion, crit.Value);
         }
