@@ -23,7 +23,7 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
     [
         "site", "lieu", "produit", "cuve", "anacuve", "anagrp", "anatyp", "anaeche", "anaechd", "invcuve", "invcuvd",
         "invstkpe", "invstkpo", "prolot", "mceven", "citerne", "mobcit", "devcit", "devpos", "mcloca", "mvtent", "mvtope", "mvtlig",
-        "mvtpre", "mvtcom", "mvtana", "mvtmod", "mvtlcc", "cuvope", "operent", "paramcat", "tiers", "tabled", "chaptad", "utilis"
+        "mvtpre", "mvtcom", "mvtana", "mvtmod", "mvtlcc", "cuvope", "operent", "paramcat", "tiers", "tabled", "chaptad", "revend", "utilis"
     ];
 
     /// <summary>Inserts one row; text columns not given hold '', numbers 0.</summary>
@@ -152,6 +152,18 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
         var found = JsonDocument.Parse(await Ok(await api.Signed.PostAsync("/OenologicalProductServices/oenologicalProduct/find/", Json("{\"filter\":{\"codeFournisseur\":\"Q16F\"}}"))));
 
         Assert.Equal(2, found.RootElement.GetArrayLength());
+    }
+
+    [Fact]
+    public async Task ProductClaimSavedAsReadKeepsItsOrder()
+    {
+        Row("revend", ("CODREV_RV", "Q16R"), ("LIBREV_RV", "Claim"), ("ORDRES_XX", "3"), ("MSGCTL_RV", "N"));
+        var claim = await Ok(await api.Signed.GetAsync("/ProductServices/claim/Q16R"));
+
+        await Ok(await api.Signed.PutAsync("/ProductServices/claim/Q16R", Json(claim.Replace("\"Claim\"", "\"Put\""))));
+
+        Assert.Equal(3, JsonDocument.Parse(claim).RootElement.GetProperty("ordre").GetInt32());
+        Assert.Equal("Put|3", Scalar("SELECT CONCAT_WS('|', LIBREV_RV, ORDRES_XX) FROM revend WHERE CODREV_RV = 'Q16R'"));
     }
 
     // Samples

@@ -11,8 +11,7 @@ namespace Id.Cuverie.Info.Mapping.Product
     {
         protected override ProductClaimInfo DoTransformation(revend source, IMappingContext context)
         {
-            // Order is always set to zero here, whatever the record holds, while the reverse
-            // mapper writes Order back as text.
+            // Order is stored as text, as the reverse mapper writes it; empty text reads as zero.
             return new ProductClaimInfo
             {
                 Code = source.CODREV_RV,
@@ -28,7 +27,7 @@ namespace Id.Cuverie.Info.Mapping.Product
                 WithControlMessage = MappingTools.StringToBool(source.MSGCTL_RV),
                 CisternGrouping = source.REGREV_RV,
                 IsBio = MappingTools.StringToBool(source.REVBIO_RV),
-                Order = 0
+                Order = string.IsNullOrEmpty(source.ORDRES_XX) ? 0 : int.Parse(source.ORDRES_XX)
             };
         }
     }

@@ -21,10 +21,12 @@ namespace Id.Cuverie.Info.Mapping.Product
             else
             {
                 // The claim code is only set on creation, so an update never changes the key of an
-                // existing record.
+                // existing record. The order, written as its text form, is only set on creation too:
+                // requests cannot carry it, so an update keeps the stored one.
                 target = new revend()
                 {
-                    CODREV_RV = source.Code
+                    CODREV_RV = source.Code,
+                    ORDRES_XX = source.Order.ToString()
                 };
             }
 
@@ -42,8 +44,6 @@ namespace Id.Cuverie.Info.Mapping.Product
             target.MSGCTL_RV = MappingTools.BoolToString(source.WithControlMessage);
             target.REGREV_RV = source.CisternGrouping;
             target.REVBIO_RV = MappingTools.BoolToString(source.IsBio);
-            // Order is written as its text form; reading the record back resets Order to zero.
-            target.ORDRES_XX = source.Order.ToString();
 
             return target;
         }
