@@ -155,7 +155,7 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
     }
 
     [Fact]
-    public async Task ProductClaimSavedAsReadKeepsItsOrder()
+    public async Task ProductClaimSavedAsReadKeepsItsOrderAndControlMessage()
     {
         Row("revend", ("CODREV_RV", "Q16R"), ("LIBREV_RV", "Claim"), ("ORDRES_XX", "3"), ("MSGCTL_RV", "N"));
         var claim = await Ok(await api.Signed.GetAsync("/ProductServices/claim/Q16R"));
@@ -163,7 +163,7 @@ public class CuverieJobsTests(CuverieApiFixture api) : IClassFixture<CuverieApiF
         await Ok(await api.Signed.PutAsync("/ProductServices/claim/Q16R", Json(claim.Replace("\"Claim\"", "\"Put\""))));
 
         Assert.Equal(3, JsonDocument.Parse(claim).RootElement.GetProperty("ordre").GetInt32());
-        Assert.Equal("Put|3", Scalar("SELECT CONCAT_WS('|', LIBREV_RV, ORDRES_XX) FROM revend WHERE CODREV_RV = 'Q16R'"));
+        Assert.Equal("Put|3|N", Scalar("SELECT CONCAT_WS('|', LIBREV_RV, ORDRES_XX, MSGCTL_RV) FROM revend WHERE CODREV_RV = 'Q16R'"));
     }
 
     // Samples

@@ -21,11 +21,13 @@ namespace Id.Cuverie.Info.Mapping.Product
             else
             {
                 // The claim code is only set on creation, so an update never changes the key of an
-                // existing record. The order, written as its text form, is only set on creation too:
-                // requests cannot carry it, so an update keeps the stored one.
+                // existing record. The control message flag and the order, written as its text form,
+                // are only set on creation too: requests cannot carry them, so an update keeps the
+                // stored ones.
                 target = new revend()
                 {
                     CODREV_RV = source.Code,
+                    MSGCTL_RV = MappingTools.BoolToString(source.WithControlMessage),
                     ORDRES_XX = source.Order.ToString()
                 };
             }
@@ -41,7 +43,6 @@ namespace Id.Cuverie.Info.Mapping.Product
             target.CODRVD_RV = source.WithdrawalClaim;
             target.DOCADM_RV = source.DocadminCode;
             target.CODEXT_XX = source.ExternalCode;
-            target.MSGCTL_RV = MappingTools.BoolToString(source.WithControlMessage);
             target.REGREV_RV = source.CisternGrouping;
             target.REVBIO_RV = MappingTools.BoolToString(source.IsBio);
 
