@@ -114,11 +114,10 @@ namespace CalreRex.Info.Business.Harvest.Batch
          // are and skips these rules.
          if ( ( previousObj != null && obj.Recipients != null ) || previousObj == null )
          {
-            if ( obj.Recipients?.Count == 0 ) result.AddFailure( new ValidationFailure( nameof(obj.Recipients), obj.Recipients, "Les destinataires sont obligatoires" ) );
-            // Recipients is dereferenced here without a null guard, so this line assumes a
-            // non-null list on creation; an empty list sums to 0 and fails against any positive
-            // capacity as well as triggering the required message above.
-            if ( obj.Recipients.Sum( x => x.Quantity ) != obj.Capacity )
+            if ( ( obj.Recipients?.Count ?? 0 ) == 0 ) result.AddFailure( new ValidationFailure( nameof(obj.Recipients), obj.Recipients, "Les destinataires sont obligatoires" ) );
+            // A null list on creation fails like an empty one: an empty list sums to 0 against any
+            // positive capacity and a null list has no sum, on top of the required message above.
+            if ( obj.Recipients?.Sum( x => x.Quantity ) != obj.Capacity )
                result.AddFailure( new ValidationFailure( nameof(obj.Recipients), obj.Recipients, "La somme des kilos prévus à expédier par destinataire doit être égale à la capacité du lot" ) );
             if ( await new ReferenceCalculator( dal, obj.Year ).IsActive() )
             {
