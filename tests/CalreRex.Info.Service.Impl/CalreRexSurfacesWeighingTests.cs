@@ -49,6 +49,14 @@ public class CalreRexSurfacesWeighingTests(CalreRexHost host) : IAsyncLifetime
     }
 
     [Fact]
+    public async Task SurfacePlantedAfterTheReferenceDateHasNoLeavesToMatch()
+    {
+        var response = await host.Send("POST", "SurfacesServices", Surface.Replace("@m", "QEX").Replace("2010-04-01", "2025-09-15"));
+
+        Assert.Contains("Le nombre de feuilles est incoh", await response.Content.ReadAsStringAsync());
+    }
+
+    [Fact]
     public async Task HarvesterDutiesCountTheYearSurfacesWithSituationAndAreas()
     {
         var body = await (await host.Get("DroitsVendangeServices/global/livreur/2025/QD1/")).Content.ReadAsStringAsync();

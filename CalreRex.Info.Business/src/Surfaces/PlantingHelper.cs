@@ -14,8 +14,8 @@ internal class PlantingHelper {
         TimeSpan span = reference.Subtract(plantingDate);
         // The span is added to year 1, so whole years from the planting to the reference date are
         // counted. Planted 2022-03-01 against 2025-08-31 gives 3 and planted on the reference date
-        // gives 0. A planting after the reference date makes Add throw.
-        return new DateTime(1, 1, 1).Add(span).Year - 1;
+        // gives 0, as does a planting after the reference date.
+        return span < TimeSpan.Zero ? 0 : new DateTime(1, 1, 1).Add(span).Year - 1;
     }
 
     private DateTime GetReferenceDate(string harvestProduct) {
