@@ -63,6 +63,18 @@ public class CalreRexPalettesStocksTests(CalreRexHost host) : IAsyncLifetime
     }
 
     [Fact]
+    public async Task PaletteSplitWithoutACurrentWeighingIsRefused()
+    {
+        await Sql("SET SESSION sql_mode = ''; INSERT INTO pmcupal (ANNEEV_XX, IDTPAL_MP, ETACRT_MP, CENARR_MP, DATCRPL_MP, DATCUE_MP, DTHARR_MP, DTHDEP_MP) VALUES ('2095', 'Q20P4', 'PES', 'Q20O', '2095-09-01', '2095-09-01', '2095-09-01', '2095-09-01');" +
+            "INSERT INTO pbprapp (ANNEEV_XX, CNTPES_XX, NUMERO_BP, IDTPAL_MP, TRCNSU_BP, PDSNET_BP, NBRCAI_BP, NBRPAL_BP) VALUES ('2095', 'Q20C', 'B1', 'Q20P4', 0, 300, 6, 1)", false);
+
+        var response = await host.Send("POST", "PaletteCueilletteServices/2095/transfert/", "{\"centreOrigine\":\"Q20O\",\"centreDestination\":\"Q20X\",\"transferts\":[{\"identifiantPalette\":\"Q20P4\",\"kilos\":100,\"caisses\":2}]}");
+
+        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
+        Assert.Contains("pas d\\u0027information de pes", await response.Content.ReadAsStringAsync());
+    }
+
+    [Fact]
     public async Task PaletteReportGivesEachRequestedBreakItsTotals()
     {
         var response = await host.Get("ReportPaletteCueilletteServices/2095/?rupture=cepage&rupture=livreur");

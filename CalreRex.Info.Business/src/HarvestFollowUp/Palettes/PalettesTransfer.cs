@@ -34,7 +34,9 @@ namespace CalreRex.Info.Business.HarvestFollowUp.Palettes
                     {
                         result.AddFailure(new ValidationFailure($"La palette {palette.ExternalCode} n'est pas sur le centre {obj.Model.OriginCenter}")); ;
                     }
-                    if (palette.Weighing == null)
+                    // A split builds the remainder from the current weighing, so only a complete
+                    // transfer may go without one.
+                    if (palette.Weighing?.Weighing == null && def.Kilos != palette.Weighing?.Usage?.NetWeight)
                     {
                         result.AddFailure(new ValidationFailure($"La palette {palette.ExternalCode} n'a pas d'information de pesée")); ;
                     }
