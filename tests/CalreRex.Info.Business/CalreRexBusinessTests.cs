@@ -13,10 +13,12 @@ using CalreRex.Info.Business.Harvest.Weighing;
 using CalreRex.Info.Business.HarvestFollowUp.Dock;
 using CalreRex.Info.Business.HarvestFollowUp.Palettes;
 using CalreRex.Info.Business.Stocks;
+using CalreRex.Info.Business.Surfaces;
 using CalreRex.Info.Model.Stocks.Command;
 using CalreRex.Info.Mapping.Harvest;
 using CalreRex.Info.Model.Harvest;
 using CalreRex.Info.Model.HarvestFollowUp;
+using CalreRex.Info.Model.Surfaces;
 using Id.Common.Tools;
 using Id.Common.Validation;
 using Id.Security.Base;
@@ -218,6 +220,22 @@ public class CalreRexBusinessTests
             });
         }));
         Assert.Equal(["La commande de stock est validée"], refused.Result.Failures.Select(f => f.Message));
+    }
+
+    [Fact]
+    public async Task FreeSharingModeKeepsItsPropertyTypeAndLabelThroughCreateAndUpdate()
+    {
+        await Seed();
+        await Sql("DELETE FROM pmexplo WHERE CODMEX_MX = 'H8W'; DELETE FROM pfairev WHERE CODFVA_FV = 'H8W';" +
+                  "SET SESSION sql_mode = ''; INSERT INTO pfairev (CODFVA_FV, LIBFVA_FV, LIBRED_FV, ACTIVE_XX) VALUES ('H8W', 'Free mode', 'Free', 1)");
+        SharingModeInfo Mode() => new() { PropertyType = "H8W", Type = SharingType.None, Computation = new SharingComputation() };
+        using var dalBase = new DalBase(Tenant);
+        await Run(dal => new SharingModeWorker(dal, dalBase).Create(Mode()));
+
+        await Run(dal => new SharingModeWorker(dal, dalBase).Update(new SharingModeKey { Code = "H8W" }, Mode()));
+
+        var stored = await Run(dal => ((IEfDal)dal.Dal).Context.Set<pmexplo>().SingleAsync(x => x.CODMEX_MX == "H8W"));
+        Assert.Equal(("H8W", "Free mode"), (stored.CODFVA_FV, stored.LIBMEX_MX));
     }
 
     [Fact]

@@ -101,10 +101,10 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
                 metayer.Code = propertyType.Code;
                 metayer.Label = propertyType.Label;
                 metayer.Order = propertyType.Order;
-                // The label and property type are cleared after the copy, so a free mode keeps the
-                // property type's code and order but leaves with an empty label and short label.
-                metayer.Label = "";
-                metayer.PropertyType = "";
+                // A free mode takes the property type's code, label and order; only the landowner
+                // copy has its label and property type cleared, as it holds no share.
+                bailleurType.Label = "";
+                bailleurType.PropertyType = "";
                 if (propertyType.RightsCode == "")
                 {
                     metayer.DutiesSharingMode = propertyType.Code;
