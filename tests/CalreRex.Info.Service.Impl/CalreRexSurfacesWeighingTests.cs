@@ -107,7 +107,9 @@ public class CalreRexSurfacesWeighingTests(CalreRexHost host) : IAsyncLifetime
     [Fact]
     public async Task GrapeBatchCreatedWithoutRecipientsIsRefused()
     {
-        await Scalar("SET SESSION sql_mode = ''; INSERT INTO pcentre (CODCEN_CN, ACTIVE_XX) VALUES ('QC1', 1)");
+        // With the recipients' mixing control on, which reads the batch's recipients too.
+        await Scalar("SET SESSION sql_mode = ''; INSERT INTO pcentre (CODCEN_CN, ACTIVE_XX) VALUES ('QC1', 1);" +
+            "INSERT INTO ppargen (CODPAR_PG, VALEUR_PG) VALUES ('PESE_LOT_MIXTE', 'BL'), ('PESE_DESTIN_GEST', '1')");
 
         var response = await host.Send("POST", "LotRaisinServices", "{\"annee\":\"2026\",\"centre\":\"QC1\",\"typeLot\":\"L\",\"typeLivraison\":\"R\",\"capacite\":1000," +
             "\"bascule\":\"QB1\",\"produit\":\"QP1\",\"cepage\":\"QPN\",\"commune\":\"QT1\"}");
@@ -146,6 +148,7 @@ public class CalreRexSurfacesWeighingTests(CalreRexHost host) : IAsyncLifetime
         "DELETE FROM psurfac WHERE CODTIE_TI IN ('QL1', 'QD1', 'QE1'); DELETE FROM psurfcu WHERE CODTIE_TI = 'QL1'; DELETE FROM pfratyp WHERE CODTFR_TF IN ('QCU', 'QTA');" +
         "DELETE FROM pfracti WHERE CODFRA_FR IN ('Q2', 'Q3'); DELETE FROM pfraval WHERE CODFRA_FR IN ('Q2', 'Q3'); DELETE FROM pbpesee WHERE CNTPES_XX = 'QC1';" +
         "DELETE FROM pbprapp WHERE CNTPES_XX = 'QC1'; DELETE FROM pbpvent WHERE CNTPES_XX = 'QC1'; DELETE FROM pbplots WHERE CODCEN_CN = 'QC1'; DELETE FROM pcentre WHERE CODCEN_CN = 'QC1';" +
+        "DELETE FROM ppargen WHERE CODPAR_PG IN ('PESE_LOT_MIXTE', 'PESE_DESTIN_GEST');" +
         "DELETE FROM ppallot WHERE IDTPAL_MP = 'QP1'; DELETE FROM phislot WHERE IDTPAL_MP = 'QP1'; DELETE FROM pmcupal WHERE IDTPAL_MP = 'QP1'; DELETE FROM pmcuact WHERE IDTPAL_MP = 'QP1'; DELETE FROM pmcupes WHERE IDTACT_MA = 'QA1';" +
         "DELETE FROM particl WHERE CODART_AR = 'QAR'; DELETE FROM pappoar WHERE CODART_AR = 'QAR'; DELETE FROM pcttent WHERE CODSOC_SO = 'QS1'; DELETE FROM pdrcont WHERE SOCIET_TT = 'QS1';" + sql);
 }

@@ -64,9 +64,9 @@ public class MixingAuthorizationHelper
   /// </summary>
   private async Task ControlRecipientMixBatches(ValidationResult result, GrapeBatchInfo grapeBatch, string controlMixBatches)
   {
-    // These are the recipients already on the batch. A weighing recipient that appears in this
-    // list is never reported.
-    IList<string> batchRecipients = grapeBatch.Recipients.Select(x => x.Recipient).ToList();
+    // These are the recipients already on the batch, none for a batch created without a list. A
+    // weighing recipient that appears in this list is never reported.
+    IList<string> batchRecipients = grapeBatch.Recipients?.Select(x => x.Recipient).ToList() ?? new List<string>();
 
     foreach (var recipient in await GetWeighingRecipients(grapeBatch))
     {
