@@ -194,6 +194,23 @@ public class CalreRexApiTests(CalreRexHost host)
     }
 
     [Fact]
+    public async Task SettingALinkedProfileWithoutHarvestParametersIsNotFound()
+    {
+        const string clean = "DELETE FROM putiprf WHERE PROFIL_CU = 'P30'; DELETE FROM putimcu WHERE CODUTI_UT = @a;";
+        await Db.Scalar("calrerex_apports", clean + "INSERT INTO putiprf (CODUTI_UT, PROFIL_CU) VALUES (@a, 'P30')", ("@a", CalreRexHost.Admin));
+        try
+        {
+            var response = await host.Send("PUT", "ParametreServices/parametre/utilisateur/cueillette/profile/P30", null);
+
+            Assert.Equal(HttpStatusCode.NotFound, response.StatusCode);
+        }
+        finally
+        {
+            await Db.Scalar("calrerex_apports", clean, ("@a", CalreRexHost.Admin));
+        }
+    }
+
+    [Fact]
     public async Task ServiceRefusesCallerWithoutLogin()
     {
         var response = await host.Get("ArticleServices", signedIn: false);

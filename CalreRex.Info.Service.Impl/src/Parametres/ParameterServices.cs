@@ -228,9 +228,10 @@ namespace CalreRex.Info.Service.Impl.Parametres
         await this.dal.Dal.OpenTransactionAsync();
 
         var parameterManager = BriroDor.Base.ManagerFactory.GetManager<IHarvestFollowUpParameterManager>();
-        // This is the same lookup as in GetPickingUserParameter, but without the null check that
+        // This is the same lookup as in GetPickingUserParameter, with the same null check that
         // turns a missing row into a 404. It runs inside the open transaction.
         putimcu res = parameterManager.GetByCode(this.dal.Dal, new HarvestFollowUpParameterPk() { Code = LoginValidation.GetCurrentUserCode() });
+        if (res is null) throw new DataNotFoundException();
 
         // Only PROFIL_CU changes, and every other field of the loaded row is written back as it
         // was read.
