@@ -10,6 +10,7 @@ using CalreRex.Data.Entities.Manager.Impl.Base;
 using CalreRex.Data.Entities.Manager.Impl.Harvest;
 using CalreRex.Data.Entities.Manager.Impl.Harvest.Duty;
 using CalreRex.Data.Entities.Manager.Impl.Harvest.Weighing;
+using CalreRex.Data.Entities.Manager.Impl.HarvestFollowUp;
 using CalreRex.Data.Entities.Manager.Impl.Messaging;
 using CalreRex.Data.Entities.Model;
 using Id.Common.Query;
@@ -57,6 +58,8 @@ public class ApportsManagersTests
         context.RemoveRange(context.Set<pmcsdet>().Where(x => x.IDTMCD_MD.StartsWith(prefix)));
         context.RemoveRange(context.Set<pcmvcso>().Where(x => x.IDTMCS_ME.StartsWith(prefix)));
         context.RemoveRange(context.Set<pprocso>().Where(x => x.CODPCS_PC.StartsWith(prefix)));
+        context.RemoveRange(context.Set<pmcupal>().Where(x => x.IDTPAL_MP.StartsWith(prefix)));
+        context.RemoveRange(context.Set<pmcutrf>().Where(x => x.IDTPAL_MP.StartsWith(prefix)));
         return Task.CompletedTask;
     });
 
@@ -166,6 +169,25 @@ public class ApportsManagersTests
         Assert.Equal(120, line.Ventilation.PDSNET_BP);
         Assert.Equal("P1", line.Palette.IDTAPP_BP);
         Assert.Equal("Harvester", line.Harvester.ThirdName);
+    }
+
+    [Fact]
+    public async Task PendingPalettesAreThoseWithoutTransferOrWithAPendingOne()
+    {
+        await Clean("PPT");
+        await Run(dal =>
+        {
+            ((IEfDal)dal).Context.AddRange(
+                new pmcupal { ANNEEV_XX = "2026", IDTPAL_MP = "PPT1" }, new pmcupal { ANNEEV_XX = "2026", IDTPAL_MP = "PPT2" },
+                new pmcupal { ANNEEV_XX = "2026", IDTPAL_MP = "PPT3" },
+                new pmcutrf { IDTPAL_MP = "PPT2", P2WTCK_TR = true }, new pmcutrf { IDTPAL_MP = "PPT3", P2WTCK_TR = false });
+            return Task.CompletedTask;
+        });
+
+        using var wrapper = NewDal();
+        var pending = await new PaletteInterfaceTransferManager().GetPendingPalettesIdentifiers(wrapper.Dal, "2026",
+            trf => trf == null || !trf.P2WTCK_TR, ["PPT1", "PPT2", "PPT3"]);
+        Assert.Equal(["PPT1", "PPT3"], pending.Order());
     }
 
     private static readonly CalreRex.Data.Base.Model.UserContext Admin = new(new CalreRex.Data.Base.Model.butilis { CODUTI_UT = "ADMIN", NIVEAU_UT = 1 });

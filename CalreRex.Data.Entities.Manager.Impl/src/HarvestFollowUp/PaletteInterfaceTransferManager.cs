@@ -20,12 +20,12 @@ public class PaletteInterfaceTransferManager : AbstractManager<pmcutrf, uint>,
 {
     // Using our own record inside the function doesn't work if the record is inside the function.
     // We need to create a private nested class here.
-    private record PaletteTransfer(pmcupal Palette, pmcutrf Transfer);
+    // Its members are set by an initializer, which EF can read back in the filter on Transfer.
+    private record PaletteTransfer { public pmcupal Palette { get; init; } public pmcutrf Transfer { get; init; } }
 
     /// <summary>
-    /// Lists the distinct pallet identifiers for the year, optionally limited to idents. Because
-    /// the join is a left join, pallets with no transfer matching pendingPredicate are still
-    /// returned. This means the predicate does not filter the result.
+    /// Lists the distinct pallet identifiers for the year, optionally limited to idents, whose
+    /// left-joined transfer (null when the pallet has none) matches pendingPredicate.
     /// </summary>
     public async Task<IList<string>> GetPendingPalettesIdentifiers(ILanteNiaDal dal, string year,
         Expression<Func<pmcutrf, bool>> pendingPredicate,
@@ -39,11 +39,18 @@ public class PaletteInterfaceTransferManager : AbstractManager<pmcutrf, uint>,
             query = query.Where(p => idents.Contains(p.IDTPAL_MP));
         }
 
+        // The predicate is applied to the joined transfer after the join, so that a pallet without
+        // transfer reaches it as null.
+        var pair = Expression.Parameter(typeof(PaletteTransfer), "x");
+        var pending = Expression.Lambda<Func<PaletteTransfer, bool>>(
+            Expression.Invoke(pendingPredicate, Expression.Property(pair, nameof(PaletteTransfer.Transfer))), pair);
+
         // Distinct removes the duplicates that appear when one pallet has several matching
         // transfers.
         var list = await query
-            .LeftJoin(GetQuery(dal).Where(pendingPredicate), p => p.IDTPAL_MP, t => t.IDTPAL_MP,
-                (p, t) => new PaletteTransfer(p, t))
+            .LeftJoin(GetQuery(dal), p => p.IDTPAL_MP, t => t.IDTPAL_MP,
+                (p, t) => new PaletteTransfer { Palette = p, Transfer = t })
+            .Where(pending)
             .Select(x => x.Palette.IDTPAL_MP).Distinct().ToListAsync();
 
         return list;
