@@ -211,6 +211,27 @@ public class CalreRexApiTests(CalreRexHost host)
     }
 
     [Fact]
+    public async Task ExternalCallerQueuesAPatchOfItsExistingThirdByItsOwnCode()
+    {
+        const string clean = "DELETE FROM gtiersp WHERE CODTIE_TI = 'T31'; DELETE FROM gtieptc WHERE CODEXT_TI = 'E31';";
+        await Db.Scalar("solrinex", clean + "SET SESSION sql_mode = ''; INSERT INTO gtiersp (CODTIE_TI, CODEXT_TI, TRCMOD_TI) VALUES ('T31', 'E31', NOW())");
+        try
+        {
+            var request = new HttpRequestMessage(HttpMethod.Post, "SolrinexTiersServices/submit") { Content = JsonContent.Create(new { code = "E31", contacts = Array.Empty<object>() }) };
+            request.Headers.Add("UserId", host.Token);
+            request.Headers.Add("x-ids-type-identite", "EXT");
+            var response = await host.Client.SendAsync(request);
+
+            Assert.True(response.IsSuccessStatusCode, await response.Content.ReadAsStringAsync());
+            Assert.Equal("T31", await Db.Scalar("solrinex", "SELECT CODTIE_TI FROM gtieptc WHERE CODEXT_TI = 'E31'"));
+        }
+        finally
+        {
+            await Db.Scalar("solrinex", clean);
+        }
+    }
+
+    [Fact]
     public async Task ServiceRefusesCallerWithoutLogin()
     {
         var response = await host.Get("ArticleServices", signedIn: false);

@@ -117,17 +117,19 @@ namespace Id.Solrinex.Info.Service.Impl.Entites
             }
 
             ThirdIntegrator integrator = new ThirdIntegrator(this.dal.Dal);
+            // The integrator needs the caller's identity type to interpret the code in the patch.
+            integrator.IdentityType = HttpHeaderHelper.GetHelper(Request.Headers).GetIdentityType();
             // Validation runs before anything is serialized or written, so an invalid patch leaves
             // no trace in the queue table.
             integrator.CheckPatches(tiers);
             await integrator.CheckDataTiers(tiers, false);
 
             IdentityType type = HttpHeaderHelper.GetHelper(Request.Headers).GetIdentityType();
-            // External callers send their own code, so it is copied into the patch data as the
-            // extern code before serialization. This means the queued JSON carries it.
+            // External callers send their own code, so it is copied into the patch data, when the
+            // patch has any, as the extern code before serialization. This means the queued JSON carries it.
             if (type ==  IdentityType.External)
             {
-                tiers.ThirdData.ExternCode = tiers.Code;
+                tiers.ThirdData?.ExternCode = tiers.Code;
             }
             
             // Null members are left out of the JSON, and dates go through the Unix epoch
