@@ -317,6 +317,19 @@ public class CuverieBusinessTests
     }
 
     [Fact]
+    public async Task TransferByCisternWithAnOenologicalProductAndNoPlannedInstantChecksItsStock()
+    {
+        await Seed();
+        var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+        await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
+        var transfer = CisternTransfer();
+        transfer.CisternCompartments[0].OenologicalProductAddings = [new TransferOenologicalProductAddingInfo { Product = "BP1", Batch = "BK1", Site = "BS1", Location = "BL1", Third = "BV1", Quantity = 2 }];
+
+        var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new TransferMovementWorker(dal).Create(transfer)));
+        Assert.Contains(refused.Result.Failures, f => f.Message.StartsWith("Le produit BP1 ne dispose pas d'un stock suffisant."));
+    }
+
+    [Fact]
     public async Task SampleIsStoredWithItsAnalysesAndAValueAboveABlockingMaximumIsRefused()
     {
         await Seed();

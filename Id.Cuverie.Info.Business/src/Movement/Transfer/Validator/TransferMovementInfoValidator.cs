@@ -56,11 +56,9 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
             Validation.Check(result, Conditions.IsRequired<string>(), () => obj.Driver, "Le chauffeur est obligatoire");
 
             Validation.Check(result, Conditions.IsRequired<DateTime>(), () => obj.MovementInstant, "La date est obligatoire");
-            // The pickup date is only required when the release-control module is enabled. The
-            // nullable value is cast before the check, so a missing value throws instead of being
-            // reported.
+            // The pickup date is only required when the release-control module is enabled.
             if((await ModulesManager.GetInstance(dal.Tenant)).Modules.ReleaseControl == true)
-                Validation.Check(result, Conditions.IsRequired<DateTime>(), () => (DateTime)obj.PlannedInstant, "La date d'enlèvement est obligatoire");
+                Validation.Check(result, Conditions.IsRequired<DateTime?>(), () => obj.PlannedInstant, "La date d'enlèvement est obligatoire");
 
             Validation.Check(result, Conditions.IsRequired<string>(), () => obj.ExpeditionSite, "Le site d'expéditeur est obligatoire");
             Validation.Check(result, Conditions.IsRequired<string>(), () => obj.Site, "Le site destinataire est obligatoire");
@@ -184,9 +182,9 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
                     criteria.Product = prod.Product;
                     criteria.BatchNumber = prod.Batch;
 
-                    // Availability is read at the planned instant, which is cast from a nullable
-                    // value and so needs PlannedInstant to be set.
-                    var av = await stockHelper.GetAvailableQuantity(criteria, (DateTime)obj.PlannedInstant);
+                    // Availability is read at the planned instant, or at the movement instant
+                    // when no planned instant is given.
+                    var av = await stockHelper.GetAvailableQuantity(criteria, obj.PlannedInstant ?? obj.MovementInstant);
                     if (av.Available < prod.Quantity)
                     {
                         result.AddFailure(new (
