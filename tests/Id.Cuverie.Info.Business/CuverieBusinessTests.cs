@@ -237,6 +237,40 @@ public class CuverieBusinessTests
     }
 
     [Fact]
+    public async Task ValidatedBottlingComparesTheDrawnVolumeWithTheBottledVolume()
+    {
+        await Seed();
+        const string clear = "DELETE FROM tabled WHERE CODTAB_TB = 'FLACON' AND CODTAB_TA = 'BF1'";
+        await Sql(clear);
+        await Insert(Operation("BOB", 6), Blank(new tabled { CODTAB_TB = "FLACON", CODTAB_TA = "BF1", LIBTAB_TA = "Bottle", VOLUME_TA = 0.75 }));
+        try
+        {
+            var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+            await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
+
+            // 10 HL drawn from BT1 and 1000 bottles of 0.75 bottled (7.5 HL). The movement is still
+            // refused because no bottling lot is stored for it yet; the refusal carries every failure.
+            var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new WineryMovementWorker(dal, mediator).Create(new WineryMovementInfo
+            {
+                Site = "BS1", Label = "Bottling", Valid = true, MovementInstant = new DateTime(2024, 9, 11, 8, 0, 0), PlannedInstant = new DateTime(2024, 9, 11, 8, 0, 0),
+                Operations = [new WineryMovementOperationInfo
+                {
+                    Operation = "BOB",
+                    Source = new MultipleTanksEndingInfo { Tanks = [new TankEndingInfo { Tank = "BT1", TransferedVolume = 10 }] },
+                    Destination = new BottlingEndingInfo { Bottling = [new BottlingRepartitionInfo { Bottling = "BF1", Number = 1000, BatchNumber = "BB1", Instant = new DateTime(2024, 9, 11, 8, 0, 0) }] }
+                }]
+            })));
+
+            Assert.DoesNotContain(refused.Result.Failures, f => f.Message == "Le volume total tiré est null");
+            Assert.Contains(refused.Result.Failures, f => f.Priority == FailureLevel.Warning && f.Message.EndsWith(" HL entre le volume prélevé et le volume tiré"));
+        }
+        finally
+        {
+            await Sql(clear);
+        }
+    }
+
+    [Fact]
     public async Task SearchByATankWithNoMovementFindsNothing()
     {
         await Seed();

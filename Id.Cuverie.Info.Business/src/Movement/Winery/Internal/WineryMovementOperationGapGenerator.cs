@@ -156,7 +156,7 @@ internal class WineryMovementOperationGapGenerator
     /// <param name="operation">the bottling operation</param>
     /// <returns>value in hl</returns>
     /// <exception cref="ArgumentException"></exception>
-    private async Task<decimal> GetBottlingVolume(WineryMovementOperationInfo operation) 
+    internal async Task<decimal> GetBottlingVolume(WineryMovementOperationInfo operation) 
     {
         var destination = operation.Destination as BottlingEndingInfo;
 

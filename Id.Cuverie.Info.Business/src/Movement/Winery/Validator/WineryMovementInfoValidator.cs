@@ -20,6 +20,7 @@ using Id.Cuverie.Data.Entities.Model;
 using Id.Cuverie.Info.Business.Movement.Common;
 using Id.Cuverie.Info.Business.Movement.Mixing;
 using Id.Cuverie.Info.Business.Movement.Tasting;
+using Id.Cuverie.Info.Business.Movement.Winery.Internal;
 using Id.Cuverie.Info.Business.Oenology.Stock;
 using Id.Cuverie.Info.Business.Operation;
 using Id.Cuverie.Info.Business.Product;
@@ -1177,7 +1178,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                     result.AddFailure(new ValidationFailure("Le volume total à prélever est null"));
                 }
 
-                decimal totalVolumeTransfered = 0;
+                decimal totalVolumeTransfered = await new WineryMovementOperationGapGenerator(dal).GetBottlingVolume(operation);
 
                 if (totalVolumeTransfered == 0)
                 {
