@@ -155,6 +155,17 @@ public class CuverieBusinessTests
     }
 
     [Fact]
+    public async Task ValidMustEntryIsStoredWithItsAdminAndReservedVolumesMarkedAsApplied()
+    {
+        await Seed();
+        var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+        var created = await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
+
+        var flags = await Run(dal => ((IEfDal)dal.Dal).Context.Set<mvtent>().AsNoTracking().Where(m => m.NUMMVT_MV == created.MovementNumber).Select(m => new { m.MJVREG_OP, m.MJVRES_OP }).SingleAsync());
+        Assert.Equal(("O", "O"), (flags.MJVREG_OP, flags.MJVRES_OP));
+    }
+
+    [Fact]
     public async Task DocumentsUnderTheMovementNumberStayAssociatedWhenNoPrefixApplies()
     {
         await Seed();

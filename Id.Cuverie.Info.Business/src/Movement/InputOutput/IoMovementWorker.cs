@@ -915,7 +915,7 @@ namespace Id.Cuverie.Info.Business.Movement.InputOutput {
           var options = new FindOptions();
           options.AddCriterion(Criteria.Equals(MvtentFields.NUMMVT_MV, movement.MovementNumber));
           var setBuilder = management2.CreateSetPropertyBuilder();
-          setBuilder.SetProperty(m => m.MJVRES_OP, "O").SetProperty(m => m.MJVRES_OP, "O");
+          setBuilder.SetProperty(m => m.MJVREG_OP, "O").SetProperty(m => m.MJVRES_OP, "O");
           await management2.UpdateAllAsync(dal.Dal, options, setBuilder);
         }
       }
