@@ -282,6 +282,41 @@ public class CuverieBusinessTests
     }
 
     [Fact]
+    public async Task ValidatedProductAdditionWarnsOfALaterInventoryOfItsOwnLotOnly()
+    {
+        await Seed();
+        const string clear = "DELETE FROM invstkpo WHERE CODPRO_PR = 'BP1'";
+        await Sql(clear);
+        invstkpo Inventory(string lot, string date) => Blank(new invstkpo { NUMINV_PE = "B" + lot, CODSIT_SE = "BS1", CODLIE_LI = "BL1", CODTIE_TI = "BV1", CODPRO_PR = "BP1", NUMLOT_PO = lot, DATINV_IV = date, HEUINV_IV = "1000", VALIDE_IV = "O" });
+        await Insert(Operation("BOL", 5), Inventory("BK1", "20240920"), Inventory("BK2", "20240925"));
+        try
+        {
+            var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+            await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
+
+            // The lot is not among the product's lots, so the movement is refused and its warnings
+            // come back with the refusal.
+            var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new WineryMovementWorker(dal, mediator).Create(new WineryMovementInfo
+            {
+                Site = "BS1", Label = "Addition", Valid = true, MovementInstant = new DateTime(2024, 9, 11, 8, 0, 0), PlannedInstant = new DateTime(2024, 9, 11, 8, 0, 0),
+                Operations = [new WineryMovementOperationInfo
+                {
+                    Operation = "BOL",
+                    Source = new ProductEndingInfo { Product = "BP1", BatchNumber = "BK1", OenologicalStockInfo = new OenologicalOriginInfo { Site = "BS1", Location = "BL1", Vendor = "BV1" }, Quantity = 1, TransferedVolume = 1 },
+                    Destination = new MultipleTanksEndingInfo { Tanks = [new TankEndingInfo { Tank = "BT1", Product = "BP1", TransferedVolume = 1 }] }
+                }]
+            })));
+
+            var warning = Assert.Single(refused.Result.Failures, f => f.Message.StartsWith("Il y a eu un inventaire"));
+            Assert.Equal("Il y a eu un inventaire des produits oenologiques le 20240920 : la modification de ce mouvement peut avoir un impact sur votre gestion de stock", warning.Message);
+        }
+        finally
+        {
+            await Sql(clear);
+        }
+    }
+
+    [Fact]
     public async Task SearchByATankWithNoMovementFindsNothing()
     {
         await Seed();

@@ -299,7 +299,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                             findOptions.AddCriterion(Criteria.Greater(InvstkpoFields.DATINV_IV, MappingTools.ToDateString(obj.MovementInstant)));
                             findOptions.AddCriterion(Criteria.Greater(InvstkpoFields.HEUINV_IV, MappingTools.ToTimeString(obj.MovementInstant)));
                             findOptions.AddCriterion(Criteria.Equals(InvstkpoFields.CODPRO_PR, source.Product));
-                            findOptions.AddCriterion(Criteria.Greater(InvstkpoFields.NUMLOT_PO, source.BatchNumber));
+                            findOptions.AddCriterion(Criteria.Equals(InvstkpoFields.NUMLOT_PO, source.BatchNumber));
 
                             var res = await manager.GetAllAsync(dal.Dal, findOptions);
                             // This is only a warning. The message shows the date of the first
