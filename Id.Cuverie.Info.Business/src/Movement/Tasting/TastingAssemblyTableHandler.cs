@@ -535,13 +535,13 @@ public class TastingAssemblyTableHandler
                     newDegres.CODCUV_CU = destination.Tank;
                     newDegres.CODPRO_PR = destination.Product;
 
-                    // Reservations of type "0" or with no source tank are written back onto the
-                    // origin tank/product rather than the destination. This creates a second copy
-                    // at the origin for each destination that qualifies.
+                    // A copied reservation of type "0" or with no source tank is relabelled as
+                    // type "1" and pointed back at the origin tank/product.
                     if (newDegres.TYPRES_YD.Equals("0") || string.IsNullOrEmpty(newDegres.CUVORI_YD))
                     {
-                        newDegres.CODCUV_CU = origin.Item1;
-                        newDegres.CODPRO_PR = origin.Item2;
+                        newDegres.TYPRES_YD = "1";
+                        newDegres.CUVORI_YD = origin.Item1;
+                        newDegres.PROORI_YD = origin.Item2;
                     }
 
                     await manager.CreateAsync(dal.Dal, newDegres);
