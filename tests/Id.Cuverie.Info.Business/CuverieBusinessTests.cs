@@ -251,29 +251,36 @@ public class CuverieBusinessTests
     public async Task ValidatedBottlingComparesTheDrawnVolumeWithTheBottledVolume()
     {
         await Seed();
-        const string clear = "DELETE FROM tabled WHERE CODTAB_TB = 'FLACON' AND CODTAB_TA = 'BF1'";
+        const string clear = "DELETE FROM mvttir WHERE NUMMVT_MV IN (SELECT NUMMVT_MV FROM mvtent WHERE CODSIT_SE = 'BS1'); DELETE FROM tabled WHERE CODTAB_TB = 'FLACON' AND CODTAB_TA = 'BF1'";
         await Sql(clear);
         await Insert(Operation("BOB", 6), Blank(new tabled { CODTAB_TB = "FLACON", CODTAB_TA = "BF1", LIBTAB_TA = "Bottle", VOLUME_TA = 0.75 }));
+        WineryMovementInfo Bottling(bool valid) => new()
+        {
+            Site = "BS1", Label = "Bottling", Valid = valid, MovementInstant = new DateTime(2024, 9, 11, 8, 0, 0), PlannedInstant = new DateTime(2024, 9, 11, 8, 0, 0),
+            Operations = [new WineryMovementOperationInfo
+            {
+                Operation = "BOB",
+                Source = new MultipleTanksEndingInfo { Tanks = [new TankEndingInfo { Tank = "BT1", TransferedVolume = 10 }] },
+                Destination = new BottlingEndingInfo { Bottling = [new BottlingRepartitionInfo { Bottling = "BF1", Number = 1000, BatchNumber = "BB1", Instant = new DateTime(2024, 9, 11, 8, 0, 0) }] }
+            }]
+        };
         try
         {
             var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
             await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
 
-            // 10 HL drawn from BT1 and 1000 bottles of 0.75 bottled (7.5 HL). The movement is still
-            // refused because no bottling lot is stored for it yet; the refusal carries every failure.
-            var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new WineryMovementWorker(dal, mediator).Create(new WineryMovementInfo
-            {
-                Site = "BS1", Label = "Bottling", Valid = true, MovementInstant = new DateTime(2024, 9, 11, 8, 0, 0), PlannedInstant = new DateTime(2024, 9, 11, 8, 0, 0),
-                Operations = [new WineryMovementOperationInfo
-                {
-                    Operation = "BOB",
-                    Source = new MultipleTanksEndingInfo { Tanks = [new TankEndingInfo { Tank = "BT1", TransferedVolume = 10 }] },
-                    Destination = new BottlingEndingInfo { Bottling = [new BottlingRepartitionInfo { Bottling = "BF1", Number = 1000, BatchNumber = "BB1", Instant = new DateTime(2024, 9, 11, 8, 0, 0) }] }
-                }]
-            })));
+            // 10 HL drawn from BT1 and 1000 bottles of 0.75 bottled (7.5 HL). Created valid, the movement
+            // is refused because no bottling lot is stored for it yet; the refusal carries every failure.
+            var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new WineryMovementWorker(dal, mediator).Create(Bottling(true))));
 
             Assert.DoesNotContain(refused.Result.Failures, f => f.Message == "Le volume total tiré est null");
             Assert.Contains(refused.Result.Failures, f => f.Priority == FailureLevel.Warning && f.Message.EndsWith(" HL entre le volume prélevé et le volume tiré"));
+
+            // Stored first with its lot, the bottling is then validated.
+            var draft = await Run(dal => new WineryMovementWorker(dal, mediator).Create(Bottling(false)));
+            await Run(async dal => { await new WineryMovementWorker(dal, mediator).Update(draft.MovementNumber, Bottling(true)); return 0; });
+            var valid = await Run(dal => ((IEfDal)dal.Dal).Context.Set<mvtent>().AsNoTracking().Where(m => m.NUMMVT_MV == draft.MovementNumber).Select(m => m.VALIDE_MV).SingleAsync());
+            Assert.Equal("O", valid);
         }
         finally
         {

@@ -902,13 +902,13 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
         private async Task CheckBottlingOperation(WineryMovementInfo obj, ValidationResult result, WineryMovementOperationInfo operation)
         {
             // Only disgorgement operations are checked. The tirage lines are read from storage for
-            // this movement number and operation, and at least one is required.
+            // this movement number and the operation's position, and at least one is required.
             if (operation.OperationObject.Type == OperationType.Bottling)
             {
                 var movementTirageManager = ManagerFactory.GetManager<IMovementTirageManager>();
                 var findoptions = new FindOptions();
                 findoptions.AddCriterion(Criteria.Equals(MvttirFields.NUMMVT_MV, obj.MovementNumber));
-                findoptions.AddCriterion(Criteria.Equals(MvttirFields.NUMOPE_MO, operation.Operation));
+                findoptions.AddCriterion(Criteria.Equals(MvttirFields.NUMOPE_MO, (obj.Operations.IndexOf(operation) + 1).ToString("00")));
                 findoptions.AddToOrderBy(new string[] { MvttirFields.NUMOPE_MO, MvttirFields.NUMLIG_MT });
                 var tirageLots = await movementTirageManager.GetAllAsync(dal.Dal, findoptions);
 
