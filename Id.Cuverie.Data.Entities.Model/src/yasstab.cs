@@ -14,8 +14,14 @@ namespace Id.Cuverie.Data.Entities.Model
         public double VOLUME_YT { get; set; }
 
         /// <summary>
-        /// Shallow copy: a new row with the same column values, key included.
+        /// Shallow copy: a new row with the same column values; the NUMENR_XX counter is left for the
+        /// database to give, as the copy is stored as a row of its own.
         /// </summary>
-        public object Clone() => MemberwiseClone();
+        public object Clone()
+        {
+            var copy = (yasstab)MemberwiseClone();
+            copy.NUMENR_XX = 0;
+            return copy;
+        }
     }
 }

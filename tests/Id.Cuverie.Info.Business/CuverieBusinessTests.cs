@@ -17,6 +17,7 @@ using Id.Cuverie.Info.Business.Inventory;
 using Id.Cuverie.Info.Business.Movement;
 using Id.Cuverie.Info.Business.Movement.InputOutput;
 using Id.Cuverie.Info.Business.Movement.Transfer;
+using Id.Cuverie.Info.Business.Movement.Tasting;
 using Id.Cuverie.Info.Business.Movement.Winery;
 using Id.Cuverie.Info.Business.Sample;
 using Id.Cuverie.Info.Mapping.Movement;
@@ -281,6 +282,31 @@ public class CuverieBusinessTests
             await Run(async dal => { await new WineryMovementWorker(dal, mediator).Update(draft.MovementNumber, Bottling(true)); return 0; });
             var valid = await Run(dal => ((IEfDal)dal.Dal).Context.Set<mvtent>().AsNoTracking().Where(m => m.NUMMVT_MV == draft.MovementNumber).Select(m => m.VALIDE_MV).SingleAsync());
             Assert.Equal("O", valid);
+        }
+        finally
+        {
+            await Sql(clear);
+        }
+    }
+
+    [Fact]
+    public async Task TastingReservationOfASingleOriginIsCopiedToTheDestinationTank()
+    {
+        await Seed();
+        const string clear = "DELETE FROM ydegres WHERE CODCUV_CU LIKE 'BT%'";
+        await Sql(clear);
+        var pumping = Operation("BOA", 3);
+        (pumping.VCPASS_OP, pumping.VCPDEG_OP) = (2, 3);
+        await Insert(pumping, Blank(new mvtent { NUMMVT_MV = "M99960", CODSIT_SE = "BS1", ANNEEV_MV = "2024", DATMVT_MV = "20240911" }),
+            Blank(new mvtope { NUMMVT_MV = "M99960", NUMOPE_MO = "01", CODOPE_OP = "BOA" }),
+            Blank(new mvtlig { NUMMVT_MV = "M99960", NUMOPE_MO = "01", NUMLIG_ML = "001", CODOPE_OP = "BOA", TYPORI_ML = "K", CODORI_ML = "BT1", PROORI_ML = "BP1", VOFORI_ML = 20, TYPDES_ML = "K", CODDES_ML = "BT2", PRODES_ML = "BP1", VOFDES_ML = 10, VOLUME_ML = 10 }),
+            Blank(new ydegres { CODCUV_CU = "BT1", CODPRO_PR = "BP1", TYPRES_YD = "0" }));
+        try
+        {
+            await Run(async dal => { await new TastingAssemblyTableHandler(dal).UpdateTables(new WineryMovementInfo { MovementNumber = "M99960" }); return 0; });
+
+            var reservations = await Run(dal => ((IEfDal)dal.Dal).Context.Set<ydegres>().AsNoTracking().Where(d => d.CODCUV_CU.StartsWith("BT")).OrderBy(d => d.CODCUV_CU).Select(d => new { d.CODCUV_CU, d.TYPRES_YD, d.CUVORI_YD }).ToListAsync());
+            Assert.Equal([("BT1", "0", ""), ("BT2", "1", "BT1")], reservations.Select(d => (d.CODCUV_CU, d.TYPRES_YD, d.CUVORI_YD)));
         }
         finally
         {
