@@ -269,34 +269,15 @@ public class ApportsManagersTests
             return Task.CompletedTask;
         });
 
+        // Computed twice on one context: the second computation reads the movements as stored.
         using var wrapper = NewDal();
-        var state = Assert.Single(await new CalreRex.Data.Entities.Manager.Impl.CapitalShare.MovementManager().ComputeState(wrapper.Dal,
-            new CapitalStateOptions { Filters = new CapitalStateFilters { Company = "CSTS", Type = CapitalShareType.Share, StartDate = new DateTime(2026, 1, 1) } }));
+        var manager = new CalreRex.Data.Entities.Manager.Impl.CapitalShare.MovementManager();
+        var options = new CapitalStateOptions { Filters = new CapitalStateFilters { Company = "CSTS", Type = CapitalShareType.Share, StartDate = new DateTime(2026, 1, 1) } };
+        await manager.ComputeState(wrapper.Dal, options);
+        var state = Assert.Single(await manager.ComputeState(wrapper.Dal, options));
         Assert.Equal(("CSTP", "CSTT", CapitalShareType.Share), (state.Product.CODPCS_PC, state.Third, state.Type));
         Assert.Equal((100m, -30m), (state.RealAmount.Input, state.RealAmount.Output));
         Assert.Equal(["CSTD1", "CSTD2"], state.IdtsMovements);
-    }
-
-    [Fact]
-    public async Task CapitalStateComputedTwiceOnOneContextLeavesMovementAmountsAsStored()
-    {
-        await Clean("CSR");
-        await Run(dal =>
-        {
-            ((IEfDal)dal).Context.AddRange(
-                new pprocso { CODPCS_PC = "CSRP", LIBPCS_PC = "Parts", TYPGST_PC = "SUR" },
-                new pmcsent { IDTMCS_ME = "CSRB", CODSOC_SO = "CSRS", CODPCS_PC = "CSRP", SIGBIL_ME = "S", SIGCAT_ME = ">", VALIDE_ME = true, DATMCS_ME = new DateOnly(2026, 2, 5) },
-                new pmcsdet { IDTMCD_MD = "CSRD", IDTMCS_ME = "CSRB", CODTIE_TI = "CSRT", MOUMVT_MV = 20 },
-                new pcmvcso { IDTMCS_ME = "CSRB", TAUCHG_CH = 1.5m });
-            return Task.CompletedTask;
-        });
-
-        using var wrapper = NewDal();
-        var manager = new CalreRex.Data.Entities.Manager.Impl.CapitalShare.MovementManager();
-        var options = new CapitalStateOptions { Filters = new CapitalStateFilters { Company = "CSRS", Type = CapitalShareType.Share } };
-        await manager.ComputeState(wrapper.Dal, options);
-        var state = Assert.Single(await manager.ComputeState(wrapper.Dal, options));
-        Assert.Equal(-30m, state.RealAmount.Output);
-        Assert.Equal(20m, ((IEfDal)wrapper.Dal).Context.Set<pmcsdet>().Local.Single(x => x.IDTMCD_MD == "CSRD").MOUMVT_MV);
+        Assert.Equal(20m, ((IEfDal)wrapper.Dal).Context.Set<pmcsdet>().Local.Single(x => x.IDTMCD_MD == "CSTD2").MOUMVT_MV);
     }
 }
