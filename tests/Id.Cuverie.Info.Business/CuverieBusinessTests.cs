@@ -296,7 +296,7 @@ public class CuverieBusinessTests
         const string clear = "DELETE FROM ydegres WHERE CODCUV_CU LIKE 'BT%'";
         await Sql(clear);
         var pumping = Operation("BOA", 3);
-        (pumping.VCPASS_OP, pumping.VCPDEG_OP) = (2, 3);
+        (pumping.VCPASS_OP, pumping.VCPDEG_OP) = (1, 3); // no blending table update, tasting table on pumping
         await Insert(pumping, Blank(new mvtent { NUMMVT_MV = "M99960", CODSIT_SE = "BS1", ANNEEV_MV = "2024", DATMVT_MV = "20240911" }),
             Blank(new mvtope { NUMMVT_MV = "M99960", NUMOPE_MO = "01", CODOPE_OP = "BOA" }),
             Blank(new mvtlig { NUMMVT_MV = "M99960", NUMOPE_MO = "01", NUMLIG_ML = "001", CODOPE_OP = "BOA", TYPORI_ML = "K", CODORI_ML = "BT1", PROORI_ML = "BP1", VOFORI_ML = 20, TYPDES_ML = "K", CODDES_ML = "BT2", PRODES_ML = "BP1", VOFDES_ML = 10, VOLUME_ML = 10 }),

@@ -46,9 +46,9 @@ public class TastingAssemblyTableHandler
         foreach (Data.Entities.Model.mvtope op in context.Operations)
         {
             OperationInfo operation = await operationCache.Get(new OperationKey {Code = op.CODOPE_OP});
-            // Operations with no blending table update are skipped before any tank volumes are
-            // read.
-            if (operation.Blending.BlendingTable != OperationInfo.BlendingSettings.UpdateType.FALSE)
+            // Operations that update neither the blending table nor the tasting table are skipped
+            // before any tank volumes are read.
+            if (operation.Blending.BlendingTable != OperationInfo.BlendingSettings.UpdateType.FALSE || operation.Blending.TastingTable == OperationInfo.BlendingSettings.UpdateType.PUMPING)
             {
                 OperationData data = await CollectTankVolumes(context, op);
 
