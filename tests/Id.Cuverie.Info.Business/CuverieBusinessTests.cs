@@ -443,6 +443,30 @@ public class CuverieBusinessTests
     }
 
     [Fact]
+    public async Task TransferByCisternIsRefusedIntoATankOfALaterMovementAndSkipsTripsWithoutANumber()
+    {
+        await Seed();
+        var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+        await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
+        const string clear = "DELETE FROM paramcat WHERE TYPCAT_PC = 'PAR_CTLVOY'";
+        await Sql(clear + "; INSERT INTO paramcat (TYPCAT_PC, NUMERO_PC, VAMONE_PC) VALUES ('PAR_CTLVOY', '01', 1)");
+        // A movement of the same cistern and day, with no trip number, that fills BT3 the next day.
+        await Insert(Blank(new mvtent { NUMMVT_MV = "M99970", CODSIT_SE = "BS2", ANNEEV_MV = "2024", DATMVT_MV = "20240912", CODCIT_CI = "BC1" }),
+            Blank(new mvtlig { NUMMVT_MV = "M99970", NUMOPE_MO = "01", NUMLIG_ML = "001", CODOPE_OP = "BOT", VALIDE_ML = "O", TYPDES_ML = "K", CODDES_ML = "BT3", PRODES_ML = "BP1", VOLUME_ML = 5, DATOPE_MO = "20240913", HEUOPE_MO = "0800" }));
+        try
+        {
+            var transfer = CisternTransfer();
+            transfer.LapNumber = 1;
+            var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new TransferMovementWorker(dal).Create(transfer)));
+            Assert.Contains(refused.Result.Failures, f => f.Message == "Attention les cuves suivantes sont déjà présentes sur des mouvements postérieurs : BT3");
+        }
+        finally
+        {
+            await Sql(clear);
+        }
+    }
+
+    [Fact]
     public async Task SampleIsStoredWithItsAnalysesAndAValueAboveABlockingMaximumIsRefused()
     {
         await Seed();

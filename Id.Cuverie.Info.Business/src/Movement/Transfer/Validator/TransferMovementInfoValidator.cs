@@ -81,7 +81,9 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
                     destinationTankCodes.AddRange(compartment.Destinations.Select(x => x.Tank));
             }
             MovementValidationHelper helper = new MovementValidationHelper(dal);
-            await helper.GetTanksInPreviousMovements(destinationTankCodes.Distinct().ToList(), obj.PlannedInstant);
+            IList<string> inPrevious = await helper.GetTanksInPreviousMovements(destinationTankCodes.Distinct().ToList(), obj.PlannedInstant ?? obj.MovementInstant);
+            if (inPrevious.Any())
+                result.AddFailure(new ValidationFailure("Attention les cuves suivantes sont déjà présentes sur des mouvements postérieurs : " + string.Join(", ", inPrevious), FailureLevel.Error));
 		}
         
         private async Task CheckVolume(TransferMovementInfo obj, ValidationResult result)
@@ -448,8 +450,8 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
 
                 foreach (mvtent movement in list)
                 {
-                    // int.Parse throws if a stored trip number is empty or not numeric.
-                    if (int.Parse(movement.NOTOUR_PL) == obj.LapNumber)
+                    // A stored trip number that is empty or not numeric matches no trip.
+                    if (int.TryParse(movement.NOTOUR_PL, out int lap) && lap == obj.LapNumber)
                     {
                         result.AddFailure(new("Le voyage " + movement.NOTOUR_PL + " a déjà été affecté à la citerne, pour le document " + movement.NUMMVT_MV));
                     }
