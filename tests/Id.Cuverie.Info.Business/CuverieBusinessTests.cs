@@ -320,8 +320,9 @@ public class CuverieBusinessTests
         await Seed();
         const string clear = "DELETE FROM invstkpo WHERE CODPRO_PR = 'BP1'";
         await Sql(clear);
-        invstkpo Inventory(string lot, string date) => Blank(new invstkpo { NUMINV_PE = "B" + lot, CODSIT_SE = "BS1", CODLIE_LI = "BL1", CODTIE_TI = "BV1", CODPRO_PR = "BP1", NUMLOT_PO = lot, DATINV_IV = date, HEUINV_IV = "1000", VALIDE_IV = "O" });
-        await Insert(Operation("BOL", 5), Inventory("BK1", "20240920"), Inventory("BK2", "20240925"));
+        invstkpo Inventory(string lot, string date, string hour) => Blank(new invstkpo { NUMINV_PE = "B" + lot, CODSIT_SE = "BS1", CODLIE_LI = "BL1", CODTIE_TI = "BV1", CODPRO_PR = "BP1", NUMLOT_PO = lot, DATINV_IV = date, HEUINV_IV = hour, VALIDE_IV = "O" });
+        // The own lot's inventory is on a later day at an earlier hour than the movement (08:00).
+        await Insert(Operation("BOL", 5), Inventory("BK1", "20240920", "0700"), Inventory("BK2", "20240925", "1000"));
         try
         {
             var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
@@ -342,6 +343,82 @@ public class CuverieBusinessTests
 
             var warning = Assert.Single(refused.Result.Failures, f => f.Message.StartsWith("Il y a eu un inventaire"));
             Assert.Equal("Il y a eu un inventaire des produits oenologiques le 20240920 : la modification de ce mouvement peut avoir un impact sur votre gestion de stock", warning.Message);
+        }
+        finally
+        {
+            await Sql(clear);
+        }
+    }
+
+    [Fact]
+    public async Task UnvalidatedMovementWithoutOperationsIsRefused()
+    {
+        await Seed();
+        var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+
+        var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new WineryMovementWorker(dal, mediator).Create(new WineryMovementInfo
+        {
+            Site = "BS1", Label = "Draft", PlannedInstant = new DateTime(2024, 9, 11, 8, 0, 0)
+        })));
+        Assert.Contains(refused.Result.Failures, f => f.Message == "Ce mouvement ne contient pas d'opération");
+    }
+
+    [Fact]
+    public async Task ValidatedProductAdditionOfALotWithoutAPlannedInstantChecksTheLotStockAtTheMovementInstant()
+    {
+        await Seed();
+        const string clear = "DELETE FROM paramcat WHERE TYPCAT_PC = 'DAT_STKPOE'; DELETE FROM prolot WHERE CODPRO_PR = 'BP1'";
+        await Sql(clear + "; INSERT INTO paramcat (TYPCAT_PC, NUMERO_PC, VAMONE_PC, VADATE_PC) VALUES ('DAT_STKPOE', '01', 0, '20240101');" +
+                  "UPDATE produit SET TYPPRO_PR = 'PS', GESLOT_PR = 'O', PROFAB_PR = 'N', POCOEF_PR = 1 WHERE CODPRO_PR = 'BP1'");
+        await Insert(Operation("BOL", 5), Blank(new prolot { CODPRO_PR = "BP1", NUMLOT_PO = "BK1", CODTIE_TI = "BV1", LOTACT_PO = "O" }));
+        var modules = (await Id.Cuverie.Info.Business.Parameters.ModulesManager.GetInstance(Tenant)).Modules;
+        var stock = modules.OenologicalProductsStock;
+        modules.OenologicalProductsStock = true;
+        try
+        {
+            var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+            var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new WineryMovementWorker(dal, mediator).Create(new WineryMovementInfo
+            {
+                Site = "BS1", Label = "Addition", Valid = true, MovementInstant = new DateTime(2024, 9, 11, 8, 0, 0),
+                Operations = [new WineryMovementOperationInfo
+                {
+                    Operation = "BOL",
+                    Source = new ProductEndingInfo { Product = "BP1", BatchNumber = "BK1", Tank = "", OenologicalStockInfo = new OenologicalOriginInfo { Site = "BS1", Location = "BL1", Vendor = "BV1" }, Quantity = 1, TransferedVolume = 1 },
+                    Destination = new MultipleTanksEndingInfo { Tanks = [new TankEndingInfo { Tank = "BT1", Product = "BP1", Quantity = 1, TransferedVolume = 1 }] }
+                }]
+            })));
+
+            Assert.Contains(refused.Result.Failures, f => f.Message == "Le stock disponible est insuffisant pour le lot identifié");
+        }
+        finally
+        {
+            modules.OenologicalProductsStock = stock;
+            await Sql(clear);
+        }
+    }
+
+    [Fact]
+    public async Task WineryTransferBetweenSitesWithoutATransitEntryIsRefusedUnderSiteControl()
+    {
+        await Seed();
+        const string clear = "DELETE FROM paramcat WHERE TYPCAT_PC = 'PAR_TRASIT'; DELETE FROM interf WHERE CODINT_IT = 'PAR_TRANSIT';";
+        await Sql(clear + "INSERT INTO paramcat (TYPCAT_PC, NUMERO_PC, VAMONE_PC) VALUES ('PAR_TRASIT', '01', 1)");
+        try
+        {
+            var mediator = DispatchProxy.Create<Id.Common.Mediator.IMediator, Sent>();
+            await Run(dal => new IoMovementWorker(dal, mediator).Create(MustEntry("BP1", 30)));
+
+            var refused = await Assert.ThrowsAsync<DataValidationException>(() => Run(dal => new WineryMovementWorker(dal, mediator).Create(new WineryMovementInfo
+            {
+                Site = "BS1", Label = "Transfer", PlannedInstant = new DateTime(2024, 9, 11, 8, 0, 0),
+                Operations = [new WineryMovementOperationInfo
+                {
+                    Operation = "BOT",
+                    Source = new SingleTankEndingInfo { Tank = new TankEndingInfo { Tank = "BT1", TransferedVolume = 10 } },
+                    Destination = new MultipleTanksEndingInfo { Tanks = [new TankEndingInfo { Tank = "BT3", Product = "BP1", TransferedVolume = 10 }] }
+                }]
+            })));
+            Assert.Contains(refused.Result.Failures, f => f.Message == "Le transfert n'est pas autorisé entre les sites BS1 et BS2");
         }
         finally
         {

@@ -329,7 +329,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery
                 movement.MovementInstant = movement.PlannedInstant.Value;
 
             IInfoCache<OperationKey, operent, OperationInfo> operationCache = new InfoCache<OperationKey, operent, OperationInfo, IOperationManager>(dal.Dal);
-            foreach (WineryMovementOperationInfo operation in movement.Operations)
+            foreach (WineryMovementOperationInfo operation in movement.Operations ?? [])
             {
                 operation.OperationObject = await operationCache.Get(new OperationKey { Code = operation.Operation });
 
@@ -372,7 +372,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery
             // ones.
             bool withNonValidVolumes = await ParametersHandler.GetInstance(dal.Tenant).WithNonValidVolumes();
 
-            foreach (WineryMovementOperationInfo operation in movement.Operations)
+            foreach (WineryMovementOperationInfo operation in movement.Operations ?? [])
             {
                 if (operation.Source != null)
                 {

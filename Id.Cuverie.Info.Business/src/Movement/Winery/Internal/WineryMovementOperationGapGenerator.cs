@@ -29,7 +29,7 @@ internal class WineryMovementOperationGapGenerator
     {
         // Replaces each operation's gap list; the gap computations also write DifferenceVolume on
         // the endings.
-        foreach(var operation in movement.Operations)
+        foreach(var operation in movement.Operations ?? [])
         {
             operation.Gaps = await GenerateGaps(operation);
         }

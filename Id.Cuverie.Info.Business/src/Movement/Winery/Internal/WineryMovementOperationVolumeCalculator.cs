@@ -27,7 +27,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Internal
             var context = await CreateContext(movement);
             movement.Volume = 0.0M;
 
-            foreach (var operation in movement.Operations)
+            foreach (var operation in movement.Operations ?? [])
             {
                 // Gaps are applied before the operation lines, so each operation starts from the
                 // volumes corrected by the gauging gaps of the same operation.

@@ -296,8 +296,9 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                         {
                             var manager = ManagerFactory.GetManager<IOenologicalProductInventoryManager>();
                             FindOptions findOptions = new FindOptions();
-                            findOptions.AddCriterion(Criteria.Greater(InvstkpoFields.DATINV_IV, MappingTools.ToDateString(obj.MovementInstant)));
-                            findOptions.AddCriterion(Criteria.Greater(InvstkpoFields.HEUINV_IV, MappingTools.ToTimeString(obj.MovementInstant)));
+                            findOptions.AddCriterion(Criteria.Or(Criteria.Greater(InvstkpoFields.DATINV_IV, MappingTools.ToDateString(obj.MovementInstant)),
+                                                                 Criteria.And(Criteria.Equals(InvstkpoFields.DATINV_IV, MappingTools.ToDateString(obj.MovementInstant)),
+                                                                              Criteria.Greater(InvstkpoFields.HEUINV_IV, MappingTools.ToTimeString(obj.MovementInstant)))));
                             findOptions.AddCriterion(Criteria.Equals(InvstkpoFields.CODPRO_PR, source.Product));
                             findOptions.AddCriterion(Criteria.Equals(InvstkpoFields.NUMLOT_PO, source.BatchNumber));
 
@@ -317,7 +318,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
         private async Task CheckAssembly(WineryMovementInfo obj, ValidationResult result)
         {
             TastingAssemblyTableHandler handler = new TastingAssemblyTableHandler(dal);
-            foreach (var operation in obj.Operations)
+            foreach (var operation in obj.Operations ?? [])
             {
                 var operationManager = ManagerFactory.GetManager<IOperationManager>();
                 var operationHeader = await operationManager.GetByCode(dal.Dal, new OperationPk { Code = operation.Operation }).GetObjectAsync();
@@ -736,7 +737,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
             var volEcart = (decimal)await parametersHelper.GetNumericParameter("PAR_ECARTS", "01");
             ISet<(string Tank, bool IsReserved)> reservedTanks = new HashSet<(string Tank, bool IsReserved)>();
             HashSet<(string, bool, bool)> emptyTanks = new HashSet<(string Tank, bool FilledOnMovement, bool EmptiedOnMovement)>();
-            foreach (var operation in obj.Operations)
+            foreach (var operation in obj.Operations ?? [])
             {
                 decimal gapVolume = 0;
                 decimal totalVolume = 0;
@@ -1078,7 +1079,7 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                     {
                         translation = await translationManager.GetByCode(dal.Dal, new TranslationPk { Type = "PAR_TRANSIT", Code1 = destinationLocation.CODSIT_SE, Code2 = originLocation.CODSIT_SE }).GetObjectAsync();
                     }
-                    transitValue = translation.CORR01_IT;
+                    transitValue = translation?.CORR01_IT ?? transitValue;
                     // Values "1" and "2" block the transfer. Any other value allows it.
                     switch (transitValue)
                     {
@@ -1306,8 +1307,8 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                             };
 
                             // The first test uses the stock of this one lot only, at
-                            // PlannedInstant.
-                            availableQuantity = (await stockHelper.GetAvailableQuantity(stockSearchCriteria, (DateTime)obj.PlannedInstant)).Available;
+                            // PlannedInstant, or MovementInstant when no planned instant is given.
+                            availableQuantity = (await stockHelper.GetAvailableQuantity(stockSearchCriteria, obj.PlannedInstant ?? obj.MovementInstant)).Available;
                             decimal tanksVolume = multi.Tanks.Sum(x => x.Quantity);
                             // product is non-null here because CheckIfOenologicalProductIsValid
                             // only returns true for a product it found under the same code.
@@ -1324,14 +1325,14 @@ namespace Id.Cuverie.Info.Business.Movement.Winery.Validator
                                 // The alert-threshold test uses a second figure: the stock summed
                                 // over all active lots of the product. It is taken at
                                 // MovementInstant for a validated movement and at PlannedInstant
-                                // otherwise.
+                                // (or MovementInstant without one) otherwise.
                                 if (obj.Valid)
                                 {
                                     availableQuantity = await GetAvailableQuantity(stockSearchCriteria, obj.MovementInstant);
                                 }
                                 else
                                 {
-                                    availableQuantity = await GetAvailableQuantity(stockSearchCriteria, (DateTime)obj.PlannedInstant);
+                                    availableQuantity = await GetAvailableQuantity(stockSearchCriteria, obj.PlannedInstant ?? obj.MovementInstant);
                                 }
                                 // Example: usable 0.5, ASEUIL_PR 1 and 1.2 available gives 1.5 >
                                 // 1.2, so a warning. A usable quantity of 0 never warns.
