@@ -212,7 +212,9 @@ public class ApportsManagersTests
 
         var duty = Assert.Single(duties, d => d.Breaks.SequenceEqual(["T1"]));
         Assert.Equal(15, duty.Quantity);
-        Assert.Equal(0.4, duty.SpecificWeight, 6);
+        // The duty's own 10 × 0.8 counts with the shared 5 × 1.2: 14 over 15.
+        Assert.Equal(14, duty.WeightTons, 6);
+        Assert.Equal(14 / 15.0, duty.SpecificWeight, 6);
         var surface = Assert.Single(duties, d => d.Breaks.SequenceEqual(["T2"]));
         Assert.Equal(0.24, surface.DRY_MATTER_AVG, 6);
         Assert.Equal(10, surface.Quantity);

@@ -95,9 +95,9 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
 
                 // Tonnage
                 droit.Quantity += sumShare;
-                // WeightTons is accumulated, not replaced, and the base rows start it at zero. The
-                // specific-weight average below therefore covers only the shared surfaces added
-                // here, not the base specific weight set from PSUEXB_SU.
+                // WeightTons is accumulated, not replaced, and the base rows start it at their own
+                // specific weight times quantity. The specific-weight average below therefore
+                // covers the base quantity as well as the shared surfaces added here.
                 droit.WeightTons += sumShareTons;
 
                 // Obtention du poids spécifique moyen
@@ -170,8 +170,8 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                     psurfac surface = droit.ANNEEV_XX == null ? await efDal.Context.Set<psurfac>().FirstOrDefaultAsync(x => x.NUMENR_XX == droit.NUMENR_XX) : null;
 
                     // SharingMode comes from PSUR01_SU only. Harvester and SharingThird both come
-                    // from TIEEXB_SU. WeightTons starts at zero, so the loop in
-                    // GetDutiesWithBreaks supplies all the weight.
+                    // from TIEEXB_SU. WeightTons starts at the row's specific weight times its
+                    // quantity; the loop in GetDutiesWithBreaks adds the shared surfaces' weight.
                     var result_item = new HarvestSurfaceDuties()
                     {
                         Year = ushort.Parse(filtre.Year),
@@ -192,7 +192,7 @@ namespace CalreRex.Data.Entities.Manager.Impl.Harvest
                         RQS = droit.SRHQTS_XX,
                         DRY_MATTER_AVG = (double)droit.RH_MOY,
                         SpecificWeight = (double)droit.PSUEXB_SU,
-                        WeightTons = 0,
+                        WeightTons = ((double)droit.PSUEXB_SU) * ((double)droit.QTEEXB_SU),
                         TotalArea = surface?.SURFTT_SU ?? 0,
                         WorkedArea = surface?.SURFEX_SU ?? 0,
                         PartialArea = surface?.SURFCO_SU ?? 0
