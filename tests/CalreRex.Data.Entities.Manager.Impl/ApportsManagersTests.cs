@@ -172,6 +172,33 @@ public class ApportsManagersTests
     }
 
     [Fact]
+    public async Task WeighingFirstAndLastTimesBreakOnTheHarvestersDeliveryType()
+    {
+        await Clean("MMT");
+        await Run(dal =>
+        {
+            ((IEfDal)dal).Context.AddRange(
+                new ptiersp { CODTIE_TI = "MMTH", TYPLIV_TI = "R" },
+                new pbpesee { ANNEEV_XX = "2026", CNTPES_XX = "MMTC", NUMERO_BP = "B1", DATPES_BP = "20260915", HEUPES_BP = "0800" },
+                new pbpesee { ANNEEV_XX = "2026", CNTPES_XX = "MMTC", NUMERO_BP = "B2", DATPES_BP = "20260916", HEUPES_BP = "0930" },
+                new pbprapp { ANNEEV_XX = "2026", CNTPES_XX = "MMTC", NUMERO_BP = "B1", IDTAPP_BP = "P1" },
+                new pbprapp { ANNEEV_XX = "2026", CNTPES_XX = "MMTC", NUMERO_BP = "B2", IDTAPP_BP = "P2" },
+                new pbpvent { ANNEEV_XX = "2026", CNTPES_XX = "MMTC", NUMERO_BP = "B1", IDTAPP_BP = "P1", CODTIE_TI = "MMTH" },
+                new pbpvent { ANNEEV_XX = "2026", CNTPES_XX = "MMTC", NUMERO_BP = "B2", IDTAPP_BP = "P2", CODTIE_TI = "MMTH" });
+            return Task.CompletedTask;
+        });
+
+        using var wrapper = NewDal();
+        var options = new FindOptions();
+        options.AddCriterion(Criteria.Equals("CNTPES_XX", "MMTC"));
+        var times = Assert.Single(await new WeighingVentilationManager().GetMinMaxDatetimes(wrapper.Dal, options,
+            [WeighingLineBreakCriterion.Center, WeighingLineBreakCriterion.DeliveryType]));
+        Assert.Equal(["MMTC", "R"], times.Breaks);
+        Assert.Equal(new DateTime(2026, 9, 15, 8, 0, 0), times.MinDateTime);
+        Assert.Equal(new DateTime(2026, 9, 16, 9, 30, 0), times.MaxDateTime);
+    }
+
+    [Fact]
     public async Task PendingPalettesAreThoseWithoutTransferOrWithAPendingOne()
     {
         await Clean("PPT");

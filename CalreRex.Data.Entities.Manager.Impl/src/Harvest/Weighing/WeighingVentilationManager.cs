@@ -470,10 +470,22 @@ public partial class WeighingVentilationManager : AbstractManager<pbpvent, uint>
                                 )
                         .Join(qBills, x => new { x.line.ANNEEV_XX, x.line.CNTPES_XX, x.line.NUMERO_BP },
                                       bill => new { bill.ANNEEV_XX, bill.CNTPES_XX, bill.NUMERO_BP },
-                                      (ventLine, bill) => new { vent = ventLine.vent, line = ventLine.line, bill })
-                        .GroupBy(onClauseBreakLine, "it").Select(selectBreak);
+                                      (ventLine, bill) => new { vent = ventLine.vent, line = ventLine.line, bill });
+        // The harvester, recipient, surfaces and batch that the group-by breaks read, when they exist.
+        var joined = from x in query
+                     join harvester in efDal.Context.Set<ptiersp>() on x.vent.CODTIE_TI equals harvester.CODTIE_TI into harvesters
+                     from harvester in harvesters.DefaultIfEmpty()
+                     join recipient in efDal.Context.Set<ptiersp>() on x.vent.DESTIN_XX equals recipient.CODTIE_TI into recipients
+                     from recipient in recipients.DefaultIfEmpty()
+                     join surfRight in efDal.Context.Set<psurfac>() on new { x.vent.ANNEEV_XX, x.vent.CODTIE_TI, x.vent.IDENTP_SU } equals new { surfRight.ANNEEV_XX, surfRight.CODTIE_TI, surfRight.IDENTP_SU } into rightSurfaces
+                     from surfRight in rightSurfaces.DefaultIfEmpty()
+                     join surfHarvest in efDal.Context.Set<psurfac>() on new { x.line.ANNEEV_XX, CODTIE_TI = x.line.SRFCTI_BP, IDENTP_SU = x.line.SRFCID_BP } equals new { surfHarvest.ANNEEV_XX, surfHarvest.CODTIE_TI, surfHarvest.IDENTP_SU } into harvestSurfaces
+                     from surfHarvest in harvestSurfaces.DefaultIfEmpty()
+                     join batch in efDal.Context.Set<pbplots>() on new { x.vent.ANNEEV_XX, CODCEN_CN = x.vent.CNTPES_XX, NUMLOT_LO = x.vent.LOTPES_BP } equals new { batch.ANNEEV_XX, batch.CODCEN_CN, batch.NUMLOT_LO } into batches
+                     from batch in batches.DefaultIfEmpty()
+                     select new { x.vent, x.line, x.bill, harvester, recipient, surfRight, surfHarvest, batch };
 
-        var result = await query.ToDynamicListAsync();
+        var result = await joined.GroupBy(onClauseBreakLine, "it").Select(selectBreak).ToDynamicListAsync();
 
         List<WeighingDateTime> breaksList = new List<WeighingDateTime>();
         int nbBreaks = breaks.Count;
