@@ -239,6 +239,21 @@ public class CalreRexBusinessTests
     }
 
     [Fact]
+    public async Task PercentSharingModesWithFractionalPercentagesGetDistinctCodes()
+    {
+        await Seed();
+        await Sql("DELETE FROM pmexplo WHERE CODFVA_FV = 'H8X'; DELETE FROM pfairev WHERE CODFVA_FV = 'H8X';" +
+                  "SET SESSION sql_mode = ''; INSERT INTO pfairev (CODFVA_FV, LIBFVA_FV, LIBRED_FV, ACTIVE_XX) VALUES ('H8X', 'Percent mode', 'Pct', 1)");
+        SharingModeInfo Mode(double percentage) => new() { PropertyType = "H8X", Type = SharingType.Percent, Computation = new SharingComputation { Percentage = percentage } };
+        using var dalBase = new DalBase(Tenant);
+        await Run(dal => new SharingModeWorker(dal, dalBase).Create(Mode(65.5)));
+        await Run(dal => new SharingModeWorker(dal, dalBase).Create(Mode(65.6)));
+
+        var codes = await Run(dal => ((IEfDal)dal.Dal).Context.Set<pmexplo>().Where(x => x.CODFVA_FV == "H8X").Select(x => x.CODMEX_MX).OrderBy(x => x).ToListAsync());
+        Assert.Equal(["H8XP65-50", "H8XP65-60"], codes);
+    }
+
+    [Fact]
     public async Task QualityNotationIsDeactivatedByAnUpdate()
     {
         await Seed();

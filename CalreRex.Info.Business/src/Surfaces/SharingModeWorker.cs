@@ -131,17 +131,17 @@ public class SharingModeWorker : BasicApportsDataWorker<SharingModeInfo, pmexplo
             case SharingType.Percent:
                 metayer.Code = propertyType.Code + metayer.Type.Description();
                 metayer.Code = string.Format("{0:00}{1:0}", propertyType.Code, metayer.Type.Description());
-                // The whole part and the remainder after % 1 are formatted separately, so 65.5
-                // yields the whole part 65 followed by the fraction 0.5 formatted with "00".
+                // The whole part and the hundredths of the remainder after % 1 are formatted
+                // separately, so 65.5 yields 65-50 and 65 yields 65-00.
                 metayer.Code = string.Format("{0}{1:00}-{2:00}", metayer.Code, Math.Floor(metayer.Computation.Percentage),
-                    metayer.Computation.Percentage % 1);
+                    metayer.Computation.Percentage % 1 * 100);
                 metayer.Label = string.Format("{0} {1} %", propertyType.ShortLabel,
                     metayer.Computation.Percentage);
 
                 bailleurType.Code = string.Format("{0:00}{1:0}", propertyType.ShareCode, metayer.Type.Description());
                 bailleurType.Code = string.Format("{0}{1:00}-{2:00}", bailleurType.Code,
                     Math.Floor(bailleurType.Computation.Percentage),
-                    bailleurType.Computation.Percentage % 1);
+                    bailleurType.Computation.Percentage % 1 * 100);
                 bailleurType.Label = string.Format("{0} {1} %", "Baillage",
                     bailleurType.Computation.Percentage);
                 break;
