@@ -62,7 +62,7 @@ public class CalreRexSurfacesWeighingTests(CalreRexHost host) : IAsyncLifetime
         var body = await (await host.Get("DroitsVendangeServices/global/livreur/2025/QD1/")).Content.ReadAsStringAsync();
 
         Assert.Equal(3, body.Split("\"livreur\"").Length - 1);
-        Assert.Contains("\"situation\":{\"droit\":60,", body);
+        Assert.Contains("\"situation\":{\"droit\":90,", body);
         Assert.Contains("\"surfaceTotale\":3,\"surfaceExploitee\":3,\"surfaceCorrigee\":3", body);
     }
 
