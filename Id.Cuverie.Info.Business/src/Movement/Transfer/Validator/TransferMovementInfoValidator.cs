@@ -81,7 +81,8 @@ namespace Id.Cuverie.Info.Business.Movement.Transfer.Validator
                     destinationTankCodes.AddRange(compartment.Destinations.Select(x => x.Tank));
             }
             MovementValidationHelper helper = new MovementValidationHelper(dal);
-            IList<string> inPrevious = await helper.GetTanksInPreviousMovements(destinationTankCodes.Distinct().ToList(), obj.PlannedInstant ?? obj.MovementInstant);
+            // The transfer's own lines are stored at its movement instant, so later means after it.
+            IList<string> inPrevious = await helper.GetTanksInPreviousMovements(destinationTankCodes.Distinct().ToList(), obj.MovementInstant);
             if (inPrevious.Any())
                 result.AddFailure(new ValidationFailure("Attention les cuves suivantes sont déjà présentes sur des mouvements postérieurs : " + string.Join(", ", inPrevious), FailureLevel.Error));
 		}
